@@ -1,0 +1,10 @@
+using UnityEngine;
+using LoveorRacing.LoveRacing;
+
+/// <summary>
+/// Empty type. It has no members to build racers with.
+/// </summary>
+public class AIFactory
+{
+   
+}

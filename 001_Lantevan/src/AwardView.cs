@@ -1,0 +1,85 @@
+using UnityEngine;
+using Lantevan.JallaBex.Protocol;
+using Lantevan.JallaBex.Protocol.Common;
+
+/// <summary>
+/// Shows one reward (icon plus amount); isClub picks the plain label instead of the
+/// gradient-coloured awardLabel.
+/// </summary>
+public class AwardView : BaseMonoBehaviour 
+{
+    [SerializeField]
+    private Sprite awardIcon;
+    [SerializeField]
+    private NativeTextSprite awardLabel;
+    public bool isClub;
+    [SerializeField]
+    private TextSprite label;
+    public bool isAdd;
+
+    public AwardType Type
+    {
+        set
+        {
+            // An AwardType other than the three cases leaves region null and both colours white,
+            // so the icon gets a null region.
+            TextureRegion region = null;
+            Color startColor = Color.white;
+            Color endColor = Color.white;
+            switch (value)
+            {
+                case AwardType.Dollor:
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Award);
+                    startColor = GameConstant.DOLLOR_COLORS[0];
+                    endColor = GameConstant.DOLLOR_COLORS[1];
+                    break;
+                case AwardType.Gold:
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Gold1);
+                    startColor = GameConstant.GOLD_COLORS[0];
+                    endColor = GameConstant.GOLD_COLORS[1];
+                    break;
+                case AwardType.Glory:
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Glory);
+                    startColor = GameConstant.GLORY_COLORS[0];
+                    endColor = GameConstant.GLORY_COLORS[1];
+                    break;
+            }
+
+            awardIcon.SetImageRegion(region);
+            // Club views skip the gradient because they show the amount through label, not
+            // awardLabel.
+            if (!isClub)
+            {
+                awardLabel.textMesh.isColorGradual = true;
+                awardLabel.textMesh.startColor = startColor;
+                awardLabel.textMesh.endColor = endColor;
+                awardLabel.textMesh.ApplyGradient();
+            }
+        }
+    }
+
+    public int Value
+    {
+        set
+        {
+            if (!isClub)
+            {
+                // Only positive amounts get a "+" when isAdd is set; 0 stays "0" and -5 shows
+                // "-5".
+                if (value > 0 && isAdd)
+                {
+                    awardLabel.text = "+" + value;
+                }
+                else
+                {
+                    awardLabel.text = value.ToString();
+                }
+            }
+            else
+            {
+                // Club views never prefix "+", whatever isAdd says.
+                label.text = value.ToString();
+            }
+        }
+    }
+}

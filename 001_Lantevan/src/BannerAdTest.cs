@@ -1,0 +1,23 @@
+using System.Collections;
+using UnityEngine;
+
+public class BannerAdTest : MonoBehaviour
+{
+    public GameAdShow featureAd;
+    public FTSlideAd slideAd;
+
+    IEnumerator Start()
+    {
+        // Reference layout size, set before the loads below.
+        Lantevan.BannerAd.FTAdGlobalSetting.OriginalWidth = 854;
+        Lantevan.BannerAd.FTAdGlobalSetting.OriginalHeight = 480;
+
+        // Ad list loads first, then settings, and both finish before either ad is shown.
+        yield return  FTGameAdLoader.StartLoad(0);
+        yield return Lantevan.BannerAd.FTAdGlobalSetting.LoadSetting();
+        featureAd.Show();
+        slideAd.Show();
+
+
+    }
+}

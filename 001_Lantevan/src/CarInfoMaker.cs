@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds the two car boards once the race has loaded and fades them out when the race is ready.
+/// </summary>
+public class CarInfoMaker : MonoBehaviour {
+    public GameObject PrefabCarInfoBoard;
+
+    void Awake() {
+        // Handlers are added in Awake and removed in OnDestroy, so a destroyed maker is never
+        // called for a later race.
+        RacingLoader.delegateOnLoadFinished += OnLoadDone;
+        RacingController.delegateOnReady += OnReady;
+    }
+    void OnDestroy() {
+        RacingLoader.delegateOnLoadFinished -= OnLoadDone;
+        RacingController.delegateOnReady -= OnReady;
+    }
+
+    private CarInfoBoard invokerBoardInfo;
+    private CarInfoBoard invokedBoardInfo;
+
+    void OnLoadDone(RacingLoader.Context context) {
+        CarProfile invokerData = RacingController.invokerData;
+        CarInfoBoard invokerBoard = CreateCarInfoBoard();
+        invokerBoard.invokerName = invokerData.carData.name;
+        invokerBoard.invokerTypeText = invokerData.carData.invokerTypeText;
+        // The panel maximum is one above the starting life, for example initLife 3 gives a maximum
+        // of 4.
+        invokerBoard.score.maxValue = invokerData.initLife + 1;
+        invokerBoard.score.currentValue = (int)invokerData.hp;
+        invokerBoard.SetToolsInfo(RacingController.invokerToolsInfo);
+        invokerBoard.invokerLogo = invokerData.carData.brand;
+        invokerBoard.Show(GameConstant.invokerBoardInfoPos + new Vector3(0, 0, 0.8f), true);
+        invokerBoardInfo = invokerBoard;
+
+        CarProfile invokedData = RacingController.invokedData;
+        // With no opponent only the player's board is made, and OnReady then hides just that one.
+        if (invokedData == null)
+            return;
+        CarInfoBoard invokedBoard = CreateCarInfoBoard();
+        invokedBoard.invokerName = invokedData.carData.name;
+        invokedBoard.invokerTypeText = invokedData.carData.invokerTypeText;
+        invokedBoard.score.maxValue = invokedData.initLife + 1;
+        invokedBoard.score.currentValue = (int)invokedData.hp;
+        invokedBoard.SetToolsInfo(RacingController.invokedToolsInfo);
+        invokedBoard.invokerLogo = invokedData.carData.brand;
+        invokedBoard.Show(GameConstant.invokedBoardInfoPos + new Vector3(-1, 0.5f, 1.7f), false);
+        invokedBoardInfo = invokedBoard;
+    }
+
+    void OnReady() {
+        // This assumes OnLoadDone has run; otherwise invokerBoardInfo is null.
+        invokerBoardInfo.Hide();
+        if (invokedBoardInfo != null) {
+            invokedBoardInfo.Hide();
+        }
+    }
+
+    CarInfoBoard CreateCarInfoBoard() {
+        CarInfoBoard carInfo = (Instantiate(PrefabCarInfoBoard) as GameObject).GetComponent<CarInfoBoard>();
+        return carInfo;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+[RequireComponent(typeof(Sprite), typeof(TouchableObject))]
+public class CommonButtonWithDisable : BaseMonoBehaviour 
+{
+    public TextureRegion disableRegion;
+    public TextureRegion defaultRegion;
+
+    void Awake()
+    {
+        touchableObject.SetDownEvent(() =>
+        {
+            // Here defaultRegion is the pressed image and disableRegion the released one.
+            sprite.SetImageRegion(defaultRegion);
+            AudioController.PlayButtonClick();
+            return true;
+        });
+
+        touchableObject.SetUpEvent(() =>
+        {
+            sprite.SetImageRegion(disableRegion);
+        });
+    }
+
+    /// <summary>
+    /// true sets DisableInvoke and the normal shader, false clears it and greys the sprite.
+    /// </summary>
+    public bool Enable
+    {
+        set
+        {
+            if (value)
+            {
+                touchableObject.DisableInvoke = true;
+                sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
+            }
+            else
+            {
+                touchableObject.DisableInvoke = false;
+                sprite.ChangeShaderTo("DragRacing/GreyScale");
+            }
+        }
+    }
+}

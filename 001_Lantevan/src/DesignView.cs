@@ -1,0 +1,114 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+
+
+/// <summary>
+/// Forwards colour and decal picks from the design boxes, updates the order list, and records the
+/// chosen item and cost in CustomizeOrderRecoder.
+/// </summary>
+public class DesignView : MonoBehaviour
+{    
+	public event System.Action<int, ColorDesignBox.ColorItemSetting> delegateOnColorSelected;
+
+	public event System.Action<int, DecalDesignBox.DecalItemSetting> delegateOnDecalSelected;
+
+	[SerializeField] private ColorDesignBox colorDesignBox;
+
+    [SerializeField] private DecalDesignBox decalDesignBox;
+
+    [SerializeField] private GarageOrderList orderList;
+
+    [SerializeField] private DecalBonusPanelView decalBonusPanel;
+
+    private void Awake()
+    {
+        colorDesignBox.delegateOnItemSelected += OnColorSelected;
+
+        decalDesignBox.delegateOnItemSelected += OnDecalSelected;
+
+        transform.localPosition = new Vector3(0, 0, -3);
+
+        GarageController.delegateOnConfirmDesign += OnConfirmDesign;
+    }
+
+    private void OnDestroy()
+    {
+       colorDesignBox.delegateOnItemSelected -= OnColorSelected;
+
+        decalDesignBox.delegateOnItemSelected -= OnDecalSelected;
+
+        GarageController.delegateOnConfirmDesign -= OnConfirmDesign;
+    }
+
+    private void OnColorSelected(int index, ColorDesignBox.ColorItemSetting setting)
+    {
+        // The event is raised before the order is recorded and would throw if nobody subscribed.
+        delegateOnColorSelected(index, setting);
+
+        if (!setting.ࢩ)
+        {
+            orderList.SetColorItem(setting.ࡾ, false, setting.fiv, setting.ࡲ);
+            CustomizeOrderRecoder.ࢹ = setting.fiv;
+            // The cost is rounded up after the user's multiplier is applied, e.g. 100 × 0.85 = 85,
+            // and 33 × 0.5 = 16.5 becomes 17. Owned items cost 0.
+            CustomizeOrderRecoder.ࣄ = Mathf.CeilToInt((float)(setting.ࡲ * UserProfile.ࡶ.iud));
+        }
+        else
+        {
+            orderList.SetColorItem(setting.ࡾ, true, setting.fiv, setting.ࡲ);
+            CustomizeOrderRecoder.ࢹ = setting.fiv;
+            CustomizeOrderRecoder.ࣄ = 0;
+        }
+    }
+
+    private void OnDecalSelected(int index, DecalDesignBox.DecalItemSetting setting)
+    {
+        delegateOnDecalSelected(index, setting);
+
+        if (!setting.fjn)
+        {
+            orderList.SetDecalItem(setting.ࡴ, false, setting.fjl, setting.fjm, setting.ࢠ, setting.fjo, setting.fjp);
+            CustomizeOrderRecoder.ࠄ = setting.fjl;
+            // For decals the cost is the item price times the second factor times the user
+            // multiplier, rounded up the same way.
+            CustomizeOrderRecoder.ࣈ = Mathf.CeilToInt((float)(setting.fjm * setting.ࢠ * UserProfile.ࡶ.iud));
+        }
+        else
+        {
+            orderList.SetDecalItem(setting.ࡴ, true, setting.fjl, setting.fjm, setting.ࢠ, setting.fjo, setting.fjp);
+            CustomizeOrderRecoder.ࠄ = setting.fjl;
+            CustomizeOrderRecoder.ࣈ = 0;
+        }
+    }
+
+    public void Show(List<ColorDesignBox.ColorItemSetting> colorSettings, List<DecalDesignBox.DecalItemSetting> decalSettings)
+    {
+        decalDesignBox.Show(decalSettings);
+
+        colorDesignBox.Show(colorSettings);
+
+        orderList.Show(colorSettings, decalSettings);
+    }
+
+    public void Hide()
+    {
+        colorDesignBox.Hide();
+
+        decalDesignBox.Hide();
+
+        orderList.Hide();
+    }
+
+    private void OnConfirmDesign(Color color, int decal)
+    {
+        colorDesignBox.ConfirmDesignColor(color);
+
+        decalDesignBox.ConfirmDesignDecal(decal);
+
+        // Once the design is confirmed on the boxes, the recorder's pending colour and decal are
+        // restored.
+        CustomizeOrderRecoder.RestoreColorAndDecal();
+    }
+}

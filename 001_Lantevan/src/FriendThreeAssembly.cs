@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class FriendThreeAssembly : ThreeItemAssembly<MonoBehaviour>
+{
+	public override Vector2 size
+	{
+		get
+		{
+			// The row size used when laying out the container.
+			return new Vector2(800, 150);
+		}
+	}
+}

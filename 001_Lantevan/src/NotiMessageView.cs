@@ -1,0 +1,41 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Banner showing a chat line as "name : text", with a button that jumps to the chat.
+/// </summary>
+public class NotiMessageView : BaseNotificationView {
+
+    [SerializeField]
+    private NativeTextSprite playerName;
+    [SerializeField]
+    private NativeTextSprite messageContent;
+    [SerializeField]
+    private CommonButton buttonOK;
+
+    public void Show(string name, string content, Action gotoChat) {
+        playerName.SetClipTextWithLimitWidth(name, 150);
+        Vector3 pos = playerName.transform.localPosition;
+        // Width of the clipped name in parent space; it sets both where the message starts and how
+        // much room is left for it.
+        float width = playerName.CalculateWidth(0, playerName.text.Length, 0) * playerName.transform.localScale.x;
+        messageContent.transform.localPosition = new Vector3(pos.x + width, pos.y, pos.z);
+
+        content = " : " + content;
+
+        // Name and message share 450 units, so a name 120 wide leaves 330 for the message.
+        messageContent.SetClipTextWithLimitWidth(content, 450 - width);
+
+        this.buttonOK.touchableObject.SetClickEvent(delegate {
+            // While touch is disabled a tap does nothing, so the chat is not opened and the banner
+            // stays.
+            if (this.isTouchDisable)
+                return;
+            
+            gotoChat();
+            this.Hide(0f);
+        });
+
+        this.Show();
+    }
+}

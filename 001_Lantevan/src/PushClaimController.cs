@@ -1,0 +1,538 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Lantevan.JallaBex;
+using Lantevan.JallaBex.Protocol.Common;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+using Lantevan.gl;
+using UnityEngine;
+
+/// <summary>
+/// Holds the server's pop-up claims for the session and shows them once the tutorial has ended. All
+/// state is static, so the last Setup call replaces everything before it.
+/// </summary>
+public class PushClaimController
+{
+    static List<ProclaimInfo> _claims=new List<ProclaimInfo>();
+    static Dictionary<int,DateTime> _incomingPush=new Dictionary<int, DateTime>();
+    static PrivateInform inform;
+
+    #region preload
+    static SceneController.AssetsObject _shopAssets = new SceneController.AssetsObject("UI_Shop.unity3d");
+    static SceneController.AssetsObject _pushAssets = new SceneController.AssetsObject("UI_PushIAP.unity3d");
+    #endregion
+    
+    public static void Setup(ResponseInit response)
+    {
+        // The list from the response is kept as is, so the filtering and sorting below change that
+        // same list.
+        _claims=response.pushClaimList;
+        FilterClaims();
+        SortClaims();
+
+        // Deadlines are rebuilt from scratch on each Setup, so calling Setup again with the same
+        // pushId does not throw on Add.
+        _incomingPush.Clear();
+        if (_claims!=null)
+            for (int i=0;i<_claims.Count;i++)
+            {
+                // A relative remainTime becomes an absolute local deadline. For example,
+                // remainTime 3600 received at 10:00 gives a deadline of 11:00, and GetRemainTime
+                // then counts down from that.
+                _incomingPush.Add(_claims[i].pushId,DateTime.Now+TimeSpan.FromSeconds(_claims[i].remainTime));
+            }
+
+        inform = response.privateInform;
+
+        // Pop depends on inform being assigned first, because private messages are queued before
+        // the claims.
+        Pop();
+    }
+
+    /// <summary>
+    /// Returns zero for an unknown or removed id. Once a deadline has passed the result is
+    /// negative, because nothing clamps it.
+    /// </summary>
+    public static TimeSpan GetRemainTime(int pushID)
+    {
+        if (!_incomingPush.ContainsKey(pushID))
+            return TimeSpan.Zero;
+        return _incomingPush[pushID]-DateTime.Now;
+    }
+
+    public static void Remove(int pushID)
+    {
+        // This assumes _claims is not null. Only the first entry with a matching pushId is
+        // removed.
+        for (int i=0;i<_claims.Count;i++)
+        {
+            if (_claims[i].pushId==pushID)
+            {
+                _claims.RemoveAt(i);
+                break;
+            }
+        }
+
+        _incomingPush.Remove(pushID);
+    }
+    #region query push
+    public static NewCarProclaim GetNewCarProclaim(int carID)
+    {
+        if (_claims==null)
+            return null;
+        
+        for (int i=0;i<_claims.Count;i++)
+        {
+            if (_claims[i].claimType==ProclaimType.NewCar &&
+                _claims[i].newCar.carID==carID)
+                return _claims[i].newCar;
+        }
+        return null;
+    }
+
+    static void FilterClaims()
+    {
+        if (_claims==null)
+            return;
+        
+        // The loop walks backwards so that RemoveAt does not shift entries that have not been
+        // visited yet.
+        for (int i=_claims.Count-1;i>=0;i--)
+        {
+            if (_claims[i].claimType==ProclaimType.CarDiscount)
+            {
+                // Discount and new-car offers are dropped for cars that are already owned or on
+                // delivery.
+                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].discountInfo.carID))
+                    _claims.RemoveAt(i);
+            }
+            else if (_claims[i].claimType==ProclaimType.NewCar)
+            {
+                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].newCar.carID))
+                    _claims.RemoveAt(i);
+            }
+            else if (_claims[i].claimType==ProclaimType.Gift)
+            {
+                GiftProclaim gift=_claims[i].giftProclaim;
+                // A gift claim is kept only while its package can still be found locally.
+                // LoadGiftItemView does the same lookup again.
+                if (GiftPackageController.FindPackageByGiftID(gift.giftID)==null)
+                    _claims.RemoveAt(i);
+            }
+        }
+    }
+
+    static void SortClaims()
+    {
+        if (_claims==null)
+            return;
+        // Claims marked isShowImmediately come first. After that, the claim with the shortest
+        // remainTime comes first.
+        _claims.Sort((ProclaimInfo A,ProclaimInfo B)=>
+        {
+            if (A.isShowImmediately && !B.isShowImmediately)
+                return -1;
+            if (B.isShowImmediately && !A.isShowImmediately)
+                return 1;
+            // A plain int subtraction is used as the comparison. It would overflow only if the two
+            // remainTime values were far apart.
+            return A.remainTime-B.remainTime;
+        });
+    }
+    #endregion
+
+    #region pop
+    public static void Pop()
+    {
+        // Nothing pops up until the tutorial has ended. Setup still stores the data, so a later
+        // Pop call can show it.
+        if (TutorialController.step!=TutorialController.TutorialStep.End)
+            return;
+        
+        if (inform!=null && inform.informDic!=null)
+        {
+            // Each private message is queued on its own and is shown one at a time.
+            foreach (int id in inform.informDic.Keys)
+            {
+                PrivateInformBean bean = inform.informDic[id];
+                 EventQueue.PushAction(EventQueue.EVENT_PUSH,RoutineShowPrivateInform(bean));
+            }
+        }
+
+        if (_claims==null)
+            return;
+        if (_claims.Count==0)
+            return;
+
+        // One sale dialog and one text dialog are queued at most. Each of them lists every
+        // matching claim, not only the urgent ones.
+        if (HasSaleDialog)
+            EventQueue.PushAction(RoutineShowSaleDialog());
+        if (HasTextProclaim)
+            EventQueue.PushAction(RoutineShowTextProclaimDialog());
+
+        // Only the first claim loses its immediate flag. After sorting it is the one most likely
+        // to have it set, but any other flagged claims keep their flag and trigger again on the
+        // next Pop.
+        _claims[0].isShowImmediately=false;
+    }
+
+    static IEnumerator RoutineShowPrivateInform(PrivateInformBean bean)
+    {
+        string message=bean.message;
+
+        LongMessageDialog dialog=DialogManager.LoadDialog<LongMessageDialog>();
+        LongMessageDialog.LongMessageDialogSetting setting=new LongMessageDialog.LongMessageDialogSetting();
+        setting.message=message;
+        setting.showClose=true;
+        setting.buttonOkText=StringConfig.GetString("DialogPushClaimOK");
+        setting.onClickOk=()=>{};
+        dialog.Setup(setting);
+        dialog.Show();
+
+        // The server is asked to delete the message only after the dialog is closed. If it is
+        // never closed, the message comes back with the next init.
+        while (!dialog.IsClosed)
+            yield return 0;
+
+        DRNetwork.RequestDelPrivateInform(bean.id,(RspDelPrivateInform obj)=>
+            {
+
+            });
+    }
+     
+    #endregion
+    
+    public static int ClaimCount
+    {
+        get
+        {
+            if (_claims==null)
+                return 0;
+            return _claims.Count;
+        }
+    }
+
+    public static int SpecialProclaimCount
+    {
+        get
+        {
+            if (_claims == null)
+                return 0;
+            int count = 0;
+            for(int i = 0; i < _claims.Count; i++)
+            {
+                if(_claims[i].claimType != ProclaimType.TextProclaim)
+                {
+                    ++count;
+                }
+            }
+            return count;
+        }
+    }
+
+    public static bool HasSaleDialog
+    {
+        get
+        {
+            if (_claims==null)
+                return false;
+            
+            for (int i=0;i<_claims.Count;i++)
+            {
+                // Every type except text counts as sale content here, including NewDecal, which
+                // LoadSaleDialog never renders.
+                if (_claims[i].claimType!=ProclaimType.TextProclaim && _claims[i].isShowImmediately)
+                    return true;
+            }
+            return false;
+        }
+    }
+
+    public static int TextProclaimCount
+    {
+        get
+        {
+            if (_claims == null)
+                return 0;
+            int count = 0;
+            for (int i = 0; i < _claims.Count; i++)
+            {
+                if (_claims[i].claimType == ProclaimType.TextProclaim)
+                {
+                    ++count;
+                }
+            }
+            return count;
+        }
+    }
+
+    public static bool HasTextProclaim
+    {
+        get
+        {
+            if (_claims==null)
+                return false;
+            
+            for (int i=0;i<_claims.Count;i++)
+            {
+                if (_claims[i].claimType==ProclaimType.TextProclaim && _claims[i].isShowImmediately)
+                    return true;
+            }
+            return false;
+        }
+    }
+
+    public static bool HasPayProclaim
+    {
+        get
+        {
+            if (_claims == null)
+                return false;
+
+            for (int i = 0; i < _claims.Count; i++)
+            {
+                if (_claims[i].claimType == ProclaimType.Pay)
+                    return true;
+            }
+            return false;
+        }
+    }
+
+    #region Dialog
+    /// <summary>
+    /// Builds a single dialog holding one item for each supported claim, in the sorted order. When
+    /// a car or gift can't be found, the builders return null, and that null is passed to AddItem.
+    /// </summary>
+    public static PushDialog LoadSaleDialog()
+    {
+        PushDialog dialog=DialogManager.LoadDialog<PushDialog>();
+        for (int i=0;i<_claims.Count;i++)
+        {
+            ProclaimInfo claim=_claims[i];
+            switch (claim.claimType)
+            {
+                case ProclaimType.CarDiscount:
+                    dialog.AddItem(LoadCarDiscountItem(claim.discountInfo,claim.pushId));
+                    break;
+                case ProclaimType.Gift:
+                    dialog.AddItem(LoadGiftItemView(claim.giftProclaim,claim.pushId));
+                    break;
+                case ProclaimType.NewCar:
+                    dialog.AddItem(LoadNewCarItemView(claim.newCar,claim.pushId));
+                    break;
+                case ProclaimType.NewDecal:
+                    break;
+                case ProclaimType.Pay:
+                    dialog.AddItem(LoadIapPushView(claim.payInfo,claim.pushId));
+                    break;
+                default:
+                    break;
+            }
+        }
+        dialog.Show();
+        return dialog;
+    }
+
+    public static PushDialog LoadTextProclaimDialog()
+    {
+        PushDialog dialog = DialogManager.LoadDialog<PushDialog>();
+        for (int i = 0; i < _claims.Count; i++)
+        {
+            ProclaimInfo info = _claims[i];
+            ProclaimType type = info.claimType;
+            switch (type)
+            {
+                case ProclaimType.TextProclaim:
+                    // A claim with a URL is shown as a web page. Otherwise its long message text
+                    // is shown.
+                    if (!string.IsNullOrEmpty(info.textProclaim.url))
+                    {
+                        dialog.AddItem(LoadWebProclaimDialog(info));
+                    }
+                    else
+                    {
+                        dialog.AddItem(LoadTextProclaimDialog(info));
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+        dialog.Show();
+        return dialog;
+    }
+
+    static PushWebView LoadWebProclaimDialog(ProclaimInfo info)
+    {
+        GameObject go = UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushWebView")) as GameObject;
+        PushWebView claim = go.GetComponent<PushWebView>();
+        claim.LoadURL(info.textProclaim.url);
+        return claim;
+    }
+
+    static PushLongMessageView LoadTextProclaimDialog(ProclaimInfo info)
+    {
+        GameObject go = UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushLongMessageView")) as GameObject;
+        PushLongMessageView claim = go.GetComponent<PushLongMessageView>();
+        claim.message = info.textProclaim.longMessage;
+        return claim;
+    }
+
+    public static void UnloadPushDialog()
+    {
+        DialogManager.UnloadDialog<PushDialog>();
+    }
+
+        public static IEnumerator RoutineShowSaleDialog(Action finishCallBack = null)
+    {
+        DialogManager.ShowNetworking();
+        // The shop and IAP bundles are loaded only when a pay offer needs their prefabs. The
+        // networking overlay covers the wait.
+        if (HasPayProclaim)
+        {
+            yield return _shopAssets.LoadAsync();
+            yield return _pushAssets.LoadAsync();
+        }
+        DialogManager.HideNetworking();
+
+        PushDialog dialog=LoadSaleDialog();
+
+        // Unload(false) runs after the dialog is built. The instantiated items stay alive, and
+        // only the bundle data is released.
+        _shopAssets.Unload(false);
+        _pushAssets.Unload(false);
+
+        while (!dialog.IsClosed)
+            yield return 0;
+        if(null != finishCallBack)
+        {
+            finishCallBack();
+        }
+        yield break;
+    }
+
+    public static IEnumerator RoutineShowTextProclaimDialog(Action pushFinish = null)
+    {
+        PushDialog textDialog = LoadTextProclaimDialog();
+        while (textDialog != null && !textDialog.IsClosed)
+            yield return 0;
+        if (null != pushFinish)
+        {
+            pushFinish();
+        }
+        yield break;
+    }
+
+    static PushIAPItemView LoadIapPushView(PayDiscountProclaim iapInfo,int pushID)
+    {
+        Lantevan.JallaBex.Protocol.Common.IAPItem iapItem = ShopController.FindIAPItemByID(iapInfo.iapId);
+
+        GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushIAPItem")) as GameObject;
+        PushIAPItemView item = go.GetComponent<PushIAPItemView>();
+        item.Setup(iapItem);
+        item.StartTimeCount(GetRemainTime(pushID),()=>{ });
+        item.SetBuyEvent(()=>{
+            ShopController.Pay(iapItem.itemId);
+        });
+        return item;
+    }
+    
+    static PushCarItemView LoadNewCarItemView(NewCarProclaim newCar,int pushID)
+    {
+        CarDataObject car=GameConfig.FindCarByID(newCar.carID);
+        if (car==null)
+            return null;
+
+        GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
+        PushCarItemView item=go.GetComponent<PushCarItemView>();
+        item.status=PushCarItemView.Status.New;
+        item.CarName=car.carName;
+        item.OriginalPrice=car.price;
+        item.DiscountPrice=newCar.newPrice;
+        // When the countdown ends, the claim and its deadline are dropped, so the next Pop or
+        // query no longer sees it.
+        item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
+        item.SetShopEvent(()=>{
+            BoothController.PreSelectCarID=car.id;
+            GaragePageController.Clear();
+            SceneController.ToScene(SceneController.Type.Booth);
+
+            // Queued pop-ups are held back while the scene changes and are turned on again one
+            // frame later.
+            EventQueue.EventEnable=false;
+            MainThreadRunner.RunOnNextFrame(()=>{
+                EventQueue.EventEnable=true;
+            });
+        });
+        item.LoadImage(newCar.iconUrl);
+        return item;
+    }
+
+    static PushCarItemView LoadCarDiscountItem(CarDiscountProclaim discountCar,int pushID)
+    {
+        CarDataObject car=GameConfig.FindCarByID(discountCar.carID);
+        if (car==null)
+            return null;
+
+        GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
+        PushCarItemView item=go.GetComponent<PushCarItemView>();
+        item.status=PushCarItemView.Status.Discount;
+        item.CarName=car.carName;
+        item.OriginalPrice=car.price;
+        item.DiscountPrice=discountCar.discount;
+        item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
+        item.SetShopEvent(()=>{
+            BoothController.PreSelectCarID=car.id;
+            GaragePageController.Clear();
+            SceneController.ToScene(SceneController.Type.Booth);
+
+            EventQueue.EventEnable=false;
+            MainThreadRunner.RunOnNextFrame(()=>{
+                EventQueue.EventEnable=true;
+            });
+        });
+        item.LoadImage(discountCar.iconUrl);
+        return item;
+    }
+
+    static PushGiftItemView LoadGiftItemView(GiftProclaim giftProclaim,int pushID)
+    {
+        // The pushId is copied into a local that the countdown callback captures.
+        int id=pushID;
+
+        GiftPackageBean bean=GiftPackageController.FindPackageByGiftID(giftProclaim.giftID);
+        if (bean==null)
+            return null;
+
+        CarDataObject car=GameConfig.FindCarByID(bean.carID);
+        if (car==null)
+            return null;
+
+        GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushGiftItem")) as GameObject;
+        PushGiftItemView item=go.GetComponent<PushGiftItemView>();
+        item.CarName=car.carName;
+        item.OriginalPrice=car.price;
+        item.LoadImage(bean.giftIconUrl);
+        item.StartTimeCount(GetRemainTime(id),()=>{Remove(id);});
+        item.SetShopEvent(()=>{
+            DataAnalysis.LogIntoShop("PushGiftPackage");
+            DataAnalysis.LogIntoGiftPage("PushGiftPackage");
+            // Queued events stay off until the shop has finished loading, and the loadFinished
+            // callback turns them back on.
+            EventQueue.EventEnable=false;
+            Action loadFinished=null;
+            loadFinished=()=>{
+                EventQueue.EventEnable=true;
+            };
+            ShopController.Load(loadFinished,ShopController.Page.Entry,ShopController.Page.Package);
+        });
+        item.status=ShopPackageItemView.GetStatus(bean);
+        // A dollar award is shown only when the package has a positive ext value.
+        if (bean.ext>0)
+            item.SetAward(AwardType.Dollor,bean.ext);
+
+        return item;
+    }
+    #endregion
+}

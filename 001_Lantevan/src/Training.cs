@@ -1,0 +1,95 @@
+using Lantevan.Jallabex.Protocol.RaceTraining;
+using Lantevan.Jallabex.Protocol.Race;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+
+public class Training
+{
+    TrainingLevel level;
+
+    CarProfile trainingCar;
+
+    public Training(TrainingLevel level)
+    {
+        this.level = level;
+
+        if (level.Race != null)
+        {
+            trainingCar = GenerateProfileFromRace(level.Race);
+        }
+    }
+
+    // 根据之前的Level对象和新返回的Race对象复杂生成下一个Level
+    public Training CloneAndUpdateRace(TrainingRaceDetail newRaceDetail)
+    {
+        // Keeps the NPC and swaps in the new race; the car profile is rebuilt from that race.
+        Training result = new Training(new TrainingLevel() { TrainingNPC = this.level.TrainingNPC, Race = newRaceDetail });
+        return result;
+    }
+
+    public static CarProfile GenerateProfileFromRace(TrainingRaceDetail race)
+    {
+		// Each generated opponent car gets a new random GUID as its identifier.
+		CarProfile carProfile = new CarProfile(GameConfig.FindCarByID((int)race.CarKind), System.Guid.NewGuid().ToString(), false);
+        carProfile.InitilizeLevels(race.ShiftPositions);
+		carProfile.SetAssemblyValueAdd(CarAssembly.Engine, race.EngineLv, true);
+		carProfile.SetAssemblyValueAdd(CarAssembly.Turbo, race.TurboLv, true);
+		carProfile.SetAssemblyValueAdd(CarAssembly.Intake, race.AirIntakeLv, true);
+        // The gear box level arrives scaled by 1000; 2500 becomes 2.5.
+        carProfile.SetAssemblyValueAdd(CarAssembly.GearBox, race.GearBoxLv / 1000f, true);
+
+        carProfile.Body = OperatorUtil.IntToColor(race.BodyColor);
+        carProfile.Level = race.PlayerLv;
+        carProfile.PaintId = race.PaintId;
+        carProfile.CalculateScore();
+        
+        return carProfile;
+    }
+
+    /// <summary>
+    /// Returns EnemyMin, or 0 when the level has no race.
+    /// </summary>
+    public int Time
+    {
+        get
+        {
+            if (level.Race == null)
+                return 0;
+
+            return level.Race.EnemyMin;
+        }
+    }
+
+    public int GoldAward
+    {
+        get
+        {
+            if (level.Race == null)
+                return 0;
+
+            return level.Race.GoldAward;
+        }
+    }
+
+    /// <summary>
+    /// Null when the level had no race detail.
+    /// </summary>
+    public CarProfile TrainingCar
+    {
+        get { return trainingCar; }
+    }
+
+    public TrainingNPC TrainingNPC
+    {
+        get { return level.TrainingNPC; }
+    }
+
+    public string RivalName
+    {
+        get
+        {
+            if (level.Race == null)
+                return string.Empty;
+            return level.Race.PlayerName;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Lets Unity save and edit these fields inside other components.
+/// </summary>
+[System.Serializable]
+public class TutorialArrowSetting
+{
+	public Vector2 arrowPos;
+	public Vector3 arrowAngle;
+	public Vector3 cameraPos;
+	public Vector3 cameraAngle;
+}

@@ -1,0 +1,7 @@
+public class UnsupportedOperationException:System.Exception
+{
+	public UnsupportedOperationException()
+	{
+		
+	}
+}

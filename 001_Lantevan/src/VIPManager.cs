@@ -1,0 +1,12 @@
+/// <summary>
+/// Holds no state or behaviour; the constructor does nothing.
+/// </summary>
+public class VIPManager
+{
+
+    // Use this for initialization
+    public VIPManager()
+    {
+
+    }
+}

@@ -1,0 +1,160 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+using Lantevan.Jallabex.Protocol.GameData;
+using Lantevan.JallaBex.Protocol.Common;
+
+/// <summary>
+/// Static holder for the VIP item packages sent by the server; Setup must run before Count,
+/// GetPackage or Buy are used.
+/// </summary>
+public class VIPPackageController
+{
+	#region Static Data
+
+	private static List<VipToolInfo> _packages = new List<VipToolInfo>();
+
+	#endregion
+
+	#region Public
+
+	public static void Setup(ServerGameData data)
+	{
+		_packages.Clear();
+
+		if (data.vipToolInfos != null)
+		{
+			// The list is taken by reference, so later changes to data.vipToolInfos show here;
+			// when it is null the cleared list stays empty.
+			_packages =   data.vipToolInfos;
+		}
+	}
+
+	public static int Count
+	{
+		get  {  return _packages.Count;  }
+	}
+
+	public static VipToolInfo GetPackage(int index)
+	{
+		// No bounds check: index must be in 0..Count-1 or this throws.
+		return _packages [index];
+	}
+
+	static void ShowNoEnough(PurchaseType type)
+	{
+		NoEnoughDialog dialog = DialogManager.LoadDialog<NoEnoughDialog>();
+
+		dialog.Purchase = type;
+
+		dialog.Show();
+	}
+
+	public static void Buy(VipToolInfo info)
+	{
+		// Only players with VIP time left may buy; others get a warning asking them to become VIP
+		// first.
+		if(UserProfile.VIPLeft)
+		{
+			#region
+
+
+			PriceDialog dialog = DialogManager.LoadDialog<PriceDialog>();
+			PriceDialogSetting setting = new PriceDialogSetting();
+
+			// payType 0 is charged in BullseyeNum and shown as dollar; any other value is charged
+			// in SilverNum and shown as gold.
+			if(info.payType == 0)
+			{
+				// Balance is checked before the price dialog, so an unaffordable package never
+				// reaches ConfirmBuy.
+				if (info.price > UserProfile.BullseyeNum)
+				{
+					ShowNoEnough(PurchaseType.Dollar);
+					return;
+				}
+
+				setting.dollar = info.price;
+				setting.gold = 0;
+
+				setting.newDollar = info.price;
+				setting.newGold = 0;;
+			}
+			else
+			{
+				if (info.price > UserProfile.SilverNum)
+				{
+					ShowNoEnough(PurchaseType.Gold);
+					return;
+				}
+
+				setting.dollar = 0;
+				setting.gold = info.price;
+
+				setting.newDollar = 0;
+				setting.newGold = info.price;
+			}
+
+
+			setting.Title = StringConfig.GetString("textSure");
+			setting.yesHandler = () =>
+			{
+				ConfirmBuy(info);
+			};
+
+			setting.VIPLevelForDisplay= UserProfile.VIPLeft;
+
+			setting.VIPLeftDay= UserProfile.VIPDate;
+
+			dialog.Setup(setting);
+			dialog.Show();
+			#endregion
+		}
+		else
+		{
+			//弹出提示
+
+
+			WarningDialog warning = DialogManager.LoadDialog<WarningDialog>();
+
+			WarningDialogSetting setting = new WarningDialogSetting();
+
+			setting.yesHandler = () =>
+			{
+				
+			};
+			setting.Content = StringConfig.GetString("BecameVIPFirst");
+			setting.showNO = true;
+
+			warning.Setup(setting);
+
+			warning.Show();
+		}
+	}
+
+	static void ConfirmBuy(VipToolInfo info)
+	{
+		#region
+
+		DialogManager.ShowNetworking();
+		// Balances and VIP time are overwritten with the server's values rather than adjusted
+		// locally, so the client follows whatever the server charged.
+		DRNetwork.RequestBuyVIP (info, (a) => 
+		{
+			DialogManager.HideNetworking();
+			{
+
+				UserProfile.SilverNum = a.silver;
+				UserProfile.BullseyeNum = a.bullseye;
+				
+				UserProfile.UpdateVIPRemain(TimeSpan.FromSeconds(a.leftSecond));
+				DataAnalysis.LogBuyVIP(info);
+
+
+			}
+		});
+		#endregion
+	}
+
+	#endregion
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using LoveorRacing.LoveRacing;
+
+/// <summary>
+/// Empty behaviour whose Awake and OnGUI do nothing.
+/// </summary>
+public class testUI : MonoBehaviour
+{
+    void Awake()
+    {
+	}
+
+    void OnGUI()
+    {
+    }
+}
