@@ -55,7 +55,7 @@ public class ADController {
     public static bool isNationalAndInterstitialReady {
         get {
             if (CountDownForEachInterstitial < 1) return false;
-            if (UserProfile.isVIP) return isFeatureAdReady;
+            if (UserProfile.IsVip) return isFeatureAdReady;
             return isFeatureAdReady || isCBInterstitialReady || AppLovin.HasPreloadedInterstitial();
         }
     }
@@ -78,7 +78,7 @@ public class ADController {
 
         CountDownForEachInterstitial = 0;
 
-        if (UserProfile.isVIP) {
+        if (UserProfile.IsVip) {
             ShowFeatureAd();
             return;
         }

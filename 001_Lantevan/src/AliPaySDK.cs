@@ -7,14 +7,14 @@ public class AliPaySDK
     {
         DataAnalysis.LogStartIAP(item);
         
-        string url = "http://pay.example:7878/com.lantevan.jallabex?ft_ls_uid=" + UserProfile.uid 
-            + "&ft_ls_iapitem_id=" + item.id;
+        string url = "http://pay.example:7878/com.lantevan.jallabex?ft_ls_uid=" + UserProfile.userID 
+            + "&ft_ls_iapitem_id=" + item.Id;
         // Two decimals in the current culture, e.g. 6 gives "6.00".
-        string price = ((float)item.sellPrice)
+        string price = ((float)item.Price)
                 .ToString("F2");
         string subject;
         // Type 0 gets the currency wording; every other type gets the gold wording.
-        if(item.type == 0)
+        if(item.Type == 0)
         {
             subject = "极速光影_充值游戏货币_" + price + "元";
         }
@@ -24,15 +24,15 @@ public class AliPaySDK
         }
         
         string body;
-        if(item.type == 0)
+        if(item.Type == 0)
         {
             // Credited amount is goldNumber times multiple, truncated toward zero: 100 × 1.5 gives
             // 150.
-            body = "极速光影_游戏货币_加" + (int)(item.goldNumber * item.multiple);
+            body = "极速光影_游戏货币_加" + (int)(item.BaseAmount * item.Multiplier);
         }
         else
         {
-            body = "极速光影_游戏金币_加" + (int)(item.goldNumber * item.multiple);
+            body = "极速光影_游戏金币_加" + (int)(item.BaseAmount * item.Multiplier);
         }
         AliPayAndroid.Pay(url, subject, body, price, GetOutTradeNo());
     }

@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using Lantevan.JallaBex;
 using Lantevan.Jallabex.Protocol.GameData;
-using Lantevan.Jallabex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan;
 
@@ -43,7 +42,7 @@ public class AppController {
     private static IEnumerator ShowUpgradeDone(UpgradeController.Deliver deliveredData) {
 
         // Skips the popup when the profile level no longer matches the delivered old level.
-        if (deliveredData.m_oldLevel != UserProfile.InfoWithCar.m_levelAfter) {
+        if (deliveredData.m_oldLevel != UserProfile.UserLevel) {
             yield break;
         }
 

@@ -30,7 +30,7 @@ public class AvatarPickerItemView : UIContainerItem
         if (avatarID == -1)
         {
             // 如果是-1，代表下载玩家的avatar，访问avatarimagesmanager
-            AvatarImagesManager.LoadByUserID(UserProfile.loginType, UserProfile.loginId, (tAvatarRegion) =>
+            AvatarImagesManager.LoadByUserID(UserProfile.userID, UserProfile.customAvatarVersion, (tAvatarRegion) =>
             {
                 // Unity's overloaded == is true once the tile is destroyed, so a late load result
                 // is dropped instead of touching destroyed components.

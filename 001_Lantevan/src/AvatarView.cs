@@ -200,7 +200,7 @@ public class AvatarView : BaseMonoBehaviour
 	
 	public void SetAvatarID(int avatarID)
 	{
-		SetAvatarID(avatarID, UserProfile.userId, UserProfile.userName);
+		SetAvatarID(avatarID, UserProfile.userID, UserProfile.customAvatarVersion);
 	}
 	
 	public void SetToNull()

@@ -299,7 +299,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 				m_tDelierButton.m_eCurrencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
 				// Gold price to rush the delivery, rounded up. For example, Cost 10 with a
 				// modifier of 1.25 gives 12.5, shown as 13.
-				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(deliver.Cost * UserProfile.s_Profile.GoldPriceModify));
+				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(deliver.Cost * UserProfile.instance.GoldPriceModify));
 			}
 		}
 	}
@@ -344,7 +344,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 				m_tBoothBuyButton.Hide();
 				m_tShortTimeCount.StartTimeCount(DeliverController.GetDeliver(iCarId).TimeRemained, null);
 				m_tDelierButton.m_eCurrencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
-				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(aliverController_Deliver.Cost * UserProfile.s_Profile.GoldPriceModify));
+				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(aliverController_Deliver.Cost * UserProfile.instance.GoldPriceModify));
 				HideUnlockTip();
 			}
 			else
@@ -361,8 +361,8 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					// Discount factor below 1 means the gold price is reduced; 1 when the car has
 					// no discount entry.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
-					m_tBoothBuyButton.SetCostDollar(oCarDataObject.CashCost * UserProfile.s_Profile.PriceModify, fSaveByCash);
-					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.s_Profile.PriceModify, fSaveByGold);
+					m_tBoothBuyButton.SetCostDollar(oCarDataObject.CashCost * UserProfile.instance.PriceModify, fSaveByCash);
+					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.m_tButtonGetByDollar.touchableObject.SetClickEvent(
 						delegate
 						{
@@ -391,7 +391,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					m_tBoothBuyButton.m_eCurrencyStatus = BoothBuyButton.CurrencyStatus.Gold;
 					// In a locked tier only gold buying is offered.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
-					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.s_Profile.PriceModify, fSaveByGold);
+					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.m_tButtonGetByGold.touchableObject.SetClickEvent(
 						delegate
 						{

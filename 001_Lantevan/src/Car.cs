@@ -275,16 +275,16 @@ public class Car : MonoBehaviour
         if (m_IsNeedReplay)
         {
 			// Seconds to whole milliseconds, truncated: 12.3456 s gives 12345.
-			m_Replay.finalData.finalTime = (int)(arriveTime * 1000.0f);
+			m_Replay.finalData.WholeTime = (int)(arriveTime * 1000.0f);
             // Counts are cast to byte, so values above 255 wrap.
-            m_Replay.finalData.shiftPerfect = (byte)performanceData.perfectCount;
-            m_Replay.finalData.shiftGreat = (byte)performanceData.greatCount;
-            m_Replay.finalData.shiftGood = (byte)performanceData.goodCount;
-			m_Replay.finalData.shiftMiss = (byte)performanceData.missCount;
-            m_Replay.finalData.topSpeed = performanceData.topSpeed;
-			m_Replay.finalData._30MIRT = performanceData._30MIRT;
-			m_Replay.finalData._60MIRT = performanceData._60MIRT;
-			m_Replay.finalData.bootSpeed = performanceData.bootSpeed;
+            m_Replay.finalData.PerfectShiftCount = (byte)performanceData.perfectCount;
+            m_Replay.finalData.GreatShiftCount = (byte)performanceData.greatCount;
+            m_Replay.finalData.GoodShiftCount = (byte)performanceData.goodCount;
+			m_Replay.finalData.BadShiftCount = (byte)performanceData.missCount;
+            m_Replay.finalData.FinishedSpeed = performanceData.topSpeed;
+			m_Replay.finalData.TimeTo60 = performanceData._30MIRT;
+			m_Replay.finalData.TimeTo100 = performanceData._60MIRT;
+			m_Replay.finalData.StartR = performanceData.bootSpeed;
         }
         if (delegateArrived != null)
         {

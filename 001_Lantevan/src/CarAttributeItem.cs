@@ -3,7 +3,6 @@ using UnityEngine;
 using Lantevan.Utility;
 using Lantevan.Xml;
 using Lantevan.Span;
-using Lantevan.Protocols;
 
 /// <summary>
 /// One stat bar: a value bar filled in proportion to the value, plus a trend segment that previews

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Lantevan.Xml;
-using Lantevan.Protocols;
 using Lantevan.Utility;
 using Lantevan.Span;
 

@@ -24,18 +24,18 @@ public class CarProfile
 	/// used on hq race start.get car profile from CarReplayData
 	/// </summary>
 	/// <param name="car">Car.</param>
-	public CarProfile (CarReplayData car,bool compute=true) : this((int)car.hardware_id,false)
+	public CarProfile (CarReplayData car,bool compute=true) : this((int)car.CarID,false)
 	{
 		// Each index of the replay levels list is cast straight to a CarAssembly value, so the
 		// list order must match the enum order.
-		for(int i=0;i<car.levels.Count;i++)
+		for(int i=0;i<car.Level.Count;i++)
 		{
-			level_dic[(CarAssembly)i]=(int)car.levels[i];
+			level_dic[(CarAssembly)i]=(int)car.Level[i];
 		}
 		
 		
-		this.decal_id=(int)car.skin_id;
-		this.skin_color=OperatorUtil.IntToColor(car.skin_color);
+		this.decal_id=(int)car.DecalID;
+		this.skin_color=OperatorUtil.IntToColor(car.Color);
 		
 		// Only the tuning value for the current level comes from the replay; at level 0 there is
 		// no slot, so the replay's random value is dropped.
@@ -43,24 +43,24 @@ public class CarProfile
 		{
 			// The tuning lists hold one entry per level, stored at index level-1, so engine level
 			// 3 writes engineT_list[2].
-			engineT_list[engine_lv-1]=(float)car.engineT_random;
+			engineT_list[engine_lv-1]=(float)car.EngineTAdd;
 			
 		}
 		if(turbo_lv>0)
 		{
-			turboT_list[turbo_lv-1]=(float)car.turboT_random;
+			turboT_list[turbo_lv-1]=(float)car.TurboTAdd;
 		}
 		if(intake_lv>0)
 		{
-			intakeT_list[intake_lv-1]=(float)car.intakeT_random;
+			intakeT_list[intake_lv-1]=(float)car.IntakeTAdd;
 		}
 		
 		if(gearbox_lv>0)
 		{
-			gear_change_list[gearbox_lv-1]=(float)car.gear_time_random;
+			gear_change_list[gearbox_lv-1]=(float)car.GearAdd;
 		}
 		
-		this.license_name=car.license_name;
+		this.license_name=car.LicenseText;
 		// Score is computed last, after levels and tuning values are in place, since it reads
 		// both.
 		if(compute)

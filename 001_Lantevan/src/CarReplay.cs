@@ -24,9 +24,9 @@ public class CarReplay {
     public CarReplay() {
         this.data = new Lantevan.Jallabex.Protocol.Race.CarReplayData();
 
-        data.operators = new List<CarOperator>();
+        data.Operators = new List<CarOperator>();
         // Each new recording gets its own random id.
-        data.id = System.Guid.NewGuid().ToString();
+        data.Uuid = System.Guid.NewGuid().ToString();
     }
 
     public static CarReplay From(Lantevan.Jallabex.Protocol.Race.CarReplayData value) {
@@ -39,14 +39,14 @@ public class CarReplay {
         // Seconds become whole milliseconds, truncated: 1.2349 s is stored as 1234.
         carOperator.time = (int)(_time * 1000);
         carOperator.type = kCarOperatorTypeShift;
-        data.operators.Add(carOperator);
+        data.Operators.Add(carOperator);
 	}
 
 	public void AddNitroOperator(float _nitroTime) {
         Lantevan.Jallabex.Protocol.Race.CarOperator carOperator = new CarOperator();
         carOperator.time = (int)(_nitroTime * 1000);
         carOperator.type = kCarOperatorTypeNitro;
-        data.operators.Add(carOperator);
+        data.Operators.Add(carOperator);
 	}
 
     public Lantevan.Jallabex.Protocol.Race.CarReplayData finalData {
@@ -57,24 +57,24 @@ public class CarReplay {
 		
     public int bootSpeed {
 		get {
-            return data.bootSpeed;
+            return data.StartR;
 		}
 
 		set {
-            data.bootSpeed = value;
+            data.StartR = value;
 		}
 	}
 
     public void SetDataFromProfile(CarProfile carProfile, ToolsInfo toolsInfo) {
-        data.carId = (short)carProfile.carId;
-        data.carColorIndex = OperatorUtil.ColorToInt(carProfile.color);
+        data.CarID = (short)carProfile.carId;
+        data.Color = OperatorUtil.ColorToInt(carProfile.color);
         data.modelId = (short)carProfile.modelId;
         int[] levels = carProfile.GetLevelArray();
-        data.levels = new List<byte>();
+        data.Level = new List<byte>();
         for (int i = 0; i < levels.Length; i++)
         {
             // Each level is cast to byte, so values above 255 wrap.
-            data.levels.Add((byte)levels[i]);
+            data.Level.Add((byte)levels[i]);
         }
         data.version = carProfile.version;
         data.dragToHookUpTime = carProfile.dragToHookUpTime;
@@ -83,16 +83,16 @@ public class CarReplay {
         data.reactionTime = (int)carProfile.reactionTime;
 
         if (toolsInfo != null) {
-            data.items = new THashSet<ToolType>();
+            data.OwnedTools = new THashSet<ToolType>();
             foreach (ToolType tool in toolsInfo.GetSet()) {
-                data.items.Add(tool);
+                data.OwnedTools.Add(tool);
             }
         }
 
     }
 
     public void ClearOperator() {
-        data.operators.Clear();
+        data.Operators.Clear();
     }
 
     public void Reset() {
@@ -107,7 +107,7 @@ public class CarReplay {
 
 	public int carOperatorCount {
 		get {
-            return data.operators.Count;
+            return data.Operators.Count;
 		}
 	}
 
@@ -118,9 +118,9 @@ public class CarReplay {
 	public int CheckOperator(float playTime) {
         // The 0.1 ms tolerance makes up for truncation to milliseconds, so an input fires at its
         // recorded step.
-        if (carOperatorCount > currentOperatorIndex && playTime >= data.operators[currentOperatorIndex].time / 1000f - 1e-4f) {   //Earlier
+        if (carOperatorCount > currentOperatorIndex && playTime >= data.Operators[currentOperatorIndex].time / 1000f - 1e-4f) {   //Earlier
 
-            int replyResult = data.operators[currentOperatorIndex].type;
+            int replyResult = data.Operators[currentOperatorIndex].type;
 			currentOperatorIndex++;
 
 			return replyResult;
@@ -135,13 +135,13 @@ public class CarReplay {
 			return false;
 		}
 
-        if (carOperatorCount > currentOperatorIndex && RacingObserver.totalTime + Time.deltaTime >= data.operators[currentOperatorIndex].time / 1000f) {   //Earlier
+        if (carOperatorCount > currentOperatorIndex && RacingObserver.totalTime + Time.deltaTime >= data.Operators[currentOperatorIndex].time / 1000f) {   //Earlier
             // How far this frame runs past the operator. It splits the frame into time before the
             // operator and time after it.
-            float timeExceed = RacingObserver.totalTime + Time.deltaTime - data.operators[currentOperatorIndex].time / 1000f;
+            float timeExceed = RacingObserver.totalTime + Time.deltaTime - data.Operators[currentOperatorIndex].time / 1000f;
 			float deltaTime = Time.deltaTime - timeExceed;
 
-            onOperatorApplied(deltaTime, timeExceed, data.operators[currentOperatorIndex].type);
+            onOperatorApplied(deltaTime, timeExceed, data.Operators[currentOperatorIndex].type);
             currentOperatorIndex++;
 
             return true;

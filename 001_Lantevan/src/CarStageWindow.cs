@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using Lantevan.Xml;
-using Lantevan.Protocols;
 using Lantevan.Utility;
 using Lantevan.Span;
 

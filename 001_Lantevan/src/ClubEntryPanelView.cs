@@ -30,7 +30,7 @@ public class ClubEntryPanelView : MonoBehaviour
                 {
                         // Creating a club needs at least 2 diamonds. Players with fewer are sent
                         // to a dialog instead of the create page.
-                        if (UserProfile.diamonds >= 2)
+                        if (UserProfile.Gold >= 2)
                         {
                                 GaragePageController.ToPage(GaragePageController.PageType.ClubCreate, false, null);
                         }

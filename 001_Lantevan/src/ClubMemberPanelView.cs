@@ -51,18 +51,18 @@ public class ClubMemberPanelView : MonoBehaviour
 		clubMemberItem.transform.parent = transform;
 		clubMemberItem.transform.localPosition = new Vector3(0f, 0f, 0f);
 
-		clubMemberItem.GetAvatar.SetAvatarID((int)friendInfo.avataid, friendInfo.userid, friendInfo.avatar_ext);
+		clubMemberItem.GetAvatar.SetAvatarID((int)friendInfo.AvatarID, friendInfo.UserID, friendInfo.Custom);
 		clubMemberItem.GetAvatar.picturl = friendInfo.picurl;
 		clubMemberItem.GetGloryView.Level = friendInfo.glory_level;
-		clubMemberItem.score = friendInfo.username;
-		clubMemberItem.Level = friendInfo.level;
+		clubMemberItem.score = friendInfo.Name;
+		clubMemberItem.Level = friendInfo.Level;
 		clubMemberItem.FlagView.FlagID = friendInfo.country_code;
-		clubMemberItem.clubMemberID = friendInfo.userid;
+		clubMemberItem.clubMemberID = friendInfo.UserID;
 
 		clubMemberItem.touchableObject.SetClickEvent(() =>
 		                                             {
 			// Tapping your own row opens your own profile instead of the member menu.
-			if (friendInfo.userid == UserProfile.uid)
+			if (friendInfo.UserID == UserProfile.userID)
 			{
 				ProfileViewController.LoadMyProfileView(false);
 				return;
@@ -79,19 +79,19 @@ public class ClubMemberPanelView : MonoBehaviour
 				setting.onLeftButtonTapped = () =>
 				{
 					DialogManager.UnloadDialog<ClubMenuItem>();
-					ProfileViewController.LoadPlayerProfileDialog(friendInfo.userid, true);
+					ProfileViewController.LoadPlayerProfileDialog(friendInfo.UserID, true);
 				};
 				setting.onRightButtonTapped = () =>
 				{
 					DialogManager.UnloadDialog<ClubMenuItem>();
-					ClubController.KickMember(friendInfo.userid);
+					ClubController.KickMember(friendInfo.UserID);
 				};
 				clubMenuItem.Setup(setting);
 				clubMenuItem.Show();
 			}
 			else
 			{
-				ProfileViewController.LoadPlayerProfileDialog(friendInfo.userid, true);
+				ProfileViewController.LoadPlayerProfileDialog(friendInfo.UserID, true);
 			}
 
 		});
@@ -136,7 +136,7 @@ public class ClubMemberPanelView : MonoBehaviour
 		// nothing happens.
 		for (int i = 0; i < clubMemberItems.Count; ++i)
 		{
-			if (clubMemberItems[i].clubMemberID == friendInfo.userid)
+			if (clubMemberItems[i].clubMemberID == friendInfo.UserID)
 			{
 				RemoveClubMemberItem(clubMemberItems[i]);
 				return;

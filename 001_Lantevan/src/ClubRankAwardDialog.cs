@@ -106,7 +106,7 @@ public class ClubRankAwardDialog : IDialog
         awardItem.award = item.reward_num;
         awardItem.awardType = item.reward_type;
         awardItem.ClubID = item.guildinfo.iconid;
-        awardItem.ClubFlag = item.guildinfo.country_code;
+        awardItem.ClubFlag = item.guildinfo.nationId;
         awardItem.ClubScore = item.glory_score;
         awardItem.SetClubMember(item.name, item.level);
     }

@@ -61,8 +61,8 @@ public class ClubSocialPanelView : MonoBehaviour {
 		// tab array is available.
 		this.IsClubLeader = ClubController.IsClubLeader;
 		
-		clubBaseInfoPanel.clubName = info.guildName;
-		clubBaseInfoPanel.setClubMember(ClubController.MemberCount,info.maxMember);
+		clubBaseInfoPanel.clubName = info.Name;
+		clubBaseInfoPanel.setClubMember(ClubController.MemberCount,info.MaxCount);
 		clubBaseInfoPanel.ClubLv = ClubController.ClubLevelInfo.Level;
 		clubBaseInfoPanel.rankChange = ClubController.ClubInfo.UserGuildData.changeGuildRank;
 		clubBaseInfoPanel.clubID = ClubController.ClubInfo.UserGuildData.guildId.ToString();

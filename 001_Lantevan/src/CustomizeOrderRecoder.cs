@@ -182,13 +182,13 @@ public static class CustomizeOrderRecoder
     public static int ReqDollarPrice{
         get {
             int returnValue = 0;
-            if( CoinType == PurchaseType.DiamondExchange ){
+            if( CoinType == PurchaseType.Dollar ){
                 returnValue += ExchangeCoin;
             }
-            if( CoinTypeSecond == PurchaseType.DiamondExchange ){
+            if( CoinTypeSecond == PurchaseType.Dollar ){
                 returnValue += ExchangeCoinSecond;
             }
-            if( CoinTypeThird == PurchaseType.DiamondExchange ){
+            if( CoinTypeThird == PurchaseType.Dollar ){
                 returnValue += ExchangeCoinThird;
             }
             return returnValue;

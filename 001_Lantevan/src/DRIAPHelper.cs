@@ -136,7 +136,7 @@ public class DRIAPHelper
                 // logged as failed.
                 if (item != null)
                 {
-                    NotifyPurchaseDone(item.itemType, verifyResult.amount);
+                    NotifyPurchaseDone(item.Type, verifyResult.amount);
                     DataAnalysis.LogCompleteIAP(item);
                 }
             }
@@ -156,7 +156,7 @@ public class DRIAPHelper
                 {
                     if (item != null)
                     {
-                        NotifyPurchaseDone(item.itemType, verifyResult.amount);
+                        NotifyPurchaseDone(item.Type, verifyResult.amount);
                         DataAnalysis.LogCompleteIAP(item);
                     }
                 }

@@ -75,7 +75,7 @@ public static class DailyRankController {
 
 			if (newPageType == PageType.Empty) {
 				DRNetwork.RequestUnRegTopic(m_nowGroupID);
-				GarageController.m_setCarProfileAfterCancelChange = UserProfile.m_selectedCarProfile;
+				GarageController.m_setCarProfileAfterCancelChange = UserProfile.CurrentCar;
 				SceneController.Back(null);
 			}
 		}
@@ -208,11 +208,11 @@ public static class DailyRankController {
 		Action<ResponseCollectRacingAward> onReceive = response => {
 			DialogManager.HideNetworking();
 			// Read before the overwrite, so the glory-up check can compare the old and new values.
-			var beforeGlory = UserProfile.m_currentLeagueGlory;
+			var beforeGlory = UserProfile.Glory;
 			UserProfile.m_nowCarProfile = response.m_car;
 			UserProfile.m_heartInfo = response.m_heart;
-			UserProfile.m_leagueGlory = response.m_leagueGlory;
-			if (response.m_awards.m_gold != 0 || response.m_awards.m_iron != 0 || response.m_awards.m_moleculeCoin != 0) {
+			UserProfile.Glory = response.Glory;
+			if (response.Award.Gold != 0 || response.Award.Cash != 0 || response.Award.Glory != 0) {
 				MainThreadRunner.RunCoroutine(StartCollectAward(response, beforeGlory));
 			} else {
 				SceneController.Back(null);
@@ -236,8 +236,8 @@ public static class DailyRankController {
 		var dialog = DialogManager.LoadDialog<LeagueAwardDialog>();
 		var setting = new LeagueAwardDialogSetting();
 		setting.m_awardType = WorldMapController.m_nowAwardType;
-		setting.m_awardValue = WorldMapController.m_nowAwardType == AwardType.Gold ? response.m_awards.m_gold : response.m_awards.m_iron;
-		setting.m_moleculeCoin = response.m_awards.m_moleculeCoin;
+		setting.m_awardValue = WorldMapController.m_nowAwardType == AwardType.Gold ? response.Award.Gold : response.Award.Cash;
+		setting.m_moleculeCoin = response.Award.Glory;
 		var carProfile = WorldMapController.m_missionLoadData;
 		setting.m_addGlory = carProfile.m_aCar.m_maxGlory;
 		setting.m_battleData = carProfile.m_aCar.m_currentBattleSystemData;
@@ -256,10 +256,10 @@ public static class DailyRankController {
 	private static IEnumerator ShowGloryUp(ResponseCollectRacingAward response, int beforeGlory) {
 		// Shows the dialog only when glory crosses a band of 5. For example, going from 5 to 6
 		// gives (5/5=1) > (4/5=0), so it shows. Going from 6 to 9 stays in band 1, so it does not.
-		if (response.m_leagueGlory > beforeGlory && (response.m_leagueGlory - 1) / 5 > (beforeGlory - 1) / 5) {
+		if (response.Glory > beforeGlory && (response.Glory - 1) / 5 > (beforeGlory - 1) / 5) {
 			var dialog = DialogManager.LoadDialog<GloryUpDialog>();
 			var setting = new GloryUpDialogSetting();
-			setting.m_gloryCount = response.m_leagueGlory;
+			setting.m_gloryCount = response.Glory;
 			dialog.Setup(setting);
 			dialog.Show();
 			while (!dialog.m_whetherClick) {
@@ -285,7 +285,7 @@ public static class DailyRankController {
 
 			for (var j = 0; j < oldList.Count; ++j) {
 				var newPlayer = oldList[j];
-				if (oldPlayer.m_pId == newPlayer.m_pId) {
+				if (oldPlayer.UserID == newPlayer.UserID) {
 					dif = j - i;
 					break;
 				}
@@ -371,7 +371,7 @@ public static class DailyRankController {
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestDailyRankOpponent(m_nowGroupID, usePropsSetting.GetSet(), responseOpponent => {
 			DialogManager.HideNetworking();
-			UserProfile.m_fuel--;
+			UserProfile.FuelCount--;
 			UserProfile.m_nowCarProfile = responseOpponent.m_losserCar;
 			UserProfile.m_heartInfo = responseOpponent.m_heart;
 			m_nowOpponentID = responseOpponent.m_oppentId;
@@ -422,7 +422,7 @@ public static class DailyRankController {
 	public static void Submit(CarReplayData myReplay, int rank, int hitEnmeyTimes, int beHitTimes, int nitroTime, int maxNitroSpeed, Action<RspSubmitRankResult> onCampleted) {
 		var onFin = onCampleted;
 		DialogManager.ShowNetworking();
-		DRNetwork.SubmitDailyRankResult(m_nowGroupID, UserProfile.m_learningGlory, myReplay, rank, hitEnmeyTimes, beHitTimes, nitroTime, maxNitroSpeed, r => {
+		DRNetwork.SubmitDailyRankResult(m_nowGroupID, UserProfile.Glory, myReplay, rank, hitEnmeyTimes, beHitTimes, nitroTime, maxNitroSpeed, r => {
 			var returnValue = r;
 			RefreshRankInfo(() => {
 				DialogManager.HideNetworking();

@@ -247,22 +247,22 @@ public class DailyRankPanelView : MonoBehaviour
 		dailyRankItemView.transform.localPosition = new Vector3(0f, 0f, 0f);
 		dailyRankItemView.rankIndex = index;
 		dailyRankItemView.rankFlag = DailyRankController.GetRankFloat(index);
-		dailyRankItemView.portraitIcon.SetAvatarID((int)bean2.ImageId, bean2.Id, bean2.Nickname);
+		dailyRankItemView.portraitIcon.SetAvatarID((int)bean2.AvatarID, bean2.UserID, bean2.Name);
 		dailyRankItemView.portraitIcon.vipLevel = bean2.VipLevel;
 		dailyRankItemView.carID = bean2.CarId;
-		CarDataObject carDataObject = GameConfig.FindCarByID(bean2.CarTemplateId);
+		CarDataObject carDataObject = GameConfig.FindCarByID(bean2.CarID);
 		dailyRankItemView.carCareerLevel.Level = bean2.CarCareerLevel;
 		dailyRankItemView.carStar = carDataObject.CarStar;
 		dailyRankItemView.carClass = carDataObject.CarClass;
 		dailyRankItemView.carTypeIcon.CarType = carDataObject.CarTypeID;
 		// The time arrives in milliseconds and is shown in seconds; for example 12345 becomes
 		// 12.345.
-		dailyRankItemView.time = (float)bean2.Time / 1000f;
+		dailyRankItemView.time = (float)bean2.WholeTime / 1000f;
 		dailyRankItemView.playerLevel.Level = bean2.Level;
 		dailyRankItems.Add(dailyRankItemView);
 		// The player's own row gets the divide frame and the self flag, and a click opens the
 		// player's own profile instead of the profile dialog.
-		if (bean2.Id == UserProfile.NickID)
+		if (bean2.UserID == UserProfile.userID)
 		{
 			divideFrame.gameObject.SetActive(true);
 			divideFrame.transform.parent = dailyRankItemView.transform;
@@ -285,7 +285,7 @@ public class DailyRankPanelView : MonoBehaviour
 			});
 			dailyRankItemView.GetComponent<TouchableObject>().SetClickEvent(delegate
 			{
-				ProfileViewController.LoadPlayerProfileDialog(bean2.Id, true);
+				ProfileViewController.LoadPlayerProfileDialog(bean2.UserID, true);
 			});
 		}
 		LayoutItemForAdd(dailyRankItemView);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.GameData;
-using Lantevan.Jallabex.Protocol.Client.Request;
 
 /// <summary>
 /// Panel listing the five race boosts; it shows the running gold and diamond totals and marks which
@@ -138,7 +137,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 			DailyRankPropsItemView item = m_dailyRankItemDict[toolType];
 			if(item.isChoosed){continue;}
 			int currentGold = UserProfile.Gold - PropsController.totalGold;
-			int currentDiamond = UserProfile.Diamond - PropsController.totalDiamond;
+			int currentDiamond = UserProfile.Dollar - PropsController.totalDiamond;
 			ToolInfo toolInfo = RacingPropsData.GetToolInfo(toolType);
 			// For nitro boosts, the first SetStatus argument is false unless HazardPunish is
 			// nonzero and IsPropsInvalid is true; in that case they fall through and get true like
@@ -150,7 +149,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 					if(toolInfo.purchaseType == PurchaseType.Gold){
 						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentGold);
 					
-					}else if(toolInfo.purchaseType == PurchaseType.Diamond){
+					}else if(toolInfo.purchaseType == PurchaseType.Dollar){
 						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentDiamond);
 					}
 					continue;
@@ -160,7 +159,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 			if(toolInfo.purchaseType == PurchaseType.Gold){
 				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentGold);
 				
-			}else if(toolInfo.purchaseType == PurchaseType.Diamond){
+			}else if(toolInfo.purchaseType == PurchaseType.Dollar){
 				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentDiamond);
 			}
 		}

@@ -78,10 +78,10 @@ public class DataAnalysis
     private static Dictionary<string, string> CreateUserSegment()
     {
         Dictionary<string, string> dictionary = new Dictionary<string, string>();
-        dictionary.Add("userLevel", UserProfile.Level.ToString());
-        dictionary.Add("gloryLevel", UserProfile.HonorLevel.ToString());
-        dictionary.Add("isPaidUser", UserProfile.InApp.ToString());
-        dictionary.Add("vipLevel", UserProfile.VIPLevel.ToString());
+        dictionary.Add("userLevel", UserProfile.UserLevel.ToString());
+        dictionary.Add("gloryLevel", UserProfile.GloryLevel.ToString());
+        dictionary.Add("isPaidUser", UserProfile.isPurchased.ToString());
+        dictionary.Add("vipLevel", UserProfile.vipLevel.ToString());
 
         int currentEquipedCarID = -1;
         if (UserProfile.CurrentCar != null)
@@ -285,7 +285,7 @@ public class DataAnalysis
     public static void LogBuyGift(GiftPackageBean giftInfoBean)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("GiftID", giftInfoBean.Id.ToString());
+        dictionary.Add("GiftID", giftInfoBean.GiftID.ToString());
         // Fails if no car matches the gift's CarID, so the gift must point to a known car.
         dictionary.Add("CarName", GameConfig.FindCarByID(giftInfoBean.CarID).Name);
         postEvent("BuyGift", dictionary);
@@ -365,7 +365,7 @@ public class DataAnalysis
         dictionary.Add("Type", item.Type.ToString());
         dictionary.Add("isHot", item.IsHot.ToString());
         dictionary.Add("isBestValue", item.IsBestValue.ToString());
-        dictionary.Add("id", item.ID);
+        dictionary.Add("id", item.googlePlayId);
         // Additional is sent with two decimals, so 1.5 becomes "1.50".
         dictionary.Add("additional", item.Additional.ToString("f2"));
         postEvent("StartIAP", dictionary, true);
@@ -381,7 +381,7 @@ public class DataAnalysis
         dictionary.Add("Type", itemID.Type.ToString());
         dictionary.Add("isHot", itemID.IsHot.ToString());
         dictionary.Add("isBestValue", itemID.IsBestValue.ToString());
-        dictionary.Add("id", itemID.ID);
+        dictionary.Add("id", itemID.googlePlayId);
         dictionary.Add("additional", itemID.Additional.ToString("f2"));
         postEvent("CompleteIAP", dictionary, true, count: 1, sum: itemID.Price);
 
@@ -402,7 +402,7 @@ public class DataAnalysis
             dictionary.Add("Type", item.Type.ToString());
             dictionary.Add("isHot", item.IsHot.ToString());
             dictionary.Add("isBestValue", item.IsBestValue.ToString());
-            dictionary.Add("id", item.ID);
+            dictionary.Add("id", item.googlePlayId);
             dictionary.Add("additional", item.Additional.ToString("f2"));
         }
         // Always added, even when item is null.

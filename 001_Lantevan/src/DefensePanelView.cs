@@ -95,10 +95,10 @@ public class DefensePanelView : MonoBehaviour
         DefenseItemView item = (Instantiate(PrefabDefenseItem) as GameObject).GetComponent<DefenseItemView>();
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
-		item.characterName = challenge.selfChallengeData.roleName;
-        item.combatId = challenge.combatId;
+		item.characterName = challenge.selfChallengeData.Name;
+        item.combatId = challenge.Uuid;
 		// The car id must exist in the car config, because the result is used without a check.
-		CarDataObject obj = GameConfig.Instance.cars.FindByID((int)challenge.selfChallengeData.carId);
+		CarDataObject obj = GameConfig.Instance.cars.FindByID((int)challenge.selfChallengeData.CarType);
 		item.carRank = obj.Rank;
 		item.carSprite = obj.Picture;
 		item.SetAcceptEvent(delegate() {
@@ -119,7 +119,7 @@ public class DefensePanelView : MonoBehaviour
     {
         for (int i=0;i<defenseItemList.Count;i++)
         {
-			if (defenseItemList[i].combatId == challenge.combatId)
+			if (defenseItemList[i].combatId == challenge.Uuid)
             {
                 RemoveDefenseItem(defenseItemList[i]);
                 break;

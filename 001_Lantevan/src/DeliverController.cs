@@ -40,7 +40,7 @@ public static class DeliverController
     {
         _dicDelier.Clear();
 
-        CarDeliverInfos info = ret.Data.Delivers;
+        CarDeliverInfos info = ret.Garage.Delivers;
         foreach (CarDeliverInfo item in info.CarInfo.Values)
         {
             CarProfile profile = new CarProfile(item.CarId, true);
@@ -121,7 +121,7 @@ public static class DeliverController
             DiscountController.RemoveCarSale(carId);
             GarageProfile.AddCar(deliver.Profile);
             _dicDelier.Remove(carId);
-            if( UserProfile.ActivityRaceInfo == null )
+            if( RandomRaceController.selfRandomInfo == null )
                 RandomRaceController.RequestInitRandomRace();
 
             if (res.HasSeasonInfo)
@@ -154,7 +154,7 @@ public static class DeliverController
 
         _dicDelier.Add(carId, deliver);
         // The timer is keyed by ProfileID. A finish time already past gives a negative delay.
-        GameTimer.Instance.ExcuteDelayWithRealTime(delegate
+        GameTimer.instance.ExcuteDelayWithRealTime(delegate
             {
                 PickUp(deliver);
             }, (float)(deliver.FinishTime - DateTime.Now).TotalSeconds, deliver.Profile.ProfileID);

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Spine;
 using DG.Tweening;
-using Lantevan.JallaBex.Common;
 using Lantevan;
 using Lantevan.JallaBex.Protocol.Common;
 

@@ -53,7 +53,7 @@ public class DesignView : MonoBehaviour
             CustomizeOrderRecoder.ࢹ = setting.fiv;
             // The cost is rounded up after the user's multiplier is applied, e.g. 100 × 0.85 = 85,
             // and 33 × 0.5 = 16.5 becomes 17. Owned items cost 0.
-            CustomizeOrderRecoder.ࣄ = Mathf.CeilToInt((float)(setting.ࡲ * UserProfile.ࡶ.iud));
+            CustomizeOrderRecoder.ࣄ = Mathf.CeilToInt((float)(setting.ࡲ * UserProfile.instance.PriceModify));
         }
         else
         {
@@ -73,7 +73,7 @@ public class DesignView : MonoBehaviour
             CustomizeOrderRecoder.ࠄ = setting.fjl;
             // For decals the cost is the item price times the second factor times the user
             // multiplier, rounded up the same way.
-            CustomizeOrderRecoder.ࣈ = Mathf.CeilToInt((float)(setting.fjm * setting.ࢠ * UserProfile.ࡶ.iud));
+            CustomizeOrderRecoder.ࣈ = Mathf.CeilToInt((float)(setting.fjm * setting.ࢠ * UserProfile.instance.PriceModify));
         }
         else
         {

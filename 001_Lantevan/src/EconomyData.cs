@@ -23,11 +23,11 @@ public class EconomyData {
 	/// </summary>
 	public static void Init (ServerGameData data)
 	{
-		keepLoginAward = data.luckCoin;
+		keepLoginAward = data.DailyAwardLastDayGlory;
 		keepLoginDay = data.sequence_sign_in;
 		keepLoginTotalDay = data.total_sign_in_count;
 		credit=data.credits;
-		keepLoginAwardList=data.NewDay;
+		keepLoginAwardList=data.DailyAward;
 		energyCurrency=data.energy_info.current;
 		timeout=data.energy_info.full_time;
 		energyRecoverSeconds=data.energy_info.refresh_seconds;

@@ -121,7 +121,7 @@ public static class EliminationMatchController
             if (back == Page.Empty)
             {
                 DRNetwork.RequestUnRegTopic(myTopic);
-                GarageController.loadingGarageSetting = UserProfile.coreCarProfile;
+                GarageController.loadingGarageSetting = UserProfile.CurrentCar;
                 SceneController.Back(null);
             }
         }
@@ -168,9 +168,9 @@ public static class EliminationMatchController
             // scene change comes last.
             WorldMapController.topplayerRaceSets.Clear();
             GarageController.loadingGarageSetting = coreCarProfile;
-            myTopic = rsp.detail.topicId;
+            myTopic = rsp.RacingDetail.topicId;
             currentLeagueSetting = WorldSetting.GetLeague(levelId);
-            matchDetail = rsp.detail;
+            matchDetail = rsp.RacingDetail;
             DialogManager.HideNetworking();
             onSucc(myTopic);
             ResendChatMessageList();
@@ -199,7 +199,7 @@ public static class EliminationMatchController
         progress = Progress.Top16;
         foreach (var key in _detail.users.Keys)
         {
-            if (_detail.users[key].uid == UserProfile.uid)
+            if (_detail.users[key].PlayerID == UserProfile.userID)
             {
                 // round is passed by reference to the static myLevel, so this write updates
                 // myLevel at once. The ReadStatusFromMatcherList calls below compare seats against
@@ -418,10 +418,10 @@ public static class EliminationMatchController
             DialogManager.HideNetworking();
             // Corps experience is captured before the rewards are applied, so ShowGloryUp can
             // compare it with the new total.
-            var _preCorpsExp = UserProfile.corpsExp;
-            UserProfile.money += rsp.award.award;
-            UserProfile.gold += rsp.award.gold;
-            UserProfile.glory += rsp.award.glory;
+            var _preCorpsExp = UserProfile.Glory;
+            UserProfile.Dollar += rsp.Award.Cash;
+            UserProfile.Gold += rsp.Award.Gold;
+            UserProfile.Glory += rsp.Award.Glory;
             MainThreadRunner.RunCoroutine(StartCollectAward(rsp, _preCorpsExp));
         });
     }
@@ -441,8 +441,8 @@ public static class EliminationMatchController
         LeagueAwardDialogSetting setting = new LeagueAwardDialogSetting();
         setting.awardType = WorldMapController.awardType;
         // The shown amount is gold when the award type is Gold, and money otherwise.
-        setting.awardNum = WorldMapController.awardType == AwardType.Gold ? rsp.award.gold: rsp.award.award;
-        setting.glory = rsp.award.glory;
+        setting.awardNum = WorldMapController.awardType == AwardType.Gold ? rsp.Award.Gold: rsp.Award.Cash;
+        setting.glory = rsp.Award.Glory;
         var coreCarProfile = WorldMapController.selectedCar;
         setting.carGarageLevel = coreCarProfile.garageInfo.garageLevel;
         setting.glorytitle = coreCarProfile.garageInfo.glory;
@@ -457,7 +457,7 @@ public static class EliminationMatchController
 
     private static IEnumerator ShowGloryUp(ResponseCollectRacingAward rsp, int preCorpsExp)
     {
-        int total = rsp.experience;
+        int total = rsp.Glory;
         // The glory dialog shows only when experience crosses a multiple-of-5 boundary. With pre 9
         // and total 11, (11-1)/5 = 2 is greater than (9-1)/5 = 1, so it shows. With pre 6 and
         // total 9, both sides give 1, so it is skipped.
@@ -795,10 +795,10 @@ public static class EliminationMatchController
         {
             // The local profile follows the server: one unit of fuel is spent, and gold and money
             // are overwritten with the server's values.
-            UserProfile.gasLeft--;
-            UserProfile.gold = rsp.gold;
-            UserProfile.money = rsp.award;
-            GameTimer.request.Stop(_matchDetail.topicId);
+            UserProfile.FuelCount--;
+            UserProfile.Gold = rsp.CurrentGold;
+            UserProfile.Dollar = rsp.CurrentDollar;
+            GameTimer.instance.Stop(_matchDetail.topicId);
             WorldSetting.RemoveEventHappenForLeague(_matchDetail.levelId);
                         
             var raceNightLoadSetting = new RacingLoadSetting(currentLeagueSetting.racingType, false,
@@ -847,7 +847,7 @@ WorldMapController.eliminationRaceWeather, null);
         var leftRacer = _matchDetail.users[(byte) leftUid];
         var rightRacer = _matchDetail.users[(byte) rightUid];
         // The swap keeps the local player on the left side whenever they are the right racer.
-        if (rightRacer.uid == UserProfile.uid)
+        if (rightRacer.PlayerID == UserProfile.userID)
         {
             var swap = rightRacer;
             rightRacer = leftRacer;

@@ -223,9 +223,9 @@ public class EliminationMatchView : MonoBehaviour
         {
             var matcher = matchers[i];
             bool showReplayButton = false;//右下角是否含回放按钮
-            if (matcher.leftResult == MathResult.WIN)
+            if (matcher.status_A == MathResult.WIN)
             {
-                resultView[i].SetStatus(MatcherResultView.Status.LeftWin, matcher.leftUserID == winUserID, matcher.leftUserID == EliminationMatchController.userID);
+                resultView[i].SetStatus(MatcherResultView.Status.LeftWin, matcher.seat_A == winUserID, matcher.seat_A == EliminationMatchController.userID);
                 showReplayButton = true;
 
                 // A click on a cell opens the winner's profile, or the player's own profile when
@@ -233,7 +233,7 @@ public class EliminationMatchView : MonoBehaviour
                 resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
                     {
                         var leftUser = EliminationMatchController.eliminationRacingDetail.users[matcher.leftUserID];
-                        if (leftUser.PlayerID != UserProfile.playerId)
+                        if (leftUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(leftUser.PlayerID, true);
                         }
@@ -243,15 +243,15 @@ public class EliminationMatchView : MonoBehaviour
                         }
                     });
             }
-            else if (matcher.rightResult == MathResult.WIN)
+            else if (matcher.status_B == MathResult.WIN)
             {
-                resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.rightUserID == winUserID, matcher.rightUserID == EliminationMatchController.userID);
+                resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.seat_B == winUserID, matcher.seat_B == EliminationMatchController.userID);
                 showReplayButton = true;
 
                 resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
                     {
                         var rightUser = EliminationMatchController.eliminationRacingDetail.users[matcher.rightUserID];
-                        if (rightUser.PlayerID != UserProfile.playerId)
+                        if (rightUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(rightUser.PlayerID, true);
                         }
@@ -264,7 +264,7 @@ public class EliminationMatchView : MonoBehaviour
             resultView[i].ShowReplayButton = true;//可显示
             // A replay needs both sides' results, so the button is hidden whenever either side is
             // missing.
-            if (matcher.leftResults == null ||matcher.rightResults==null)
+            if (matcher.raceId_A == null ||matcher.raceId_B==null)
             {
                 showReplayButton = false;
                 resultView[i].ShowReplayButton = false;//不可显示
@@ -273,10 +273,10 @@ public class EliminationMatchView : MonoBehaviour
             {
                 resultView[i].SetReplayButtonEvent(() =>
                     {
-                        EliminationMatchController.ToReplay(matcher.leftUserID, matcher.rightUserID, matcher.leftResults, matcher.rightResults);
+                        EliminationMatchController.ToReplay(matcher.seat_A, matcher.seat_B, matcher.raceId_A, matcher.raceId_B);
                     });
             }
-            resultView[i].SetSubmitStatus(matcher.leftResults != null, matcher.rightResults != null, winnerBelongsToSomeone);
+            resultView[i].SetSubmitStatus(matcher.raceId_A != null, matcher.raceId_B != null, winnerBelongsToSomeone);
         }
     }
 
@@ -292,15 +292,15 @@ public class EliminationMatchView : MonoBehaviour
             // The view starts on the bottom tree and switches to the top tree only once top4 data
             // is present.
             treeState = TreeState.BottomTree;
-            if (eliminationRacingDetail.final.Count > 0)//胜利者
+            if (eliminationRacingDetail.race_2.Count > 0)//胜利者
             {
-                if (eliminationRacingDetail.final[0].leftResult == MathResult.WIN)
+                if (eliminationRacingDetail.race_2[0].status_A == MathResult.WIN)
                 {
-                    winUserID = eliminationRacingDetail.final[0].leftUserID;
+                    winUserID = eliminationRacingDetail.race_2[0].seat_A;
                 }
-                else if (eliminationRacingDetail.final[0].rightResult == MathResult.WIN)
+                else if (eliminationRacingDetail.race_2[0].status_B == MathResult.WIN)
                 {
-                    winUserID = eliminationRacingDetail.final[0].rightUserID;
+                    winUserID = eliminationRacingDetail.race_2[0].seat_B;
                 }
             }
 
@@ -320,49 +320,49 @@ public class EliminationMatchView : MonoBehaviour
 
             // This check runs before the per-round refresh, so the bottom status is set even when
             // no round data exists yet.
-            if (eliminationRacingDetail.top8 == null || eliminationRacingDetail.top8.Count == 0)//还没符合标准
+            if (eliminationRacingDetail.race_16 == null || eliminationRacingDetail.race_16.Count == 0)//还没符合标准
             {
                 break;
             }
 
-            if (eliminationRacingDetail.top4 == null || eliminationRacingDetail.top4.Count == 0)//显示上8位
+            if (eliminationRacingDetail.race_8 == null || eliminationRacingDetail.race_8.Count == 0)//显示上8位
             {
-                RefreshMatchersStatus(eliminationRacingDetail.top8, Top8PlayCells, winUserID);
+                RefreshMatchersStatus(eliminationRacingDetail.race_16, Top8PlayCells, winUserID);
                 break;
             }
 
-            RefreshMatchersStatus(eliminationRacingDetail.top8, Top8PlayCells, winUserID, true);
+            RefreshMatchersStatus(eliminationRacingDetail.race_16, Top8PlayCells, winUserID, true);
 
             treeState = TreeState.TopTree;
-            if (eliminationRacingDetail.top2 == null || eliminationRacingDetail.top2.Count == 0)//显示上4位
+            if (eliminationRacingDetail.race_4 == null || eliminationRacingDetail.race_4.Count == 0)//显示上4位
             {
-                RefreshMatchersStatus(eliminationRacingDetail.top4, Top4PlayCells, winUserID);
+                RefreshMatchersStatus(eliminationRacingDetail.race_8, Top4PlayCells, winUserID);
                 break;
             }
 
-            RefreshMatchersStatus(eliminationRacingDetail.top4, Top4PlayCells, winUserID, true);
+            RefreshMatchersStatus(eliminationRacingDetail.race_8, Top4PlayCells, winUserID, true);
 
-            if (eliminationRacingDetail.final == null || eliminationRacingDetail.final.Count == 0)//显示上2位
+            if (eliminationRacingDetail.race_2 == null || eliminationRacingDetail.race_2.Count == 0)//显示上2位
             {
-                RefreshMatchersStatus(eliminationRacingDetail.top2, Top2PlayCells, winUserID);
+                RefreshMatchersStatus(eliminationRacingDetail.race_4, Top2PlayCells, winUserID);
                 break;
             }
 
-            RefreshMatchersStatus(eliminationRacingDetail.top2, Top2PlayCells, winUserID, true);
+            RefreshMatchersStatus(eliminationRacingDetail.race_4, Top2PlayCells, winUserID, true);
 
 
             List<MatcherResultView> final = new List<MatcherResultView>();
             final.Add(Top1PlayCell);
             // The final counts as decided only when one side holds WIN. Before that the bottom
             // view keeps the status set above.
-            if (eliminationRacingDetail.final[0].leftResult == MathResult.WIN || eliminationRacingDetail.final[0].rightResult == MathResult.WIN)//最终完成
+            if (eliminationRacingDetail.race_2[0].status_A == MathResult.WIN || eliminationRacingDetail.race_2[0].status_B == MathResult.WIN)//最终完成
             {
-                RefreshMatchersStatus(eliminationRacingDetail.final, final, winUserID, true);
+                RefreshMatchersStatus(eliminationRacingDetail.race_2, final, winUserID, true);
                 bottomView.BottomStatus = EliminationBottomView.Status.Finished;
             }
             else
             {
-                RefreshMatchersStatus(eliminationRacingDetail.final, final, winUserID);
+                RefreshMatchersStatus(eliminationRacingDetail.race_2, final, winUserID);
             }
             break;
 
@@ -447,13 +447,13 @@ public class EliminationMatchView : MonoBehaviour
 
     void OnUserStatusUpdate(PublishSubmitEliminationResult status)
     {
-        if (status.Level == 1)//更新Top8
+        if (status.round == 1)//更新Top8
         {
             // Pos is a leaf slot from 0 to 15, so a level-1 match covers two slots. Pos 5 divided
             // by 2 gives match 2, and the odd remainder makes it the right side.
-            int pos = (int)status.Pos / (int)Mathf.Pow(2, status.Level);
+            int pos = (int)status.seat / (int)Mathf.Pow(2, status.round);
 
-            bool isLeft = (status.Pos % 2) == 0;
+            bool isLeft = (status.seat % 2) == 0;
 
             if (isLeft)
             {
@@ -464,13 +464,13 @@ public class EliminationMatchView : MonoBehaviour
                 Top8PlayCells[pos].right.submit = true;
             }
         }
-        else if (status.Level == 2)//更新Top4
+        else if (status.round == 2)//更新Top4
         {
             // A level-2 match covers four slots, and each side covers two. Pos 5 gives match 5 / 4
             // = 1, and 5 / 2 = 2 is even, so it is the left side.
-            int pos = (int)status.Pos / (int)Mathf.Pow(2, status.Level);
+            int pos = (int)status.seat / (int)Mathf.Pow(2, status.round);
 
-            bool isLeft = (status.Pos / (int)Mathf.Pow(2, status.Level - 1)) % 2 == 0;
+            bool isLeft = (status.seat / (int)Mathf.Pow(2, status.round - 1)) % 2 == 0;
 
             if (isLeft)
             {
@@ -481,13 +481,13 @@ public class EliminationMatchView : MonoBehaviour
                 Top4PlayCells[pos].right.submit = true;
             }
         }
-        else if (status.Level == 3)//更新Top2
+        else if (status.round == 3)//更新Top2
         {
             // A level-3 match covers eight slots. Pos 5 gives match 0, and 5 / 4 = 1 is odd, so it
             // is the right side.
-            int pos = (int)status.Pos / (int)Mathf.Pow(2, status.Level);
+            int pos = (int)status.seat / (int)Mathf.Pow(2, status.round);
 
-            bool isLeft = (status.Pos / (int)Mathf.Pow(2, status.Level - 1)) % 2 == 0;
+            bool isLeft = (status.seat / (int)Mathf.Pow(2, status.round - 1)) % 2 == 0;
 
             if (isLeft)
             {
@@ -498,11 +498,11 @@ public class EliminationMatchView : MonoBehaviour
                 Top2PlayCells[pos].right.submit = true;
             }
         }
-        else if (status.Level == 4)//更新Top1
+        else if (status.round == 4)//更新Top1
         {
             // The final covers all sixteen slots, so slots 0 to 7 are the left side and slots 8 to
             // 15 are the right.
-            bool isLeft = (status.Pos / (int)Mathf.Pow(2, status.Level - 1)) % 2 == 0;
+            bool isLeft = (status.seat / (int)Mathf.Pow(2, status.round - 1)) % 2 == 0;
 
             if (isLeft)
             {
@@ -519,21 +519,21 @@ public class EliminationMatchView : MonoBehaviour
     {
         // This indexes the top8 match, not a level. Slot 2k+1 maps to match k, so top8 must
         // already hold eight entries when a join event arrives.
-        int level = player.Pos / 2;
+        int level = player.seat / 2;
 
-        bool isLeft = (player.Pos % 2) == 0;
+        bool isLeft = (player.seat % 2) == 0;
 
         if (isLeft)
         {
-            EliminationMatchController.eliminationRacingDetail.top8[level].leftUserID = player.Pos;
+            EliminationMatchController.eliminationRacingDetail.top8[level].leftUserID = player.seat;
         }
         else
         {
-            EliminationMatchController.eliminationRacingDetail.top8[level].rightUserID = player.Pos;
+            EliminationMatchController.eliminationRacingDetail.top8[level].rightUserID = player.seat;
         }
-        bottomUserPlayCells[player.Pos].IsTrainee = false;
-        bottomUserPlayCells[player.Pos].PlayCell.SetAvatarID((int)player.User.Model, player.User.PlayerID, player.User.Nicename);
-        bottomUserPlayCells[player.Pos].PlayCell.Achivement = player.User.Achivement;
+        bottomUserPlayCells[player.seat].IsTrainee = false;
+        bottomUserPlayCells[player.seat].PlayCell.SetAvatarID((int)player.joinedUser.Model, player.joinedUser.PlayerID, player.joinedUser.UserName);
+        bottomUserPlayCells[player.seat].PlayCell.Achivement = player.joinedUser.Achivement;
     }
 
     private void CreateTop8()
@@ -604,11 +604,11 @@ public class EliminationMatchView : MonoBehaviour
         }
         else
         {
-            playcell.PlayCell.SetAvatarID((int)user.Model, user.PlayerID, user.Nicename);
+            playcell.PlayCell.SetAvatarID((int)user.Model, user.PlayerID, user.UserName);
             playcell.PlayCell.Achivement = user.Achivement;
             playcell.PlayCell.touchableObject.SetClickEvent(() =>
                 {
-                    if (tempUser.PlayerID != UserProfile.playerId)
+                    if (tempUser.PlayerID != UserProfile.userID)
                     {
                         ProfileViewController.LoadPlayerProfileDialog(tempUser.PlayerID, true);
                     }

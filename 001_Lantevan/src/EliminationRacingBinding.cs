@@ -30,7 +30,7 @@ public class EliminationRacingBinding : MonoBehaviour
                         // answered, and the close time from that answer is copied in first.
                         RacingController.NotifyFinalEnd(localRacingResult);
                         UserProfile.tokens = response.Tokens;
-                        UserProfile.level = response.LV;
+                        UserProfile.UserLevel = response.LV;
                     });
         }
         else

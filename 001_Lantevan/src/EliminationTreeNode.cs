@@ -144,7 +144,7 @@ public class EliminationTreeNode : BaseMonoBehaviour
 
 		// The highlight is shown only when the level matches the current user's rank; the rest of
 		// the method picks its image and offset either way.
-		Highlight.gameObject.SetActive(c == UserProfile.CurrentUserRank);
+		Highlight.gameObject.SetActive(c == EliminationMatchController.myLevel);
 		if (i <= 0)
 		{
 			Highlight.SetImageRegion(this.WinnerBackground);

@@ -333,10 +333,10 @@ public class FacebookController
         string lenstr = "";
         switch (len)
         {
-            case RacingLen.SHORT:
+            case RacingLen.HalfMile:
                 lenstr = "1/2";
                 break;
-            case RacingLen.LONG:
+            case RacingLen.ForthMile:
             default:
                 lenstr = "1/4";
                 break;

@@ -83,19 +83,19 @@ public class FightPanelView : MonoBehaviour
         FightItemView item = (Instantiate(PrefabFightItem) as GameObject).GetComponent<FightItemView>();
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
-        item.combatId = challenge.combatId;
-        item.characterName = challenge.selfChallengeData.roleName;
-        item.carLv = challenge.selfChallengeData.carLevel;
+        item.combatId = challenge.Uuid;
+        item.characterName = challenge.selfChallengeData.Name;
+        item.carLv = challenge.selfChallengeData.Level;
         
         // The car id must exist in the config, because the returned object is used unchecked.
-        CarDataObject obj = GameConfig.FindCarByID(challenge.selfChallengeData.carId);
+        CarDataObject obj = GameConfig.FindCarByID(challenge.selfChallengeData.CarType);
         item.carRank = obj.Rank;
         item.carSprite = obj.Picture;
 
 
 
-        item.enemyName = challenge.attackerData.roleName;
-        item.enemyLv = challenge.selfChallengeData.carLevel;
+        item.enemyName = challenge.attackerData.Name;
+        item.enemyLv = challenge.selfChallengeData.Level;
 
         fightNumber++;
         fightItemList.Add(item);
@@ -108,7 +108,7 @@ public class FightPanelView : MonoBehaviour
         // just modified.
         foreach(var item in fightItemList)
         {
-            if(item.combatId == challenge.combatId)
+            if(item.combatId == challenge.Uuid)
             {
                 RemoveFightItem(item);
                 break;

@@ -60,7 +60,7 @@ public class FriendPanelView : MonoBehaviour {
             });
         friendsList.transform.localPosition = new Vector3(0, 0, -10);
         friendsList.container.UpdateChildrensTouchClipBounds();
-        SetFriendCount(SocialController.FriendCount, UserProfile.FriendCount);
+        SetFriendCount(SocialController.FriendCount, UserProfile.maxFriendsCount);
 
         // DontRequireReceiver lets children without ChangeShaderTo ignore the broadcast.
         friendsList.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -92,18 +92,18 @@ public class FriendPanelView : MonoBehaviour {
         frinedView.transform.localPosition = new Vector3(0, 0, 0);
         frinedView.NameLabel.SetName(clientInfo.Name, clientInfo.UserID);
         frinedView.OnlineStatus = clientInfo.OnlineStatus;
-        frinedView.Avatar.SetAvatarID((int)clientInfo.AvatarID, clientInfo.uniqueId, clientInfo.Custom);
+        frinedView.Avatar.SetAvatarID((int)clientInfo.AvatarID, clientInfo.UserID, clientInfo.Custom);
         frinedView.Avatar.UserID = clientInfo.UserID;
         frinedView.Level = clientInfo.Level;
         frinedView.ScoreLabel.Value = clientInfo.Score;
         frinedView.SetTalkEvent(()=>{
             AudioController.PlayButtonClick();
-            ChatController.ChatTo(clientInfo.uniqueId);
+            ChatController.ChatTo(clientInfo.UserID);
             GaragePageController.ToPage(GaragePageController.PageType.Chat, false);
         });
         frinedView.SetVisitEvent(()=>{
             AudioController.PlayButtonClick();
-            SceneController.ToOtherGarage(clientInfo.uniqueId);
+            SceneController.ToOtherGarage(clientInfo.UserID);
         });
         LayoutItemForAdd(frinedView);
     }

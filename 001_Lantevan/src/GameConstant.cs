@@ -52,7 +52,7 @@ public static class GameConstant
 	/// </summary>
 	public static float GetRaceLength(RacingLen len)
 	{
-		if (len==RacingLen.MiniMile)
+		if (len==RacingLen.ForthMile)
 			return 402.25f;
 		else if (len == RacingLen.HalfMile)
 			return 402.25f*2;

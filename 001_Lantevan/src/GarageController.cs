@@ -104,7 +104,7 @@ public static class GarageController
 
 		// LeftTime times the per-millisecond gold rate, rounded up, so any time left costs at
 		// least one gold; e.g. 1500 ms at 0.01 gives 15.
-		int needCost = Mathf.CeilToInt ((float)(deliver.LeftTime * UserProfile.ServerConfig.RefreshGoldByMillSecond));
+		int needCost = Mathf.CeilToInt ((float)(deliver.LeftTime * UserProfile.instance.RefreshGoldByMillSecond));
 
 		if (UserProfile.Gold < needCost) {
 
@@ -374,8 +374,8 @@ public static class GarageController
 		PriceDialogSetting setting = new PriceDialogSetting ();
 		// The price shown is divided by SellDecalBonus, so a bonus of 0.5 shows double; this
 		// assumes the bonus is non-zero.
-		setting.NeedDollar = (int)(CustomizeOrderRecoder.NeedDollar / UserProfile.ServerConfig.SellDecalBonus);
-		setting.OldNeedGold = (int)(CustomizeOrderRecoder.NeedGold / UserProfile.ServerConfig.SellDecalBonus);
+		setting.NeedDollar = (int)(CustomizeOrderRecoder.NeedDollar / UserProfile.instance.PriceModify);
+		setting.OldNeedGold = (int)(CustomizeOrderRecoder.NeedGold / UserProfile.instance.PriceModify);
 		setting.NeedGold = CustomizeOrderRecoder.NeedGold;
 		setting.OldNeedDollar = CustomizeOrderRecoder.NeedDollar;
 		setting.Desc = StringConfig.GetString ("TextBuyDecalBonus");

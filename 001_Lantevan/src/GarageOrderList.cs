@@ -189,7 +189,7 @@ public class GarageOrderList : MonoBehaviour
 		ColorItem.itemSaleRate = 1.0f;
 		// Price is scaled by the tax coefficient and rounded up; for example, 10 with 1.05 becomes
 		// 11.
-		ColorItem.itemPurchasePrice = Mathf.CeilToInt((float)(price*UserProfile.AssetProfile.AsiaTaxCoefficient));
+		ColorItem.itemPurchasePrice = Mathf.CeilToInt((float)(price*UserProfile.instance.PriceModify));
 	
 		// The flag stops repeated calls from adding the same item to the list again.
 		if (colorItemAdded == false) {
@@ -247,7 +247,7 @@ public class GarageOrderList : MonoBehaviour
 			
 			DecalItem.itemPurchaseType = purchaseType;
 			DecalItem.itemSaleRate = sale;
-			DecalItem.itemPurchasePrice = Mathf.CeilToInt((float)(price*UserProfile.AssetProfile.AsiaTaxCoefficient));
+			DecalItem.itemPurchasePrice = Mathf.CeilToInt((float)(price*UserProfile.instance.PriceModify));
 			avColorAward.avType = AwardType.Dollor;
 			avColorAward.awValue = CarvalPointsNeeded;
 		}

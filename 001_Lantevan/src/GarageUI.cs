@@ -572,8 +572,8 @@ public class GarageUI : MonoBehaviour
 			UpdateFriendInfoPanel ();
 			friendGarageButtons.Show();
 			// Praise is offered only for a car that is neither the player's own nor a friend's.
-			friendGarageButtons.appreciateButtonIsEnable = (UserProfile.uuid != OtherGarageController.userInfo.userUUID && !SocialController.IsFriend(OtherGarageController.userInfo.userUUID));
-			friendGarageButtons.isFriend = SocialController.IsFriend(OtherGarageController.userInfo.userUUID);
+			friendGarageButtons.appreciateButtonIsEnable = (UserProfile.userID != OtherGarageController.userInfo.userId && !SocialController.IsFriend(OtherGarageController.userInfo.userId));
+			friendGarageButtons.isFriend = SocialController.IsFriend(OtherGarageController.userInfo.userId);
 			break;
 		case GaragePageController.PageType.Social:
 			SocialController.Load();
@@ -671,7 +671,7 @@ public class GarageUI : MonoBehaviour
 			DiscountDecalItem d = DiscountController.FindDecalItem(s.decalID);
 			// With no discount entry for a decal, discount is set to 1.
 			if(d!=null){
-				s.discount = d.percent;
+				s.discount = d.Percent;
 			}else{
 				s.discount =1;
 			}

@@ -111,7 +111,7 @@ public class GiftPackageController
 						return;
 					}
 
-					if(UserProfile.gold < package.Price)
+					if(UserProfile.Gold < package.Price)
 					{
 						ShowNoEnoughGoldDialog();
 						return;
@@ -155,8 +155,8 @@ public class GiftPackageController
 
 			Remove (realPackage.GiftID);
 			GarageProfile.AddCar(new CarProfile((int)rspObj.CarID, true));
-			UserProfile.gold = (int)rspObj.GoldNum;
-			UserProfile.dollar = (int)rspObj.DollarNum;
+			UserProfile.Gold = (int)rspObj.GoldNum;
+			UserProfile.Dollar = (int)rspObj.DollarNum;
 
 			DataAnalysis.LogBuyGift(realPackage);
 		});

@@ -87,19 +87,19 @@ public class GuildRankingPanelView : MonoBehaviour
 		
 		// Rank is set before the row is parented to the list; LayoutItemForAdd moves it there at
 		// the end.
-		itemView.rank = (int)info.guildRank;
+		itemView.rank = (int)info.Rank;
 		
 		itemView.changeRank = info.changeGuildRank;
 		
 		itemView.pilotIcon = null;
 		
-		itemView.clubName = info.guildName;
+		itemView.clubName = info.Name;
 		
-		itemView.memberMax = info.maxMember;
+		itemView.memberMax = info.MaxCount;
 		
-		itemView.memberCurrent = (int)info.memberCount;
+		itemView.memberCurrent = (int)info.Count;
 		
-		itemView.ClubID = (int)info.guildId;
+		itemView.ClubID = (int)info.GuildID;
 		
 		itemView.nationID = info.nationId;
 		
@@ -108,7 +108,7 @@ public class GuildRankingPanelView : MonoBehaviour
 		
 		// The player's own club is marked selected while the list is being built, which also makes
 		// it the panel's last selected row.
-		if (ClubController.HasClub && info.guildId == ClubController.ClubInfo.UserGuildData.guildId)
+		if (ClubController.HasClub && info.GuildID == ClubController.ClubInfo.UserGuildData.guildId)
 		{
 			itemView.Selected();
 		}

@@ -65,7 +65,7 @@ public class LadderRacingBinding : MonoBehaviour
                                        // Exp and Credit were just set from the award, so these add
                                        // exactly the server's reward.
                                        UserProfile.AddExp(context.Exp);
-                                       UserProfile.Credit += context.Credit;
+                                       UserProfile.Dollar += context.Credit;
                                    });
     }
 }

@@ -13,9 +13,9 @@ public static class LevelAndGloryData {
     };
 
     public static void Init(ServerGameData gameData) {
-        m_levelData = gameData.m_levelData;
-        m_gloryData = gameData.m_gloryData;
-        m_tierUnlockLevels = gameData.m_tierUnlockLevels;
+        m_levelData = gameData.ExpLevel;
+        m_gloryData = gameData.GloryLevel;
+        m_tierUnlockLevels = gameData.LockLevelList;
     }
 
     // true means max.

@@ -210,7 +210,7 @@ public class LoginRewardDialog : IDialog
         GloryBonusDialogSetting setting = new GloryBonusDialogSetting();
         // Shows only the glory gained since it was last recorded; the stored value is updated
         // after the dialog closes.
-        setting.BonusGloryValue = response.Glory - UserProfile.GloryLastLoginTime;
+        setting.BonusGloryValue = response.Glory - UserProfile.Glory;
         setting.callBack = delegate
         {
 
@@ -224,7 +224,7 @@ public class LoginRewardDialog : IDialog
             yield return 0;
         }
 
-        UserProfile.GloryLastLoginTime = response.Glory;
+        UserProfile.Glory = response.Glory;
     }	
 	
 	/// <summary>
@@ -323,7 +323,7 @@ public class LoginRewardDialog : IDialog
 					DialogManager.HideNetworking();
 
                     UserProfile.Gold = response.gold;
-                    UserProfile.Cash = response.cash;
+                    UserProfile.Dollar = response.cash;
 
 					DialogManager.UnloadDialog<LoginRewardDialog>();                 
 					UserProfile.HasReceivedLoginReward = true;

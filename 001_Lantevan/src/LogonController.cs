@@ -227,7 +227,7 @@ public class LogonController : MonoBehaviour
 		UserProfile.isLoginFacebook = true;
 		DialogManager.ShowNetworking();
 
-		int actionType = (int)AwardAction.LoginFB;
+		int actionType = (int)AwardAction.BindFacebook;
 		int actionConfig = EconomyData.loginFB;
 
 		// The handler is built once and reused for every later Facebook award request.
@@ -235,8 +235,8 @@ public class LogonController : MonoBehaviour
 		{
 			onLoginAction = (response) => {
 				DialogManager.HideNetworking();
-				UserProfile.awardDiamond = response.diamondNum;
-				UserProfile.awardGryphon = response.libertyStatueNum;
+				UserProfile.Dollar = response.diamondNum;
+				UserProfile.Gold = response.libertyStatueNum;
 			};
 		}
 
@@ -254,8 +254,8 @@ public class LogonController : MonoBehaviour
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestAwardAction(AwardAction.BindGooglePlus, EconomyData.bindGooglePlus, (response) => {
 			DialogManager.HideNetworking();
-			UserProfile.awardDiamond = response.diamondNum;
-			UserProfile.awardGryphon = response.libertyStatueNum;
+			UserProfile.Dollar = response.diamondNum;
+			UserProfile.Gold = response.libertyStatueNum;
 		});
 	}
 	
@@ -461,25 +461,25 @@ public class LogonController : MonoBehaviour
 			});
             
 			ShopController.QueryIAPItems(() => {
-				EconomyData.Init(response.economyData);
-				LevelAndGloryData.Init(response.economyData);
+				EconomyData.Init(response.ServerGameData);
+				LevelAndGloryData.Init(response.ServerGameData);
 				PVPData.InitFrom(response);
-				UpgradeMasterData.Init(response.economyData);
-				RacingPropsData.Init(response.economyData);
-				GarageProfile.Init(response.vehicleData);
+				UpgradeMasterData.Init(response.ServerGameData);
+				RacingPropsData.Init(response.ServerGameData);
+				GarageProfile.Init(response.Garage);
 				UserProfile.Init(response);
 				TrainingController.Init(response);
 				DeliverController.Init(response);
 				UpgradeController.Init(response);
-				DiscountController.Init(response.cheapTimestamp);
+				DiscountController.Init(response.DiscountInfo);
 				ClubController.Init(response);
-				TaskController.FetchTasks(response.taskList);
-				GiftPackageController.Setup(response.gparone);
-				VIPPackageController.Setup(response.economyData);
-				URLConstant.Init(response.economyData);
+				TaskController.FetchTasks(response.CurrentTaskDetailMap);
+				GiftPackageController.Setup(response.GiftPackages);
+				VIPPackageController.Setup(response.ServerGameData);
+				URLConstant.Init(response.ServerGameData);
 				FetchDialogs(response);
 				RandomRaceController.RequestInitRandomRace();
-				EliminationMatchController.AddRacesToUnsubmited(response.unsendSettlements);
+				EliminationMatchController.AddRacesToUnsubmited(response.RacingReminder);
 
 				DRNetwork.RequestRegMessage(() => {
 					if (LogonController.onLogonSuccess != null)
@@ -514,19 +514,19 @@ public class LogonController : MonoBehaviour
 		LoginRewardDialog.Setup();
 		PushClaimController.Setup(initData);
 
-		if (initData.hasFriendWatched == true || initData.canDraw == true)
+		if (initData.HasUserSort == true || initData.HasGuildSort == true)
 		{
 			// Ranking pages are queued only once the tutorial is over; a friend who watched takes
 			// priority over the draw.
 			if (TutorialController.step == TutorialController.TutorialStep.End)
 			{
-				if (initData.hasFriendWatched)
+				if (initData.HasUserSort)
 				{
 					RankingController.currentCategory = (int)RankingController.Category.FriendWhoCheckedMeMost;
 					RankingController.currentSubCategory = 0;
 					EventQueue.PushAction(RoutineShowRanking());
 				}
-				else if (initData.canDraw)
+				else if (initData.HasGuildSort)
 				{
 					RankingController.currentCategory = (int)RankingController.Category.DrawMulaChampion;
 					RankingController.drawSubCategory = 1;

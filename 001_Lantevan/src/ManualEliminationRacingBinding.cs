@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Lantevan.Jallabex.Protocol;
 using Lantevan.Jallabex.Protocol.Race;
-using Lantevan.Jallabex.Protocol.RaceDailyRank;
 using System;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 
@@ -45,8 +44,8 @@ public class ManualEliminationRacingBinding : MonoBehaviour
             {
 				result.getRewards = res.increasedCurrency;
 				RacingController.NotifyFinalEnd(result);
-                UserProfile.RankLv = res.rank;
-                UserProfile.CurrentRankScore = res.newRankScore;
+                UserProfile.LadderLevel = res.rank;
+                UserProfile.LadderScore = res.newRankScore;
             });
         }
         else

@@ -191,7 +191,7 @@ public class NoEnoughFuelDialog : IDialog
         ShowVideo = ADController.enable && !UserProfile.HaveUnlimitedGas;
 		// Refilling is offered only while the tank is below max; with a full tank the button greys
 		// out.
-		ShowWatch = UserProfile.GasCurrent < UserProfile.MaxFuelTank;
+		ShowWatch = UserProfile.FuelCount < UserProfile.MaxFuelTank;
 	}
 
 	public TimeCounterView timeCounterView
@@ -207,7 +207,7 @@ public class NoEnoughFuelDialog : IDialog
 		// Capacity has to be set before the current level so the station view can scale the level
 		// against it.
 		stationView.SetCapacity(UserProfile.MaxFuelTank);
-		stationView.CurrentCapacity = UserProfile.GasCurrent;
+		stationView.CurrentCapacity = UserProfile.FuelCount;
         gameObject.SetActive(true);
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
@@ -223,7 +223,7 @@ public class NoEnoughFuelDialog : IDialog
 	}
 	void OnGasUpdate(int val)
 	{
-		stationView.CurrentCapacity = UserProfile.GasCurrent;
+		stationView.CurrentCapacity = UserProfile.FuelCount;
 		timeCounterView.StartTimeCount( TimeSpan.FromSeconds( UserProfile.GasRestoreSeconds ) );
 	}
 	void OnMaskUpdate( float val )

@@ -8,7 +8,7 @@ public class PVPData
 
 	public static void InitFrom (ResponseInit response)
 	{
-		_dollarData = response.rankData.dollarData;
+		_dollarData = response.ServerGameData.PvpDollor;
 	}
 
 	/// <summary>

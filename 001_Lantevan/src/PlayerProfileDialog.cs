@@ -408,7 +408,7 @@ public class PlayerProfileDialog : IDialog
 			// Yellow marks the viewer's own garage. Otherwise the stored best is in milliseconds
 			// and is divided by 1000 to compare in seconds, e.g. 12500 becomes 12.5; a strictly
 			// lower time is green, and a tie or anything slower is red.
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				halfMile.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -437,7 +437,7 @@ public class PlayerProfileDialog : IDialog
 			}
 			// Same rule as above: yellow for the viewer's own garage, otherwise green only when
 			// strictly faster than the viewer's best converted from milliseconds, red on a tie.
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				quaterMile.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -464,7 +464,7 @@ public class PlayerProfileDialog : IDialog
 			{
 				timeTo60.time = value + "s";
 			}
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				timeTo60.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -491,7 +491,7 @@ public class PlayerProfileDialog : IDialog
 			{
 				timeTo100.time = value + "s";
 			}
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				timeTo100.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -513,11 +513,11 @@ public class PlayerProfileDialog : IDialog
 			// The fraction is truncated, not rounded: 0.456 shows as "45%". Here higher is better,
 			// so only a strictly greater ratio is green.
 			winRatio.time = (int)(value * 100f) + "%";
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				winRatio.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
-			else if (value > UserProfile.winRatio)
+			else if (value > UserProfile.winRate)
 			{
 				winRatio.recorderColor = Color.green;
 			}
@@ -533,7 +533,7 @@ public class PlayerProfileDialog : IDialog
 		set
 		{
 			totalRaceRan.time = value + string.Empty;
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				totalRaceRan.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -553,7 +553,7 @@ public class PlayerProfileDialog : IDialog
 		set
 		{
 			championWin.time = value + string.Empty;
-			if (garageIndex == UserProfile.myGarageIndex)
+			if (garageIndex == UserProfile.userID)
 			{
 				championWin.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
@@ -627,7 +627,7 @@ public class PlayerProfileDialog : IDialog
 
 	public int garageIndex
 	{
-		// Every coloured record compares this with UserProfile.myGarageIndex, so set it before the
+		// Every coloured record compares this with UserProfile.userID, so set it before the
 		// record values or their colours use the old index.
 		get
 		{

@@ -19,8 +19,8 @@ public class ProfileViewController
             dialog.avatarSprite.SetAvatarID(UserProfile.avatarID, UserProfile.userID, UserProfile.customAvatarVersion);
             dialog.avatarSprite.vipLevel = UserProfile.vipLevel;
             dialog.playerName = UserProfile.nickname;
-            dialog.carLevel = UserProfile.garageLevel;
-            dialog.carExperience = UserProfile.garageExperience;
+            dialog.carLevel = UserProfile.UserLevel;
+            dialog.carExperience = UserProfile.Exp;
             dialog.SetFriendsInfo(SocialController.friendsCount, UserProfile.maxFriendsCount);
             dialog.SetCarsInfo(GarageProfile.carsCount, GameConfig.constants.cars.Count());
             dialog.hasClubInfo = true;
@@ -53,8 +53,8 @@ public class ProfileViewController
             dialog.winRate = UserProfile.winRate;
             dialog.winTotal = UserProfile.raceRecord.raceCount;
             dialog.winPositive = UserProfile.raceRecord.winPositiveCount;
-            dialog.aiRace.level = UserProfile.currentCar.carData.Branding;
-            dialog.blackMarketLevel = UserProfile.currentCar.carData.RealismValue;
+            dialog.aiRace.level = UserProfile.CurrentCar.carData.Branding;
+            dialog.blackMarketLevel = UserProfile.CurrentCar.carData.RealismValue;
             // Club info is set only while in a club; otherwise just the not-in-club flag.
             if (ClubController.isInClub)
             {
@@ -65,19 +65,19 @@ public class ProfileViewController
                 dialog.isInClub = ClubController.isInClub;
             }
             dialog.SetGloryInfo(UserProfile.clubScore, UserProfile.clubRank);
-            dialog.vipTime.isVip = UserProfile.isVip;
-            if (UserProfile.isVip)
+            dialog.vipTime.isVip = UserProfile.IsVip;
+            if (UserProfile.IsVip)
             {
                 // The VIP level is passed as the remaining-days value here.
                 dialog.vipTime.remainDays = UserProfile.vipLevel;
             }
-            dialog.isVip = UserProfile.isVip;
+            dialog.isVip = UserProfile.IsVip;
             dialog.isKing = UserProfile.isKing;
             dialog.Show();
             // The countdown starts after Show, and only for VIP players.
-            if (UserProfile.isVip)
+            if (UserProfile.IsVip)
             {
-                dialog.StartVipTimeCount(UserProfile.vipDuration);
+                dialog.StartVipTimeCount(UserProfile.VIPRemain);
             }
         });
     }
@@ -112,14 +112,14 @@ public class ProfileViewController
 
         return DialogManager.LoadDialogAsync<PlayerProfileDialog>(delegate (PlayerProfileDialog dialog)
         {
-            dialog.userId = friendInfo.user_id;
-            dialog.avatarSprite.SetAvatarID((int)friendInfo.head, friendInfo.user_id, friendInfo.custom_head_version);
+            dialog.userId = friendInfo.UserID;
+            dialog.avatarSprite.SetAvatarID((int)friendInfo.AvatarID, friendInfo.UserID, friendInfo.Custom);
             dialog.avatarSprite.vipLevel = friendInfo.vip_level;
-            dialog.playerName = friendInfo.name;
-            dialog.carLevel = friendInfo.garage_level;
+            dialog.playerName = friendInfo.Name;
+            dialog.carLevel = friendInfo.Level;
             dialog.carExperience = friendInfo.garage_experience;
             dialog.SetFriendsInfo(friendInfo.friends_count, friendInfo.friends_count_max);
-            CarDataObject car = GameConfig.FindCarByID(friendInfo.car);
+            CarDataObject car = GameConfig.FindCarByID(friendInfo.CarID);
             dialog.hasClubInfo = false;
             // noTouch gets the touchable argument unchanged.
             dialog.noTouch = touchable;
@@ -152,11 +152,11 @@ public class ProfileViewController
             dialog.SetClubInfo(friendInfo.club_prestige, friendInfo.club_rank);
             // A negative club prestige marks a player with no club.
             dialog.isInClub = friendInfo.club_prestige >= 0;
-            dialog.SetGloryInfo(friendInfo.glory_score, friendInfo.glory_rank);
+            dialog.SetGloryInfo(friendInfo.Score, friendInfo.glory_rank);
             dialog.SetVisitEvent(delegate
             {
                 // Visiting the garage also unloads the profile dialog.
-                SceneController.ToOtherGarage(friendInfo.user_id);
+                SceneController.ToOtherGarage(friendInfo.UserID);
                 ProfileViewController.UnloadMyProfileView();
             });
             dialog.vipTime.isVip = friendInfo.vip_level > 0;

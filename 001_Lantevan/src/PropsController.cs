@@ -17,7 +17,7 @@ public class PropsController   {
 		ToolInfo toolInfo = RacingPropsData.GetToolInfo(toolType);
 		if(toolInfo.purchaseType == PurchaseType.Gold){
 			m_totalGold += toolInfo.price;
-		}else if(toolInfo.purchaseType == PurchaseType.Diamond){
+		}else if(toolInfo.purchaseType == PurchaseType.Dollar){
 			m_totalDiamond += toolInfo.price;
 		}
 	}
@@ -34,7 +34,7 @@ public class PropsController   {
 		ToolInfo toolInfo = RacingPropsData.GetToolInfo(toolType);
 		if(toolInfo.purchaseType == PurchaseType.Gold){
 			m_totalGold -= toolInfo.price;
-		}else if(toolInfo.purchaseType == PurchaseType.Diamond){
+		}else if(toolInfo.purchaseType == PurchaseType.Dollar){
 			m_totalDiamond -= toolInfo.price;
 		}
 		

@@ -26,7 +26,7 @@ public class PublishAccountFillServlet : IServlet
         if (iAPItem != null)
         {
           var getQuantity = 0f;
-          if (iAPItem.Type == IAPItemType.Gold)
+          if (iAPItem.Type == IAPType.Gold)
           {
             // Gained amount is server total after fill minus the local total, e.g. 1500 - 1000 =
             // 500; it must be read before the local balance is updated.
@@ -34,7 +34,7 @@ public class PublishAccountFillServlet : IServlet
           }
           else
           {
-            getQuantity = r.DiamondInSeverAfterFill - UserProfile.Diamond;
+            getQuantity = r.DiamondInSeverAfterFill - UserProfile.Dollar;
           }
 
           // Truncated to int for the notification.

@@ -26,7 +26,7 @@ public class PushClaimController
     {
         // The list from the response is kept as is, so the filtering and sorting below change that
         // same list.
-        _claims=response.pushClaimList;
+        _claims=response.ProclaimList;
         FilterClaims();
         SortClaims();
 
@@ -39,10 +39,10 @@ public class PushClaimController
                 // A relative remainTime becomes an absolute local deadline. For example,
                 // remainTime 3600 received at 10:00 gives a deadline of 11:00, and GetRemainTime
                 // then counts down from that.
-                _incomingPush.Add(_claims[i].pushId,DateTime.Now+TimeSpan.FromSeconds(_claims[i].remainTime));
+                _incomingPush.Add(_claims[i].Id,DateTime.Now+TimeSpan.FromSeconds(_claims[i].RemainSeconds));
             }
 
-        inform = response.privateInform;
+        inform = response.Inform;
 
         // Pop depends on inform being assigned first, because private messages are queued before
         // the claims.
@@ -66,7 +66,7 @@ public class PushClaimController
         // removed.
         for (int i=0;i<_claims.Count;i++)
         {
-            if (_claims[i].pushId==pushID)
+            if (_claims[i].Id==pushID)
             {
                 _claims.RemoveAt(i);
                 break;
@@ -83,9 +83,9 @@ public class PushClaimController
         
         for (int i=0;i<_claims.Count;i++)
         {
-            if (_claims[i].claimType==ProclaimType.NewCar &&
-                _claims[i].newCar.carID==carID)
-                return _claims[i].newCar;
+            if (_claims[i].Type==ProclaimType.NewCar &&
+                _claims[i].NewCarProclaim.carID==carID)
+                return _claims[i].NewCarProclaim;
         }
         return null;
     }
@@ -99,21 +99,21 @@ public class PushClaimController
         // visited yet.
         for (int i=_claims.Count-1;i>=0;i--)
         {
-            if (_claims[i].claimType==ProclaimType.CarDiscount)
+            if (_claims[i].Type==ProclaimType.CarDiscount)
             {
                 // Discount and new-car offers are dropped for cars that are already owned or on
                 // delivery.
-                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].discountInfo.carID))
+                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].CarDiscountProclaim.carID))
                     _claims.RemoveAt(i);
             }
-            else if (_claims[i].claimType==ProclaimType.NewCar)
+            else if (_claims[i].Type==ProclaimType.NewCar)
             {
-                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].newCar.carID))
+                if (GarageProfile.IsOwnedOrOnDeliver(_claims[i].NewCarProclaim.carID))
                     _claims.RemoveAt(i);
             }
-            else if (_claims[i].claimType==ProclaimType.Gift)
+            else if (_claims[i].Type==ProclaimType.Gift)
             {
-                GiftProclaim gift=_claims[i].giftProclaim;
+                GiftProclaim gift=_claims[i].GiftProclaim;
                 // A gift claim is kept only while its package can still be found locally.
                 // LoadGiftItemView does the same lookup again.
                 if (GiftPackageController.FindPackageByGiftID(gift.giftID)==null)
@@ -130,13 +130,13 @@ public class PushClaimController
         // remainTime comes first.
         _claims.Sort((ProclaimInfo A,ProclaimInfo B)=>
         {
-            if (A.isShowImmediately && !B.isShowImmediately)
+            if (A.NewProclaim && !B.NewProclaim)
                 return -1;
-            if (B.isShowImmediately && !A.isShowImmediately)
+            if (B.NewProclaim && !A.NewProclaim)
                 return 1;
             // A plain int subtraction is used as the comparison. It would overflow only if the two
             // remainTime values were far apart.
-            return A.remainTime-B.remainTime;
+            return A.RemainSeconds-B.RemainSeconds;
         });
     }
     #endregion
@@ -174,7 +174,7 @@ public class PushClaimController
         // Only the first claim loses its immediate flag. After sorting it is the one most likely
         // to have it set, but any other flagged claims keep their flag and trigger again on the
         // next Pop.
-        _claims[0].isShowImmediately=false;
+        _claims[0].NewProclaim=false;
     }
 
     static IEnumerator RoutineShowPrivateInform(PrivateInformBean bean)
@@ -222,7 +222,7 @@ public class PushClaimController
             int count = 0;
             for(int i = 0; i < _claims.Count; i++)
             {
-                if(_claims[i].claimType != ProclaimType.TextProclaim)
+                if(_claims[i].Type != ProclaimType.Text)
                 {
                     ++count;
                 }
@@ -242,7 +242,7 @@ public class PushClaimController
             {
                 // Every type except text counts as sale content here, including NewDecal, which
                 // LoadSaleDialog never renders.
-                if (_claims[i].claimType!=ProclaimType.TextProclaim && _claims[i].isShowImmediately)
+                if (_claims[i].Type!=ProclaimType.Text && _claims[i].NewProclaim)
                     return true;
             }
             return false;
@@ -258,7 +258,7 @@ public class PushClaimController
             int count = 0;
             for (int i = 0; i < _claims.Count; i++)
             {
-                if (_claims[i].claimType == ProclaimType.TextProclaim)
+                if (_claims[i].Type == ProclaimType.Text)
                 {
                     ++count;
                 }
@@ -276,7 +276,7 @@ public class PushClaimController
             
             for (int i=0;i<_claims.Count;i++)
             {
-                if (_claims[i].claimType==ProclaimType.TextProclaim && _claims[i].isShowImmediately)
+                if (_claims[i].Type==ProclaimType.Text && _claims[i].NewProclaim)
                     return true;
             }
             return false;
@@ -292,7 +292,7 @@ public class PushClaimController
 
             for (int i = 0; i < _claims.Count; i++)
             {
-                if (_claims[i].claimType == ProclaimType.Pay)
+                if (_claims[i].Type == ProclaimType.Pay)
                     return true;
             }
             return false;
@@ -310,21 +310,21 @@ public class PushClaimController
         for (int i=0;i<_claims.Count;i++)
         {
             ProclaimInfo claim=_claims[i];
-            switch (claim.claimType)
+            switch (claim.Type)
             {
                 case ProclaimType.CarDiscount:
-                    dialog.AddItem(LoadCarDiscountItem(claim.discountInfo,claim.pushId));
+                    dialog.AddItem(LoadCarDiscountItem(claim.CarDiscountProclaim,claim.Id));
                     break;
                 case ProclaimType.Gift:
-                    dialog.AddItem(LoadGiftItemView(claim.giftProclaim,claim.pushId));
+                    dialog.AddItem(LoadGiftItemView(claim.GiftProclaim,claim.Id));
                     break;
                 case ProclaimType.NewCar:
-                    dialog.AddItem(LoadNewCarItemView(claim.newCar,claim.pushId));
+                    dialog.AddItem(LoadNewCarItemView(claim.NewCarProclaim,claim.Id));
                     break;
                 case ProclaimType.NewDecal:
                     break;
                 case ProclaimType.Pay:
-                    dialog.AddItem(LoadIapPushView(claim.payInfo,claim.pushId));
+                    dialog.AddItem(LoadIapPushView(claim.PayDiscountProclaim,claim.Id));
                     break;
                 default:
                     break;
@@ -340,13 +340,13 @@ public class PushClaimController
         for (int i = 0; i < _claims.Count; i++)
         {
             ProclaimInfo info = _claims[i];
-            ProclaimType type = info.claimType;
+            ProclaimType type = info.Type;
             switch (type)
             {
-                case ProclaimType.TextProclaim:
+                case ProclaimType.Text:
                     // A claim with a URL is shown as a web page. Otherwise its long message text
                     // is shown.
-                    if (!string.IsNullOrEmpty(info.textProclaim.url))
+                    if (!string.IsNullOrEmpty(info.TextProclaim.url))
                     {
                         dialog.AddItem(LoadWebProclaimDialog(info));
                     }
@@ -367,7 +367,7 @@ public class PushClaimController
     {
         GameObject go = UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushWebView")) as GameObject;
         PushWebView claim = go.GetComponent<PushWebView>();
-        claim.LoadURL(info.textProclaim.url);
+        claim.LoadURL(info.TextProclaim.url);
         return claim;
     }
 
@@ -375,7 +375,7 @@ public class PushClaimController
     {
         GameObject go = UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushLongMessageView")) as GameObject;
         PushLongMessageView claim = go.GetComponent<PushLongMessageView>();
-        claim.message = info.textProclaim.longMessage;
+        claim.message = info.TextProclaim.longMessage;
         return claim;
     }
 
@@ -433,7 +433,7 @@ public class PushClaimController
         item.Setup(iapItem);
         item.StartTimeCount(GetRemainTime(pushID),()=>{ });
         item.SetBuyEvent(()=>{
-            ShopController.Pay(iapItem.itemId);
+            ShopController.Pay(iapItem.Id);
         });
         return item;
     }
@@ -505,7 +505,7 @@ public class PushClaimController
         if (bean==null)
             return null;
 
-        CarDataObject car=GameConfig.FindCarByID(bean.carID);
+        CarDataObject car=GameConfig.FindCarByID(bean.CarID);
         if (car==null)
             return null;
 
@@ -513,7 +513,7 @@ public class PushClaimController
         PushGiftItemView item=go.GetComponent<PushGiftItemView>();
         item.CarName=car.carName;
         item.OriginalPrice=car.price;
-        item.LoadImage(bean.giftIconUrl);
+        item.LoadImage(bean.Url);
         item.StartTimeCount(GetRemainTime(id),()=>{Remove(id);});
         item.SetShopEvent(()=>{
             DataAnalysis.LogIntoShop("PushGiftPackage");
@@ -529,8 +529,8 @@ public class PushClaimController
         });
         item.status=ShopPackageItemView.GetStatus(bean);
         // A dollar award is shown only when the package has a positive ext value.
-        if (bean.ext>0)
-            item.SetAward(AwardType.Dollor,bean.ext);
+        if (bean.Dollor>0)
+            item.SetAward(AwardType.Dollor,bean.Dollor);
 
         return item;
     }

@@ -66,11 +66,11 @@ public class PushIAPItemView : UIContainerItem
     /// </summary>
     public void Setup(IAPItem item)
     {
-        if (item.IAPType == IAPType.Dollar)
+        if (item.Type == IAPType.Dollor)
         {
             SetupForDollor(item);
         }
-        else if (item.IAPType == IAPType.Gold)
+        else if (item.Type == IAPType.Gold)
         {
             SetupForGold(item);
         }
@@ -82,25 +82,25 @@ public class PushIAPItemView : UIContainerItem
 
     void SetupForDollor(IAPItem item)
     {
-        // Type % 4 selects one of four icon regions and one of four title keys; for example Type 5
+        // Id % 4 selects one of four icon regions and one of four title keys; for example Id 5
         // gives icon index 1 and key "ShopCash2".
-        _iapTitle.text = StringConfig.GetString(purchaseDollarIAPTitle + (item.Type % 4 + 1));
-        _goldIconBG.SetImageRegion(_dollarIcons[item.Type % 4]);
-        _dollarIconBG.SetImageRegion(_dollarIcons[item.Type % 4]);
+        _iapTitle.text = StringConfig.GetString(purchaseDollarIAPTitle + (item.Id % 4 + 1));
+        _goldIconBG.SetImageRegion(_dollarIcons[item.Id % 4]);
+        _dollarIconBG.SetImageRegion(_dollarIcons[item.Id % 4]);
         this.currencyType = PurchaseType.Dollar;
-        SetGetValue(item.Get, item.Proportion);
+        SetGetValue(item.BaseAmount, item.Multiplier);
         Price = (float)item.Price;
     }
 
     void SetupForGold(IAPItem item)
     {
-        // Unlike the dollar title, the title key here uses Type + 1 without % 4, while the icons
-        // still use Type % 4.
-        _iapTitle.text = StringConfig.GetString(purchaseGoldIAPTitle + (item.Type + 1));
-        _goldIconBG.SetImageRegion(_goldIcons[item.Type % 4]);
-        _dollarIconBG.SetImageRegion(_goldIcons[item.Type % 4]);
+        // Unlike the dollar title, the title key here uses Id + 1 without % 4, while the icons
+        // still use Id % 4.
+        _iapTitle.text = StringConfig.GetString(purchaseGoldIAPTitle + (item.Id + 1));
+        _goldIconBG.SetImageRegion(_goldIcons[item.Id % 4]);
+        _dollarIconBG.SetImageRegion(_goldIcons[item.Id % 4]);
         this.currencyType = PurchaseType.Gold;
-        SetGetValue(item.Get, item.Proportion);
+        SetGetValue(item.BaseAmount, item.Multiplier);
         Price = (float)item.Price;
     }
 

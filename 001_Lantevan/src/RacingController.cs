@@ -196,7 +196,7 @@ public class RacingController
 	/// </summary>
 	public static void UseNitro(float time, int angle = 1)
 	{
-		GameTimer.Instance.ExecuteDelay(()=>{
+		GameTimer.instance.ExecuteDelay(()=>{
 			if (RacingController.delegateOnNitroEnd != null) RacingController.delegateOnNitroEnd(--angle);
 		}, time, "usingNitro");
 		

@@ -117,7 +117,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
                     tabs[i].ࠋ = RacingInfoTabView.Status.Award;
                 } else if (tier.jrp) {
                     tabs[i].ࠋ = RacingInfoTabView.Status.Hurry;
-                } else if (tier.jrh == RaceStatus.Unknown) {
+                } else if (tier.jrh == RaceStatus.Waiting) {
                     tabs[i].ࠋ = (WorldSetting.HasEventHappenForLeagueTier(tier.jrm) ? RacingInfoTabView.Status.RacingAndEventHappen : RacingInfoTabView.Status.Racing);
                 }
             } else {

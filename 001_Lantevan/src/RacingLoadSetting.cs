@@ -50,17 +50,17 @@ public class PlayerInfo
 	
 	public static PlayerInfo FromCurrentUserProfile()
 	{
-		return new PlayerInfo(UserProfile.UserId, 
-							UserProfile.Name, 
-							UserProfile.Grade, 
-							UserProfile.Level, 
+		return new PlayerInfo(UserProfile.userID, 
+							UserProfile.nickname, 
+							UserProfile.GloryLevel, 
+							UserProfile.UserLevel, 
 							UserProfile.FUID,
 							UserProfile.Charm);
 	}
 	
 	public static PlayerInfo FromChallengeUser(Lantevan.Jallabex.Protocol.RaceChallenge.ChallengeUser user)
 	{
-		return new PlayerInfo(user.Id, user.UserName, user.Rank, user.Level, user.Fuid, user.Charm);
+		return new PlayerInfo(user.UserId, user.Name, user.Rank, user.Level, user.Fuid, user.Charm);
 	}
 	
 	public static PlayerInfo FromChallengeBean(Lantevan.Jallabex.Protocol.RaceChallenge.SimpleChallegeBean bean)
@@ -71,7 +71,7 @@ public class PlayerInfo
 	public static PlayerInfo FromEliminationUser(Lantevan.Jallabex.Protocol.RaceElimination.EliminationRacingUser user)
 	{
 		// Elimination users carry no rank here, so grade is always 0.
-		return new PlayerInfo(user.Id, user.UserName, 0, user.UserLevel, user.Fuid, user.Charm);
+		return new PlayerInfo(user.PlayerID, user.UserName, 0, user.UserLevel, user.Fuid, user.Charm);
 	}
 }
 

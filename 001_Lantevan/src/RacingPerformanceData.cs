@@ -145,7 +145,7 @@ public class RacingPerformanceData
             Skid = _replayData.Ext0,
             AccelerationSpeed = _replayData.AccelerateSpeed,
             EarlyPenalty = _replayData.EarlyPenalty,
-            ShiftPerect = (int)_replayData.ShiftPerfect
+            ShiftPerect = (int)_replayData.PerfectShiftCount
         };
     }
 

@@ -8,9 +8,9 @@ public class RacingPropsData {
     public static void Init(ServerGameData gameData) {
         // Duplicate tool types keep only the first entry from the server list.
         m_tooInfos.Clear();
-        for (int i = 0; i < gameData.m_toolList.Count; i++) {
-            if (!m_tooInfos.ContainsKey(gameData.m_toolList[i].m_toolType)) {
-                m_tooInfos.Add(gameData.m_toolList[i].m_toolType, gameData.m_toolList[i]);
+        for (int i = 0; i < gameData.ToolList.Count; i++) {
+            if (!m_tooInfos.ContainsKey(gameData.ToolList[i].m_toolType)) {
+                m_tooInfos.Add(gameData.ToolList[i].m_toolType, gameData.ToolList[i]);
             }
         }
     }

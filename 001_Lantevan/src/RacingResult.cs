@@ -102,8 +102,8 @@ public class RacingResult
         set
         {
             _addMileage = value;
-            _oldGrade = UserProfile.s_NowMileage;
-            int newGrade = LevelAndGloryData.indexGloryLevel(UserProfile.s_OldMileage + value);
+            _oldGrade = UserProfile.GloryLevel;
+            int newGrade = LevelAndGloryData.indexGloryLevel(UserProfile.Glory + value);
             if (newGrade < 1)
             {
                 newGrade = _oldGrade;

@@ -31,7 +31,7 @@ public class RacingSceneInit : MonoBehaviour
         {
             base.gameObject.AddComponent<EliminationRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.Training)
+        else if (RacingController.Type == RacingType.Trainning)
         {
             base.gameObject.AddComponent<TrainingRacingBinding>();
             if (TutorialController.sStep == TutorialController.TutorialStep.CarrerRacing)

@@ -119,21 +119,21 @@ public class RandomPanelView : MonoBehaviour
 		RandomItemView component = ((GameObject)Object.Instantiate(PrefabRandomItem)).GetComponent<RandomItemView>();
 		component.transform.parent = base.transform;
 		component.transform.localPosition = new Vector3(0f, 0f, 0f);
-		component.nameText.SetName(data.FriendName, data.PlayerName);
+		component.nameText.SetName(data.Name, data.PlayerName);
 		component.Position = data.Position;
 		component.Score = data.Score;
-		component.avatar.SetAvatarID((int)data.RoleID, data.FriendID, data.FTID);
+		component.avatar.SetAvatarID((int)data.AvatarID, data.UserID, data.Custom);
 		component.avatar.playerName = data.PlayerName;
-		component.statusView.Status = data.Status;
+		component.statusView.Status = data.OnlineStatus;
 		component.SetAddEvent(delegate
 		{
 			AudioController.PlayButtonClick();
-			SocialController.RequestAddFriend(data.FriendID);
+			SocialController.RequestAddFriend(data.UserID);
 		});
 		component.SetHomeEvent(delegate
 		{
 			AudioController.PlayButtonClick();
-			SceneController.ToOtherGarage(data.FriendID);
+			SceneController.ToOtherGarage(data.UserID);
 		});
 		RandomItemView randomItemView = component;
 		randomItemView.SetFightEvent(delegate

@@ -113,7 +113,7 @@ public class RandomRaceController
             RandomRaceController.cacheActionDoneStartRandomRacing = delegate()
             {
                 DialogManager.HideNetworking();
-                UserProfile.CurrentUCF--;
+                UserProfile.FuelCount--;
                 RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.RandomRace, false, RacingLen.ForthMile, new AISetting());
                 racingLoadSetting.OwnCar = UserProfile.CurrentCar;
                 racingLoadSetting.OppCar = RandomRaceController.ramdonCar;

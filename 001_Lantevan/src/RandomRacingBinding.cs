@@ -29,8 +29,8 @@ public class RandomRacingBinding : MonoBehaviour
         result.CoinOfFault = award.faultCoin;
         result.CoinOfKeptFault = award.keptFaultCoin;
         result.Exp = award.avatarExp;
-        result.Energy = UserProfile.EnergyCount;
-        result.EPower = UserProfile.EPower;
+        result.Energy = UserProfile.FuelCount;
+        result.EPower = UserProfile.MaxFuelTank;
         result.GoldOfDoubleTap = levelUpResult.doubleTapGold;
         result.LevelUpBonus = levelUpResult.levelUpBonus;
         result.CoinOfGreate = levelUpResult.greatCoin;
@@ -45,10 +45,10 @@ public class RandomRacingBinding : MonoBehaviour
         {
             this.ProcessAward(mFinalResult, _award, _LvUpResult);
             RacingController.NotifyFinalEnd(mFinalResult);
-            UserProfile.CurrentMileage = _LvUpResult.oldGloryGrade;
-            UserProfile.Energy = _LvUpResult.energy;
+            UserProfile.GloryLevel = _LvUpResult.oldGloryGrade;
+            UserProfile.FuelCount = _LvUpResult.energy;
             UserProfile.AddExp(mFinalResult.Exp);
-            UserProfile.s_OldMileage += mFinalResult.AddMileageFactor;
+            UserProfile.Glory += mFinalResult.AddMileageFactor;
         });
     }
 }

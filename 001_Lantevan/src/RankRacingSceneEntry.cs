@@ -1,6 +1,5 @@
 using Lantevan.Asset.Audio;
 using Lantevan.JallaBex.Protocol.Client;
-using Lantevan.JallaBex.Protocol.Server;
 using System;
 using UnityEngine;
 

@@ -3,9 +3,7 @@ using System.Collections;
 using System;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System.Collections.Generic;
-using Lantevan.JallaBex.Protocol.Specs;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.User;
 
 /// <summary>
 /// Static controller for the ranking screen. It holds the last fetched club and player rankings and
@@ -239,7 +237,7 @@ public class RankingController
 				{
 					// Ranks are 1-based positions after sorting. They replace the ranks the server
 					// sent.
-					response.guildList[i].rank = i + 1;
+					response.guildList[i].Rank = i + 1;
 				}
 				// The neighbour list may be absent, and it is sorted without renumbering its
 				// ranks.
@@ -313,7 +311,7 @@ public class RankingController
     {
 		int _result = -a.guildScore.CompareTo(b.guildScore);
 		if (_result == 0)
-			_result = a.rank.CompareTo(b.rank);
+			_result = a.Rank.CompareTo(b.Rank);
 		return _result;
     }
 
@@ -451,7 +449,7 @@ public class RankingController
 				{   
 					// The neighbour list keeps its server ranks. A match in the top list below
 					// overrides this value, because that list is processed second.
-					if(response.othersUserList[i].userSortBean.UserId == UserProfile.UserId)
+					if(response.othersUserList[i].userSortBean.UserID == UserProfile.userID)
 					{
 						playWeekPlace = response.othersUserList[i].rank;
 						break;
@@ -464,7 +462,7 @@ public class RankingController
 			for (int i = 0; i < response.userList.Count; i++)
 			{
 				response.userList [i].rank = i + 1;
-				if(response.userList[i].userSortBean.UserId == UserProfile.UserId)
+				if(response.userList[i].userSortBean.UserID == UserProfile.userID)
 				{
 					playWeekPlace = response.userList[i].rank;
 				}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.Specs;
 
 /// <summary>
 /// One leaderboard row, 854 by 65. It builds its own glory, avatar and flag children at fixed

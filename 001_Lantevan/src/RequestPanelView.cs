@@ -122,17 +122,17 @@ public class RequestPanelView : MonoBehaviour
 		RequestItemView component = ((GameObject)Object.Instantiate(PrefabRequestItem)).GetComponent<RequestItemView>();
 		component.transform.parent = base.transform;
 		component.transform.localPosition = new Vector3(0f, 0f, 0f);
-		component.Initilize(requestData.FriendID);
+		component.Initilize(requestData.UserID);
 		component.nameText.needToClip = false;
-		component.nameText.SetName(requestData.FriendName, requestData.PlayerName);
+		component.nameText.SetName(requestData.Name, requestData.PlayerName);
 		component.Position = requestData.Position;
 		component.Score = requestData.Score;
 		component.IsUnknow = requestData.CarID >= 0;
 		component.CarID = requestData.CarID;
 		component.IsCarMax = requestData.IsMaxLevel;
-		component.avatar.SetAvatarID((int)requestData.RoleID, requestData.FriendID, requestData.FTID);
+		component.avatar.SetAvatarID((int)requestData.AvatarID, requestData.UserID, requestData.Custom);
 		component.avatar.playerName = requestData.PlayerName;
-		component.statusView.Status = requestData.Status;
+		component.statusView.Status = requestData.OnlineStatus;
 		component.SetAcceptEvent(delegate
 		{
 			SocialController.AcceptFriendPending(requestData);
@@ -152,7 +152,7 @@ public class RequestPanelView : MonoBehaviour
 		for (int i = 0; i < requestItems.Count; i++)
 		{
 			// Matches on FriendID and removes only the first match.
-			if (requestItems[i].ItemID == item.FriendID)
+			if (requestItems[i].ItemID == item.UserID)
 			{
 				RemoveRequestItem(requestItems[i]);
 				break;

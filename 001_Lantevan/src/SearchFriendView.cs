@@ -29,7 +29,7 @@ public class SearchFriendView : BaseMonoBehaviour
 			{
 				// The same value that Show displays as this player's own ID; sending it would be a
 				// request to oneself.
-				if (result != UserProfile.IsNewFTID)
+				if (result != UserProfile.userID)
 				{
 					SocialController.RequestAddFriend(result);
 				}
@@ -77,7 +77,7 @@ public class SearchFriendView : BaseMonoBehaviour
 		// A z of -110 places the panel in front of the friends screen.
 		base.transform.localPosition = new Vector3(0f, 0f, -110f);
 		base.gameObject.SetActive(true);
-		userIdText.text = UserProfile.IsNewFTID + string.Empty;
+		userIdText.text = UserProfile.userID + string.Empty;
 	}
 
 	public void Hide()

@@ -100,7 +100,7 @@ public class SettingController
                 DRNetwork.RequestAwardAction(AwardAction.RateGame, EconomyData.RateGameCount,
                     x =>
                     {
-                        UserProfile.Diamond = x.diamond;
+                        UserProfile.Dollar = x.diamondNum;
                         UserProfile.Gold = x.gold;
                         TopNotificationController.PushToast("Thanks for your rating.Got " +
                                                             EconomyData.RateGameCount + " free gold!");
@@ -126,8 +126,8 @@ public class SettingController
         settingView.SetDevelopInfoEvent(() => { HelpCenter.LoadLegalPage(); });
         // Reward badges show the configured amount only while the matching flag is unset;
         // otherwise 0 hides them.
-        settingView.SetFacebookAward(AwardType.Gold, UserProfile.hasLinkedFacebook ? 0 : EconomyData.FacebookBinding);
-        settingView.SetGooglePlusAward(AwardType.Gold,UserProfile.hasLinkedGoogle?0:EconomyData.GooglePlusBinding);
+        settingView.SetFacebookAward(AwardType.Gold, UserProfile.isLoginFacebook ? 0 : EconomyData.FacebookBinding);
+        settingView.SetGooglePlusAward(AwardType.Gold,UserProfile.isLoginGooglePlus?0:EconomyData.GooglePlusBinding);
         settingView.SetLikeUsAward(AwardType.Gold, UserProfile.likeFlag ? 0 : EconomyData.LikeUs);
         settingView.SetRateAward(AwardType.Gold, UserProfile.hasRate ? 0 : EconomyData.RateGameCount);
         settingView.SetFollowUsAward(AwardType.Gold, UserProfile.hasFollowed ? 0 : EconomyData.FollowUs);
@@ -172,11 +172,11 @@ public class SettingController
  
         UserProfile.likeFlag = true;
         DialogManager.ShowNetworking();
-        DRNetwork.RequestAwardAction(AwardAction.LikeTab, EconomyData.LikeUs, x =>
+        DRNetwork.RequestAwardAction(AwardAction.FollowFacebook, EconomyData.LikeUs, x =>
         {
             DialogManager.HideNetworking();
 
-            UserProfile.Diamond = x.diamond;
+            UserProfile.Dollar = x.diamondNum;
             UserProfile.Gold = x.gold;
         }
             );

@@ -103,11 +103,11 @@ public static class ShopController
 	/// </summary>
 	private static void OnPurchaseDone (IAPType type, int amount)
 	{
-		if (type == IAPType.Dollar) {
-			UserProfile.dollar += amount;
+		if (type == IAPType.Dollor) {
+			UserProfile.Dollar += amount;
 			TopNotificationController.PushToast("Get " + amount + " DOLLAR!");
 		} else if (type == IAPType.Gold) {
-			UserProfile.gold += amount;
+			UserProfile.Gold += amount;
 			TopNotificationController.PushToast("Get " + amount + " GOLD!");
 		}
 		UserProfile.isPurchased = true;
@@ -121,7 +121,7 @@ public static class ShopController
 	public static IAPItem FindIAPItemByID(string id)
 	{
 		for (int i = 0; i < _iapItems.Count; i ++) {
-			if(_iapItems[i].iapId == id)
+			if(_iapItems[i].googlePlayId == id)
 			{
 				return _iapItems[i];
 			}
@@ -132,7 +132,7 @@ public static class ShopController
 	public static IAPItem FindIAPItemByID(int id)
 	{
 		for (int i = 0; i < _iapItems.Count; i ++) {
-			if(_iapItems[i].id == id)
+			if(_iapItems[i].Id == id)
 			{
 				return _iapItems[i];
 			}

@@ -247,20 +247,20 @@ public class ShopPackageItemView : UIContainerItem
     /// </summary>
     public static CustomizeStatus GetStatus(GiftPackageBean giftPackageBean)
     {
-        if(giftPackageBean.ikm != null
-            && giftPackageBean.ikm.Count >0
-            && giftPackageBean.ikn!=null
-            && giftPackageBean.ikn.Count >0)
+        if(giftPackageBean.PaintList != null
+            && giftPackageBean.PaintList.Count >0
+            && giftPackageBean.DecalList!=null
+            && giftPackageBean.DecalList.Count >0)
         {
             return CustomizeStatus.DecalPaintFree;
         }
-        else if (giftPackageBean.ikm != null
-            && giftPackageBean.ikm.Count > 0)
+        else if (giftPackageBean.PaintList != null
+            && giftPackageBean.PaintList.Count > 0)
         {
             return CustomizeStatus.PaintFree;
         }
-        else if (giftPackageBean.ikn != null
-            && giftPackageBean.ikn.Count > 0)
+        else if (giftPackageBean.DecalList != null
+            && giftPackageBean.DecalList.Count > 0)
         {
             return CustomizeStatus.DecalFree;
         }

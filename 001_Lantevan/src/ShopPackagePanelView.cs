@@ -53,7 +53,7 @@ public class ShopPackagePanelView : MonoBehaviour
     {
         for (int i = 0; i < packageItems.Count; i++)
         {
-            if (packageItems[i].PackageID == package.Id)
+            if (packageItems[i].PackageID == package.GiftID)
             {
                 RemoveItem(packageItems[i]);
                 // Stop at the first match: RemoveItem shrinks packageItems, so the loop must not
@@ -71,11 +71,11 @@ public class ShopPackagePanelView : MonoBehaviour
     public void AddItem(Lantevan.Jallabex.Protocol.RaceBasic.GiftPackageBean package)
     {
         var p = package;
-        CarDataObject carObj = GameConfig.FindCarByID(p.CarId);
+        CarDataObject carObj = GameConfig.FindCarByID(p.CarID);
         // A package whose car is not in the config gets no item, only an error log.
         if (carObj == null)
         {
-            Debug.LogError("[No Car] CarID=" + p.CarId);
+            Debug.LogError("[No Car] CarID=" + p.CarID);
             return;
         }
 
@@ -87,11 +87,11 @@ public class ShopPackagePanelView : MonoBehaviour
         item.CarCNName = carObj.CarCNName;
         item.CarENName = null;
         item.SetAward(Lantevan.JallaBex.Protocol.Common.AwardType.Dollor, p.Dollor);
-        item.PackageID = p.Id;
+        item.PackageID = p.GiftID;
         // When the countdown reaches zero the package is removed from GiftPackageController.
-        item.StartTimeCount(GiftPackageController.GetTimeRemain(p.Id), () =>
+        item.StartTimeCount(GiftPackageController.GetTimeRemain(p.GiftID), () =>
         {
-            GiftPackageController.Remove(p.Id);
+            GiftPackageController.Remove(p.GiftID);
         });
 
         // Null and empty lists count the same; both non-empty gives DecalPaintFree.
@@ -112,11 +112,11 @@ public class ShopPackagePanelView : MonoBehaviour
             item.Status = ShopPackageItemView.CustomizeStatus.Null;
         }
 
-        item.SetPrice(Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold, p.Gold);
+        item.SetPrice(Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold, p.Price);
         item.SetBuyEvent(() =>
         {
             AudioController.PlayButtonClick();
-            GiftPackageController.BuyPackage(p.Id);
+            GiftPackageController.BuyPackage(p.GiftID);
         });
         item.LoadImage(p.Url);
         packageItems.Add(item);

@@ -60,8 +60,8 @@ public class ShopUI : MonoBehaviour
 
         // Fills the labels before any update event comes in, because the update handlers parse
         // these texts as the starting value.
-        _gold.text = UserProfile.CurrentGold.ToString();
-        _dollar.text = UserProfile.CurrentDollor.ToString();
+        _gold.text = UserProfile.Gold.ToString();
+        _dollar.text = UserProfile.Dollar.ToString();
 
         DialogManager.UnloadDialog<SceneLoadingDialog>();
     }

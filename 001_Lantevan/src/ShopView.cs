@@ -25,7 +25,7 @@ public class ShopView : BaseMonoBehaviour {
         for(int i = 0; i < types.Count; i ++)
         {
             IAPItem item = types[i];
-            if(item.Type == IAPType.Dollar)
+            if(item.Type == IAPType.Dollor)
                 itemViews.Add(item.Id, CreateDollorItem(i, item));
             else if(item.Type == IAPType.Gold)
                 itemViews.Add(item.Id, CreateGoldItem(i, item));

@@ -78,14 +78,14 @@ public class SocialController
     public static bool IsFriend(int uid)
     {
         // The local player never counts as their own friend, even if their uid is in the list.
-        if (UserProfile.Uid == uid)
+        if (UserProfile.userID == uid)
         {
             return false;
         }
 
         for (int index =0; index < _friends.Count; ++index)
         {
-            if (_friends[index].Uid == uid)
+            if (_friends[index].UserID == uid)
             {
                 return true;
             }
@@ -98,7 +98,7 @@ public class SocialController
     {
         for (int index = 0; index < _friends.Count; ++index)
         {
-            if (_friends[index].Uid == uid)
+            if (_friends[index].UserID == uid)
             {
                 return _friends[index];
             }
@@ -146,7 +146,7 @@ public class SocialController
         }
 
         // Duplicate uids are ignored, so the add event fires at most once per friend.
-        if (FindFriendByUserID(friend.Uid) != null)
+        if (FindFriendByUserID(friend.UserID) != null)
         {
             return;
         }
@@ -186,7 +186,7 @@ public class SocialController
     {
         for (int index = 0; index < _friends.Count; ++index)
         {
-            if (_friends[index].Uid == uid)
+            if (_friends[index].UserID == uid)
             {
                 _friends.RemoveAt(index);
                 return;
@@ -267,7 +267,7 @@ public class SocialController
 
         DialogManager.ShowNetworking();
 
-        DRNetwork.DeclineFriendPending(pending.Uid, delegate ()
+        DRNetwork.DeclineFriendPending(pending.UserID, delegate ()
         {
             DialogManager.HideNetworking();
             // Removal goes by reference, so the same FriendInfo instance taken from _requests must
@@ -287,20 +287,20 @@ public class SocialController
 
         DialogManager.ShowNetworking();
 
-        DRNetwork.AcceptFriendPending(pending.Uid, delegate(ResponseApproveFriend response)
+        DRNetwork.AcceptFriendPending(pending.UserID, delegate(ResponseApproveFriend response)
         {
             DialogManager.HideNetworking();
             _requests.Remove(pending);
 
             // Skips the add if the player already became a friend by another path, such as
             // PublishFriendAdd, so no duplicate entry or event occurs.
-            FriendInfo targetFriend = FindFriendByUserID(pending.Uid);
+            FriendInfo targetFriend = FindFriendByUserID(pending.UserID);
             if (targetFriend == null)
             {
-                _friends.Add(response.info);
+                _friends.Add(response.FriendDetail);
                 if (delegateOnFriendAdd != null)
                 {
-                    delegateOnFriendAdd(response.info);
+                    delegateOnFriendAdd(response.FriendDetail);
                 }
             }
 

@@ -294,7 +294,7 @@ public static class StorageManager
 
     public static void LoadMyCustomAvatar(Action<Texture2D> callback)
     {
-        LoadCustomAvatar(UserProfile.UserID, callback);
+        LoadCustomAvatar(UserProfile.userID, callback);
     }
 
     #endregion
@@ -520,9 +520,9 @@ public static class StorageManager
                 cache = binaryToTBase<FriendChatCache>(bytes);
             }
 
-            if (cache.PrivateMessageCache == null)
+            if (cache.Chats == null)
             {
-                cache.PrivateMessageCache = new Dictionary<int, List<string>>();
+                cache.Chats = new Dictionary<int, List<string>>();
             }
             cb(cache);
         });

@@ -133,17 +133,17 @@ public class TaskController  {
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestCollectTaskAward(taskDetail.taskCategoryId, taskDetail.id, delegate(RspCollectTaskAward obj) {
 			DialogManager.HideNetworking();
-			int gloryOld = UserProfile.glory;
-			UserProfile.money += obj.getMoney;
-			UserProfile.gem += obj.getDiamond;
+			int gloryOld = UserProfile.Glory;
+			UserProfile.Dollar += obj.getMoney;
+			UserProfile.Gold += obj.getDiamond;
 			UserProfile.AddExp(obj.winExp);
-			UserProfile.reputation += obj.getReputation;
-			int gloryNew = UserProfile.glory;
+			UserProfile.Glory += obj.getReputation;
+			int gloryNew = UserProfile.Glory;
 			ReplaceTask(obj.updateTask, taskDetail);
 			// A VIP task whose favour level is above the current VIP level shows the VIP level-up
 			// dialog instead of the glory dialog.
 			if (taskDetail.taskCategoryId == (int)TaskCategory.Vip && obj.favour != null && obj.favour.lv > UserProfile.vipLevel) {
-				UserProfile.UpdateVIPLevel(obj.favour, obj.favour.lv);
+				UserProfile.UpdateVIPLevel(UserProfile.vipLevel, obj.favour.lv);
 				ShowVIPLevelUp(obj.favour);
 			} else {
 				ShowGloryUp(gloryOld, gloryNew);

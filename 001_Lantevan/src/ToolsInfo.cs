@@ -18,10 +18,10 @@ public class ToolsInfo
     public ToolsInfo(CarReplayData replayData)
     {
         // A replay without a tool list gives an empty set, never a null one.
-        if (replayData.Tools == null)
+        if (replayData.OwnedTools == null)
             toolSet = new HashSet<ToolType>();
         else
-            toolSet = new HashSet<ToolType>(replayData.Tools);
+            toolSet = new HashSet<ToolType>(replayData.OwnedTools);
     }
 
     public int Count { get { return toolSet.Count; } }

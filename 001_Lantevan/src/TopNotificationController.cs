@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System;
-using Lantevan.Jallabex.Protocol.ChallengeProto;
 using Lantevan.Jallabex.Protocol.RaceRank;
-using Lantevan.Jallabex.Protocol.RaceWorld;
 using Lantevan.Jallabex.Protocol.Race;
 
 /// <summary>
@@ -170,7 +168,7 @@ public class TopNotificationController {
             return;
         // The closures capture the FriendInfo, so accepting or declining later acts on this same
         // request.
-        FriendRequest r = new FriendRequest(createInfo.name, delegate { SocialController.AcceptFriendPending(createInfo); }, delegate { SocialController.DeclineFriendPending(createInfo); });
+        FriendRequest r = new FriendRequest(createInfo.Name, delegate { SocialController.AcceptFriendPending(createInfo); }, delegate { SocialController.DeclineFriendPending(createInfo); });
         notiFriendRequestList.Add(r);
     }
 
@@ -179,9 +177,9 @@ public class TopNotificationController {
         if (friendInfo == null)
             return;
         // Tapping does nothing outside the garage, but the banner still closes.
-        FriendMessage r = new FriendMessage(friendInfo.name, content, delegate {
+        FriendMessage r = new FriendMessage(friendInfo.Name, content, delegate {
             if (SceneController.currentSceneType == SceneController.Type.Garage) {
-                ChatController.ChatTo(friendInfo.userID);
+                ChatController.ChatTo(friendInfo.UserID);
                 GaragePageController.ToPage(GaragePageController.PageType.Chat, false, null);
             }
         });

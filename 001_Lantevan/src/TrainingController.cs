@@ -5,7 +5,6 @@ using UnityEngine;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.Jallabex.Protocol.Character;
 
 // 指导模式控制类
 
@@ -38,16 +37,16 @@ public class TrainingController
     {
         // LevelCount comes from the career info count and caps which training NPC order may be
         // raced.
-        levelCount = response.CareerInfo.Count;
+        levelCount = response.ServerGameData.TrainingNPCCountTotal;
 
         // On a null level the page state and nextTraining are left untouched from before.
-        if (response.TrainingLevel == null)
+        if (response.Training == null)
         {
             Debug.LogError("Training is null");
             return;
         }
 
-        currentTraining = new Training(response.TrainingLevel);
+        currentTraining = new Training(response.Training);
 
         pageStack.Clear();
         nextTraining = null;
@@ -109,14 +108,14 @@ public class TrainingController
                 {
                     DialogManager.HideNetworking();
 
-                    UserProfile.Fuel--;
+                    UserProfile.FuelCount--;
                     AISetting aiSetting = new AISetting();
                     // AI speedup only on training level 0: race 0 gives 40, race 3 gives 10; later
                     // levels get 0.
                     aiSetting.AISpeedupPercent = UserProfile.TrainingLevel == 0 ? 40 - 10 * UserProfile.TrainingRace : 0;
                     RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.Trainning, false, RacingLen.ForthMile, aiSetting);
 
-                    racingLoadSetting.PlayerCar = UserProfile.LastPlayerCar;
+                    racingLoadSetting.PlayerCar = UserProfile.CurrentCar;
                     racingLoadSetting.EnemyCar = currentTraining.TrainingCar;
 
                     racingLoadSetting.Player = PlayerInfo.FromCurrentUserProfile();

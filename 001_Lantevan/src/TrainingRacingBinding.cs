@@ -31,8 +31,8 @@ public class TrainingRacingBinding : MonoBehaviour
         racingResult.RecentWinningSeqLast = award.RecentWinningSeqLast;
         // Records come from UserProfile, so they reflect whatever the profile holds at callback
         // time.
-        racingResult.NewRecordMeetTime = UserProfile.Record;
-        racingResult.NewRecordWinningSeq = UserProfile.MaxWinningSeq;
+        racingResult.NewRecordMeetTime = UserProfile.instance.bestQuarterMileTime;
+        racingResult.NewRecordWinningSeq = UserProfile.raceRecord.streakWinMax;
 		
 		racingResult.NewLoweLv = lvUpResult.PrevLv;
 		racingResult.NewCurLv = lvUpResult.CurLv;
@@ -65,7 +65,7 @@ public class TrainingRacingBinding : MonoBehaviour
 													// Exp and level come straight from the server, then
 													// character exp is added on top.
 													UserProfile.Exp = lvUpResult.CurExp;
-													UserProfile.Lv = lvUpResult.CurLv;
+													UserProfile.UserLevel = lvUpResult.CurLv;
 													UserProfile.AddExp(racingResult.MyCharacterUpExp);
                                                 });
         }
@@ -76,7 +76,7 @@ public class TrainingRacingBinding : MonoBehaviour
                                                       ProcessAward(racingResult, award, lvUpResult);
                                                       RacingController.NotifyFinalEnd(racingResult);
 													  UserProfile.Exp = lvUpResult.CurExp;
-													  UserProfile.Lv = lvUpResult.CurLv;
+													  UserProfile.UserLevel = lvUpResult.CurLv;
 													  UserProfile.AddExp(racingResult.MyCharacterUpExp);
                                                   });
         }

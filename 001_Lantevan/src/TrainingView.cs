@@ -187,7 +187,7 @@ public class TrainingView : MonoBehaviour
                 itemToBeKilled.StartToBeNextOne();
 
                 // This progress omits latestRaceNum * 4, unlike the count in Start.
-                SetProgress(UserProfile.newbieProgress, TrainingController.NUM * 4);
+                SetProgress(UserProfile.TrainingRace, TrainingController.NUM * 4);
                
             });
         });
@@ -204,7 +204,7 @@ public class TrainingView : MonoBehaviour
 
         // Waits one second, after the slide-in, and then animates the stats to the next race's
         // car. The null check covers an item that is gone by then.
-        GameTimer.Instance.ExecuteDelay(() =>
+        GameTimer.instance.ExecuteDelay(() =>
             {
                 if (itemCurrent != null)
                 {
@@ -235,7 +235,7 @@ public class TrainingView : MonoBehaviour
 
         // Four steps per opponent, shown one-based. For example, race 2, step 1 and NUM 5 give
         // 2*4+1 = 9, which shows as "10/20".
-        SetProgress(UserProfile.latestRaceNum * 4 + UserProfile.newbieProgress, TrainingController.NUM * 4);
+        SetProgress(UserProfile.TrainingLevel * 4 + UserProfile.TrainingRace, TrainingController.NUM * 4);
 
         Training itrainingCurrent = TrainingController.training;
         Training itrainingNext = TrainingController.trainingNext;

@@ -99,7 +99,7 @@ public class TrainningItemView : MonoBehaviour
         avatar.playerName = t.conf.npcName;
         // Remaining pips are stepNum minus the steps already done. For example, 4 - 1 leaves 3
         // blue.
-        avatar.gearCount = t.conf.stepNum - UserProfile.newbieProgress;
+        avatar.gearCount = t.conf.stepNum - UserProfile.TrainingRace;
         avatar.avatarImage = AvatarImagesManager.LoadDefaultAvatar(t.conf.npcIconID);       
 
         // When there is no target car, the car fields keep their earlier values.

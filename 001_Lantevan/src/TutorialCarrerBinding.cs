@@ -133,7 +133,7 @@ public class TutorialCarrerBinding : MonoBehaviour {
 			GaragePageController.LoadSetting setting = new GaragePageController.LoadSetting();
 			
 			setting.entryPageType = GaragePageController.PageType.Entry;
-			setting.carType = UserProfile.currentCar;
+			setting.carType = UserProfile.CurrentCar;
 			SceneController.ToScene(SceneController.Type.Garage, setting, false);
 		};
 		tutSetting.npc0NameTopText = "BBD";

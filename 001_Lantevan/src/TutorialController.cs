@@ -111,7 +111,7 @@ public class TutorialController
     private static GameObject _bootDialogGo = null;
 
     /// <summary>
-    /// Thresholds are compared with UserProfile.GarageMoneyMax.
+    /// Thresholds are compared with UserProfile.UserLevel.
     /// </summary>
     static int _needTutorialToFriends = 4;
     static int _needTutorialToClub = 6;
@@ -164,7 +164,7 @@ public class TutorialController
                 }
                 // The payload is a Thrift-serialized TutorialCustomData.
                 TutorialCustomData data = StorageManager.binaryToTBase<TutorialCustomData>(bytes.ToArray());
-                foreach (int t in data.Tutorials)
+                foreach (int t in data.TutorialTrigger)
                 {
                     TutorialController._triggerTutorialHashSet.Add(t);
                 }
@@ -178,10 +178,10 @@ public class TutorialController
         TutorialCustomData data = new TutorialCustomData();
         // The whole set is written each time, so the server copy always reflects the full local
         // set.
-        data.Tutorials = new Thrift.Collections.THashSet<int>();
+        data.TutorialTrigger = new Thrift.Collections.THashSet<int>();
         foreach (int i in _triggerTutorialHashSet)
         {
-            data.Tutorials.Add(i);
+            data.TutorialTrigger.Add(i);
         }
         byte[] bytes = StorageManager.TBaseToBinary(data);
 
@@ -647,7 +647,7 @@ public class TutorialController
             LeagueSetting rs = WorldSetting.GetLeague(id);
             if (rs.type == RacingType.DailyLadder)           // *天梯赛*
             {
-                if (UserProfile.GarageMoneyMax >= rs.NeedCarTierLevel
+                if (UserProfile.UserLevel >= rs.NeedCarTierLevel
                     && !IsTriggerDone(TriggerTutorial.RankRace))
                 {
                     tutorial.kind = TriggerTutorial.RankRace;
@@ -671,7 +671,7 @@ public class TutorialController
             }
             else if (rs.type == RacingType.General)     // *淘汰赛*
             {
-                if (UserProfile.GarageMoneyMax >= rs.NeedCarTierLevel
+                if (UserProfile.UserLevel >= rs.NeedCarTierLevel
                     && !IsTriggerDone(TriggerTutorial.EliminationRace))
                 {
                     tutorial.kind = TriggerTutorial.EliminationRace;
@@ -697,7 +697,7 @@ public class TutorialController
 
     public static bool CheckFriendsTutorial()
     {
-        if (SocialController.FriendsState > 0 || UserProfile.GarageMoneyMax < _needTutorialToFriends
+        if (SocialController.FriendsState > 0 || UserProfile.UserLevel < _needTutorialToFriends
             || IsTriggerDone(TriggerTutorial.Friends))
         {
             return false;
@@ -707,7 +707,7 @@ public class TutorialController
 
     public static bool CheckClubTutorial()
     {
-        if (ClubController.IsJoinIntroduction || UserProfile.GarageMoneyMax < _needTutorialToClub
+        if (ClubController.IsJoinIntroduction || UserProfile.UserLevel < _needTutorialToClub
             || IsTriggerDone(TriggerTutorial.Club))
         {
             return false;
@@ -738,7 +738,7 @@ public class TutorialController
         // For levelIndex n, this looks at cars at index n-1, uses threshold index n-2, and maps to
         // enum value n+2 (n = 2 gives T2).
         List<GarageSlotData> dataList = GarageProfile.GetCars(levelIndex-1);
-        if (dataList.Count > 0 || UserProfile.GarageMoneyMax < _needLevelTutorial[levelIndex-2]
+        if (dataList.Count > 0 || UserProfile.UserLevel < _needLevelTutorial[levelIndex-2]
             || IsTriggerDone((TriggerTutorial)(levelIndex + 2)))
         {
             return false;

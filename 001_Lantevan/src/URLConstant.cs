@@ -23,7 +23,7 @@ public static class URLConstant
   /// </summary>
   public static void Init(ServerGameData gameData)
   {
-    facebookURL = gameData.GameVersionUpdateData.FaceBookURL;
-    userGuideCover = gameData.GameVersionUpdateData.UserGuideCover;
+    facebookURL = gameData.SpreadData.FacebookUrl;
+    userGuideCover = gameData.SpreadData.UserGuideCover;
   }
 }

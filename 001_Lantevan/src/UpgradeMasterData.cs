@@ -7,7 +7,7 @@ public class UpgradeMasterData {
     private static List<UpgradeMaster> m_upgradeCoinMasterList;
 
     public static void Init(ServerGameData gameData) {
-        m_upgradeCoinMasterList = gameData.m_upgradeMasterList;
+        m_upgradeCoinMasterList = gameData.UpgradeMaster;
     }
 
     public static int GetGoldCost(int lvl, CarAssembly part, int type) {

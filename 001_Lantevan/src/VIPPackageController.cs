@@ -22,11 +22,11 @@ public class VIPPackageController
 	{
 		_packages.Clear();
 
-		if (data.vipToolInfos != null)
+		if (data.VipToolList != null)
 		{
 			// The list is taken by reference, so later changes to data.vipToolInfos show here;
 			// when it is null the cleared list stays empty.
-			_packages =   data.vipToolInfos;
+			_packages =   data.VipToolList;
 		}
 	}
 
@@ -54,7 +54,7 @@ public class VIPPackageController
 	{
 		// Only players with VIP time left may buy; others get a warning asking them to become VIP
 		// first.
-		if(UserProfile.VIPLeft)
+		if(UserProfile.IsVip)
 		{
 			#region
 
@@ -64,35 +64,35 @@ public class VIPPackageController
 
 			// payType 0 is charged in BullseyeNum and shown as dollar; any other value is charged
 			// in SilverNum and shown as gold.
-			if(info.payType == 0)
+			if(info.PurchaseType == 0)
 			{
 				// Balance is checked before the price dialog, so an unaffordable package never
 				// reaches ConfirmBuy.
-				if (info.price > UserProfile.BullseyeNum)
+				if (info.PurchaseNum > UserProfile.Dollar)
 				{
 					ShowNoEnough(PurchaseType.Dollar);
 					return;
 				}
 
-				setting.dollar = info.price;
+				setting.dollar = info.PurchaseNum;
 				setting.gold = 0;
 
-				setting.newDollar = info.price;
+				setting.newDollar = info.PurchaseNum;
 				setting.newGold = 0;;
 			}
 			else
 			{
-				if (info.price > UserProfile.SilverNum)
+				if (info.PurchaseNum > UserProfile.Gold)
 				{
 					ShowNoEnough(PurchaseType.Gold);
 					return;
 				}
 
 				setting.dollar = 0;
-				setting.gold = info.price;
+				setting.gold = info.PurchaseNum;
 
 				setting.newDollar = 0;
-				setting.newGold = info.price;
+				setting.newGold = info.PurchaseNum;
 			}
 
 
@@ -102,9 +102,9 @@ public class VIPPackageController
 				ConfirmBuy(info);
 			};
 
-			setting.VIPLevelForDisplay= UserProfile.VIPLeft;
+			setting.VIPLevelForDisplay= UserProfile.vipLevel;
 
-			setting.VIPLeftDay= UserProfile.VIPDate;
+			setting.VIPLeftDay= UserProfile.VIPRestTime;
 
 			dialog.Setup(setting);
 			dialog.Show();
@@ -144,8 +144,8 @@ public class VIPPackageController
 			DialogManager.HideNetworking();
 			{
 
-				UserProfile.SilverNum = a.silver;
-				UserProfile.BullseyeNum = a.bullseye;
+				UserProfile.Gold = a.silver;
+				UserProfile.Dollar = a.bullseye;
 				
 				UserProfile.UpdateVIPRemain(TimeSpan.FromSeconds(a.leftSecond));
 				DataAnalysis.LogBuyVIP(info);

@@ -35,6 +35,13 @@ namespace Lantevan.Jallabex.Protocol.GameData
     private byte _vunglePercent;
     private double _timeGoldRatio;
     private double _rankAwardPercent;
+    private int _sequence_sign_in;
+    private int _total_sign_in_count;
+    private int _credits;
+    private EnergyInfo _energy_info;
+    private int _discount;
+    private double _cash;
+    private double _gold;
 
     /// <summary>
     /// Records which fields were assigned. Setters turn a flag on and nothing in this class turns
@@ -69,6 +76,13 @@ namespace Lantevan.Jallabex.Protocol.GameData
       public bool vunglePercent;
       public bool timeGoldRatio;
       public bool rankAwardPercent;
+      public bool sequence_sign_in;
+      public bool total_sign_in_count;
+      public bool credits;
+      public bool energy_info;
+      public bool discount;
+      public bool cash;
+      public bool gold;
     }
 
     public ServerGameData()
@@ -324,6 +338,97 @@ namespace Lantevan.Jallabex.Protocol.GameData
       }
     }
 
+    public int sequence_sign_in
+    {
+      get
+      {
+        return _sequence_sign_in;
+      }
+      set
+      {
+        this.__isset.sequence_sign_in = true;
+        this._sequence_sign_in = value;
+      }
+    }
+
+    public int total_sign_in_count
+    {
+      get
+      {
+        return _total_sign_in_count;
+      }
+      set
+      {
+        this.__isset.total_sign_in_count = true;
+        this._total_sign_in_count = value;
+      }
+    }
+
+    public int credits
+    {
+      get
+      {
+        return _credits;
+      }
+      set
+      {
+        this.__isset.credits = true;
+        this._credits = value;
+      }
+    }
+
+    public EnergyInfo energy_info
+    {
+      get
+      {
+        return _energy_info;
+      }
+      set
+      {
+        this.__isset.energy_info = true;
+        this._energy_info = value;
+      }
+    }
+
+    public int discount
+    {
+      get
+      {
+        return _discount;
+      }
+      set
+      {
+        this.__isset.discount = true;
+        this._discount = value;
+      }
+    }
+
+    public double cash
+    {
+      get
+      {
+        return _cash;
+      }
+      set
+      {
+        this.__isset.cash = true;
+        this._cash = value;
+      }
+    }
+
+    public double gold
+    {
+      get
+      {
+        return _gold;
+      }
+      set
+      {
+        this.__isset.gold = true;
+        this._gold = value;
+      }
+    }
+
     /// <summary>
     /// Reads fields in whatever order they arrive until the Stop marker. Every value goes through
     /// its property setter, so each field read also gets its isset flag. A field absent from the
@@ -568,6 +673,56 @@ namespace Lantevan.Jallabex.Protocol.GameData
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 20:
+            if (field.Type == TType.I32) {
+              sequence_sign_in = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 21:
+            if (field.Type == TType.I32) {
+              total_sign_in_count = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 22:
+            if (field.Type == TType.I32) {
+              credits = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 23:
+            if (field.Type == TType.Struct) {
+              energy_info = new EnergyInfo();
+              energy_info.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 24:
+            if (field.Type == TType.I32) {
+              discount = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 25:
+            if (field.Type == TType.Double) {
+              cash = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 26:
+            if (field.Type == TType.Double) {
+              gold = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -798,6 +953,62 @@ namespace Lantevan.Jallabex.Protocol.GameData
         field.ID = 19;
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(RankAwardPercent);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.sequence_sign_in) {
+        field.Name = "sequence_sign_in";
+        field.Type = TType.I32;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(sequence_sign_in);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.total_sign_in_count) {
+        field.Name = "total_sign_in_count";
+        field.Type = TType.I32;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(total_sign_in_count);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.credits) {
+        field.Name = "credits";
+        field.Type = TType.I32;
+        field.ID = 22;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(credits);
+        oprot.WriteFieldEnd();
+      }
+      if (energy_info != null && __isset.energy_info) {
+        field.Name = "energy_info";
+        field.Type = TType.Struct;
+        field.ID = 23;
+        oprot.WriteFieldBegin(field);
+        energy_info.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.discount) {
+        field.Name = "discount";
+        field.Type = TType.I32;
+        field.ID = 24;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(discount);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.cash) {
+        field.Name = "cash";
+        field.Type = TType.Double;
+        field.ID = 25;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(cash);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.gold) {
+        field.Name = "gold";
+        field.Type = TType.Double;
+        field.ID = 26;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(gold);
         oprot.WriteFieldEnd();
       }
       // The Stop marker is the only thing that ends the loop in Read. Without it the reader would

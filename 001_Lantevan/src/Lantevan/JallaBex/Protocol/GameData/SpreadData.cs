@@ -22,6 +22,7 @@ namespace Lantevan.Jallabex.Protocol.GameData
     private short _rateGameGold;
     private string _rateUrl;
     private short _googlePlusGold;
+    private string _userGuideCover;
 
     /// <summary>
     /// Same rules as in ServerGameData: setters raise a flag, nothing here clears one, and Write
@@ -40,6 +41,7 @@ namespace Lantevan.Jallabex.Protocol.GameData
       public bool rateGameGold;
       public bool rateUrl;
       public bool googlePlusGold;
+      public bool userGuideCover;
     }
 
     public SpreadData()
@@ -150,6 +152,19 @@ namespace Lantevan.Jallabex.Protocol.GameData
       }
     }
 
+    public string UserGuideCover
+    {
+      get
+      {
+        return _userGuideCover;
+      }
+      set
+      {
+        this.__isset.userGuideCover = true;
+        this._userGuideCover = value;
+      }
+    }
+
     /// <summary>
     /// Fields absent from the stream keep this instance's earlier values and flags. A known ID that
     /// arrives with another wire type is skipped, and its property stays as it was.
@@ -217,6 +232,13 @@ namespace Lantevan.Jallabex.Protocol.GameData
           case 8:
             if (field.Type == TType.I16) {
               GooglePlusGold = iprot.ReadI16();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 9:
+            if (field.Type == TType.String) {
+              UserGuideCover = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -300,6 +322,14 @@ namespace Lantevan.Jallabex.Protocol.GameData
         field.ID = 8;
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(GooglePlusGold);
+        oprot.WriteFieldEnd();
+      }
+      if (UserGuideCover != null && __isset.userGuideCover) {
+        field.Name = "userGuideCover";
+        field.Type = TType.String;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(UserGuideCover);
         oprot.WriteFieldEnd();
       }
       // The reader's loop ends only at this Stop marker.

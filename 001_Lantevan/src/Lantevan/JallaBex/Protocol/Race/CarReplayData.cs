@@ -45,6 +45,20 @@ namespace Lantevan.Jallabex.Protocol.Race
       public bool isPerfectStart;
       public bool ownedTools;
       public bool licenseText;
+      public bool modelId;
+      public bool version;
+      public bool dragToHookUpTime;
+      public bool launchTime;
+      public bool shiftTime;
+      public bool reactionTime;
+      public bool raceId;
+      public bool timeWhenMiss;
+      public bool shiftGrade;
+      public bool shiftScore;
+      public bool shiftTipCount;
+      public bool ext0;
+      public bool accelerateSpeed;
+      public bool earlyPenalty;
     }
 
     private string _uuid;
@@ -70,6 +84,20 @@ namespace Lantevan.Jallabex.Protocol.Race
     private bool _isPerfectStart;
     private THashSet<Lantevan.JallaBex.Protocol.Common.ToolType> _ownedTools;
     private string _licenseText;
+    private short _modelId;
+    private int _version;
+    private double _dragToHookUpTime;
+    private double _launchTime;
+    private double _shiftTime;
+    private int _reactionTime;
+    private string _raceId;
+    private int _timeWhenMiss;
+    private int _shiftGrade;
+    private int _shiftScore;
+    private int _shiftTipCount;
+    private int _ext0;
+    private int _accelerateSpeed;
+    private int _earlyPenalty;
     /// <summary>
     /// Public and mutable: raising or lowering a flag here directly changes what Write sends,
     /// without touching the value.
@@ -306,6 +334,146 @@ namespace Lantevan.Jallabex.Protocol.Race
       }
     }
 
+    public short modelId {
+      get {
+        return _modelId;
+      }
+      set {
+        __isset.modelId = true;
+        this._modelId = value;
+      }
+    }
+
+    public int version {
+      get {
+        return _version;
+      }
+      set {
+        __isset.version = true;
+        this._version = value;
+      }
+    }
+
+    public double dragToHookUpTime {
+      get {
+        return _dragToHookUpTime;
+      }
+      set {
+        __isset.dragToHookUpTime = true;
+        this._dragToHookUpTime = value;
+      }
+    }
+
+    public double launchTime {
+      get {
+        return _launchTime;
+      }
+      set {
+        __isset.launchTime = true;
+        this._launchTime = value;
+      }
+    }
+
+    public double shiftTime {
+      get {
+        return _shiftTime;
+      }
+      set {
+        __isset.shiftTime = true;
+        this._shiftTime = value;
+      }
+    }
+
+    public int reactionTime {
+      get {
+        return _reactionTime;
+      }
+      set {
+        __isset.reactionTime = true;
+        this._reactionTime = value;
+      }
+    }
+
+    public string raceId {
+      get {
+        return _raceId;
+      }
+      set {
+        __isset.raceId = true;
+        this._raceId = value;
+      }
+    }
+
+    public int TimeWhenMiss {
+      get {
+        return _timeWhenMiss;
+      }
+      set {
+        __isset.timeWhenMiss = true;
+        this._timeWhenMiss = value;
+      }
+    }
+
+    public int ShiftGrade {
+      get {
+        return _shiftGrade;
+      }
+      set {
+        __isset.shiftGrade = true;
+        this._shiftGrade = value;
+      }
+    }
+
+    public int ShiftScore {
+      get {
+        return _shiftScore;
+      }
+      set {
+        __isset.shiftScore = true;
+        this._shiftScore = value;
+      }
+    }
+
+    public int ShiftTipCount {
+      get {
+        return _shiftTipCount;
+      }
+      set {
+        __isset.shiftTipCount = true;
+        this._shiftTipCount = value;
+      }
+    }
+
+    public int Ext0 {
+      get {
+        return _ext0;
+      }
+      set {
+        __isset.ext0 = true;
+        this._ext0 = value;
+      }
+    }
+
+    public int AccelerateSpeed {
+      get {
+        return _accelerateSpeed;
+      }
+      set {
+        __isset.accelerateSpeed = true;
+        this._accelerateSpeed = value;
+      }
+    }
+
+    public int EarlyPenalty {
+      get {
+        return _earlyPenalty;
+      }
+      set {
+        __isset.earlyPenalty = true;
+        this._earlyPenalty = value;
+      }
+    }
+
     /// <summary>
     /// Fills this instance from one encoded struct. Fields go through the property setters, so
     /// every field that arrives ends up flagged as set. Read never clears fields or flags first:
@@ -523,6 +691,104 @@ namespace Lantevan.Jallabex.Protocol.Race
           case 23:
             if (field.Type == Thrift.Protocol.TType.String) {
               LicenseText = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 24:
+            if (field.Type == TType.I16) {
+              modelId = iprot.ReadI16();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 25:
+            if (field.Type == TType.I32) {
+              version = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 26:
+            if (field.Type == TType.Double) {
+              dragToHookUpTime = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 27:
+            if (field.Type == TType.Double) {
+              launchTime = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 28:
+            if (field.Type == TType.Double) {
+              shiftTime = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 29:
+            if (field.Type == TType.I32) {
+              reactionTime = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 30:
+            if (field.Type == TType.String) {
+              raceId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 31:
+            if (field.Type == TType.I32) {
+              TimeWhenMiss = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 32:
+            if (field.Type == TType.I32) {
+              ShiftGrade = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 33:
+            if (field.Type == TType.I32) {
+              ShiftScore = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 34:
+            if (field.Type == TType.I32) {
+              ShiftTipCount = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 35:
+            if (field.Type == TType.I32) {
+              Ext0 = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 36:
+            if (field.Type == TType.I32) {
+              AccelerateSpeed = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 37:
+            if (field.Type == TType.I32) {
+              EarlyPenalty = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -764,6 +1030,118 @@ namespace Lantevan.Jallabex.Protocol.Race
         field.ID = 23;
         oprot.WriteFieldBegin(field);
         oprot.WriteString(LicenseText);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.modelId) {
+        field.Name = "modelId";
+        field.Type = TType.I16;
+        field.ID = 24;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(modelId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.version) {
+        field.Name = "version";
+        field.Type = TType.I32;
+        field.ID = 25;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(version);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.dragToHookUpTime) {
+        field.Name = "dragToHookUpTime";
+        field.Type = TType.Double;
+        field.ID = 26;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(dragToHookUpTime);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.launchTime) {
+        field.Name = "launchTime";
+        field.Type = TType.Double;
+        field.ID = 27;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(launchTime);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.shiftTime) {
+        field.Name = "shiftTime";
+        field.Type = TType.Double;
+        field.ID = 28;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(shiftTime);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.reactionTime) {
+        field.Name = "reactionTime";
+        field.Type = TType.I32;
+        field.ID = 29;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(reactionTime);
+        oprot.WriteFieldEnd();
+      }
+      if (raceId != null && __isset.raceId) {
+        field.Name = "raceId";
+        field.Type = TType.String;
+        field.ID = 30;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(raceId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.timeWhenMiss) {
+        field.Name = "timeWhenMiss";
+        field.Type = TType.I32;
+        field.ID = 31;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(TimeWhenMiss);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.shiftGrade) {
+        field.Name = "shiftGrade";
+        field.Type = TType.I32;
+        field.ID = 32;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ShiftGrade);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.shiftScore) {
+        field.Name = "shiftScore";
+        field.Type = TType.I32;
+        field.ID = 33;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ShiftScore);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.shiftTipCount) {
+        field.Name = "shiftTipCount";
+        field.Type = TType.I32;
+        field.ID = 34;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ShiftTipCount);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.ext0) {
+        field.Name = "ext0";
+        field.Type = TType.I32;
+        field.ID = 35;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Ext0);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.accelerateSpeed) {
+        field.Name = "accelerateSpeed";
+        field.Type = TType.I32;
+        field.ID = 36;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(AccelerateSpeed);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.earlyPenalty) {
+        field.Name = "earlyPenalty";
+        field.Type = TType.I32;
+        field.ID = 37;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(EarlyPenalty);
         oprot.WriteFieldEnd();
       }
       // Ends the field sequence. Without it, Read keeps consuming whatever bytes follow as further

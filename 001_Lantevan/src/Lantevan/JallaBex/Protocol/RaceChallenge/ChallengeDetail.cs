@@ -30,6 +30,8 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
       public bool user1CarScore;
       public bool user2CarScore;
       public bool challengeFriend;
+      public bool selfChallengeData;
+      public bool attackerData;
     }
 
     private string _uuid;
@@ -47,6 +49,8 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
     private int _user1CarScore;
     private int _user2CarScore;
     private bool _challengeFriend;
+    private ChallengeUser _selfChallengeData;
+    private ChallengeUser _attackerData;
 
     /// <summary>
     /// Public and mutable. Setting a flag by hand makes Write send the current backing value, even
@@ -223,6 +227,26 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
       }
     }
 
+    public ChallengeUser selfChallengeData {
+      get {
+        return _selfChallengeData;
+      }
+      set {
+        __isset.selfChallengeData = true;
+        this._selfChallengeData = value;
+      }
+    }
+
+    public ChallengeUser attackerData {
+      get {
+        return _attackerData;
+      }
+      set {
+        __isset.attackerData = true;
+        this._attackerData = value;
+      }
+    }
+
     /// <summary>
     /// Reads fields in any order until the Stop marker. A field with an unknown id, or with a wire
     /// type other than the one expected for its id, is skipped, so the record still parses when the
@@ -353,6 +377,22 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
           case 15:
             if (field.Type == Thrift.Protocol.TType.Bool) {
               ChallengeFriend = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 16:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              selfChallengeData = new ChallengeUser();
+              selfChallengeData.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 17:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              attackerData = new ChallengeUser();
+              attackerData.Read(iprot);
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -500,6 +540,22 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
         field.ID = 15;
         oprot.WriteFieldBegin(field);
         oprot.WriteBool(ChallengeFriend);
+        oprot.WriteFieldEnd();
+      }
+      if (selfChallengeData != null && __isset.selfChallengeData) {
+        field.Name = "selfChallengeData";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 16;
+        oprot.WriteFieldBegin(field);
+        selfChallengeData.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (attackerData != null && __isset.attackerData) {
+        field.Name = "attackerData";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 17;
+        oprot.WriteFieldBegin(field);
+        attackerData.Write(oprot);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

@@ -26,6 +26,9 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
       public bool carUrl;
       public bool wholeTime;
       public bool vipLevel;
+      public bool rank;
+      public bool fuid;
+      public bool charm;
     }
 
     private int _userId;
@@ -46,6 +49,9 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
     private string _carUrl;
     private int _wholeTime;
     private byte _vipLevel;
+    private int _rank;
+    private string _fuid;
+    private int _charm;
 
     public Isset __isset;
 
@@ -182,6 +188,36 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
       }
     }
 
+    public int Rank {
+      get {
+        return _rank;
+      }
+      set {
+        __isset.rank = true;
+        this._rank = value;
+      }
+    }
+
+    public string Fuid {
+      get {
+        return _fuid;
+      }
+      set {
+        __isset.fuid = true;
+        this._fuid = value;
+      }
+    }
+
+    public int Charm {
+      get {
+        return _charm;
+      }
+      set {
+        __isset.charm = true;
+        this._charm = value;
+      }
+    }
+
     /// <summary>
     /// Fields arrive in any order until Stop. Unknown ids, and known ids carrying an unexpected
     /// wire type, are skipped, and the matching property and its flag stay untouched.
@@ -287,6 +323,27 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
           case 13:
             if (field.Type == Thrift.Protocol.TType.Byte) {
               VipLevel = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 14:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Rank = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 15:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Fuid = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 16:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Charm = iprot.ReadI32();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -414,6 +471,30 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
         field.ID = 13;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(VipLevel);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.rank) {
+        field.Name = "rank";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Rank);
+        oprot.WriteFieldEnd();
+      }
+      if (Fuid != null && __isset.fuid) {
+        field.Name = "fuid";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 15;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Fuid);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.charm) {
+        field.Name = "charm";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 16;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Charm);
         oprot.WriteFieldEnd();
       }
       // The Stop marker ends this record's read loop. When the record is nested in

@@ -22,6 +22,8 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
     private int _glory;
     private short _gloryLevel;
     private int _nextLevelGlory;
+    private Lantevan.Jallabex.Protocol.RaceBasic.CarInfo _m_car;
+    private int _m_heart;
 
     /// <summary>
     /// Public and mutable. Read and Write only consult these flags and never reset them.
@@ -38,6 +40,8 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
       public bool glory;
       public bool gloryLevel;
       public bool nextLevelGlory;
+      public bool m_car;
+      public bool m_heart;
     }
 
     public ResponseCollectRacingAward()
@@ -152,6 +156,32 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
       }
     }
 
+    public Lantevan.Jallabex.Protocol.RaceBasic.CarInfo m_car
+    {
+      get
+      {
+        return _m_car;
+      }
+      set
+      {
+        this.__isset.m_car = true;
+        this._m_car = value;
+      }
+    }
+
+    public int m_heart
+    {
+      get
+      {
+        return _m_heart;
+      }
+      set
+      {
+        this.__isset.m_heart = true;
+        this._m_heart = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
             // Nothing is cleared first. On a reused instance, values from an earlier reply remain
@@ -227,6 +257,21 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
                                 TProtocolUtil.Skip(iprot, field.Type);
                         }
                         break;
+                    case 9:
+                      if (field.Type == TType.Struct) {
+                        m_car = new Lantevan.Jallabex.Protocol.RaceBasic.CarInfo();
+                        m_car.Read(iprot);
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 10:
+                      if (field.Type == TType.I32) {
+                        m_heart = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
                     // Unknown IDs are skipped so replies with extra fields still parse.
                     default: 
                         TProtocolUtil.Skip(iprot, field.Type);
@@ -306,6 +351,22 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
               field.ID = 8;
               oprot.WriteFieldBegin(field);
               oprot.WriteI32(this.NextLevelGlory);
+              oprot.WriteFieldEnd();
+            }
+            if (m_car != null && __isset.m_car) {
+              field.Name = "m_car";
+              field.Type = TType.Struct;
+              field.ID = 9;
+              oprot.WriteFieldBegin(field);
+              m_car.Write(oprot);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.m_heart) {
+              field.Name = "m_heart";
+              field.Type = TType.I32;
+              field.ID = 10;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(m_heart);
               oprot.WriteFieldEnd();
             }
             // Read stops only at this marker.

@@ -14,6 +14,12 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
     private int _decalDollar;
     private int _currentDollar;
     private int _currentGold;
+    private long _closeTime;
+    private int _lV;
+    private int _tokens;
+    private int _increasedCurrency;
+    private int _rank;
+    private int _newRankScore;
 
     public Isset __isset;
 
@@ -22,6 +28,12 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
       public bool decalDollar;
       public bool currentDollar;
       public bool currentGold;
+      public bool closeTime;
+      public bool lV;
+      public bool tokens;
+      public bool increasedCurrency;
+      public bool rank;
+      public bool newRankScore;
     }
 
     public ResponseSubmitEliminationResult()
@@ -67,6 +79,84 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
       }
     }
 
+    public long CloseTime
+    {
+      get
+      {
+        return _closeTime;
+      }
+      set
+      {
+        this.__isset.closeTime = true;
+        this._closeTime = value;
+      }
+    }
+
+    public int LV
+    {
+      get
+      {
+        return _lV;
+      }
+      set
+      {
+        this.__isset.lV = true;
+        this._lV = value;
+      }
+    }
+
+    public int Tokens
+    {
+      get
+      {
+        return _tokens;
+      }
+      set
+      {
+        this.__isset.tokens = true;
+        this._tokens = value;
+      }
+    }
+
+    public int increasedCurrency
+    {
+      get
+      {
+        return _increasedCurrency;
+      }
+      set
+      {
+        this.__isset.increasedCurrency = true;
+        this._increasedCurrency = value;
+      }
+    }
+
+    public int rank
+    {
+      get
+      {
+        return _rank;
+      }
+      set
+      {
+        this.__isset.rank = true;
+        this._rank = value;
+      }
+    }
+
+    public int newRankScore
+    {
+      get
+      {
+        return _newRankScore;
+      }
+      set
+      {
+        this.__isset.newRankScore = true;
+        this._newRankScore = value;
+      }
+    }
+
     /// <summary>
     /// Values are never cleared before reading. Reusing one instance across replies can leave stale
     /// amounts from an earlier reply.
@@ -103,6 +193,48 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
                                 TProtocolUtil.Skip(iprot, field.Type);
                         }
                         break;
+                    case 4:
+                      if (field.Type == TType.I64) {
+                        CloseTime = iprot.ReadI64();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 5:
+                      if (field.Type == TType.I32) {
+                        LV = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 6:
+                      if (field.Type == TType.I32) {
+                        Tokens = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 7:
+                      if (field.Type == TType.I32) {
+                        increasedCurrency = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 8:
+                      if (field.Type == TType.I32) {
+                        rank = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
+                    case 9:
+                      if (field.Type == TType.I32) {
+                        newRankScore = iprot.ReadI32();
+                      } else { 
+                        TProtocolUtil.Skip(iprot, field.Type);
+                      }
+                      break;
                     // Extra fields from the sender are skipped so parsing continues.
                     default: 
                         TProtocolUtil.Skip(iprot, field.Type);
@@ -140,6 +272,54 @@ namespace Lantevan.Jallabex.Protocol.RaceElimination
               field.ID = 3;
               oprot.WriteFieldBegin(field);
               oprot.WriteI32(this.CurrentGold);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.closeTime) {
+              field.Name = "closeTime";
+              field.Type = TType.I64;
+              field.ID = 4;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI64(CloseTime);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.lV) {
+              field.Name = "lV";
+              field.Type = TType.I32;
+              field.ID = 5;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(LV);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.tokens) {
+              field.Name = "tokens";
+              field.Type = TType.I32;
+              field.ID = 6;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(Tokens);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.increasedCurrency) {
+              field.Name = "increasedCurrency";
+              field.Type = TType.I32;
+              field.ID = 7;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(increasedCurrency);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.rank) {
+              field.Name = "rank";
+              field.Type = TType.I32;
+              field.ID = 8;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(rank);
+              oprot.WriteFieldEnd();
+            }
+            if (__isset.newRankScore) {
+              field.Name = "newRankScore";
+              field.Type = TType.I32;
+              field.ID = 9;
+              oprot.WriteFieldBegin(field);
+              oprot.WriteI32(newRankScore);
               oprot.WriteFieldEnd();
             }
             // Read loops until this stop marker.

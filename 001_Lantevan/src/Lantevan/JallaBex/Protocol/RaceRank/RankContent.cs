@@ -17,6 +17,9 @@ namespace Lantevan.Jallabex.Protocol.RaceRank
 		private string _avatarURL;
 		private string _country;
 		private byte _vipLevel;
+		private string _carId;
+		private int _carCareerLevel;
+		private int _level;
 		/// <summary>
 		/// Tracks which fields have been assigned. Write sends a field only when its flag is true,
 		/// so a number left at its default is omitted unless its property was assigned, even with
@@ -46,6 +49,12 @@ namespace Lantevan.Jallabex.Protocol.RaceRank
 				country;
 			public bool
 				vipLevel;
+			public bool
+				carId;
+			public bool
+				carCareerLevel;
+			public bool
+				level;
 		}
 		
 		public RankBean() {
@@ -181,6 +190,45 @@ namespace Lantevan.Jallabex.Protocol.RaceRank
 			}
 		}
 
+		public string CarId
+		{
+			get
+			{
+				return _carId;
+			}
+			set
+			{
+				this.__isset.carId = true;
+				this._carId = value;
+			}
+		}
+
+		public int CarCareerLevel
+		{
+			get
+			{
+				return _carCareerLevel;
+			}
+			set
+			{
+				this.__isset.carCareerLevel = true;
+				this._carCareerLevel = value;
+			}
+		}
+
+		public int Level
+		{
+			get
+			{
+				return _level;
+			}
+			set
+			{
+				this.__isset.level = true;
+				this._level = value;
+			}
+		}
+
 		/// <summary>
 		/// Reads fields until the Stop marker. Fields with unknown IDs, or with a known ID but an
 		/// unexpected wire type, are skipped, so peers with extra or changed fields still parse.
@@ -266,6 +314,27 @@ namespace Lantevan.Jallabex.Protocol.RaceRank
 					case 10:
 						if (field.Type == Thrift.Protocol.TType.Byte) {
 							VipLevel = iprot.ReadByte();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 11:
+						if (field.Type == Thrift.Protocol.TType.String) {
+							CarId = iprot.ReadString();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 12:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							CarCareerLevel = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 13:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Level = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -371,6 +440,30 @@ namespace Lantevan.Jallabex.Protocol.RaceRank
 				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteByte(VipLevel);
+				oprot.WriteFieldEnd();
+			}
+			if (CarId != null && __isset.carId) {
+				field.Name = "carId";
+				field.Type = Thrift.Protocol.TType.String;
+				field.ID = 11;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(CarId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.carCareerLevel) {
+				field.Name = "carCareerLevel";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 12;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CarCareerLevel);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.level) {
+				field.Name = "level";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 13;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Level);
 				oprot.WriteFieldEnd();
 			}
 			// Read loops until it sees this Stop marker. Without it, the reader runs into whatever

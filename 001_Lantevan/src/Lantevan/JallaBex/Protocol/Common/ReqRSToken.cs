@@ -1,0 +1,39 @@
+using System;
+
+namespace Lantevan.JallaBex.Protocol.Common
+{
+	[Serializable]
+	public class ReqRSToken : Thrift.Protocol.TBase
+	{
+		
+		public ReqRSToken() {
+		}
+
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqRSToken");
+			oprot.WriteStructBegin(struc);
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+	}
+}

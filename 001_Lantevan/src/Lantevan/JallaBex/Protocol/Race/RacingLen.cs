@@ -1,0 +1,11 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.Race
+{
+	[Serializable]
+	public enum RacingLen
+	{
+		ForthMile = 0,
+		HalfMile = 1,
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+	[Serializable]
+	public enum FriendOperation
+	{
+		AddFriend = 1,
+	}
+}

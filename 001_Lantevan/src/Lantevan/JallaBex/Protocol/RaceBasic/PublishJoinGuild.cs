@@ -1,0 +1,108 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+	[Serializable]
+	public class PublishJoinGuild : Thrift.Protocol.TBase
+	{
+		private int _guildID;
+		private FriendInfo _memberInfo;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				guildID;
+			public bool
+				memberInfo;
+		}
+		
+		public PublishJoinGuild() {
+		}
+		
+		public int GuildID
+		{
+			get
+			{
+				return _guildID;
+			}
+			set
+			{
+				this.__isset.guildID = true;
+				this._guildID = value;
+			}
+		}
+		
+		public FriendInfo MemberInfo
+		{
+			get
+			{
+				return _memberInfo;
+			}
+			set
+			{
+				this.__isset.memberInfo = true;
+				this._memberInfo = value;
+			}
+		}
+
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							GuildID = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.Struct) {
+							MemberInfo = new FriendInfo();
+							MemberInfo.Read(iprot);
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("PublishJoinGuild");
+			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (__isset.guildID) {
+				field.Name = "guildID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(GuildID);
+				oprot.WriteFieldEnd();
+			}
+			if (MemberInfo != null && __isset.memberInfo) {
+				field.Name = "memberInfo";
+				field.Type = Thrift.Protocol.TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				MemberInfo.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+	[Serializable]
+	public class RequestCollectUserSortAward : Thrift.Protocol.TBase
+	{
+		public RequestCollectUserSortAward() {
+		}
+
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestCollectUserSortAward");
+			oprot.WriteStructBegin(struc);
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+	}
+}

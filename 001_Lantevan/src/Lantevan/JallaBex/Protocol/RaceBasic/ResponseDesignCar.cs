@@ -1,0 +1,138 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+	[Serializable]
+	public class ResponseDesignCar : Thrift.Protocol.TBase
+	{
+		private bool _success;
+		private int _gold;
+		private int _dollar;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				success;
+			public bool
+				gold;
+			public bool
+				dollar;
+		}
+		
+		public ResponseDesignCar() {
+		}
+		
+		public bool Success
+		{
+			get
+			{
+				return _success;
+			}
+			set
+			{
+				this.__isset.success = true;
+				this._success = value;
+			}
+		}
+		
+		public int Gold
+		{
+			get
+			{
+				return _gold;
+			}
+			set
+			{
+				this.__isset.gold = true;
+				this._gold = value;
+			}
+		}
+		
+		public int Dollar
+		{
+			get
+			{
+				return _dollar;
+			}
+			set
+			{
+				this.__isset.dollar = true;
+				this._dollar = value;
+			}
+		}
+
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.Bool) {
+							Success = iprot.ReadBool();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Gold = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Dollar = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ResponseDesignCar");
+			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (__isset.success) {
+				field.Name = "success";
+				field.Type = Thrift.Protocol.TType.Bool;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Success);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.gold) {
+				field.Name = "gold";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Gold);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.dollar) {
+				field.Name = "dollar";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Dollar);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace Lantevan.Jallabex.Protocol.RaceRandom
+{
+	[Serializable]
+	public class ReqInitRandomRace : Thrift.Protocol.TBase
+	{
+		
+		public ReqInitRandomRace() {
+		}
+
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqInitRandomRace");
+			oprot.WriteStructBegin(struc);
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+	}
+}
