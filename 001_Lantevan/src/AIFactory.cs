@@ -1,5 +1,4 @@
 using UnityEngine;
-using LoveorRacing.LoveRacing;
 
 /// <summary>
 /// Empty type. It has no members to build racers with.

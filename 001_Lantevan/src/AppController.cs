@@ -47,7 +47,7 @@ public class AppController {
         }
 
         UpgradeDoneDialogSetting setting = new UpgradeDoneDialogSetting();
-        setting.cb_OnClose = (() => {
+        setting.quitHandler = (() => {
             GaragePageController.ToPageWithoutPushCurrent(GaragePageController.PageType.Upgrade);
             // Pauses the queue, drops pending upgrade popups, and resumes one frame later so the
             // next event does not start in the frame that closed this one.
@@ -71,7 +71,7 @@ public class AppController {
         while (!delayed) yield return 0;
 
         upgradeDialog.Show();
-        while (!upgradeDialog.isClosed) yield return 0;
+        while (!upgradeDialog.IsHide) yield return 0;
     }
 
     private static void OnUpgradeDone(UpgradeController.Deliver deliveredData) {
@@ -88,7 +88,7 @@ public class AppController {
         if (deliveredData.m_toBeDeliveredCar.CarAssemblyId != GarageController.s_currentCar.CarAssemblyId) {
             CarDataObject carDataObject = GameConfig.Instance.m_carData.FindByID(deliveredData.m_toBeDeliveredCar.CarAssemblyId);
             CarDeliverDoneDialog deliverDialog = DialogManager.LoadCarDeliverDoneDialog(carDataObject);
-            while (!deliverDialog.isClosed) yield return 0;
+            while (!deliverDialog.IsHide) yield return 0;
         } 
     }
 

@@ -50,9 +50,9 @@ public class AwardView : BaseMonoBehaviour
             // awardLabel.
             if (!isClub)
             {
-                awardLabel.textMesh.isColorGradual = true;
-                awardLabel.textMesh.startColor = startColor;
-                awardLabel.textMesh.endColor = endColor;
+                awardLabel.textMesh.useGradient = true;
+                awardLabel.textMesh.topColor = startColor;
+                awardLabel.textMesh.botColor = endColor;
                 awardLabel.textMesh.ApplyGradient();
             }
         }

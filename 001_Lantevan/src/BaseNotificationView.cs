@@ -22,7 +22,7 @@ public abstract class BaseNotificationView : MonoBehaviour
 			{
 				anchor = new GameObject();
 				anchor.name = "NotiTopAnchor";
-				anchor.transform.localPosition = Camera2D.instance.FitPosition(new Vector3(0f, 240f, 0f));
+				anchor.transform.localPosition = Camera2D.Instance.FitPosition(new Vector3(0f, 240f, 0f));
 				return anchor;
 			}
 			

@@ -12,15 +12,15 @@ public class BootStrapView : BaseMonoBehaviour {
 
     void Awake() {
         RectMesh rect = GetComponent<RectMesh>();
-        this.touchableObject.SetDownEvent(delegate {
-            rect.ScaleFactor = new Vector2(0.9f, 0.9f);
+        this.touchable.SetDownEvent(delegate() {
+            rect.scale = new Vector2(0.9f, 0.9f);
             if (delegateOnDown != null)
                 delegateOnDown();
         });
 
-        this.touchableObject.SetUpEvent(delegate {
+        this.touchable.SetUpEvent(delegate() {
 
-            rect.ScaleFactor = new Vector2(1f, 1f);
+            rect.scale = new Vector2(1f, 1f);
             if (delegateOnUp != null)
                 delegateOnUp();
         });
@@ -33,7 +33,7 @@ public class BootStrapView : BaseMonoBehaviour {
     }
 
     void OnDisappearUpdate(float t) {
-        this.sprite.meshWrapper.alpha = t;
+        this.sprite.rectMesh.alpha = t;
     }
 
     void OnDisappearComplete() {

@@ -17,14 +17,14 @@ public class BoothBottomList : BaseMonoBehaviour
 			tabs[i].transform.parent = this.transform;
 			tabs[i].Initialize(i, this.OnItemSelected);
             int temp = i;
-            tabs[i].touchableObject.SetClickEvent(() =>
+            tabs[i].touchable.SetClickEvent(() =>
                 {
                     SelectTab(temp);
                 });
 		}
 		
 		// Opens on the tab of the currently selected car; an unknown ID falls back to tab 0.
-		CarDataObject item = GameConfig.Table.carTable.FindByID(BoothController.BoothSelectCarID);
+		CarDataObject item = GameConfig.Table.carTable.FindByID(BoothController.s_CurrentCarId);
 		if(item == null)
 		{
 			SelectTab(0);
@@ -36,7 +36,7 @@ public class BoothBottomList : BaseMonoBehaviour
 
         // Returning true claims the touch-down so touches on the bar do not reach whatever lies
         // behind it.
-        this.touchableObject.SetDownEvent(() =>
+        this.touchable.SetDownEvent(() =>
             {
                 return true;
             });
@@ -86,7 +86,7 @@ public class BoothBottomList : BaseMonoBehaviour
 	
 	void OnItemSelected(CarDataObject selectedItem)
 	{
-		BoothController.BoothSelectCarID = selectedItem.carID;
+		BoothController.s_CurrentCarId = selectedItem.carID;
 	}
 	
 	void SelectTab(int index)

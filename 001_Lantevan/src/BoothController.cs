@@ -47,8 +47,8 @@ public static class BoothController
 		{
 			if (_currentCarId >= 0) return _currentCarId;
 			if (PreSelectCarID >= 0) return PreSelectCarID;
-			CarDataObject first = GameConfig.Data.Cars.FindByIndex((CarDataCollection.Collection)defaultTab, 0);
-			return first == null ? -1 : first.ID;
+			CarDataObject first = GameConfig.Instance.carOption.FindByIndex((CarDataCollection.Collection)defaultTab, 0);
+			return first == null ? -1 : first.carId;
 		}
 	}
 
@@ -103,7 +103,7 @@ public static class BoothController
 	/// </summary>
 	public static int GoldPrice(CarDataObject car)
 	{
-		DiscountCarItem discount = DiscountController.FindCarItem(car.ID);
+		DiscountCarItem discount = DiscountController.FindCarItem(car.carId);
 		double saleRate = discount == null ? 1 : discount.Discount;
 		return Mathf.CeilToInt((float)(car.BasePrice * UserProfile.instance.PriceModify * saleRate));
 	}
@@ -134,7 +134,7 @@ public static class BoothController
 			ShowNoEnough(type);
 			return;
 		}
-		int carId = car.ID;
+		int carId = car.carId;
 		SetBuyButtonAble(false);
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestBuyCar(carId, type, price, delegate(ResponseBuyCar response)
@@ -145,7 +145,7 @@ public static class BoothController
 			UserProfile.Dollar = response.Dollar;
 			DiscountController.RemoveCarSale(carId);
 			DeliverController.AddDeliver(new DeliverController.Deliver(new CarProfile(carId, true),
-				TimeSpan.FromMilliseconds(response.LeftTime), car.Tier));
+				TimeSpan.FromMilliseconds(response.LeftTime), car.collectionType));
 			DataAnalysis.LogBuyCar(car, type == PurchaseType.Dollar, UserProfile.instance.PriceModify);
 			if (delegateOnCarOrdered != null) delegateOnCarOrdered(carId);
 		});
@@ -184,7 +184,7 @@ public static class BoothController
 	static void ShowNoEnough(PurchaseType type)
 	{
 		NoEnoughDialog dialog = DialogManager.LoadDialog<NoEnoughDialog>();
-		dialog.NoEnoughType = type;
+		dialog.CurrencyType = type;
 		dialog.Show();
 	}
 }

@@ -11,7 +11,7 @@ public class BoothListItemView : UIContainerItem
 	{
 		if(_isValid)
 		{
-			this.touchableObject.NotifyUp(touch);
+			this.touchable.NotifyUp(touch);
 		}
 	}
 	

@@ -28,12 +28,12 @@ public class BoothListTab : BaseMonoBehaviour
     {
         this.tabIndex = i;
 
-        listCars.hasBoundary = true;
+        listCars.blockedBack = true;
         // When the strip starts scrolling, every item gets a touch-up so a pressed item releases
         // its tap-down look instead of staying pressed during the drag.
         listCars.delegateOnMoveStart += (touchWrapper) =>
         {
-            for (int j = 0; j < listCars.container.Count; j++)
+            for (int j = 0; j < listCars.container.itemCount; j++)
             {
                 listCars.container[j].BroadcastMessage("NotifyTouchUp", touchWrapper);
             }
@@ -72,7 +72,7 @@ public class BoothListTab : BaseMonoBehaviour
         tabText.text = "T" + (i + 1);
         this.callbackOnSelected = callbackOnSelected;
 
-        touchableObject.SetDownEvent(() => true);
+        touchable.SetDownEvent(() => true);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ public class BoothListTab : BaseMonoBehaviour
 
         var logo = item.transform.Find("Logo").GetComponent<BrandLogoView>();
         if (carData != null)
-            logo.brandId = carData.brand;
+            logo.brandName = carData.brand;
 
         item.transform.parent = listCars.transform;
         // Items sit 123 units apart in x, and each one is nudged 0.1 closer in z, so slot 3 is at
@@ -124,7 +124,7 @@ public class BoothListTab : BaseMonoBehaviour
         var touchable = item.GetComponent<TouchableObject>();
         var over = item.transform.Find("BG").GetComponent<Sprite>();
 
-        touchableObject.rectangle.Size = new Vector2(138.6f, 86f);
+        touchable.rectangle.size = new Vector2(138.6f, 86f);
         if (carData != null)
         {
             touchable.SetDownEvent(() =>
@@ -157,10 +157,10 @@ public class BoothListTab : BaseMonoBehaviour
 
     public bool touchesEnabled
     {
-        get { return touchableObject.touchesEnabled; }
+        get { return touchable.IsTouchEnable; }
         set
         {
-            touchableObject.touchesEnabled = value;
+            touchable.IsTouchEnable = value;
 
             if (value)
                 sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
@@ -206,8 +206,8 @@ public class BoothListTab : BaseMonoBehaviour
         tabText.transform.localPosition = new Vector3(0, 15, -1);
         tabText.transform.localScale = new Vector3(1, 1, 1);
 
-        tabText.textMesh.isColorGradual = false;
-        tabText.textMesh.Color = new Color(129f / 255f, 204f / 255f, 228f / 255f);
+        tabText.textMesh.useGradient = false;
+        tabText.textMesh.color = new Color(129f / 255f, 204f / 255f, 228f / 255f);
 
         var theme = newOrSaleMark.transform;
         theme.localScale = new Vector3(1.2f, 1.2f, 1);
@@ -227,9 +227,9 @@ public class BoothListTab : BaseMonoBehaviour
         tabText.transform.localPosition = new Vector3(0, 9, -1);
         tabText.transform.localScale = new Vector3(0.6f, 0.72f, 1);
 
-        tabText.textMesh.isColorGradual = true;
-        tabText.textMesh.gradientTopColor = new Color(18f / 255f, 131f / 255f, 209f / 255, 1);
-        tabText.textMesh.gradientBottomColor = new Color(18f / 255f, 99f / 255f, 156f / 255, 1);
+        tabText.textMesh.useGradient = true;
+        tabText.textMesh.topColor = new Color(18f / 255f, 131f / 255f, 209f / 255, 1);
+        tabText.textMesh.botColor = new Color(18f / 255f, 99f / 255f, 156f / 255, 1);
         tabText.textMesh.ApplyGradient();
 
         var theme = newOrSaleMark.transform;
@@ -242,7 +242,7 @@ public class BoothListTab : BaseMonoBehaviour
         foreach (var item in itemList)
         {
             var touchable = item.GetComponent<TouchableObject>();
-            touchable.touchesEnabled = false;
+            touchable.IsTouchEnable = false;
         }
     }
 

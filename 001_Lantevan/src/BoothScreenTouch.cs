@@ -15,7 +15,7 @@ public class BoothScreenTouch : BaseMonoBehaviour
 
     private void Awake()
     {
-        this.touchableObject.SetDownEvent((Action)(() =>
+        this.touchable.SetDownEvent((Action)(() =>
         {
             if (!BoothController.changingCar)
                 return;
@@ -31,22 +31,22 @@ public class BoothScreenTouch : BaseMonoBehaviour
                 this.hasMoved = true;
             }
         }));
-        this.touchableObject.SetMoveEvent((Action<TouchWrapper>)(touch =>
+        this.touchable.SetMoveEvent((Action<TouchWrapper>)(touch =>
         {
             if (!BoothController.changingCar)
                 return;
             // Drags under 10 pixels from the touch-down point still count as a tap.
-            if (!this.hasMoved && (double)Vector2.Distance(touch.downPosition, touch.position) > 10.0)
+            if (!this.hasMoved && (double)Vector2.Distance(touch.StartPosition, touch.CurPosition) > 10.0)
                 this.hasMoved = true;
             // Averages the new drag speed with the old target, smoothing jitter; dragging right
             // gives negative speed.
-            this.targetSpeed = (this.targetSpeed - touch.deltaPosition.x / Time.deltaTime) / 2f;
-            this.cameraVelocity = new Vector2(touch.deltaPosition.x / 2f, touch.deltaPosition.y * 2f);
+            this.targetSpeed = (this.targetSpeed - touch.DeltaPosition.x / Time.deltaTime) / 2f;
+            this.cameraVelocity = new Vector2(touch.DeltaPosition.x / 2f, touch.DeltaPosition.y * 2f);
             if ((double)this.cameraVelocity.y <= 100.0)
                 return;
             this.cameraVelocity.y = 100f;
         }));
-        this.touchableObject.SetUpEvent((Action<TouchWrapper>)(touch =>
+        this.touchable.SetUpEvent((Action<TouchWrapper>)(touch =>
         {
             if (!BoothController.changingCar)
                 return;

@@ -77,7 +77,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 
 		m_tAttriuteWindow.OnCreate();
 
-		m_tDelierButton.touchableObject.SetClickEvent(delegate
+		m_tDelierButton.touchable.SetClickEvent(delegate()
 			{
 				BoothController.DeliverRightNow();
 			});
@@ -296,10 +296,10 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 			{
 				AnimUpgradeBtnToTimeCounter();
 				m_tShortTimeCount.StartTimeCount(deliver.TimeRemained, null);
-				m_tDelierButton.m_eCurrencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
+				m_tDelierButton.currencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
 				// Gold price to rush the delivery, rounded up. For example, Cost 10 with a
 				// modifier of 1.25 gives 12.5, shown as 13.
-				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(deliver.Cost * UserProfile.instance.GoldPriceModify));
+				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(deliver.Cost * UserProfile.instance.GoldPriceModify));
 			}
 		}
 	}
@@ -343,8 +343,8 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 				ShowTimeCounter();
 				m_tBoothBuyButton.Hide();
 				m_tShortTimeCount.StartTimeCount(DeliverController.GetDeliver(iCarId).TimeRemained, null);
-				m_tDelierButton.m_eCurrencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
-				m_tDelierButton.m_iPrice = Mathf.CeilToInt((float)(aliverController_Deliver.Cost * UserProfile.instance.GoldPriceModify));
+				m_tDelierButton.currencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
+				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(aliverController_Deliver.Cost * UserProfile.instance.GoldPriceModify));
 				HideUnlockTip();
 			}
 			else

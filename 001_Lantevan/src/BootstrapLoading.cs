@@ -25,12 +25,12 @@ public class BootstrapLoading : BaseLoading
     protected override void OnAwake()
     {
         // Returning true from the down handler claims the touch on the feedback-received sprite.
-        _receivedFeedback.touchableObject.SetDownEvent(
-            delegate
+        _receivedFeedback.touchable.SetDownEvent(
+            delegate()
             {
                 return true;
             });
-        _receivedFeedback.touchableObject.SetClickEvent(delegate
+        _receivedFeedback.touchable.SetClickEvent(delegate()
         {
             Touch();
         });
@@ -129,7 +129,7 @@ public class BootstrapLoading : BaseLoading
     public void SetFeedBackEvent(Action action)
     {
         var _action = action;
-        _feeBackButton.SetClickEvent(delegate
+        _feeBackButton.SetClickEvent(delegate()
         {
             if (_action != null)
                 _action();

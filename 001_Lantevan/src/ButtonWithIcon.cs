@@ -11,12 +11,12 @@ public class ButtonWithIcon : BaseMonoBehaviour
         // Shows the normal image while idle, the pressed image while held.
         sprite.SetImageRegion(defaultRegion);
         icon.SetImageRegion(iconRegion);
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
         });

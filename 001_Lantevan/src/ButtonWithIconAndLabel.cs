@@ -11,13 +11,13 @@ public class ButtonWithIconAndLabel : BaseMonoBehaviour
         // down.
         sprite.SetImageRegion(defaultRegion);
         icon.SetImageRegion(defaultIconRegion);
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
             icon.SetImageRegion(clickIconRegion);
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
             icon.SetImageRegion(defaultIconRegion);

@@ -11,11 +11,11 @@ public class ButtonWithLabel : BaseMonoBehaviour
     /// </summary>
     void Awake()
     {
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
             {
                 sprite.SetImageRegion(clickRegion);
             });
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
             {
                 sprite.SetImageRegion(defaultRegion);
             });

@@ -6,14 +6,14 @@ public class ButtonWithTremble : BaseMonoBehaviour
     void Awake()
     {
         // The touch area is a 60 by 60 box centred on the button, accepting multiple touches.
-        touchableObject.multiTouch = true;
-        touchableObject.clickableBounds = new Rect(-30f, -30f, 60f, 60f);
-        touchableObject.SetDownEvent(() =>
+        touchable.multiTouch = true;
+        touchable.touchableBoundsRect = new Rect(-30f, -30f, 60f, 60f);
+        touchable.SetDownEvent(() =>
         {
             OnDown();
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             OnUp();
         });

@@ -563,13 +563,13 @@ public class Car : MonoBehaviour
         // The car's own start position is set on x, despite the constant's name.
         transform.position = new Vector3(Car.kCarStartPosZ, 0, 0);
         RacingObserver.instance.ObserveMyCar(this);
-        ObserverCamera.instance.BindTarget(transform);
+        ObserverCamera.Instance.BindTarget(transform);
     }
 
     public void RegisteAsOpp()
     {
         transform.position = new Vector3(Car.kCarArrivePosZ, 0, 0);
         RacingObserver.instance.ObserveOppCar(this);
-        ObserverCamera.instance.BindOpponent(transform);
+        ObserverCamera.Instance.BindOpponent(transform);
     }
 }

@@ -76,7 +76,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 		Value = value;
 		this.MaxValue = MaxValue;
 		ValueTextMesh.text = value.ToString();
-		RateBack.meshWrapper.Part = new Rect( 0, 0, value * 1.0f / MaxValue, 1 );
+		RateBack.rectMesh.uv = new Rect( 0, 0, value * 1.0f / MaxValue, 1 );
 	}
 	
 	/// <summary>
@@ -101,7 +101,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
         {
 			TrendingBack.SetImageRegion( NormalTrending );
 			color = _trendingType == TrendingType.UpRedDownGreen ? Color.red : Color.green;
-			rateValue.textMesh.Color = color;
+			rateValue.textMesh.color = color;
 			if( color == Color.red )
 			{
 				TrendingValue.SetImageRegion( MadRedTrending );
@@ -110,7 +110,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			{
 				TrendingValue.SetImageRegion( MadRedEnd );
 			}
-			TrendingBack.meshWrapper.Color = color;
+			TrendingBack.rectMesh.color = color;
 			// An increase is drawn 5 times its true scale, at least 0.05 wide, and cut off at the
 			// bar's end. With value 60, max 100, rate 4: width 0.2 starting at 0.6.
 			float w = rate * 5.0f / this.MaxValue;
@@ -121,13 +121,13 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			if( u + w > 1.0f ){
 				w = 1.0f - u;
 			}
-			TrendingValue.meshWrapper.Part = new Rect( u, 0, w, 1 );
+			TrendingValue.rectMesh.uv = new Rect( u, 0, w, 1 );
 		}
 		else
         {
 			TrendingBack.SetImageRegion( NormalTrendingEnd );
 			color = _trendingType == TrendingType.UpRedDownGreen ? Color.green : Color.red;
-			rateValue.textMesh.Color = color;
+			rateValue.textMesh.color = color;
 			if( color == Color.red )
 			{
 				TrendingValue.SetImageRegion( MadRedTrending );
@@ -136,7 +136,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			{
 				TrendingValue.SetImageRegion( MadRedEnd );
 			}
-			TrendingBack.meshWrapper.Color = color;
+			TrendingBack.rectMesh.color = color;
 			// A decrease is drawn 3 times its true scale and ends at the current value. If it
 			// would be wider than the filled part, it shrinks to half that part so it never
 			// reaches below zero.
@@ -150,7 +150,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			}
 			float v = u - w;
 			
-			TrendingValue.meshWrapper.Part = new Rect( v, 0, w, 1 );
+			TrendingValue.rectMesh.uv = new Rect( v, 0, w, 1 );
 		}
 		// Shows a single number when both rates are equal, otherwise the range as "min~max",
 		// without signs.

@@ -122,7 +122,7 @@ public class CarAttributeWindow : MonoBehaviour {
 	
 	public string brandLogo{
 		set{
-			_BrandLogoView.brandLogoName = value;
+			_BrandLogoView.brandName = value;
 		}
 	}
 	

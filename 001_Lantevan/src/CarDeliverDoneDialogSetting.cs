@@ -10,4 +10,7 @@ public class CarDeliverDoneDialogSetting {
 	/// Gold cost of the plus button; zero unless set.
 	/// </summary>
 	public int goldBtnPlus;
+	public int CarId;
+	public string Brand;
+	public string CarName;
 }

@@ -48,7 +48,7 @@ public class CarInfoBoard : BaseMonoBehaviour {
 
     public string invokerLogo {
         set {
-            logoSprite.resourceName = value;
+            logoSprite.brandName = value;
         }
     }
 
@@ -66,16 +66,16 @@ public class CarInfoBoard : BaseMonoBehaviour {
     void OnHideUpdate(float t) {
         label1.textMesh.alpha = t;
         nameSprite.textMesh.alpha = t;
-        this.sprite.meshWrapper.alpha = t;
+        this.sprite.rectMesh.alpha = t;
         // The panel fades through its interpolation value rather than through an alpha.
         mPanel.interpolationValue = t;
-        logoSprite.sprite.meshWrapper.alpha = t;
+        logoSprite.sprite.rectMesh.alpha = t;
 
-        powerDecrease.meshWrapper.alpha = t;
-        accelerationTool.meshWrapper.alpha = t;
-        defensiveTool.meshWrapper.alpha = t;
-        invincibleTool.meshWrapper.alpha = t;
-        magneticTool.meshWrapper.alpha = t;
+        powerDecrease.rectMesh.alpha = t;
+        accelerationTool.rectMesh.alpha = t;
+        defensiveTool.rectMesh.alpha = t;
+        invincibleTool.rectMesh.alpha = t;
+        magneticTool.rectMesh.alpha = t;
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ public class CarInfoBoard : BaseMonoBehaviour {
         // through the main camera and back out through the 2D UI camera.
         Vector3 invokerPos = position + new Vector3(0, 0.5f, 0);
         Vector3 invokerPosInScreenPos = Camera.main.WorldToScreenPoint(invokerPos);
-        Vector3 pos =  SingletonMonoBehaviour<Camera2D>.instance.camera.ScreenToWorldPoint(invokerPosInScreenPos);
+        Vector3 pos =  SingletonMonoBehaviour<Camera2D>.Instance.camera.ScreenToWorldPoint(invokerPosInScreenPos);
 
         // Following boards use z 11 and others z 21, which keeps the two boards at different
         // depths.

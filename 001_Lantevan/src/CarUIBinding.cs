@@ -108,7 +108,7 @@ public class CarUIBinding : MonoBehaviour
 	{
 		// The title is placed against the fitted screen point (0, -240). X is fixed and Y sits 170
 		// above that point.
-		Vector3 screenPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		Vector3 screenPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		float posX = 352.2301f;
 		float posY = screenPos.y + 170.0f;
 
@@ -127,7 +127,7 @@ public class CarUIBinding : MonoBehaviour
 	{
 		if (isManualGearUp) return;
 		
-		Vector3 screenPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		Vector3 screenPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		float posX = 215.9092f;
 		float posY = screenPos.y + 33.87436f;
 

@@ -52,7 +52,7 @@ public class ChallangePanelView : BaseMonoBehaviour
             Selectors[i].transform.Find("Icon").GetComponent<Sprite>().SetImageRegion(SelectorIconRegions[iii]);
             Selectors[i].transform.Find("Label").GetComponent<NativeTextSprite>().text = Texts[iii];
 
-            Selectors[i].touchableObject.SetClickEvent(delegate { SelectTab(iii); });
+            Selectors[i].touchable.SetClickEvent(delegate() { SelectTab(iii); });
         }
 
         // Starts above the screen at the same position Hide moves it back to.
@@ -106,9 +106,9 @@ public class ChallangePanelView : BaseMonoBehaviour
     /// </summary>
     void OnShowEnd()
     {
-        defensePanel.defenseList.container.UpdateChildrensTouchClipBounds();
-        fightPanel.fightList.container.UpdateChildrensTouchClipBounds();
-        historyPanel.historyList.container.UpdateChildrensTouchClipBounds();
+        defensePanel.defenseList.mContainer.UpdateChildrensTouchClipBounds();
+        fightPanel.fightList.mContainer.UpdateChildrensTouchClipBounds();
+        historyPanel.historyList.mContainer.UpdateChildrensTouchClipBounds();
     }
 
     private void SelectTab(int index)

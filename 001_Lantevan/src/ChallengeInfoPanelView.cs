@@ -20,7 +20,7 @@ public class ChallengeInfoPanelView : MonoBehaviour
 		// When a drag starts, every item is told to release its pressed buttons so no press stays
 		// stuck.
 		challengeInfoList.delegateOnMoveStart += (TouchWrapper touch)=>{
-			for(int i = 0; i < challengeInfoList.container.Count; i++) {
+			for(int i = 0; i < challengeInfoList.container.itemCount; i++) {
 				challengeInfoList.container[i].BroadcastMessage("NotifyTouchUp", touch);
 			}
 		};

@@ -58,15 +58,15 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
             // the down texture.
             if (value > 0) {
                 rankingText.text = value.ToString();
-                rankingText.textMesh.Color = Color.green;
+                rankingText.textMesh.color = Color.green;
                 rankingSprite.SetImageRegion(rankingUpTexture);
-                rankingSprite.meshWrapper.Color = Color.green;
+                rankingSprite.rectMesh.color = Color.green;
             } else if (value < 0) {
                 // Shows the magnitude, so -5 is displayed as "5" next to the down marker.
                 rankingText.text = (-value).ToString();
-                rankingText.textMesh.Color = Color.red;
+                rankingText.textMesh.color = Color.red;
                 rankingSprite.SetImageRegion(rankingDownTexture);
-                rankingSprite.meshWrapper.Color = Color.red;
+                rankingSprite.rectMesh.color = Color.red;
             } else {
                 rankingText.gameObject.SetActive(false);
                 rankingSprite.gameObject.SetActive(false);
@@ -118,7 +118,7 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
             backgroundSpriteInit = true;
             // Screen height is twice the orthographic size. For example, size 5 with occupySizeY 2
             // leaves 8 units; a sprite 4 tall gets scale 2.
-            UIFitYScale = (Camera2D.instance.camera.orthographicSize*2 - occupySizeY) / backgroundSprite.rectangle.Size.y;
+            UIFitYScale = (Camera2D.Instance.camera.orthographicSize*2 - occupySizeY) / backgroundSprite.rectangle.size.y;
             var scale = backgroundSprite.transform.localScale;
             backgroundSprite.transform.localScale = new Vector3(scale.x, scale.y * UIFitYScale, scale.z);
         }

@@ -32,7 +32,7 @@ public class ClubCreateView : MonoBehaviour
 		_claimInput.delegateOnTextFilte += OnTextFilter;
 		_claimInput.delegateOnDisplayTextFilte += OnDisplayTextFilter;
 
-        _claimInput.message = StringConfig.GetString("ClubInputName");
+        _claimInput.mDefaultText = StringConfig.GetString("ClubInputName");
 	}
 	
 	void OnDestroy()
@@ -45,9 +45,9 @@ public class ClubCreateView : MonoBehaviour
 
 	public void SetCreateEvent(Action<string> a)
 	{
-		_createButton.touchableObject.SetClickEvent(()=>
+		_createButton.touchable.SetClickEvent(()=>
 		{
-			a(_claimInput.text);
+			a(_claimInput.mText);
 		});
 	}
 
@@ -121,7 +121,7 @@ public class ClubCreateView : MonoBehaviour
 	
 	private void OnListMovingUpdate()
 	{
-		for(int i=0;i<clubLogoList.container.Count;i++)
+		for(int i=0;i<clubLogoList.container.itemCount;i++)
 		{
 			UIContainerItem item = clubLogoList.container[i];
 			// Only items within 200 units of the centre get rescaled. Farther items keep the last
@@ -146,7 +146,7 @@ public class ClubCreateView : MonoBehaviour
 	/// </summary>
 	private int FindItemIndexFromClubLogoID(int iLogoID)
 	{
-		for(int i=0;i<clubLogoList.container.Count;i++)
+		for(int i=0;i<clubLogoList.container.itemCount;i++)
 		{
 			if(clubLogoList.container[i].GetComponent<ClubLogoPickerItemView>().LogoID == iLogoID)
 			{
@@ -180,14 +180,14 @@ public class ClubCreateView : MonoBehaviour
 		
 		// Width in display units available for the name, measured after the text mesh's x scale.
 		float left_width		= 175f;
-		Vector3 localScale	= _claimInput.textMesh.transform.localScale;
-		_claimInput.textMesh.text = sInput;
+		Vector3 localScale	= _claimInput.mDisplayText.transform.localScale;
+		_claimInput.mDisplayText.text = sInput;
 
 		int startIndex = 0;
 		
 		// Drops leading characters until the rest fits the width, so the end of the text, where
 		// the user is typing, stays visible.
-		while(_claimInput.textMesh.CalculateWidth(startIndex, sInput.Length-startIndex, 0) * localScale.x > left_width)
+		while(_claimInput.mDisplayText.CalculateWidth(startIndex, sInput.Length-startIndex, 0) * localScale.x > left_width)
 		{
 			startIndex++;
 		}

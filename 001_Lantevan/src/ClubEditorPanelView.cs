@@ -44,9 +44,9 @@ public class ClubEditorPanelView : MonoBehaviour
 
                 SetBulletinEditButtonEvent(() => { });
 
-                _disbandButton.touchableObject.SetClickEvent(() => ClubController.DeleteClub());
+                _disbandButton.touchable.SetClickEvent(() => ClubController.DeleteClub());
 
-                _saveButton.touchableObject.SetClickEvent(() =>
+                _saveButton.touchable.SetClickEvent(() =>
                 {
                         // The panel tracks "unlocked" while the save call takes a lock flag, so
                         // the value is negated here.
@@ -56,7 +56,7 @@ public class ClubEditorPanelView : MonoBehaviour
                 _claimEditLabel.delegateOnDisplayTextFilte += OnClaimDisplayTextFilter;
                 _claimEditLabel.delegateOnTextFilte += OnClaimTextFilter;
 
-                _claimEditLabel.message = StringConfig.GetString("ClubInputAnnouncement");
+                _claimEditLabel.mDefaultText = StringConfig.GetString("ClubInputAnnouncement");
 
                 gameObject.SetActive(false);
 				
@@ -104,11 +104,11 @@ public class ClubEditorPanelView : MonoBehaviour
 				
 				// Returning true from the down event lets the full-screen mask take touches, so a
 				// tap anywhere outside closes the glory bar.
-				_maskForClosePanel.touchableObject.SetDownEvent(()=>{
+				_maskForClosePanel.touchable.SetDownEvent(()=>{
 					return true;
 				});
 				
-				_maskForClosePanel.touchableObject.SetClickEvent(()=>{
+				_maskForClosePanel.touchable.SetClickEvent(()=>{
 					HideGloryLimitBar();
 				});
 				
@@ -125,11 +125,11 @@ public class ClubEditorPanelView : MonoBehaviour
 	{
 		get
 		{
-			return _claimEditLabel.text;
+			return _claimEditLabel.mText;
 		}
 		set
 		{
-			_claimEditLabel.text = value;
+			_claimEditLabel.mText = value;
 		}
 	}
 	
@@ -147,29 +147,29 @@ public class ClubEditorPanelView : MonoBehaviour
 	private string OnClaimDisplayTextFilter(string input)
 	{
 		// Fits the text into 500 units and shows whatever text the mesh keeps.
-		_claimEditLabel.textMesh.SetTextWithLimitWidth(input, 500f);
+		_claimEditLabel.mDisplayText.SetTextWithLimitWidth(input, 500f);
 		
-		return _claimEditLabel.textMesh.text;
+		return _claimEditLabel.mDisplayText.text;
 	}
 	
 	public void SetLogoEditButtonEvent(Action a)
 	{
-		_logoEditor.touchableObject.SetClickEvent(a);
+		_logoEditor.touchable.SetClickEvent(a);
 	}
 
         public void SetBulletinEditButtonEvent(Action a)
         {
-                _bulletinEditButton.touchableObject.SetClickEvent(a);
+                _bulletinEditButton.touchable.SetClickEvent(a);
         }
 
 	public void SetDisbandButtonEvent(Action a)
 	{
-		_disbandButton.touchableObject.SetClickEvent(a);
+		_disbandButton.touchable.SetClickEvent(a);
 	}
 
         public void SetSaveButtonEvent(Action a)
         {
-                _saveButton.touchableObject.SetClickEvent(a);
+                _saveButton.touchable.SetClickEvent(a);
         }
         
         public bool IsUnlock
@@ -243,7 +243,7 @@ public class ClubEditorPanelView : MonoBehaviour
 
     public void Hide()
     {
-            Vector3 targetPosition = Camera2D.instance.FitPosition(new Vector3(0,600,0));
+            Vector3 targetPosition = Camera2D.Instance.FitPosition(new Vector3(0,600,0));
 
             iTween.MoveTo(gameObject, iTween.Hash("islocal", true,
                                                   "position", targetPosition,
@@ -266,7 +266,7 @@ public class ClubEditorPanelView : MonoBehaviour
 			_saveButton.gameObject.SetActive(false);
 			// Raises the glory panel from -275 to -240 to make room for the bar. Save and disband
 			// are hidden while the bar is open.
-			Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, -240f, -10f));
+			Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, -240f, -10f));
 			iTween.MoveTo(_gloryPanel, iTween.Hash ("islocal", true,
 												  "position",position,
 												  "time",0.5f,
@@ -282,7 +282,7 @@ public class ClubEditorPanelView : MonoBehaviour
 			_limitLimitGloryBarView.SetActive(false);
 			_disbandButton.gameObject.SetActive(true);
 			_saveButton.gameObject.SetActive(true);
-			Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, -275f, -10f));
+			Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, -275f, -10f));
 			iTween.MoveTo(_gloryPanel, iTween.Hash ("islocal", true,
 												  "position",position,
 												  "time",0.5f,
@@ -308,9 +308,9 @@ public class ClubEditorPanelView : MonoBehaviour
 			gv.gloryID = gloryID;
 			
 			TouchableObject to = gv.gameObject.AddComponent<TouchableObject>();
-			to.useCustomRect = true;
+			to.touchableBoundsIsCustomed = true;
 			// The hit area is one 55-unit cell centred on the icon, matching the grid spacing.
-			to.customRect = new Rect(-27.5f,-27.5f,55,55);
+			to.touchableBoundsRect = new Rect(-27.5f,-27.5f,55,55);
 			
 			to.SetClickEvent(()=>{
 				_editGloryID = gloryID;

@@ -57,7 +57,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 
 	public void SetSaveEvent(System.Action action)
 	{
-		radioButtonTOP.touchableObject.SetClickEvent(action);
+		radioButtonTOP.touchable.SetClickEvent(action);
 	}
 
 	public int GetCurrentClubLogoID
@@ -93,7 +93,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 
 	private void OnListMovingUpdate()
 	{
-		for (int i = 0; i < clubLogoList.container.Count; ++i)
+		for (int i = 0; i < clubLogoList.container.itemCount; ++i)
 		{
 			UIContainerItem ci = clubLogoList.container[i];
 			float dx = Mathf.Abs(ci.transform.localPosition.x);
@@ -116,7 +116,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 
 	private void Reset()
 	{
-		for (int i = 0; i < clubLogoList.container.Count; ++i)
+		for (int i = 0; i < clubLogoList.container.itemCount; ++i)
 		{
 			UIContainerItem ci = clubLogoList.container[i];
 			ci.transform.localScale = Vector3.one;
@@ -129,7 +129,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 	/// </summary>
 	private int FindItemIndexFromClubLogoID(int clubLogoID)
 	{
-		for (int i = 0; i < clubLogoList.container.Count; ++i)
+		for (int i = 0; i < clubLogoList.container.itemCount; ++i)
 		{
 			if (clubLogoList.container[i].GetComponent<ClubLogoPickerItemView>().LogoID == clubLogoID)
 			{

@@ -8,7 +8,7 @@ public class ClubMemberController : MonoBehaviour
 	void Awake()
 	{
 		// The back button leaves the club screen through ClubController.
-		backButton.touchableObject.SetClickEvent(() =>
+		backButton.touchable.SetClickEvent(() =>
 		                                         {
 			ClubController.ExitClub();
 		});

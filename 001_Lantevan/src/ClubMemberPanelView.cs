@@ -22,14 +22,14 @@ public class ClubMemberPanelView : MonoBehaviour
 
 	private void Awake()
 	{
-		clubMemberList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		clubMemberList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		// When a drag starts, the row that received the last touch-down is released, so a scroll
 		// does not also count as a tap on that row.
 		clubMemberList.delegateOnMoveStart += (ev) =>
 		{
 			if (lastDowned != null)
 			{
-				lastDowned.touchableObject.NotifyUp(ev);
+				lastDowned.touchable.NotifyUp(ev);
 			}
 		};
 	}
@@ -53,13 +53,13 @@ public class ClubMemberPanelView : MonoBehaviour
 
 		clubMemberItem.GetAvatar.SetAvatarID((int)friendInfo.AvatarID, friendInfo.UserID, friendInfo.Custom);
 		clubMemberItem.GetAvatar.picturl = friendInfo.picurl;
-		clubMemberItem.GetGloryView.Level = friendInfo.glory_level;
+		clubMemberItem.GetGloryView.gloryID = friendInfo.glory_level;
 		clubMemberItem.score = friendInfo.Name;
 		clubMemberItem.Level = friendInfo.Level;
 		clubMemberItem.FlagView.FlagID = friendInfo.country_code;
 		clubMemberItem.clubMemberID = friendInfo.UserID;
 
-		clubMemberItem.touchableObject.SetClickEvent(() =>
+		clubMemberItem.touchable.SetClickEvent(() =>
 		                                             {
 			// Tapping your own row opens your own profile instead of the member menu.
 			if (friendInfo.UserID == UserProfile.userID)
@@ -95,7 +95,7 @@ public class ClubMemberPanelView : MonoBehaviour
 			}
 
 		});
-		clubMemberItem.touchableObject.SetDownEvent(() =>
+		clubMemberItem.touchable.SetDownEvent(() =>
 		                                            {
 			lastDowned = clubMemberItem;
 		});
@@ -113,7 +113,7 @@ public class ClubMemberPanelView : MonoBehaviour
 		// z-test shader.
 		item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
 
-		clubMemberList.container.AddItem(item);
+		clubMemberList.mContainer.AddItem(item);
 	}
 
 	public void Clear()
@@ -121,13 +121,13 @@ public class ClubMemberPanelView : MonoBehaviour
 		// Both collections are cleared together so the lookup list never holds rows that have been
 		// destroyed.
 		clubMemberItems.Clear();
-		clubMemberList.container.RemoveAll();
+		clubMemberList.mContainer.RemoveAll();
 	}
 
 	public void RemoveClubMemberItem(ClubMemberItemView item)
 	{
 		clubMemberItems.Remove(item);
-		clubMemberList.container.RemoveItem(item);
+		clubMemberList.mContainer.RemoveItem(item);
 	}
 
 	public void RemoveMemberItem(FriendInfo friendInfo)
@@ -160,7 +160,7 @@ public class ClubMemberPanelView : MonoBehaviour
 
 	public void UpdateChildrensTouchClipBounds()
 	{
-		clubMemberList.container.UpdateChildrensTouchClipBounds();
+		clubMemberList.mContainer.UpdateChildrensTouchClipBounds();
 	}
 
 	public void UIBackgroundFitForList()
@@ -172,7 +172,7 @@ public class ClubMemberPanelView : MonoBehaviour
 			// Fraction of the screen height left after occupySizeY, compared with the background's
 			// height. With an orthographic size of 320, 640 units are visible, so occupySizeY =
 			// 140 and a 500-high background give 1.0.
-			scale = (Camera2D.instance.camera.orthographicSize * 2f - occupySizeY) / backgroundPic.rectangle.Size.y;
+			scale = (Camera2D.Instance.camera.orthographicSize * 2f - occupySizeY) / backgroundPic.rectangle.size.y;
 			Vector3 backgroundScale = backgroundPic.transform.localScale;
 			backgroundPic.transform.localScale = new Vector3(backgroundScale.x, backgroundScale.y * scale, backgroundScale.z);
 			
@@ -182,11 +182,11 @@ public class ClubMemberPanelView : MonoBehaviour
 				scrollBar.transform.localScale = new Vector3(scrollBarScale.x, scrollBarScale.y * scale, scrollBarScale.z);
 			}
 
-			Vector2 listSize = clubMemberList.rectangle.Size;
+			Vector2 listSize = clubMemberList.rectangle.size;
 			// The list height is scaled by the same factor and the list is laid out again, so rows
 			// fill the stretched background.
-			clubMemberList.rectangle.Size = new Vector2(listSize.x, listSize.y * scale);
-			clubMemberList.list.Layout();
+			clubMemberList.rectangle.size = new Vector2(listSize.x, listSize.y * scale);
+			clubMemberList.mUIPortraitList.Layout();
 		}
 	}
 }

@@ -17,12 +17,12 @@ public class ClubSocialTab : BaseMonoBehaviour
 	public void Selected()
 	{
 		this.sprite.SetImageRegion(selectedImg);
-		tabNameText.textMesh.Color = Color.white;
+		tabNameText.textMesh.color = Color.white;
 	}
 	
 	public void Unselected()
 	{
 		this.sprite.SetImageRegion(unselectedImg);
-		tabNameText.textMesh.Color = Color.gray;
+		tabNameText.textMesh.color = Color.gray;
 	}
 }

@@ -31,7 +31,7 @@ public class CommonButton : BaseMonoBehaviour
     // Use this for initialization
     private void Awake()
     {
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
             AudioController.Play(ClickSound);
@@ -39,7 +39,7 @@ public class CommonButton : BaseMonoBehaviour
             return true;
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
         });

@@ -8,7 +8,7 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
 
     void Awake()
     {
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             // Here defaultRegion is the pressed image and disableRegion the released one.
             sprite.SetImageRegion(defaultRegion);
@@ -16,7 +16,7 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
             return true;
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             sprite.SetImageRegion(disableRegion);
         });
@@ -31,12 +31,12 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
         {
             if (value)
             {
-                touchableObject.DisableInvoke = true;
+                touchable.IsTouchEnable = true;
                 sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
             }
             else
             {
-                touchableObject.DisableInvoke = false;
+                touchable.IsTouchEnable = false;
                 sprite.ChangeShaderTo("DragRacing/GreyScale");
             }
         }

@@ -16,13 +16,13 @@ public class CommonButtonWithIconAndLabel : BaseMonoBehaviour
     void Awake()
     {
         // While held, the icon shows disableRegion; on release it returns to iconRegion.
-        touchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             sprite.SetImageRegion(downRegion);
             icon.SetImageRegion(disableRegion);
         });
 
-        touchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
             icon.SetImageRegion(iconRegion);

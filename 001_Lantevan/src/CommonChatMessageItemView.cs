@@ -65,7 +65,7 @@ public class CommonChatMessageItemView : UIContainerItem
         avatar.isPlayer = true;
         // The avatar needs its own TouchableObject before a touch handler can be set on it.
         avatar.gameObject.AddComponent<TouchableObject>();
-        avatar.touchableObject.SetDownEvent(() =>
+        avatar.touchable.SetDownEvent(() =>
         {
             Debug.LogError("Down");
         });
@@ -79,12 +79,12 @@ public class CommonChatMessageItemView : UIContainerItem
             if (value)
             {
                 bgTexture.SetImageRegion(leftBg);
-                content.textMesh.Color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
+                content.textMesh.color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
             }
             else
             {
                 bgTexture.SetImageRegion(rightBg);
-                content.textMesh.Color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
+                content.textMesh.color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
             }
         }
     }
@@ -115,16 +115,16 @@ public class CommonChatMessageItemView : UIContainerItem
             // Up to 80 units of text keep the base scale 0.79; above that the bubble grows with
             // the extra height, e.g. 120 gives 0.79 * 141 / 101, about 1.10.
             float scaleY = 0.79f;
-            if (content.textMesh.LocalSize.y > 80f)
+            if (content.textMesh.size.y > 80f)
             {
-                scaleY = 0.79f * (101f + content.textMesh.LocalSize.y - 80f) / 101f;
+                scaleY = 0.79f * (101f + content.textMesh.size.y - 80f) / 101f;
             }
 
             bgTexture.transform.localScale = new Vector3(1f, scaleY, 1f);
 
             // Measured after scaling, so name row and text are placed from the bubble's new
             // height.
-            float y = bgTexture.rectangle.LossyBounds.height;
+            float y = bgTexture.rectangle.worldRect.height;
             rangeBg.transform.localPosition = new Vector3(0, y / 2 - 20, -1);
             content.transform.localPosition = new Vector3(-145, y / 2 - 10, -1);
         }
@@ -137,7 +137,7 @@ public class CommonChatMessageItemView : UIContainerItem
     {
         get
         {
-            return new Vector2(560, bgTexture.rectangle.LossyBounds.height);
+            return new Vector2(560, bgTexture.rectangle.worldRect.height);
         }
     }
 

@@ -22,7 +22,7 @@ public class DRIAPHelper
     {
         // Init must run before StartSetup. Until setup reports back, m_isSetupSuccess stays false.
         AndroidIab.Init(LicenseKey);
-        AndroidIab.StartSetup(delegate(IabResult result) { m_isSetupSuccess = result.Success;});
+        AndroidIab.StartSetup(delegate(IabResult result) { m_isSetupSuccess = result.IsSuccess;});
     }
 
     #endregion
@@ -44,8 +44,8 @@ public class DRIAPHelper
     {
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.Desc = "Invaild Purchase:" + message;
-        setting.IsButton2Activated = true;
+        setting.warningStr = "Invaild Purchase:" + message;
+        setting.showOneOption = false;
         dialog.Setup(setting);
         dialog.Show();
     }
@@ -90,7 +90,7 @@ public class DRIAPHelper
 
                     // If the consume fails, the purchase stays owned on the device.
                     // RoutineConsumeCachedItems can pick it up on a later run.
-                    if (!r.Success)
+                    if (!r.IsSuccess)
                     {
                         DataAnalysis.LogFailedAIP(item, "ConsumeFailed:" + r);
                         Debug.LogError(r);
@@ -176,8 +176,8 @@ public class DRIAPHelper
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
 
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.IsButton2Activated = true;
-        setting.Desc = "Failed to Setup Goole Play InApp Purchase.";
+        setting.showOneOption = false;
+        setting.warningStr = "Failed to Setup Goole Play InApp Purchase.";
         dialog.Setup(setting);
         dialog.Show();
     }
@@ -193,8 +193,8 @@ public class DRIAPHelper
     /// </summary>
     public static void LaunchPurchase(IAPItem item)
     {
-        // This reads AndroidIab.IsSetupSuccess, not m_isSetupSuccess. Both are set by setup.
-        if (!AndroidIab.IsSetupSuccess)
+        // This reads AndroidIab.IsInitDone, not m_isSetupSuccess. Both are set by setup.
+        if (!AndroidIab.IsInitDone)
         {
             ShowNotSupport();
             DataAnalysis.LogFailedAIP(item, "NotSupport");
@@ -208,7 +208,7 @@ public class DRIAPHelper
         AndroidIab.LaunchPurchaseFlow(item.googlePlayId, 10001,
             delegate(IabResult result, Purchase purchase)
             {
-                if (!result.Success)
+                if (!result.IsSuccess)
                 {
                     Debug.LogError(result);
                     DataAnalysis.LogFailedAIP(item, result.ToString());
@@ -270,14 +270,14 @@ public class DRIAPHelper
         // The wait continues only while all three hold: setup not done, shop list empty, and
         // network on. If any one changes, the wait ends, for example when the list loads before
         // setup finishes.
-        while (!m_isSetupSuccess && ShopController.IAPItemList.Count == 0 && DRNetwork.IsNetOn)
+        while (!m_isSetupSuccess && ShopController.iapItems.Count == 0 && DRNetwork.IsNetOn)
         {
             yield return 0;
         }
 
         AndroidIab.QueryInventoryAsync(delegate(IabResult result, Inventory inventory)
         {
-            if (!result.Success)
+            if (!result.IsSuccess)
             {
                 Debug.LogError(result.ToString());
                 return;
@@ -285,7 +285,7 @@ public class DRIAPHelper
 
             List<VerifyPara> paras = new List<VerifyPara>();
 
-            List<IAPItem> items = ShopController.IAPItemList;
+            List<IAPItem> items = ShopController.iapItems;
 
             List<Purchase> purchases = new List<Purchase>();
 
@@ -329,7 +329,7 @@ public class DRIAPHelper
                         // entries whose consume succeeded are re-verified.
                         for (int i = 0; i < successItems.Count; i++)
                         {
-                            if (results1[i].Success)
+                            if (results1[i].IsSuccess)
                             {
                                 VerifyPara v = new VerifyPara();
                                 v.sign = successItems[i].GetSignature();

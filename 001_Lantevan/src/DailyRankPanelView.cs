@@ -85,14 +85,14 @@ public class DailyRankPanelView : MonoBehaviour
 		// Registers OnRankEnd on a static delegate; OnDestroy removes the same method, so a
 		// destroyed panel is never called back.
 		DailyRankController.delegateOnRankEnd = (Action)Delegate.Combine(DailyRankController.delegateOnRankEnd, new Action(OnRankEnd));
-		dailyRankList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		dailyRankList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		// When the list starts scrolling, the row that last got a touch-down is sent a release, so
 		// a drag does not end as a click on that row.
 		dailyRankList.delegateOnMoveStart += delegate(TouchWrapper tw)
 		{
 			if (invokeDailyRankItem != null)
 			{
-				invokeDailyRankItem.touchableObject.NotifyUp(tw);
+				invokeDailyRankItem.touchable.NotifyUp(tw);
 			}
 		};
 		divideFrame.gameObject.SetActive(false);
@@ -268,22 +268,22 @@ public class DailyRankPanelView : MonoBehaviour
 			divideFrame.transform.parent = dailyRankItemView.transform;
 			divideFrame.transform.localPosition = new Vector3(39f, 0f, 0f);
 			dailyRankItemView.rankFlag = DailyRankController.SelfRankFlag;
-			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate
+			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate()
 			{
 				invokeDailyRankItem = dailyRankItemView;
 			});
-			dailyRankItemView.GetComponent<TouchableObject>().SetClickEvent(delegate
+			dailyRankItemView.GetComponent<TouchableObject>().SetClickEvent(delegate()
 			{
 				ProfileViewController.LoadMyProfileView(false);
 			});
 		}
 		else
 		{
-			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate
+			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate()
 			{
 				invokeDailyRankItem = dailyRankItemView;
 			});
-			dailyRankItemView.GetComponent<TouchableObject>().SetClickEvent(delegate
+			dailyRankItemView.GetComponent<TouchableObject>().SetClickEvent(delegate()
 			{
 				ProfileViewController.LoadPlayerProfileDialog(bean2.UserID, true);
 			});
@@ -299,7 +299,7 @@ public class DailyRankPanelView : MonoBehaviour
 		// The divider row gets the same shader as the rank rows so that both draw against the
 		// list's depth in the same way.
 		dailyRankDivideItemView.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
-		dailyRankList.container.AddItem(dailyRankDivideItemView);
+		dailyRankList.mContainer.AddItem(dailyRankDivideItemView);
 	}
 
 	public void SetRankInfo(int rankIndex)
@@ -334,7 +334,7 @@ public class DailyRankPanelView : MonoBehaviour
 	public void RemoveDailyRankItems()
 	{
 		dailyRankItems.Clear();
-		dailyRankList.container.RemoveAll();
+		dailyRankList.mContainer.RemoveAll();
 	}
 
 	/// <summary>
@@ -345,27 +345,27 @@ public class DailyRankPanelView : MonoBehaviour
 		item.transform.parent = dailyRankList.transform;
 		item.transform.localPosition = new Vector3(0f, 0f, 9f);
 		item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
-		dailyRankList.container.AddItem(item);
+		dailyRankList.mContainer.AddItem(item);
 	}
 
 	public void SetJoinEvent(Action itorFxn)
 	{
-		joinButton.touchableObject.SetClickEvent(itorFxn);
+		joinButton.touchable.SetClickEvent(itorFxn);
 	}
 
 	public void SetAchieveEvent(Action itorFxn)
 	{
-		achieveButton.touchableObject.SetClickEvent(itorFxn);
+		achieveButton.touchable.SetClickEvent(itorFxn);
 	}
 
 	public void SetExitEvent(Action itorFxn)
 	{
-		exitButtton.touchableObject.SetClickEvent(itorFxn);
+		exitButtton.touchable.SetClickEvent(itorFxn);
 	}
 
 	public void SetCustomizeEvent(Action itorFxn)
 	{
-		adjustButton.touchableObject.SetClickEvent(itorFxn);
+		adjustButton.touchable.SetClickEvent(itorFxn);
 	}
 
 	public void Show()
@@ -450,8 +450,8 @@ public class DailyRankPanelView : MonoBehaviour
 			// times that width, and the end caps sit 7 units outside the text's half-width plus a
 			// cap's half-width.
 			float num = limitText.MeasureWidth(value) * limitText.transform.localScale.x;
-			float num2 = divideLine.rectangle.Size.x;
-			float num3 = limitLeft.rectangle.Size.x;
+			float num2 = divideLine.rectangle.size.x;
+			float num3 = limitLeft.rectangle.size.x;
 			divideLine.transform.localScale = new Vector3(num / num2 * 1.5f, 1f, 1f);
 			limitLeft.transform.localPosition = new Vector3(0f - (num + num3) / 2f - 7f, -2f, -1f);
 			limitRight.transform.localPosition = new Vector3((num + num3) / 2f + 7f, -2f, -1f);

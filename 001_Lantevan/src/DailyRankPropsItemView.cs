@@ -78,7 +78,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 
 	private void Awake()
 	{
-		infoControlObject.SetClickEvent(delegate
+		infoControlObject.SetClickEvent(delegate()
 		{
 			if (!isHelpPanelFold)
 			{
@@ -97,7 +97,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 		});
 		// Starting layout: the panel shows 10% of its height, the frame sits at -18 and the
 		// description text is hidden.
-		foldControllPanel.meshWrapper.Part = new Rect(0f, 0f, 1f, 0.1f);
+		foldControllPanel.rectMesh.uv = new Rect(0f, 0f, 1f, 0.1f);
 		controllFrame.transform.localPosition = new Vector3(0f, -18f, 1f);
 		controllFrame.SetImageRegion(unFoldRegion);
 		priceText.textMesh.alpha = 0f;
@@ -111,7 +111,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 			percentValue.text = value.ToString();
 			// The check mark is placed at the right edge of the percent text and 11 units below
 			// it.
-			check.transform.localPosition = percentValue.transform.localPosition + new Vector3(percentValue.textMesh.LocalSize.x / 2f, -11f, 0f);
+			check.transform.localPosition = percentValue.transform.localPosition + new Vector3(percentValue.textMesh.size.x / 2f, -11f, 0f);
 		}
 	}
 
@@ -126,41 +126,41 @@ public class DailyRankPropsItemView : MonoBehaviour
 			{
 				arrow.gameObject.SetActive(true);
 				BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-				checkbox.IsActive = true;
+				checkbox.IsTouchEnable = true;
 				// Setting Color also resets alpha, so the current alpha of the fading description
 				// is saved and written back.
-				float num = priceText.textMesh.Color.a;
-				priceText.textMesh.Color = Color.white;
+				float num = priceText.textMesh.color.a;
+				priceText.textMesh.color = Color.white;
 				priceText.textMesh.alpha = num;
-				priceValue.textMesh.Color = Color.white;
-				percentValue.textMesh.Color = Color.white;
-				descInLine1.textMesh.Color = new Color(254f / 255f, 220f / 255f, 63f / 255f);
-				descInLine2.textMesh.Color = Color.white;
+				priceValue.textMesh.color = Color.white;
+				percentValue.textMesh.color = Color.white;
+				descInLine1.textMesh.color = new Color(254f / 255f, 220f / 255f, 63f / 255f);
+				descInLine2.textMesh.color = Color.white;
 			}
 			else
 			{
 				arrow.gameObject.SetActive(false);
 				BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-				checkbox.IsActive = false;
-				float num2 = priceText.textMesh.Color.a;
-				priceText.textMesh.Color = Color.gray;
+				checkbox.IsTouchEnable = false;
+				float num2 = priceText.textMesh.color.a;
+				priceText.textMesh.color = Color.gray;
 				priceText.textMesh.alpha = num2;
-				priceValue.textMesh.Color = Color.gray;
-				percentValue.textMesh.Color = Color.gray;
-				descInLine1.textMesh.Color = Color.gray;
-				descInLine2.textMesh.Color = Color.gray;
+				priceValue.textMesh.color = Color.gray;
+				percentValue.textMesh.color = Color.gray;
+				descInLine1.textMesh.color = Color.gray;
+				descInLine2.textMesh.color = Color.gray;
 			}
 		}
 		else if (CanbuyToday && buyPriceFitInA)
 		{
 			arrow.gameObject.SetActive(true);
 			BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-			checkbox.IsActive = true;
-			float num3 = priceText.textMesh.Color.a;
-			priceText.textMesh.Color = Color.white;
+			checkbox.IsTouchEnable = true;
+			float num3 = priceText.textMesh.color.a;
+			priceText.textMesh.color = Color.white;
 			priceText.textMesh.alpha = num3;
-			priceValue.textMesh.Color = Color.white;
-			percentValue.textMesh.Color = Color.white;
+			priceValue.textMesh.color = Color.white;
+			percentValue.textMesh.color = Color.white;
 			Color startColor = Color.white;
 			Color endColor = Color.white;
 			// The price gradient follows the currency; any other purchase type keeps white.
@@ -175,34 +175,34 @@ public class DailyRankPropsItemView : MonoBehaviour
 				endColor = GameConstant.GoldPriceColor[1];
 				break;
 			}
-			price.textMesh.isColorGradual = true;
-			price.textMesh.GradientStartColor = startColor;
-			price.textMesh.GradientEndColor = endColor;
+			price.textMesh.useGradient = true;
+			price.textMesh.topColor = startColor;
+			price.textMesh.botColor = endColor;
 			price.textMesh.ApplyGradient();
 		}
 		else
 		{
 			arrow.gameObject.SetActive(false);
 			BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-			checkbox.IsActive = false;
-			float num4 = priceText.textMesh.Color.a;
-			priceText.textMesh.Color = Color.gray;
+			checkbox.IsTouchEnable = false;
+			float num4 = priceText.textMesh.color.a;
+			priceText.textMesh.color = Color.gray;
 			priceText.textMesh.alpha = num4;
-			priceValue.textMesh.Color = Color.gray;
-			percentValue.textMesh.Color = Color.gray;
+			priceValue.textMesh.color = Color.gray;
+			percentValue.textMesh.color = Color.gray;
 			// A gray gradient means the card is not on sale today; red plain text means the player
 			// cannot afford the price.
 			if (!CanbuyToday)
 			{
-				price.textMesh.isColorGradual = true;
-				price.textMesh.GradientStartColor = new Color(220f / 255f, 220f / 255f, 220f / 255f);
-				price.textMesh.GradientEndColor = new Color(140f / 255f, 140f / 255f, 140f / 255f);
+				price.textMesh.useGradient = true;
+				price.textMesh.topColor = new Color(220f / 255f, 220f / 255f, 220f / 255f);
+				price.textMesh.botColor = new Color(140f / 255f, 140f / 255f, 140f / 255f);
 				price.textMesh.ApplyGradient();
 			}
 			else if (!buyPriceFitInA)
 			{
-				price.textMesh.isColorGradual = false;
-				price.textMesh.Color = Color.red;
+				price.textMesh.useGradient = false;
+				price.textMesh.color = Color.red;
 			}
 		}
 	}
@@ -226,7 +226,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 
 	public void SetPrice(PurchaseType purchaseType, int price)
 	{
-		priceType.CurType = purchaseType;
+		priceType.currencyType = purchaseType;
 		this.price.text = price.ToString();
 		// The currency is stored so that a later SetStatus can pick the matching price gradient.
 		this.purchaseType = purchaseType;
@@ -273,7 +273,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 
 	private void OnInfoPanelUpdate(float value)
 	{
-		foldControllPanel.meshWrapper.Part = new Rect(0f, 0f, 1f, value);
+		foldControllPanel.rectMesh.uv = new Rect(0f, 0f, 1f, value);
 	}
 
 	private void OnInfoPanelComplete()

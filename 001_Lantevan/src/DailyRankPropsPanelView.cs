@@ -53,20 +53,20 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 		CreateDailyRankPropsItem(ToolType.Fuel,propsTitle[4],propsInfo[4]);
 		
 		// Widens the help button's touch area to a 60x60 box centred on it.
-		m_data.m_usePixelHitRect = true;
-		m_data.m_pixelHitRect = new Rect(-30,-30,60,60);
+		m_data.touchableBoundsIsCustomed = true;
+		m_data.touchableBoundsRect = new Rect(-30,-30,60,60);
 		// Stops any running bounce so the press shrink shows at once; releasing springs it back to
 		// full size.
-		m_data.SetDownEvent(delegate {
+		m_data.SetDownEvent(delegate() {
 			iTween.Stop(m_data.gameObject);
 			m_data.transform.localScale = new Vector3(0.5f,0.5f,1);
 		});
 		
-		m_data.SetUpEvent(delegate {
+		m_data.SetUpEvent(delegate() {
 			iTween.ScaleTo(m_data.gameObject,iTween.Hash("scale",new Vector3(1,1,1),"time",1,"easetype",iTween.EaseType.easeOutElastic));
 		});
 
-		m_data.SetClickEvent(delegate {
+		m_data.SetClickEvent(delegate() {
 			HelpCenter.LoadProps();
 		});
 
@@ -84,7 +84,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 	}
 
 	public void SetGoEvent(Action action){
-		m_go.touchableObject.SetClickEvent(action);
+		m_go.touchable.SetClickEvent(action);
 	}
 
 	void CreateDailyRankPropsItem(ToolType toolType,string title,string info){

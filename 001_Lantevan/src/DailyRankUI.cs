@@ -50,10 +50,10 @@ public class DailyRankUI : MonoBehaviour
 		leagueChatPanelView.transform.parent = base.transform;
 		leagueChatPanelView.SetSendEvent(delegate
 		{
-			WorldMapController.SendMyChat(leagueChatPanelView.mInput.text);
+			WorldMapController.SendMyChat(leagueChatPanelView.mInput.mText);
 			// After a send the input is cleared and deactivated.
-			leagueChatPanelView.mInput.text = string.Empty;
-			leagueChatPanelView.mInput.active = false;
+			leagueChatPanelView.mInput.mText = string.Empty;
+			leagueChatPanelView.mInput.mInput = false;
 		});
 		// The loading dialog is closed once this screen has built its children.
 		DialogManager.UnloadDialog<SceneLoadingDialog>();

@@ -16,7 +16,7 @@ public class DealerListWindow : MonoBehaviour
         {
             for (int i = 0; i < tabs.Length; i++)
             {
-                if (tabs[i].rectangle.LossyBounds.Contains(touch.position))
+                if (tabs[i].rectangle.worldRect.Contains(touch.CurPosition))
                 {
                     if (CurrentTab != i)
                     {

@@ -26,7 +26,7 @@ public class DecalDesignBox : BaseMonoBehaviour {
         // 互動事件設定。
         landscapeList.GetComponent<UILandscapeListDefalutController>().delegateOnMoveStart += ( TouchWrapper t ) => {
             if( _currentTouchObject != null ){
-                _currentTouchObject.touchableObject.NotifyUp( t );
+                _currentTouchObject.touchable.NotifyUp( t );
             }
         };
 
@@ -55,18 +55,18 @@ public class DecalDesignBox : BaseMonoBehaviour {
             int index = i;
             
             // 切下鎖的動作。讓讓 LandscapeList 的 下滑處理能處理
-            item.touchableObject.SetDownEvent( ()=>{
+            item.touchable.SetDownEvent( ()=>{
                 _currentTouchObject = item;
                 // Returns false so the list's drag handling still receives the press, as in
                 // ColorDesignBox.
                 return false;
             });
 
-            item.touchableObject.SetClickEvent( ()=>{
+            item.touchable.SetClickEvent( ()=>{
                 Select( index );
             });
 
-            item.touchableObject.SetUpEvent( ()=>{
+            item.touchable.SetUpEvent( ()=>{
                 if( _currentTouchObject == item ) _currentTouchObject = null;
             });
 
@@ -190,7 +190,7 @@ public class DecalDesignBox : BaseMonoBehaviour {
         CreateDecalLabelList( entityList );
         // FitPosition adapts the slide target to the screen. Hide uses -378, below the -240
         // on-screen position.
-        Vector3 moveTo = SingletonMonoBehaviour<Camera2D>.instance.FitPosition( new Vector3( 0.0f, -240.0f, -1.0f ) );   // screen end position.
+        Vector3 moveTo = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition( new Vector3( 0.0f, -240.0f, -1.0f ) );   // screen end position.
         iTween.MoveTo( gameObject, iTween.Hash( "islocal", true,
                                                 "position", moveTo,
                                                 "time", HideShowTimeSeconds, 
@@ -212,7 +212,7 @@ public class DecalDesignBox : BaseMonoBehaviour {
     }
 
     public void Hide(){
-        Vector3 moveTo = SingletonMonoBehaviour<Camera2D>.instance.FitPosition( new Vector3( 0.0f, -378.0f, -1.0f ));  // screen out position.
+        Vector3 moveTo = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition( new Vector3( 0.0f, -378.0f, -1.0f ));  // screen out position.
         iTween.MoveTo ( gameObject, iTween.Hash( "islocal", true,
                                                  "position", moveTo,
                                                  "time", HideShowTimeSeconds,

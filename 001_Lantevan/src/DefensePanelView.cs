@@ -28,20 +28,20 @@ public class DefensePanelView : MonoBehaviour
     void Awake()
     {
 
-        defenseList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+        defenseList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
         // When the list starts moving, every child is told the touch went up, so a press that
         // began on an item ends once the drag starts.
         defenseList.delegateOnMoveStart += delegate(TouchWrapper touch){
-            for (int i=0;i<defenseList.container.Count;i++)
+            for (int i=0;i<defenseList.mContainer.itemCount;i++)
             {
-                defenseList.container[i].BroadcastMessage("NotifyTouchUp",touch);
+                defenseList.mContainer[i].BroadcastMessage("NotifyTouchUp",touch);
             }
         };
     }
     void OnDestroy()
     {
         // Unsubscribe so the container never calls back into a destroyed panel.
-        defenseList.container.delegateOnChildRemoved -= OnContainerItemRemoved;
+        defenseList.mContainer.delegateOnChildRemoved -= OnContainerItemRemoved;
     }
 
     void OnChallengeReceived(Lantevan.Jallabex.Protocol.RaceChallenge.ChallengeDetail item)
@@ -130,7 +130,7 @@ public class DefensePanelView : MonoBehaviour
     void RemoveDefenseItem(DefenseItemView item)
     {
         defenseItemList.Remove(item);
-        defenseList.container.RemoveItem(item);
+        defenseList.mContainer.RemoveItem(item);
         // Resynced to the list size rather than decremented, so it tracks what the list actually
         // holds.
         defenseNumber = defenseItemList.Count;
@@ -142,6 +142,6 @@ public class DefensePanelView : MonoBehaviour
         item.transform.localPosition = new Vector3(0, 0, 9);
         // DontRequireReceiver lets children without ChangeShaderTo be skipped without an error.
         item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
-        defenseList.container.AddItem(item, listPos);
+        defenseList.mContainer.AddItem(item, listPos);
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Spine;
-using DG.Tweening;
 using Lantevan;
 using Lantevan.JallaBex.Protocol.Common;
 
@@ -22,19 +20,19 @@ public class DesignOrderItem : BaseMonoBehaviour
 	}
 
 	public bool jjs { get { return isOnSale; } }
-	public TextureRegion jjt { set { iconSprite.SetImageRegion(value); } }
-	public Color jju { set { iconSprite.meshWrapper.Color = value; } }
+	public TextureRegion iconRegion { set { iconSprite.SetImageRegion(value); } }
+	public Color itemColor { set { iconSprite.rectMesh.color = value; } }
 
 	/// <summary>
 	/// Dollar and Gold get their own two-colour gradients; any other type keeps plain white. Both
 	/// price texts get the same gradient so the original and the discounted price match.
 	/// </summary>
-	public Lantevan.JallaBex.Protocol.Common.PurchaseType ࢼ
+	public Lantevan.JallaBex.Protocol.Common.PurchaseType itemPurchaseType
 	{
 		set
 		{
-			priceCurrencyIcon.ࢍ = value;
-			originalCurrencyIcon.ࢍ = value;
+			priceCurrencyIcon.currencyType = value;
+			originalCurrencyIcon.currencyType = value;
 
 			Color gradualBeginColor = Color.white;
 			Color gradualEndColor =Color.white;
@@ -42,36 +40,36 @@ public class DesignOrderItem : BaseMonoBehaviour
 			switch (value)
 			{
 			case Lantevan.JallaBex.Protocol.Common.PurchaseType.Dollar:
-				gradualBeginColor = GameConstant.hse[0];
-				gradualEndColor = GameConstant.hse[1];
+				gradualBeginColor = GameConstant.DOLLOR_COLOR[0];
+				gradualEndColor = GameConstant.DOLLOR_COLOR[1];
 				break;
 			
 			case Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold:
-				gradualBeginColor = GameConstant.hsf[0];
-				gradualEndColor = GameConstant.hsf[1];
+				gradualBeginColor = GameConstant.GOLD_COLOR[0];
+				gradualEndColor = GameConstant.GOLD_COLOR[1];
 				break;
 			}
 
-			originalPriceText.textMesh.isColorGradual = true;
-			originalPriceText.textMesh.ࢲ = gradualBeginColor;
-			originalPriceText.textMesh.ࢊ = gradualEndColor;
+			originalPriceText.textMesh.useGradient = true;
+			originalPriceText.textMesh.topColor = gradualBeginColor;
+			originalPriceText.textMesh.botColor = gradualEndColor;
 			originalPriceText.textMesh.ApplyGradient();
 			
-			priceText.textMesh.isColorGradual = true;
-			priceText.textMesh.ࢲ = gradualBeginColor;
-			priceText.textMesh.ࢊ = gradualEndColor;
+			priceText.textMesh.useGradient = true;
+			priceText.textMesh.topColor = gradualBeginColor;
+			priceText.textMesh.botColor = gradualEndColor;
 			priceText.textMesh.ApplyGradient();
 		}
 	}
 
-	public double ࣁ { set { discountRate = value; } }
+	public double itemSaleRate { set { discountRate = value; } }
 
 	/// <summary>
 	/// Sets the base price; the shown price is truncated toward zero after the discount, e.g. 250
 	/// at rate 0.8 shows 200, and 99 at rate 0.5 shows 49. Set the discount rate first, because the
 	/// text is not refreshed when the rate changes later.
 	/// </summary>
-	public int ࠆ
+	public int itemPurchasePrice
 	{
 		set
 		{
@@ -117,9 +115,9 @@ public class DesignOrderItem : BaseMonoBehaviour
 		playClickSound = playClickSound ?? (
 			            	() => AudioController.PlayButtonClick());
 		
-		closeButton.touchableObject.SetDownEvent(playClickSound);
+		closeButton.touchable.SetDownEvent(playClickSound);
 		
-		closeButton.touchableObject.SetClickEvent(onClose);
+		closeButton.touchable.SetClickEvent(onClose);
 	}
 
 	/// <summary>
@@ -155,7 +153,7 @@ public class DesignOrderItem : BaseMonoBehaviour
 	/// switch then turns on only what that status needs, so no mark from an earlier status is left
 	/// showing.
 	/// </summary>
-	public Status ࡘ
+	public Status item_status
 	{
 		set
 		{

@@ -47,19 +47,19 @@ public class DesignView : MonoBehaviour
         // The event is raised before the order is recorded and would throw if nobody subscribed.
         delegateOnColorSelected(index, setting);
 
-        if (!setting.ࢩ)
+        if (!setting.checkmarkStatus)
         {
-            orderList.SetColorItem(setting.ࡾ, false, setting.fiv, setting.ࡲ);
-            CustomizeOrderRecoder.ࢹ = setting.fiv;
+            orderList.SetColorItem(setting.c, false, setting.PriceType, setting.ExchangeDiamond);
+            CustomizeOrderRecoder.CoinType = setting.PriceType;
             // The cost is rounded up after the user's multiplier is applied, e.g. 100 × 0.85 = 85,
             // and 33 × 0.5 = 16.5 becomes 17. Owned items cost 0.
-            CustomizeOrderRecoder.ࣄ = Mathf.CeilToInt((float)(setting.ࡲ * UserProfile.instance.PriceModify));
+            CustomizeOrderRecoder.ExchangeCoin = Mathf.CeilToInt((float)(setting.ExchangeDiamond * UserProfile.instance.PriceModify));
         }
         else
         {
-            orderList.SetColorItem(setting.ࡾ, true, setting.fiv, setting.ࡲ);
-            CustomizeOrderRecoder.ࢹ = setting.fiv;
-            CustomizeOrderRecoder.ࣄ = 0;
+            orderList.SetColorItem(setting.c, true, setting.PriceType, setting.ExchangeDiamond);
+            CustomizeOrderRecoder.CoinType = setting.PriceType;
+            CustomizeOrderRecoder.ExchangeCoin = 0;
         }
     }
 
@@ -67,19 +67,19 @@ public class DesignView : MonoBehaviour
     {
         delegateOnDecalSelected(index, setting);
 
-        if (!setting.fjn)
+        if (!setting.OwnedStatus)
         {
-            orderList.SetDecalItem(setting.ࡴ, false, setting.fjl, setting.fjm, setting.ࢠ, setting.fjo, setting.fjp);
-            CustomizeOrderRecoder.ࠄ = setting.fjl;
+            orderList.SetDecalItem(setting.DecalID, false, setting.PriceType, setting.ExchangeDiamond, setting.DiscountRate, setting.HotIndex, setting.RarityIndex);
+            CustomizeOrderRecoder.CoinTypeSecond = setting.PriceType;
             // For decals the cost is the item price times the second factor times the user
             // multiplier, rounded up the same way.
-            CustomizeOrderRecoder.ࣈ = Mathf.CeilToInt((float)(setting.fjm * setting.ࢠ * UserProfile.instance.PriceModify));
+            CustomizeOrderRecoder.ExchangeCoinSecond = Mathf.CeilToInt((float)(setting.ExchangeDiamond * setting.DiscountRate * UserProfile.instance.PriceModify));
         }
         else
         {
-            orderList.SetDecalItem(setting.ࡴ, true, setting.fjl, setting.fjm, setting.ࢠ, setting.fjo, setting.fjp);
-            CustomizeOrderRecoder.ࠄ = setting.fjl;
-            CustomizeOrderRecoder.ࣈ = 0;
+            orderList.SetDecalItem(setting.DecalID, true, setting.PriceType, setting.ExchangeDiamond, setting.DiscountRate, setting.HotIndex, setting.RarityIndex);
+            CustomizeOrderRecoder.CoinTypeSecond = setting.PriceType;
+            CustomizeOrderRecoder.ExchangeCoinSecond = 0;
         }
     }
 

@@ -339,7 +339,7 @@ public static class DialogManager
         // profile.
         setting.CarId = car.CarId;
         //直接装配
-        setting.OnOkEvent = () =>
+        setting.actionOk = () =>
         {
             //获取当前输出的车辆信息
             CarProfile carProfile = GarageProfile.FindCar(setting.CarId);

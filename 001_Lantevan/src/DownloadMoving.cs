@@ -6,7 +6,7 @@ public class DownloadMoving : UIContainerItem
     {
         get
         {
-            return sprite.meshWrapper.Size;
+            return sprite.rectMesh.size;
         }
     }
 

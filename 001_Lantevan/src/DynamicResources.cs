@@ -134,7 +134,7 @@ public class DynamicResources
 				Debug.LogError ("AssetVersionInfo is null!");
 				ShowCheckVersionFailedDialog(callback);
 			} else {
-				remoteBeans = assetVersionInfo.AssetBeans;
+				remoteBeans = assetVersionInfo.AssetMap;
 				checkOver = true;
 			}
 		});
@@ -198,7 +198,7 @@ public class DynamicResources
 		string type = changeType;
 		System.Action<float> progress = onProgress;
 		// The last URL segment is both the delete target and the saved file name.
-		string fileName = GetFileNameFromURL(needDownload.Url);
+		string fileName = GetFileNameFromURL(needDownload.URL);
 		//deleteType ，删除这个ab
 		if(type.StartsWith("-")){
 			//需要删除
@@ -206,9 +206,9 @@ public class DynamicResources
 			success();
 		}
 		else{
-			DRNetwork.DownLoadFile (needDownload.Url, ab=>{
+			DRNetwork.DownLoadFile (needDownload.URL, ab=>{
 				if(ab != null){
-					StorageManager.SaveCarAssetBundle(ab, GetFileNameFromURL(needDownload.Url));
+					StorageManager.SaveCarAssetBundle(ab, GetFileNameFromURL(needDownload.URL));
 					success();
 				}
 				else{
@@ -229,7 +229,7 @@ public class DynamicResources
 		foreach (var key in remoteBeans.Keys) {
 			AssetBean bean = remoteBeans[key];
 			int size = bean.Size;
-			string fileName = GetFileNameFromURL(bean.Url);
+			string fileName = GetFileNameFromURL(bean.URL);
 			// Deletions add their size without calling onOneDownload, so the total still matches
 			// DownloadMb.
 			if(key.StartsWith("-")){
@@ -245,7 +245,7 @@ public class DynamicResources
 			// Packages are handled one at a time in key order. The loop below polls each frame
 			// until this flag is set.
 			bool isComplete = false;
-			DRNetwork.DownLoadFile (bean.Url, ab=>{
+			DRNetwork.DownLoadFile (bean.URL, ab=>{
 				if(ab != null){
 					StorageManager.SaveCarAssetBundle(ab, fileName);
 					isComplete = true;

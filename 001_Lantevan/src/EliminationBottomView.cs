@@ -2,7 +2,6 @@ using Lantevan.Glf.Access;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Utility;
-using Welrovo.Util;
 using System;
 using UnityEngine;
 using R=ResourceConfigManager;
@@ -92,18 +91,18 @@ public class EliminationBottomView : MonoBehaviour
 
     void Awake()
     {
-        TouchableObject backTouch = this.btnBack.touchableObject;
-        backTouch.SetClickEvent(delegate {
+        TouchableObject backTouch = this.btnBack.touchable;
+        backTouch.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
             EliminationMatchController.Exit();
         });
 
-        btnRight.touchableObject.SetClickEvent(delegate {
+        btnRight.touchable.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
             EliminationMatchController.ToRefit();
         });
 
-        TouchableObject leftTouch = this.btnLeft.touchableObject;
+        TouchableObject leftTouch = this.btnLeft.touchable;
         leftTouch.SetClickEvent(delegate {
             AudioController.PlayButtonClick();
             // Left button only acts while the match controller is NotFinished; otherwise it just
@@ -127,8 +126,8 @@ public class EliminationBottomView : MonoBehaviour
             }
         });
 
-        TouchableObject awardTouch = this.awardView.touchableObject;
-        awardTouch.SetClickEvent(delegate
+        TouchableObject awardTouch = this.awardView.touchable;
+        awardTouch.SetClickEvent(delegate()
         {
             AudioController.PlayButtonClick();
             EliminationMatchController.CollectAward();
@@ -174,7 +173,7 @@ public class EliminationBottomView : MonoBehaviour
     {
         // Touch is toggled separately from the look; the shader swap only greys the visuals, with
         // no receiver required.
-        button.touchableObject.ButtonEnable = enable;
+        button.touchable.IsTouchEnable = enable;
         if (enable)
         {
             button.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);

@@ -451,7 +451,7 @@ public static class EliminationMatchController
         setting.onOk = () => { };
         awardDialog.Setup(setting);
         awardDialog.Show();
-        while (!awardDialog.isClosed)
+        while (!awardDialog.IsHide)
             yield return 0;
     }
 
@@ -471,7 +471,7 @@ public static class EliminationMatchController
         setting.progressValue = total;
         dialog.Setup(setting);
         dialog.Show();
-        while (!dialog.isClosed)
+        while (!dialog.IsHide)
             yield return 0;
     }
 

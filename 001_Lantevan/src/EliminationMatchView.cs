@@ -47,13 +47,13 @@ public class EliminationMatchView : MonoBehaviour
             {
                 // A drag of 200 pixels moves slidePosition through its full range from 0 to 1, and
                 // SlideTree clamps the result.
-                SlideTree(slidePosition + a.deltaPosition.y / 200.0f);
+                SlideTree(slidePosition + a.DeltaPosition.y / 200.0f);
 
                 if (background_drag == false)
                 {
                     // After more than 5 pixels of vertical drag, the gesture counts as a slide
                     // rather than a tap, so the nodes are told to release their touch.
-                    if (Mathf.Abs(a.position.y - a.downPosition.y) > 5)
+                    if (Mathf.Abs(a.CurPosition.y - a.StartPosition.y) > 5)
                     {
                         background_drag = true;
                         BroadcastMessage("NotifyTouchUpForNodes", a, SendMessageOptions.DontRequireReceiver);
@@ -587,7 +587,7 @@ public class EliminationMatchView : MonoBehaviour
             {
                 // The red channel is copied into green and blue as well, so any tint on these
                 // meshes turns grey.
-                temp.Color = new Color(temp.Color.r, temp.Color.r, temp.Color.r, alpha);
+                temp.color = new Color(temp.color.r, temp.color.r, temp.color.r, alpha);
             }
             SetChildrenAlpha(alpha, go.GetChild(i));
         }
@@ -636,7 +636,7 @@ public class EliminationMatchView : MonoBehaviour
         // Cells sit every 50 units from x = -375 and each level rises 70 units. A level-n match is
         // centred over its 2^n leaves: level 1 pos 0 gives x = -375 + 25 = -350 and pos 1 gives
         // -250. Level 2 pos 0 gives -375 + 75 = -300, at y = 25.
-        resultview.Position = new Vector2(-375.0f + ((level == 0 ? 0.0f : ((Mathf.Pow(2, level - 1) - 1.0f) * 2 + 1.0f) * 25.0f)) + pos * 50 * Mathf.Pow(2, level), -115.0f + 70.0f * level);
+        resultview.position2D = new Vector2(-375.0f + ((level == 0 ? 0.0f : ((Mathf.Pow(2, level - 1) - 1.0f) * 2 + 1.0f) * 25.0f)) + pos * 50 * Mathf.Pow(2, level), -115.0f + 70.0f * level);
 
         if (level == 1)
         {
@@ -671,14 +671,14 @@ public class EliminationMatchView : MonoBehaviour
         if (state == TreeState.WholeTree)
         {
             treeStateIcon.SetActive(false);
-            background.CanDrag = false;
+            background.IsTouchEnable = false;
 
             // In the whole-tree state sliding is turned off and the replay buttons are hidden. All
             // layers return to the origin at full alpha.
             SetAllReplayButtonVisibleImmediate(false);
             for (int i = 0; i < Top8PlayCells.Count; i++)
             {
-                Top8PlayCells[i].LocalPosition = new Vector2(Top8PlayCells[i].LocalPosition.x, -70.0f + 25.0f);
+                Top8PlayCells[i].localPosition2D = new Vector2(Top8PlayCells[i].localPosition2D.x, -70.0f + 25.0f);
                 Top8PlayCells[i].InitialBottomPosition(25.0f, 70.0f - 35);
             }
 
@@ -691,11 +691,11 @@ public class EliminationMatchView : MonoBehaviour
         }
         else
         {
-            background.CanDrag = true;
+            background.IsTouchEnable = true;
             SetAllReplayButtonVisible(true);
             for (int i = 0; i < Top8PlayCells.Count; i++)
             {
-                Top8PlayCells[i].LocalPosition = new Vector2(Top8PlayCells[i].LocalPosition.x, 55.0f);
+                Top8PlayCells[i].localPosition2D = new Vector2(Top8PlayCells[i].localPosition2D.x, 55.0f);
                 Top8PlayCells[i].InitialBottomPosition(25.0f, 70.0f + 15);
             }
 
@@ -731,12 +731,12 @@ public class EliminationMatchView : MonoBehaviour
         if (state == TreeState.WholeTree)
         {
             treeStateIcon.SetActive(false);
-            background.CanDrag = false;
+            background.IsTouchEnable = false;
 
             SetAllReplayButtonVisible(false);
             for (int i = 0; i < Top8PlayCells.Count; i++)
             {
-                Top8PlayCells[i].LocalPosition = new Vector2(Top8PlayCells[i].LocalPosition.x, -70.0f + 25.0f);
+                Top8PlayCells[i].localPosition2D = new Vector2(Top8PlayCells[i].localPosition2D.x, -70.0f + 25.0f);
                 Top8PlayCells[i].InitialBottomPosition(25.0f, 70.0f - 35);
             }
 
@@ -750,11 +750,11 @@ public class EliminationMatchView : MonoBehaviour
         }
         else
         {
-            background.CanDrag = true;
+            background.IsTouchEnable = true;
             SetAllReplayButtonVisible(true);
             for (int i = 0; i < Top8PlayCells.Count; i++)
             {
-                Top8PlayCells[i].LocalPosition = new Vector2(Top8PlayCells[i].LocalPosition.x, 55.0f);
+                Top8PlayCells[i].localPosition2D = new Vector2(Top8PlayCells[i].localPosition2D.x, 55.0f);
                 Top8PlayCells[i].InitialBottomPosition(25.0f, 70.0f + 15);
             }
 

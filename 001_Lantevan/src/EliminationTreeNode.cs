@@ -58,8 +58,8 @@ public class EliminationTreeNode : BaseMonoBehaviour
 
 		// Remembers a press on the avatar so a later release can be forwarded even when it happens
 		// outside the avatar.
-		avatarView.touchableObject.SetDownEvent(() => { onDown = true; return false; });
-		avatarView.touchableObject.SetUpEvent(() => { onDown = false; });
+		avatarView.touchable.SetDownEvent(() => { onDown = true; return false; });
+		avatarView.touchable.SetUpEvent(() => { onDown = false; });
 	}
 
 	/// <summary>
@@ -69,7 +69,7 @@ public class EliminationTreeNode : BaseMonoBehaviour
 	{
 		if (onDown)
 		{
-			avatarView.touchableObject.NotifyUp(touch);
+			avatarView.touchable.NotifyUp(touch);
 		}
 	}
 

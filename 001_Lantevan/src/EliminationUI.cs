@@ -59,9 +59,9 @@ public class EliminationUI : MonoBehaviour
 		chatPanelView.transform.parent = transform;
 		chatPanelView.SetSendEvent(() =>
 			{
-				WorldMapController.SendMyChat(chatPanelView.inputField.text);
-				chatPanelView.inputField.text = string.Empty;
-				chatPanelView.inputField.active = false;
+				WorldMapController.SendMyChat(chatPanelView.mInput.mText);
+				chatPanelView.mInput.mText = string.Empty;
+				chatPanelView.mInput.mInput = false;
 			});
 
 		WorldMapController.delegateOnMessageReceived += OnMessageReceived;
@@ -185,7 +185,7 @@ public class EliminationUI : MonoBehaviour
 			// The measured text width is scaled by the sprite's own scale so the side decorations
 			// sit just outside the drawn text, with a 7 unit gap.
 			float w = matchNumberSprite.MeasureWidth(value) * matchNumberSprite.transform.localScale.x;
-			float w2 = matchNumberLeft.rectangle.Size.x;
+			float w2 = matchNumberLeft.rectangle.size.x;
 
 			matchNumberLeft.transform.localPosition = new Vector3(-(w + w2) / 2 - 7f, -2, -1f);
 			matchNumberRight.transform.localPosition = new Vector3((w + w2) / 2 + 7f, -2, -1f);

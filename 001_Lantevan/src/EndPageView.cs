@@ -72,7 +72,7 @@ public class EndPageView : MonoBehaviour
         ShareBtn = transform.Find("ShareBtn").GetComponent<Sprite>();
         NextBtn = transform.Find("NextBtn").GetComponent<Sprite>();
 
-        NextBtn.touchableObject.SetClickEvent(()=>
+        NextBtn.touchable.SetClickEvent(()=>
             {
                 EndPageController.ToNext();
             }
@@ -81,7 +81,7 @@ public class EndPageView : MonoBehaviour
         // A z of -10 draws the page in front of content at z = 0.
         transform.localPosition = new Vector3(0, 0, -10f);
 
-		bgColor = whiteBg.meshWrapper;
+		bgColor = whiteBg.rectMesh;
 
         // ui
         topBar = (Instantiate(PrefabTopBar) as GameObject).GetComponent<TopBar>();
@@ -123,7 +123,7 @@ public class EndPageView : MonoBehaviour
         {
             // This replaces the Next handler set in Awake only when the result delegate is ready.
             // Otherwise Next keeps calling EndPageController.ToNext.
-            NextBtn.touchableObject.SetClickEvent(() =>
+            NextBtn.touchable.SetClickEvent(() =>
             {
                 temp.CallOnNext();  
             });
@@ -261,7 +261,7 @@ public class EndPageView : MonoBehaviour
         dataPanel.totalBonus.bonusValue = result.TotalGainGold;
 
         // Share
-        ShareBtn.touchableObject.SetClickEvent(() =>
+        ShareBtn.touchable.SetClickEvent(() =>
         {
             // Checks run in a fixed order: record, then win, then the other two. isRaceData is set
             // for every race type except Tutorial, so the later branches run only in tutorial
@@ -432,7 +432,7 @@ public class EndPageView : MonoBehaviour
         bgColor.alpha = 0.0f;
 
         // FitPosition adapts the top bar's base position to the current screen.
-        Vector3 fitPos = Camera2D.instance.FitPosition(new Vector3(0, 273, topBar.transform.localPosition.z));
+        Vector3 fitPos = Camera2D.Instance.FitPosition(new Vector3(0, 273, topBar.transform.localPosition.z));
         topBar.transform.localPosition = fitPos;
 
         // The stamp starts flat (y scale 0). Part 1 opens it to full height and part 2 collapses
@@ -456,7 +456,7 @@ public class EndPageView : MonoBehaviour
     {  
         ShareBtn.gameObject.SetActive(true);
         // Buttons stay untouchable while sliding in, so they cannot be clicked in mid-flight.
-        ShareBtn.touchableObject.touchable = false;
+        ShareBtn.touchable.touchable = false;
 
         // MoveFrom starts the button at this off-screen point and ends it at its placed position.
         iTween.MoveFrom(ShareBtn.gameObject, iTween.Hash("islocal", true, "position", new Vector3(515, -189, -1), "time", btnIdleDelayBase, "EaseType", iTween.EaseType.easeOutExpo));
@@ -465,7 +465,7 @@ public class EndPageView : MonoBehaviour
         yield return new WaitForSeconds(btnIdleDelayBase/2);
 
         NextBtn.gameObject.SetActive(true);
-        NextBtn.touchableObject.touchable = false;
+        NextBtn.touchable.touchable = false;
 
         // The completion callback is looked up by name on this object. It is the only place the
         // buttons become touchable again.
@@ -474,8 +474,8 @@ public class EndPageView : MonoBehaviour
 
     void OnAniMoveBtnLeftComplete()
     {
-        ShareBtn.touchableObject.touchable = true;
-        NextBtn.touchableObject.touchable = true;
+        ShareBtn.touchable.touchable = true;
+        NextBtn.touchable.touchable = true;
     }
 
 

@@ -13,7 +13,7 @@ public class EntryAdView : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        var p = Camera2D.instance.FitPosition(new Vector3(-553, 20, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(-553, 20, -1));
 
         transform.position = p;
 
@@ -21,7 +21,7 @@ public class EntryAdView : MonoBehaviour
 
         GetComponent<TouchableObject>().SetClickEvent(() => { Hide(); ADController.Show(); });
 
-        if (UnreadMessageController.ࡌ || !ADController.jbb)
+        if (UnreadMessageController.HasUnreadMessage || !ADController.isNationalAndInterstitialReady)
         {
             gameObject.SetActive(false);
         }        
@@ -29,14 +29,14 @@ public class EntryAdView : MonoBehaviour
 
     public void Show()
     {
-        if (UnreadMessageController.ࡌ)
+        if (UnreadMessageController.HasUnreadMessage)
             return;
 
-        if (!ADController.jbb)
+        if (!ADController.isNationalAndInterstitialReady)
             return;
 
         gameObject.SetActive(true);
-        Vector3 p = Camera2D.instance.FitPosition(new Vector3(-372, 20, -1));
+        Vector3 p = Camera2D.Instance.FitPosition(new Vector3(-372, 20, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", p,
@@ -44,12 +44,12 @@ public class EntryAdView : MonoBehaviour
             "islocal", true));
 
         // The tip point always shows a count of 1 for the ad.
-        tipPoint.ࡕ = 1;
+        tipPoint.tipNumber = 1;
     }
 
     public void Hide()
     {
-        Vector3 p = Camera2D.instance.FitPosition(new Vector3(-553, 20, -1));
+        Vector3 p = Camera2D.Instance.FitPosition(new Vector3(-553, 20, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", p,

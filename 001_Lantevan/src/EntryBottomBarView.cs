@@ -23,16 +23,16 @@ public class EntryBottomBarView : MonoBehaviour
 
     private void Awake()
     {
-        CreateItem(R.Garage_Regions.cbg, R.Garage_Regions.ࢋ, 0);
+        CreateItem(R.Garage_Regions.garageMyCar, R.Garage_Regions.garageMyCarPress, 0);
         
-		vi 		= CreateItem(R.Garage_Regions.ࡺ, R.Garage_Regions.cbh, 1);
-		chat 	= CreateItem(R.Garage_Regions.cbb, R.Garage_Regions.cbc, 2);
+		vi 		= CreateItem(R.Garage_Regions.garageRefit, R.Garage_Regions.garageRefitPress, 1);
+		chat 	= CreateItem(R.Garage_Regions.garageClub, R.Garage_Regions.garageClubPress, 2);
 
-		store	= CreateItem(R.Garage_Regions.cbf, R.Garage_Regions.ࠍ, 3);
+		store	= CreateItem(R.Garage_Regions.garageFriend, R.Garage_Regions.garageFriendPress, 3);
 		
-		club 	= (CreateItem(R.Garage_Regions.cbd, R.Garage_Regions.cbe, 4));
+		club 	= (CreateItem(R.Garage_Regions.garageDeliver, R.Garage_Regions.garageDeliverPress, 4));
 		
-		CreateItem(R.Garage_Regions.ࡤ, R.Garage_Regions.ࡤ, 5);
+		CreateItem(R.Garage_Regions.garageToRace, R.Garage_Regions.garageToRace, 5);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class EntryBottomBarView : MonoBehaviour
     {
         gameObject.SetActive(false);
 
-        var p = Camera2D.instance.FitPosition(new Vector3(0, -380, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(0, -380, -1));
 
         transform.localPosition = p;
     }
@@ -79,7 +79,7 @@ public class EntryBottomBarView : MonoBehaviour
         garageButton.transform.localPosition = new Vector3(-355 + 143 * id, 48, -2 + 0.1f * id);
 
         // labelKeys must have an entry for every index passed in, or this lookup throws.
-        garageEntryItem.jjy = StringConfig.GetString(labelKeys[id]);
+        garageEntryItem.overridedText = StringConfig.GetString(labelKeys[id]);
 
         garageEntryItem.SetClickEvent(delegate()
         {
@@ -109,7 +109,7 @@ public class EntryBottomBarView : MonoBehaviour
 				GaragePageController.ToPage(GaragePageController.PageType.Social, false, null);
                 break;
             case 4:
-                BoothController.ࡪ = UserProfile.ࠨ.jsa;
+                BoothController.PreSelectCarID = UserProfile.CurrentCar.car_id;
                 SceneController.ToScene(SceneController.Type.Booth, null, true);
                 break;
            case 5:				
@@ -121,7 +121,7 @@ public class EntryBottomBarView : MonoBehaviour
     public void Show()
     {       
         gameObject.SetActive(true);
-		var p = Camera2D.instance.FitPosition(new Vector3(0, -240, -1));
+		var p = Camera2D.Instance.FitPosition(new Vector3(0, -240, -1));
     
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true,
                                               "position", p,
@@ -131,10 +131,10 @@ public class EntryBottomBarView : MonoBehaviour
 
 		// The store, chat, vi and club references are assigned in Awake and must be set before
 		// Show reads them.
-		store.jka = SocialController.jog;
-		chat.jka = ClubController.ࡒ;
-		vi.jjz = DiscountController.ࣀ;
-		club.jjz = DiscountController.jbs;
+		store.isTipPoint = SocialController.FriendRequestCount;
+		chat.isTipPoint = ClubController.ApplicationCount;
+		vi.PremiumShown = DiscountController.HasDecalSale;
+		club.PremiumShown = DiscountController.HasAnyCarSale;
     }
 
     private void OnShowComplete()
@@ -145,7 +145,7 @@ public class EntryBottomBarView : MonoBehaviour
 
     public void Hide()
     {                
-        var p = Camera2D.instance.FitPosition(new Vector3(0, -380, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(0, -380, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true,
                                               "position",p,

@@ -12,9 +12,9 @@ public class EntryChallengeView : BaseMonoBehaviour
     /// </summary>
     private void Awake()
     {
-        touchableObject.SetClickEvent(delegate { });
+        touchable.SetClickEvent(delegate() { });
 
-        var p = Camera2D.instance.FitPosition(new Vector3(500, 121, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(500, 121, -1));
 
         transform.localPosition = p;
     }
@@ -46,7 +46,7 @@ public class EntryChallengeView : BaseMonoBehaviour
     {      
         gameObject.SetActive(true);
       
-        var p = Camera2D.instance.FitPosition(new Vector3(331, 121, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(331, 121, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true,
                                               "position", p,
@@ -55,7 +55,7 @@ public class EntryChallengeView : BaseMonoBehaviour
 
     public void Hide()
     {               
-        var p = Camera2D.instance.FitPosition(new Vector3(500, 121, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(500, 121, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true,
                                               "position", p,

@@ -17,7 +17,7 @@ public class EntryChatView : MonoBehaviour
 
     private void Awake()
     {
-        var p = Camera2D.instance.FitPosition(new Vector3(-553, 20, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(-553, 20, -1));
 
         transform.localPosition = p;
 
@@ -26,17 +26,17 @@ public class EntryChatView : MonoBehaviour
 
         GetComponent<TouchableObject>().SetClickEvent(clickEvent ?? (clickEvent = () => { AudioController.Play("close"); GaragePageController.ToPage(GaragePageController.PageType.Chat, false, null); }));
 
-        if (!UnreadMessageController.ࡌ)
+        if (!UnreadMessageController.HasUnreadMessage)
             gameObject.SetActive(false);
     }
 
     public void Show()
     {
-        if (!UnreadMessageController.ࡌ)
+        if (!UnreadMessageController.HasUnreadMessage)
             return;
 
         gameObject.SetActive(true);
-        var p = Camera2D.instance.FitPosition(new Vector3(-372, 20, -1));
+        var p = Camera2D.Instance.FitPosition(new Vector3(-372, 20, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", p,
@@ -44,12 +44,12 @@ public class EntryChatView : MonoBehaviour
             "islocal", true));
 
 		// The tip point shows the current unread count each time the button slides in.
-		tipPoint.ࡕ = UnreadMessageController.ࡖ;
+		tipPoint.tipNumber = UnreadMessageController.UnreadMessageCount;
     }
 
     public void Hide()
     {
-        Vector3 p = Camera2D.instance.FitPosition(new Vector3(-553, 20, -1));
+        Vector3 p = Camera2D.Instance.FitPosition(new Vector3(-553, 20, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", p,

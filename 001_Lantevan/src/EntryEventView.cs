@@ -36,9 +36,9 @@ public class EntryEventView : MonoBehaviour
     private void Awake ()
     {
         // Start parked at the hidden x; Show slides it in to -372.
-        transform.localPosition = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (-553, mPositionY, -1f));
+        transform.localPosition = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (-553, mPositionY, -1f));
 
-        GetComponent<TouchableObject> ().SetClickEvent (delegate {
+        GetComponent<TouchableObject> ().SetClickEvent (delegate() {
             AudioController.Play ("close");
 
             // The arrow sprite is active only while the row is open, so its state serves as the
@@ -49,22 +49,22 @@ public class EntryEventView : MonoBehaviour
                 ShowList ();
         });
 
-        mPushClaimButton.touchableObject.SetClickEvent (delegate {
+        mPushClaimButton.touchable.SetClickEvent (delegate() {
             HideList ();
             GaragePageController.ToPage (GaragePageController.PageType.PushClaim, false);
         });
 
-        mPushClaimButton.touchableObject.SetDownEvent (delegate {
+        mPushClaimButton.touchable.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         });
 
-        mFacebookBonusButton.touchableObject.SetDownEvent (delegate {
+        mFacebookBonusButton.touchable.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         } );
 
-        mFacebookBonusButton.touchableObject.SetClickEvent (delegate {
+        mFacebookBonusButton.touchable.SetClickEvent (delegate {
             HideList ();
 
             // Set before the dialog opens and before switching to the NotifyDialogs page on the
@@ -74,21 +74,21 @@ public class EntryEventView : MonoBehaviour
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
         } );
 
-        mPhotoButton.touchableObject.SetDownEvent (delegate {
+        mPhotoButton.touchable.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         } );
 
-        mPhotoButton.touchableObject.SetClickEvent (delegate {
+        mPhotoButton.touchable.SetClickEvent (delegate() {
             HideList ();
             GaragePageController.ToPage (GaragePageController.PageType.TextClaim, false);
         } );
         
         // An empty down handler, unlike the other buttons, which play a sound on press.
-        mTextButton.touchableObject.SetDownEvent (delegate {
+        mTextButton.touchable.SetDownEvent (delegate() {
         } );
 
-        mTextButton.touchableObject.SetClickEvent (delegate {
+        mTextButton.touchable.SetClickEvent (delegate {
             HideList ();
 
             EventQueue.mTakeOverEvent = true;
@@ -100,9 +100,9 @@ public class EntryEventView : MonoBehaviour
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
         } );
 
-        mRedeemCodeButton.touchableObject.SetDownEvent (delegate {});
+        mRedeemCodeButton.touchable.SetDownEvent (delegate() {});
         
-        mRedeemCodeButton.touchableObject.SetClickEvent (delegate {
+        mRedeemCodeButton.touchable.SetClickEvent (delegate {
             HideList ();
             
             EventQueue.mTakeOverEvent = true;
@@ -138,7 +138,7 @@ public class EntryEventView : MonoBehaviour
         dialog.Setup (setting);
         dialog.Show ();
 
-        while (!dialog.isClosed)
+        while (!dialog.IsHide)
             yield return 0;
     }
 
@@ -170,7 +170,7 @@ public class EntryEventView : MonoBehaviour
         else
             dialog.mRedeemCode = UserProfile.redeemCode;
         
-        while (!dialog.isClosed)
+        while (!dialog.IsHide)
             yield return 0;
     }
 
@@ -194,7 +194,7 @@ public class EntryEventView : MonoBehaviour
 
         gameObject.SetActive (true);
 
-        Vector3 forward = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (-372, mPositionY, -1f));
+        Vector3 forward = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (-372, mPositionY, -1f));
         iTween.MoveTo (gameObject, iTween.Hash (
             "position", forward,
             "time", 0.5f,
@@ -216,7 +216,7 @@ public class EntryEventView : MonoBehaviour
         HideList ();
 
         // The oncomplete callback deactivates the panel once it is back off screen.
-        Vector3 forward = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (-553, mPositionY, -1f));
+        Vector3 forward = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (-553, mPositionY, -1f));
         iTween.MoveTo (gameObject, iTween.Hash (
             "position", forward,
             "time", 0.5f,

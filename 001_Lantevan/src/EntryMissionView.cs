@@ -9,14 +9,14 @@ public class EntryMissionView : BaseMonoBehaviour
 
     void Awake()
     {
-        touchableObject.SetDownEvent(() => true);
-        touchableObject.SetClickEvent(() =>
+        touchable.SetDownEvent(() => true);
+        touchable.SetClickEvent(() =>
             {
                 AudioController.Play("close");
                 GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);
             });
         // Start at the same spot Hide returns to, so Show slides in from there.
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(500, 92, -1));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(500, 92, -1));
         transform.localPosition = pos;
         txtTitle.text = StringConfig.GetString("LabelMission");
     }
@@ -29,19 +29,19 @@ public class EntryMissionView : BaseMonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(360, 92, -1));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(360, 92, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal",true,"position",pos,"time",0.5f));
 
         var tipNum = TaskController.tipNum;
 
         // The badge shows only when there are pending items.
         tipPointView.gameObject.SetActive(tipNum != 0);
-        tipPointView.txtPoint = tipNum;
+        tipPointView.tipNumber = tipNum;
     }
 
     public void Hide()
     {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(500, 92, -1));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(500, 92, -1));
         // iTween calls OnHideDone by name when the slide ends, so renaming that method breaks
         // this; deactivating there lets the slide-out play first.
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", pos, "time", 0.5f,"oncomplete","OnHideDone"));

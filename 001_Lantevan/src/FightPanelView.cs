@@ -21,14 +21,14 @@ public class FightPanelView : MonoBehaviour
     void Awake()
     {
 
-        fightList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+        fightList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
     }
     void OnDestroy()
     {
         // Skips unsubscribing when the container is already null at teardown.
-        if (fightList.container != null)
+        if (fightList.mContainer != null)
         {
-            fightList.container.delegateOnChildRemoved -= OnContainerItemRemoved;
+            fightList.mContainer.delegateOnChildRemoved -= OnContainerItemRemoved;
         }
 
     }
@@ -52,7 +52,7 @@ public class FightPanelView : MonoBehaviour
         }
         // Clip bounds are refreshed after activation so item touches match the visible scroll
         // area.
-        fightList.container.UpdateChildrensTouchClipBounds();
+        fightList.mContainer.UpdateChildrensTouchClipBounds();
     }
 
     public void Hide()
@@ -120,7 +120,7 @@ public class FightPanelView : MonoBehaviour
     void RemoveFightItem(FightItemView item)
     {
         fightItemList.Remove(item);
-        fightList.container.RemoveItem(item);
+        fightList.mContainer.RemoveItem(item);
         // Resynced to the list size after every removal.
         fightNumber = fightItemList.Count;
     }
@@ -132,6 +132,6 @@ public class FightPanelView : MonoBehaviour
         item.transform.parent = fightList.transform;
         item.transform.localPosition = new Vector3(0, 0, 9);
         item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
-        fightList.container.AddItem(item, listPos);
+        fightList.mContainer.AddItem(item, listPos);
     }
 }

@@ -115,7 +115,7 @@ public class FriendGaragePanelView : MonoBehaviour
 	{
 		set
 		{
-			_brandLogoView.brandImage = value;
+			_brandLogoView.brandName = value;
 		}
 	}
 	

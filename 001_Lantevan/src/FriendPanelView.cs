@@ -17,12 +17,12 @@ public class FriendPanelView : MonoBehaviour {
     void Awake ()
     {	
         // Any item the container reports as removed has its GameObject destroyed.
-        friendsList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+        friendsList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
         // When scrolling starts, every row gets a touch up so no slot stays pressed during the
         // drag. By default BroadcastMessage requires a receiver, so every row needs NotifyTouchUp.
         friendsList.delegateOnMoveStart += (touch) => {
-            for(int i = 0; i < friendsList.container.Count; i++)
-                friendsList.container[i].BroadcastMessage("NotifyTouchUp", touch);
+            for(int i = 0; i < friendsList.mContainer.itemCount; i++)
+                friendsList.mContainer[i].BroadcastMessage("NotifyTouchUp", touch);
         };
         // Static event, so it is removed in OnDestroy.
         SocialController.delegateOnFriendAdd += AddFriendItem;
@@ -48,7 +48,7 @@ public class FriendPanelView : MonoBehaviour {
     }
     public void Clear()
     {
-        friendsList.container.RemoveAll();
+        friendsList.mContainer.RemoveAll();
         friendItems.Clear();
     }
     public void Show()
@@ -59,7 +59,7 @@ public class FriendPanelView : MonoBehaviour {
                 Refresh();
             });
         friendsList.transform.localPosition = new Vector3(0, 0, -10);
-        friendsList.container.UpdateChildrensTouchClipBounds();
+        friendsList.mContainer.UpdateChildrensTouchClipBounds();
         SetFriendCount(SocialController.FriendCount, UserProfile.maxFriendsCount);
 
         // DontRequireReceiver lets children without ChangeShaderTo ignore the broadcast.
@@ -114,9 +114,9 @@ public class FriendPanelView : MonoBehaviour {
     void RemoveFriendItem(FriendItemView friend)
     {
         friendItems.Remove(friend);
-        for(int i = 0; i < this.friendsList.container.Count; i ++)
+        for(int i = 0; i < this.friendsList.mContainer.itemCount; i ++)
         {
-            FriendThreeAssembly assembly = this.friendsList.container[i] as FriendThreeAssembly;
+            FriendThreeAssembly assembly = this.friendsList.mContainer[i] as FriendThreeAssembly;
             if(assembly.Remove(friend))
                 friend.DestroySelf();
         }
@@ -125,9 +125,9 @@ public class FriendPanelView : MonoBehaviour {
     UIContainerItem LastItem
     {
         get{
-            if(friendsList.container.Count == 0)
+            if(friendsList.mContainer.itemCount == 0)
                 return null;
-            return friendsList.container[friendsList.container.Count - 1];
+            return friendsList.mContainer[friendsList.mContainer.itemCount - 1];
         }
     }
 
@@ -183,7 +183,7 @@ public class FriendPanelView : MonoBehaviour {
         FriendThreeAssembly assmbly = new GameObject("FriendThreeAssembly").AddComponent<FriendThreeAssembly>();
         assmbly.transform.parent = friendsList.transform;
         assmbly.transform.localPosition = new Vector3(0, 0, +10);
-        this.friendsList.container.AddItem(assmbly);
+        this.friendsList.mContainer.AddItem(assmbly);
         return assmbly;
     }
 

@@ -129,6 +129,18 @@ public static class GameConstant
 	
 	public static Color[] textureColors=new Color[]{new Color(0.85490197f,0.91764706f,0.9647059f),new Color(0.6392157f,0.75686276f,0.8509804f)};
 	
+	/// <summary>
+	/// Tier colours T1 to T6, read with the 1-based tier minus one.
+	/// </summary>
+	public static Color[] TIER_COLOR=new Color[]{new Color(0.5803922f,0.7764706f,0.2f),new Color(0.1764706f,0.7372549f,0.8784314f),new Color(0.3529412f,0.4588235f,0.9098039f),new Color(0.7960784f,0.3803922f,0.9176471f),new Color(0.972549f,0.6862745f,0.1019608f),new Color(0.9058824f,0.2745098f,0.2745098f)};
+	
+	/// <summary>
+	/// Top and bottom colours of an amount's gradient in each award currency.
+	/// </summary>
+	public static Color[] DOLLOR_COLOR=new Color[]{new Color(0.6f,0.9411765f,0.4f),new Color(0.2156863f,0.7058824f,0.1960784f)};
+	public static Color[] GOLD_COLOR=new Color[]{new Color(1f,0.85490197f,0.17254902f),new Color(0.972549f,0.6862745f,0.101960786f)};
+	public static Color[] GLORY_COLOR=new Color[]{new Color(0.8156863f,0.6392157f,1f),new Color(0.5607843f,0.3137255f,0.8862745f)};
+	
 	public static int syscall_mini_map_opponent_avatar_size=6;
 	public static Vector3 minikart_light_rotation=new Vector3(1.83f,0,0);
 	public static Vector3 minikart_nitro_rotation=new Vector3(-1.57f,0,0);

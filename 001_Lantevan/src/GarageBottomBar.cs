@@ -86,7 +86,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 	{
 		foreach (var item in _softKeys.Values)
 		{
-			item.touchableObject.NotifyUp(wrapper);
+			item.touchable.NotifyUp(wrapper);
 		}
 	}
 	
@@ -113,46 +113,46 @@ public class GarageBottomBar : BaseMonoBehaviour
 	
 	private void InitTouch()
 	{
-		touchableObject.SetDownEvent(delegate(TouchWrapper wrapper)
+		touchable.SetDownEvent(delegate(TouchWrapper wrapper)
 		{
 			_execute = true;
 			_isMove = false;
 		});
 		
-		touchableObject.SetMoveEvent(delegate(TouchWrapper wrapper)
+		touchable.SetMoveEvent(delegate(TouchWrapper wrapper)
 		{
 			if(_execute)
 			{
 				// Once a drag moves more than 5 px sideways, all keys get a touch-up, so a scroll
 				// does not count as a press. This happens only once per drag.
-				if(Mathf.Abs(wrapper.position.x - wrapper.downPosition.x) > 5 && _isMove == false)
+				if(Mathf.Abs(wrapper.CurPosition.x - wrapper.StartPosition.x) > 5 && _isMove == false)
 				{
 					this.NotifyUpAll(wrapper);
 					_isMove = true;
 				}
 				
-				if(wrapper.deltaPosition.x > 0)
+				if(wrapper.DeltaPosition.x > 0)
 				{
 					// Dragging right is limited so the leftmost key stops 5 px inside the bar's
 					// left edge. For example, a limit of 3 and a drag of 8 moves the keys by 3.
-					float delta = this.rectangle.LossyBounds.xMin - 5 - this.leftItem.rectangle.LossyBounds.xMin;
-					if(delta > wrapper.deltaPosition.x)
+					float delta = this.rectangle.worldRect.xMin - 5 - this.leftItem.rectangle.worldRect.xMin;
+					if(delta > wrapper.DeltaPosition.x)
 					{
-						this.MoveChildren(wrapper.deltaPosition.x);
+						this.MoveChildren(wrapper.DeltaPosition.x);
 					}
 					else
 					{
 						this.MoveChildren(delta);
 					}
 				}
-				else if(wrapper.deltaPosition.x < 0)
+				else if(wrapper.DeltaPosition.x < 0)
 				{
 					// The mirror rule for dragging left, using the bar's right edge. Both deltas
 					// are negative, so the larger value is the smaller move.
-					float delta = this.rectangle.LossyBounds.xMax + 5 - this.rightItem.rectangle.LossyBounds.xMax;
-					if(delta < wrapper.deltaPosition.x)
+					float delta = this.rectangle.worldRect.xMax + 5 - this.rightItem.rectangle.worldRect.xMax;
+					if(delta < wrapper.DeltaPosition.x)
 					{
-						this.MoveChildren(wrapper.deltaPosition.x);
+						this.MoveChildren(wrapper.DeltaPosition.x);
 					}
 					else
 					{
@@ -163,7 +163,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 		
 		});
 		
-		touchableObject.SetUpEvent(delegate()
+		touchable.SetUpEvent(delegate()
 		{
 			_execute = false;
 		});
@@ -174,7 +174,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 	{
 		_descriptionBar.Show();
 		gameObject.SetActive(true);
-		Vector3 position = ((Camera2D)Camera2D.instance).FitPosition(new Vector3(0,-240,-1f));
+		Vector3 position = ((Camera2D)Camera2D.Instance).FitPosition(new Vector3(0,-240,-1f));
 		iTween.MoveTo(gameObject,iTween.Hash("islocal",true,"position",position,"time",_time));
 		// The dictionary indexer throws if the assembly has no key. All seven are added in Awake.
 		_softKeys[assembly].Select();
@@ -212,7 +212,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 	public void Hide()
 	{
 		_descriptionBar.Hide();
-		Vector3 position = ((Camera2D)Camera2D.instance).FitPosition(new Vector3(0,-348,-1f));
+		Vector3 position = ((Camera2D)Camera2D.Instance).FitPosition(new Vector3(0,-348,-1f));
 		// iTween calls OnHideComplete by name when the slide ends, which then deactivates the bar.
 		iTween.MoveTo(gameObject, iTween.Hash("islocal",true,"position",position,"time",_time,"oncomplete","OnHideComplete"));
 	}

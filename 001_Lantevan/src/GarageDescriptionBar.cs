@@ -9,7 +9,7 @@ public class GarageDescriptionBar : MonoBehaviour {
 	void Awake () 
 	{
 		// The bar starts at y=280 and slides to y=200 when shown.
-		transform.localPosition = Camera2D.instance.FitPosition (new Vector3 (0, 280, 0));
+		transform.localPosition = Camera2D.Instance.FitPosition (new Vector3 (0, 280, 0));
 		gameObject.SetActive (false);
 	}
 
@@ -24,7 +24,7 @@ public class GarageDescriptionBar : MonoBehaviour {
 	public void Show()
 	{
 		gameObject.SetActive (true);
-		Vector3 toPos = Camera2D.instance.FitPosition (new Vector3 (0, 200, 0));
+		Vector3 toPos = Camera2D.Instance.FitPosition (new Vector3 (0, 200, 0));
 		iTween.MoveTo (gameObject, iTween.Hash (
 				"islocal",true,
 				"position",toPos, 
@@ -33,7 +33,7 @@ public class GarageDescriptionBar : MonoBehaviour {
 
 	public void Hide()
 	{
-		Vector3 toPos = Camera2D.instance.FitPosition (new Vector3 (0, 280, 0));
+		Vector3 toPos = Camera2D.Instance.FitPosition (new Vector3 (0, 280, 0));
 		// The bar is deactivated only after the slide finishes, so it stays visible while it moves
 		// out.
 		iTween.MoveTo (gameObject, iTween.Hash (

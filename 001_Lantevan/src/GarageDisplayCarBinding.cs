@@ -63,17 +63,17 @@ public class GarageDisplayCarBinding : MonoBehaviour
 
     private void OnNewColorUpdate(Color color)
     {
-        profile.jso = color;
+        profile.skin_color = color;
     }
 
     private void OnNewDecalUpdate(int decal)
     {
-        profile.jsn = decal;
+        profile.decal_id = decal;
     }
 
     private void OnNewLicenseTextUpdate(string text)
     {        
-        profile.ࡾ = text;
+        profile.owner_name = text;
     }
 
     private void OnLevelChanged(CarAssembly assembly, int level)

@@ -52,17 +52,17 @@ public class GarageEntryItemView : BaseMonoBehaviour
         }
         
         mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
-        mBackgroundSprite.touchableObject.SetDownEvent (delegate 
+        mBackgroundSprite.touchable.SetDownEvent (delegate() 
         {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton0);
             mLabelSprite.SetImageRegion (labelWhenDown);
-            mTextCmp.textMesh.Color = textColorWhenDown;
+            mTextCmp.textMesh.color = textColorWhenDown;
         });
-        mBackgroundSprite.touchableObject.SetUpEvent (delegate 
+        mBackgroundSprite.touchable.SetUpEvent (delegate() 
         {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
             mLabelSprite.SetImageRegion (labelWhenUp);
-            mTextCmp.textMesh.Color = textColorWhenUp;
+            mTextCmp.textMesh.color = textColorWhenUp;
         });
         // Only the background stretches along x. The badge and premium marker x positions below
         // scale by the same factor to stay at its right edge; for example, at 1.2 they sit at 58.8
@@ -71,7 +71,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
 
         // Applies the released state up front, because the up handler runs only after a press.
         mLabelSprite.SetImageRegion (labelWhenUp);
-        mTextCmp.textMesh.Color = textColorWhenUp;
+        mTextCmp.textMesh.color = textColorWhenUp;
 
         mPremiumBackground.transform.localPosition = new Vector3 (49 * scale, 28, -4);
         mIsTipPoint.transform.localPosition = new Vector3 (55 * scale, 28, -2);
@@ -101,28 +101,28 @@ public class GarageEntryItemView : BaseMonoBehaviour
         }
         
         mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
-        mBackgroundSprite.touchableObject.SetDownEvent (() => {
+        mBackgroundSprite.touchable.SetDownEvent (() => {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton0);
             mLabelSprite.SetImageRegion (labelWhenDown);
-            mTextCmp.textMesh.isColorGradual = true;
+            mTextCmp.textMesh.useGradient = true;
             mTextCmp.textMesh.topColor = topColorWhenDown;
-            mTextCmp.textMesh.bottomColor = bottomColorWhenDown;
+            mTextCmp.textMesh.botColor = bottomColorWhenDown;
             mTextCmp.textMesh.ApplyGradient();
         });
-        mBackgroundSprite.touchableObject.SetUpEvent (() => {
+        mBackgroundSprite.touchable.SetUpEvent (() => {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
             mLabelSprite.SetImageRegion (labelWhenUp);
-            mTextCmp.textMesh.isColorGradual = true;
+            mTextCmp.textMesh.useGradient = true;
             mTextCmp.textMesh.topColor = topColorWhenUp;
-            mTextCmp.textMesh.bottomColor = bottomColorWhenUp;
+            mTextCmp.textMesh.botColor = bottomColorWhenUp;
             mTextCmp.textMesh.ApplyGradient();
         });
         mBackgroundSprite.transform.localScale = new Vector3 (scale, 1, 1);
         
         mLabelSprite.SetImageRegion (labelWhenUp);
-        mTextCmp.textMesh.isColorGradual = true;
+        mTextCmp.textMesh.useGradient = true;
         mTextCmp.textMesh.topColor = topColorWhenUp;
-        mTextCmp.textMesh.bottomColor = bottomColorWhenUp;
+        mTextCmp.textMesh.botColor = bottomColorWhenUp;
         mTextCmp.textMesh.ApplyGradient();
 
         mPremiumBackground.transform.localPosition = new Vector3 (49 * scale, 28, -4);
@@ -157,7 +157,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
     {
         set
         {
-            mBackgroundSprite.touchableObject.touchEnabled = value;
+            mBackgroundSprite.touchable.IsTouchEnable = value;
         }
     }
 
@@ -165,7 +165,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
     {
         // Plays the click sound before calling the action.
         System.Action temp = act;
-        mBackgroundSprite.touchableObject.SetClickEvent (delegate 
+        mBackgroundSprite.touchable.SetClickEvent (delegate() 
                                                          {
             AudioController.PlayClick0 ();
             temp ();

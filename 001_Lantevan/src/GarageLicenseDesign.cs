@@ -39,23 +39,23 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		gameObject.SetActive (false);
 
 		//注册事件防止点击穿透
-		touchableObject.SetDownEvent (delegate() {
+		touchable.SetDownEvent (delegate() {
 			// Returning true from the down event takes the touch here, so it does not reach
 			// objects behind the panel.
 			return true;
 		});
-		uiPlate.touchableObject.SetDownEvent (delegate() {
+		uiPlate.touchable.SetDownEvent (delegate() {
 			return true;
 		});
 		//费用
 		spLicensePrice.text = EconomyData.License.ToString();
 		//保存按钮
-		cbtnSave.touchableObject.SetClickEvent (delegate() {
+		cbtnSave.touchable.SetClickEvent (delegate() {
 			//订单录入
 			// 保存一份车牌号	
 			CustomizeOrderRecoder.licensePrice = EconomyData.License;
 			// Stores the raw text; input is already cut to 8 characters by OnTextFilter.
-			CustomizeOrderRecoder.licenseText = uiPlate.text;
+			CustomizeOrderRecoder.licenseText = uiPlate.mText;
 			GarageController.SavePlate();
 
 		});
@@ -102,12 +102,12 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		//显示按照文字框的大小进行过滤
 		float totalWidth = 200;
 
-		float scale = uiPlate.textSprite.transform.localScale.x;
+		float scale = uiPlate.mDisplayText.transform.localScale.x;
 		//使用自己写的文本显示进行宽度过滤，使用Unity的不准确
-		uiPlate.textSprite.text = a;
+		uiPlate.mDisplayText.text = a;
 		int i = 0;
 		// Stops at i == a.Length at the latest, since zero characters should be 0 wide.
-		while (uiPlate.textSprite.CalculateWidth (i, a.Length - i, 0) * scale > totalWidth) {
+		while (uiPlate.mDisplayText.CalculateWidth (i, a.Length - i, 0) * scale > totalWidth) {
 			i++;
 		}
 		return a.Substring (i, a.Length - i);
@@ -132,23 +132,23 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		gameObject.SetActive (true);
 		transform.localPosition = new Vector3 (0, 0, -10);
 		// Loads the current plate from the cached design data each time the page opens.
-		uiPlate.text = GarageController.designGarageDataCach.hackedLicense;
+		uiPlate.mText = GarageController.designGarageDataCach.hackedLicense;
 		Vector3 screenPosiiton;
 		//车牌输入
-		screenPosiiton = Camera2D.instance.FitPosition(new Vector3(0,248f,-1));
+		screenPosiiton = Camera2D.Instance.FitPosition(new Vector3(0,248f,-1));
 		
 		// Places the input and OK icon at their start positions before tweening them 200 and 100
 		// units to their targets.
 		uiPlate.transform.localPosition = screenPosiiton;
-		screenPosiiton = Camera2D.instance.FitPosition(new Vector3(405f,-176f,-1));	
+		screenPosiiton = Camera2D.Instance.FitPosition(new Vector3(405f,-176f,-1));	
 		goOK.transform.localPosition = screenPosiiton;
 		//保存
-		screenPosiiton = Camera2D.instance.FitPosition(new Vector3(0,48f,-1));
+		screenPosiiton = Camera2D.Instance.FitPosition(new Vector3(0,48f,-1));
 		iTween.MoveTo (uiPlate.gameObject, iTween.Hash("position",screenPosiiton,
 		               "islocal",true,
 		               "time",0.5f));
 
-		screenPosiiton = Camera2D.instance.FitPosition(new Vector3(305f,-176f,-1));
+		screenPosiiton = Camera2D.Instance.FitPosition(new Vector3(305f,-176f,-1));
 		iTween.MoveTo (goOK, iTween.Hash ("position", screenPosiiton, 
 		                  "islocal", true, 
 		                  "time", 0.5f));

@@ -70,7 +70,7 @@ public class GarageOrderList : MonoBehaviour
 		spriteBtnSave = transform.Find ("OK").GetComponent<Sprite>();
 		transform.Find ("OK/Text").GetComponent<NativeTextSprite> ().text = StringConfig.GetString ("LabelSave");
 		//确认整个设计
-		spriteBtnSave.touchableObject.SetClickEvent( delegate() {
+		spriteBtnSave.touchable.SetClickEvent( delegate() {
 			GarageController.ConfirmDesign();
 		});
 		// Sale label and countdown are children of goOriginalPrice, so they show and hide with it.
@@ -95,7 +95,7 @@ public class GarageOrderList : MonoBehaviour
 	}
 	void Start () {
 		
-		Vector3 vector2d = Camera2D.instance.FitPosition( new Vector3(530f,-110f,-1));
+		Vector3 vector2d = Camera2D.Instance.FitPosition( new Vector3(530f,-110f,-1));
 		transform.localPosition = vector2d;
 		
 		// Starts hidden at x=530; Show slides it to x=320 and Hide slides it back.
@@ -151,10 +151,10 @@ public class GarageOrderList : MonoBehaviour
 		set{
 			if(value){
 				spriteBtnSave.ChangeShaderTo ("Lantevan2D/UnlitTransparentVertexColor");
-				spriteBtnSave.touchableObject.isTouchableObject = true;
+				spriteBtnSave.touchable.IsTouchEnable = true;
 			}else{
 				spriteBtnSave.ChangeShaderTo ("DragRacing/GreyScale");
-				spriteBtnSave.touchableObject.isTouchableObject = false;
+				spriteBtnSave.touchable.IsTouchEnable = false;
 			}
 		}
 	}

@@ -122,8 +122,8 @@ public class GarageScene : MonoBehaviour
             _mask = (new GameObject()).AddComponent<TouchableObject>();
             _mask.name = "Mask";
             _mask.transform.localPosition = new Vector3(0, 0, -500f);
-            _mask.rectangle.Size = new Vector2(1000, 1000);
-            _mask.touchableObject.SetDownEvent(delegate()
+            _mask.rectangle.size = new Vector2(1000, 1000);
+            _mask.touchable.SetDownEvent(delegate()
             {
                 return true; // occlusion touch
             });

@@ -2,7 +2,6 @@ using Lantevan.Asset;
 using Lantevan.Asset.Audio;
 using System;
 using UnityEngine;
-using dPromotion;
 
 public class GarageSceneEntry : MonoBehaviour
 {

@@ -12,17 +12,17 @@ public class GarageTouch : BaseMonoBehaviour {
     
     void Awake()
     {
-        this.touchableObject.SetDownEvent(delegate(TouchWrapper touch)
+        this.touchable.SetDownEvent(delegate(TouchWrapper touch)
         {
             OnDown(touch);
         });
 
-        this.touchableObject.SetMoveEvent(delegate(TouchWrapper touch)
+        this.touchable.SetMoveEvent(delegate(TouchWrapper touch)
         {
             OnMove(touch);
         });
 
-        this.touchableObject.SetUpEvent(delegate(TouchWrapper touch)
+        this.touchable.SetUpEvent(delegate(TouchWrapper touch)
         {
             OnUp(touch);
         });
@@ -40,11 +40,11 @@ public class GarageTouch : BaseMonoBehaviour {
         if (newPage == GaragePageController.PageType.Upgrade)
         {
             // Camera touch is turned off while the upgrade page is open.
-            this.touchableObject.IsActive = false;
+            this.touchable.IsTouchEnable = false;
         }
         if (oldPage == GaragePageController.PageType.Upgrade)
         {
-            this.touchableObject.IsActive = true;
+            this.touchable.IsTouchEnable = true;
         }
     }
 
@@ -71,7 +71,7 @@ public class GarageTouch : BaseMonoBehaviour {
         if (_isMoving == false)
         {
             // Movement over about 4.5 pixels (squared distance 20) counts as a drag, not a tap.
-            if ((touch.position - touch.downPosition).sqrMagnitude > 20)
+            if ((touch.CurPosition - touch.StartPosition).sqrMagnitude > 20)
             {
                 _isMoving = true;
             }
@@ -81,13 +81,13 @@ public class GarageTouch : BaseMonoBehaviour {
         if (GaragePageController.CurrentPage != GaragePageController.PageType.CameraTravel)
         {
             // Two or more touches zoom. One touch orbits.
-            if (TouchWrapper.touchCount > 1)
+            if (TouchWrapper.TouchCount > 1)
             {
                 this.garageLooker.UpdateCameraFov();
             }
             else
             {
-                this.garageLooker.TransformByScreenMove(touch.deltaPosition);
+                this.garageLooker.TransformByScreenMove(touch.DeltaPosition);
             }
         }
         if (GaragePageController.isMenuPage)

@@ -26,12 +26,12 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
     /// </summary>
     void Awake()
     {
-        touchableObject.SetDownEvent(delegate()
+        touchable.SetDownEvent(delegate()
         {
             spritebackground.SetImageRegion(TextureDown);
             AudioController.Play("buttonClick");
         });
-        touchableObject.SetUpEvent(delegate()
+        touchable.SetUpEvent(delegate()
         {
             spritebackground.SetImageRegion(TextureNormal);
         });
@@ -69,7 +69,7 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
     {
         set
         {
-            CurrencyIcon.iconType = value;
+            CurrencyIcon.currencyType = value;
             Color topColor = Color.white;
             Color bottomColor = Color.white;
             // The colours chosen here are not applied anywhere; only the icon type changes.
@@ -93,7 +93,7 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
         if (gameObject.activeSelf && !_isHide)
             return;
         _isHide = false;
-        touchableObject.Interactable = true;
+        touchable.IsTouchEnable = true;
         gameObject.SetActive(true);
         // Stops any running tween so a Show during a Hide does not fight it.
         iTween.Stop(gameObject);
@@ -112,7 +112,7 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
             return;
         _isHide = true;
         // Touch is switched off at once so the button cannot be pressed while it leaves.
-        touchableObject.Interactable = false;
+        touchable.IsTouchEnable = false;
         iTween.Stop(gameObject);
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", new Vector3(525, -60, -1),

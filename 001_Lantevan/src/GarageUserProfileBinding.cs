@@ -15,8 +15,8 @@ public class GarageUserProfileBinding : BaseMonoBehaviour
         RegisterDelegate();
         GaragePageController.delegateOnPageChange += OnPageChanged;
         // Returning true from the down event is what lets the header receive the click below.
-        touchableObject.SetDownEvent(() => { return true; });
-        touchableObject.SetClickEvent(() =>
+        touchable.SetDownEvent(() => { return true; });
+        touchable.SetClickEvent(() =>
             {
                 AudioController.Play("close");
                 if (SceneController.type == SceneController.Type.Garage)

@@ -60,7 +60,7 @@ public class GarageUserProfileView : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Vector3 position = Camera2D.instance.FitPosition(new Vector3(-600, _bottomHigth, -1));
+        Vector3 position = Camera2D.Instance.FitPosition(new Vector3(-600, _bottomHigth, -1));
         this.transform.localPosition = position;
         this.gameObject.SetActive(false);
     }
@@ -85,7 +85,7 @@ public class GarageUserProfileView : MonoBehaviour
     {
         gameObject.SetActive(true);
         // Target is fitted to the screen on each call, so it follows the current IsCar value.
-        Vector3 position = Camera2D.instance.FitPosition(new Vector3(_nextShowBottomHight, _bottomHigth, -1));
+        Vector3 position = Camera2D.Instance.FitPosition(new Vector3(_nextShowBottomHight, _bottomHigth, -1));
         iTween.MoveTo(gameObject, iTween.Hash(
     "islocal", true,
     "position", position,
@@ -105,7 +105,7 @@ public class GarageUserProfileView : MonoBehaviour
     /// </summary>
     public void Hide()
     {
-        Vector3 position = Camera2D.instance.FitPosition(new Vector3(-600, _bottomHigth, -1));
+        Vector3 position = Camera2D.Instance.FitPosition(new Vector3(-600, _bottomHigth, -1));
 
         iTween.MoveTo(gameObject, iTween.Hash(
     "islocal", true,

@@ -17,12 +17,12 @@ public class GearUpCTRL : BaseMonoBehaviour {
 	void Awake(){
 		RectMesh rm = GetComponent<RectMesh>();
 		// Shifting fires on touch down, so the button shrinks and shifts in the same frame.
-		touchableObject.SetDownEvent(()=>{
-			rm.ScaleFactor = new Vector2(0.9f,0.9f);
+		touchable.SetDownEvent(()=>{
+			rm.scale = new Vector2(0.9f,0.9f);
 			GearUp();
 		});
-		touchableObject.SetUpEvent(()=>{
-			rm.ScaleFactor = new Vector2(1f,1f);
+		touchable.SetUpEvent(()=>{
+			rm.scale = new Vector2(1f,1f);
 		});
 	}
 	

@@ -35,7 +35,7 @@ public class GloryUpDialog : IDialog
 	{
 		// The down handler returns true so touches on the mask are consumed and do not reach
 		// anything behind the dialog.
-		m_mask.touchableObject.SetDownEvent(()=>{return true;});
+		m_mask.touchable.SetDownEvent(()=>{return true;});
 
 		// The badge is instantiated once per dialog and reparented under m_gloryRate, so Setup can
 		// be called again without creating more copies.
@@ -54,7 +54,7 @@ public class GloryUpDialog : IDialog
 		// The badge starts at 4x scale and hidden; RoutineAniGloryBar shrinks it to 1x so it looks
 		// like a stamp landing.
 		m_gloryRate.transform.localScale = new Vector3(4f,4f,1f);
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, 290f, -5f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 290f, -5f));
 		m_gloryRate.transform.localPosition = position;
 		m_gloryRate.SetActive(false);
 
@@ -79,7 +79,7 @@ public class GloryUpDialog : IDialog
 	{
 		System.Action cb = callback;
 		// The callback runs before Hide, so it still runs while the dialog is active.
-		m_okButton.touchableObject.SetClickEvent(()=>{
+		m_okButton.touchable.SetClickEvent(()=>{
 			if(cb != null)
 				cb();
 			Hide();
@@ -92,10 +92,10 @@ public class GloryUpDialog : IDialog
 		iTween.Stop(m_dialog);
 		// The dialog is parked above the screen here; AniDialog drops it to the centre after the
 		// 0.5 s mask fade.
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, 500f, -1f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 500f, -1f));
 		m_dialog.transform.localPosition = position;
 
-		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
+		m_mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
 		// The mask alpha goes from 0 to 0.902 over 0.5 s, and its completion starts the dialog
 		// drop.
 		iTween.ValueTo(gameObject, iTween.Hash ("from",0f, "to",0.902f, "time",0.5f, 
@@ -104,12 +104,12 @@ public class GloryUpDialog : IDialog
 
 	private void OnMaskUpdate(float v)
 	{
-		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, v);
+		m_mask.rectMesh.color = new Color(0f, 0f, 0f, v);
 	}
 
 	private void AniDialog()
 	{
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, 0f, -1f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 0f, -1f));
 		iTween.MoveTo(m_dialog, iTween.Hash("position",position, "islocal",true, "time",0.5f, 
 			"easetype",iTween.EaseType.easeOutElastic, 
 			"oncompletetarget",gameObject, "oncomplete","AniGloryBar"));

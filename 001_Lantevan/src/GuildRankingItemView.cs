@@ -97,7 +97,7 @@ public class GuildRankingItemView : UIContainerItem
 		// The background starts blank at the fixed row size; only the player's own club gets a
 		// visible background in Selected.
 		guildRankBackground.SetImageRegionToNull ();
-		guildRankBackground.rectangle.Size = new Vector2(737,61);
+		guildRankBackground.rectangle.size = new Vector2(737,61);
 		
 		guildRankTouchableObject.SetDownEvent(() => {
 			isTouching = true;
@@ -131,7 +131,7 @@ public class GuildRankingItemView : UIContainerItem
 		if(ClubController.HasClub && ClubID == ClubController.ClubInfo.UserGuildData.guildId) {
 			this.guildRankBackground.SetImageRegion(bgDisplay);
 			this.guildRankBackground.ChangeShaderTo("Lantevan2D/TransColorZGreater");
-			this.guildRankBackground.rectangle.Size = new Vector2(737,61);
+			this.guildRankBackground.rectangle.size = new Vector2(737,61);
 		}
 
 	}
@@ -142,7 +142,7 @@ public class GuildRankingItemView : UIContainerItem
 		if(ClubController.HasClub && ClubID == ClubController.ClubInfo.UserGuildData.guildId) {
 			this.guildRankBackground.SetImageRegion(bgDisplay);
 			this.guildRankBackground.ChangeShaderTo("Lantevan2D/TransColorZGreater");
-			this.guildRankBackground.rectangle.Size = new Vector2(737,61);
+			this.guildRankBackground.rectangle.size = new Vector2(737,61);
 		}
 	}
 	
@@ -242,7 +242,7 @@ public class GuildRankingItemView : UIContainerItem
 				guildRankEqual.gameObject.SetActive(false);
 				
 				guildRankRise.SetImageRegion(arrowUp);
-				guildRankChange.textMesh.Color = Color.green;
+				guildRankChange.textMesh.color = Color.green;
 				guildRankChange.text = value + "";
 			}
 			else if(value < 0)
@@ -252,7 +252,7 @@ public class GuildRankingItemView : UIContainerItem
 				
 				guildRankRise.SetImageRegion(arrowDown);
 				
-				guildRankChange.textMesh.Color = Color.red;
+				guildRankChange.textMesh.color = Color.red;
 				// A drop is shown as a positive number on the down arrow, so -5 displays as 5 in
 				// red.
 				guildRankChange.text = -value + "";

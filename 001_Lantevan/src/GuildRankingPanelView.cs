@@ -19,21 +19,21 @@ public class GuildRankingPanelView : MonoBehaviour
 	{
 		// Items removed from the list container are destroyed here, so clearing the list also
 		// frees their objects.
-		guildRankingList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		guildRankingList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		
 		// When the list starts scrolling, a touch-up goes to every row so no row keeps a press
 		// that began before the drag.
 		guildRankingList.delegateOnMoveStart += (touch) => {
-			for (int i = 0; i < guildRankingList.container.Count; i++)
+			for (int i = 0; i < guildRankingList.mContainer.itemCount; i++)
 			{
-				guildRankingList.container[i].BroadcastMessage("NotifyTouchUp", touch, SendMessageOptions.DontRequireReceiver);
+				guildRankingList.mContainer[i].BroadcastMessage("NotifyTouchUp", touch, SendMessageOptions.DontRequireReceiver);
 			}
 		};
 	}
 
 	void OnDestroy()
 	{
-		guildRankingList.container.delegateOnChildRemoved -= OnContainerItemRemoved;
+		guildRankingList.mContainer.delegateOnChildRemoved -= OnContainerItemRemoved;
 	}
 	
 	private void OnContainerItemRemoved(UIContainerItem item)
@@ -128,12 +128,12 @@ public class GuildRankingPanelView : MonoBehaviour
 		
 		itemView.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
 		
-		guildRankingList.container.AddItem(itemView);
+		guildRankingList.mContainer.AddItem(itemView);
 	}
 	
 	public void RemoveGuildRankingItems()
 	{
-		guildRankingList.container.RemoveAll();
+		guildRankingList.mContainer.RemoveAll();
 	}
 	
 	private void LayoutItemForAdd(GuildRankingItemView item)
@@ -143,6 +143,6 @@ public class GuildRankingPanelView : MonoBehaviour
 		
 		item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
 		
-		guildRankingList.container.AddItem(item);
+		guildRankingList.mContainer.AddItem(item);
 	}
 }

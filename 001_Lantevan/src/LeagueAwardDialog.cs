@@ -46,7 +46,7 @@ public class LeagueAwardDialog : IDialog
 	#region Unity lifecycle
 	private void Awake()
 	{
-		m_mask.touchableObject.SetDownEvent(()=>{return true;});
+		m_mask.touchable.SetDownEvent(()=>{return true;});
 	}
 	#endregion
 
@@ -58,7 +58,7 @@ public class LeagueAwardDialog : IDialog
 		SetRewardEvent(e.rewardCallback);
 
 		m_dialog2.transform.localScale = new Vector3(4f,4f,1f);
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, -200f, 0f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, -200f, 0f));
 		m_dialog2.transform.localPosition = position;
 		m_dialog2.SetActive(false);
 	}
@@ -147,14 +147,14 @@ public class LeagueAwardDialog : IDialog
 
 	private void SetCarInfo(string brand, string carInfo)
 	{
-		m_brand.brand = brand;
+		m_brand.brandName = brand;
 		m_carInfo.text = carInfo;
 	}
 
 	private void SetRewardEvent(System.Action callback)
 	{
 		System.Action cb = callback;
-		m_claimButton.touchableObject.SetClickEvent(()=>{
+		m_claimButton.touchable.SetClickEvent(()=>{
 			if(cb != null)
 				cb();
 			Hide();
@@ -165,22 +165,22 @@ public class LeagueAwardDialog : IDialog
 	{
 		base.gameObject.SetActive(true);
 		iTween.Stop(m_dialog1);
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, 500f, -1f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 500f, -1f));
 		m_dialog1.transform.localPosition = position;
 
-		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
+		m_mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
 		iTween.ValueTo(gameObject, iTween.Hash ("from",0f, "to",0.902f, "time",0.5f, 
 			"onupdate","OnMaskUpdate", "oncomplete","AniDialog"));
 	}
 
 	private void OnMaskUpdate(float v)
 	{
-		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, v);
+		m_mask.rectMesh.color = new Color(0f, 0f, 0f, v);
 	}
 
 	private void AniDialog()
 	{
-		Vector3 position = Camera2D.instance.FitPosition(new Vector3(0f, 0f, -1f));
+		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 0f, -1f));
 		iTween.MoveTo(m_dialog1, iTween.Hash("position",position, "islocal",true, "time",0.5f, 
 			"easetype",iTween.EaseType.easeOutElastic, 
 			"oncompletetarget",gameObject, "oncomplete","AniRollNumber"));
@@ -219,7 +219,7 @@ public class LeagueAwardDialog : IDialog
 		iTween.ScaleTo(m_dialog2, iTween.Hash("islocal",true, 
 			"scale",Vector3.one, "time",0.25f, "EaseType",iTween.EaseType.easeOutBounce));
 		// Unlike GloryUpDialog, the panel's end position goes through FitPosition.
-		Vector3 dir = Camera2D.instance.FitPosition(Vector3.zero);
+		Vector3 dir = Camera2D.Instance.FitPosition(Vector3.zero);
 		iTween.MoveTo(m_dialog2, iTween.Hash("islocal",true, 
 			"position",dir, "time",0.25f, "EaseType",iTween.EaseType.easeOutBounce));
 		

@@ -48,9 +48,9 @@ public class LoginRewardItem : MonoBehaviour
             if (value)
             {
                 GetComponent<Sprite>().ChangeShaderTo("DragRacing/GreyScale");
-                m_txtReward.textMesh.isColorGradual = true;
+                m_txtReward.textMesh.useGradient = true;
                 m_txtReward.textMesh.topColor = new Color32(220, 220, 220, 255);
-                m_txtReward.textMesh.bottomColor = new Color32(140, 140, 140, 255);
+                m_txtReward.textMesh.botColor = new Color32(140, 140, 140, 255);
                 m_txtReward.textMesh.ApplyGradient();
             }
         }
@@ -84,9 +84,9 @@ public class LoginRewardItem : MonoBehaviour
                     bottomColor = GameConstant.goldTipColor[1];
                     break;
             }
-            m_txtReward.textMesh.isColorGradual = true;
+            m_txtReward.textMesh.useGradient = true;
             m_txtReward.textMesh.topColor = topColor;
-            m_txtReward.textMesh.bottomColor = bottomColor;
+            m_txtReward.textMesh.botColor = bottomColor;
             m_txtReward.textMesh.ApplyGradient();
         }
     }

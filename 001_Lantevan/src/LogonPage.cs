@@ -11,7 +11,7 @@ public class LogonPage : MonoBehaviour
 	{
 		logonButton = transform.Find("LogonButton").GetComponent<Sprite>();
 		// The logon button click does nothing.
-		logonButton.touchableObject.SetClickEvent(() => 
+		logonButton.touchable.SetClickEvent(() => 
 		{
 		});
 		

@@ -40,11 +40,11 @@ public class MatcherResultView : EliminationTreeNode
 	{
 		bottomLine1.gameObject.SetActive(false);
 		bottomLine2.gameObject.SetActive(false);
-		this.replayButton.LocalPosition = new Vector3(0, -height * 2);
+		this.replayButton.localPosition2D = new Vector3(0, -height * 2);
 		Utils.SetLocalPosition(replayBackground, new Vector2(0, -height * 2));
-		leftLine.LocalPosition = new Vector2(-width / 2 + 12.5f, 0);
-		rightLine.LocalPosition = new Vector2(width / 2 - 12.5f, 0);
-		topLine.LocalPosition = new Vector2(0, height - 12.5f);
+		leftLine.localPosition2D = new Vector2(-width / 2 + 12.5f, 0);
+		rightLine.localPosition2D = new Vector2(width / 2 - 12.5f, 0);
+		topLine.localPosition2D = new Vector2(0, height - 12.5f);
 		leftLine.transform.localScale = new Vector3(width / 375f - 0.053333335f, 1, 1);
 		rightLine.transform.localScale = new Vector3(width / 375f - 0.053333335f, 1, 1);
 		topLine.transform.localScale = new Vector3(height * 2 / 375f + 0.013f - 0.06666667f, 1, 1);
@@ -56,14 +56,14 @@ public class MatcherResultView : EliminationTreeNode
 	/// </summary>
 	public void FirstInitialBottomPosition(float width, float height)
 	{
-		this.replayButton.LocalPosition = new Vector3(0, -height);
+		this.replayButton.localPosition2D = new Vector3(0, -height);
 		Utils.SetLocalPosition(replayBackground, new Vector2(0, -height));
-		leftLine.LocalPosition = new Vector2(-width / 2, 0);
-		rightLine.LocalPosition = new Vector2(width / 2, 0);
-		topLine.LocalPosition = new Vector2(0, height / 2 - 12.5f);
+		leftLine.localPosition2D = new Vector2(-width / 2, 0);
+		rightLine.localPosition2D = new Vector2(width / 2, 0);
+		topLine.localPosition2D = new Vector2(0, height / 2 - 12.5f);
 
-		bottomLine1.LocalPosition = new Vector2(-width, -height / 2 + 12.5f);
-		bottomLine2.LocalPosition = new Vector2(width, -height / 2 + 12.5f);
+		bottomLine1.localPosition2D = new Vector2(-width, -height / 2 + 12.5f);
+		bottomLine2.localPosition2D = new Vector2(width, -height / 2 + 12.5f);
 
 		leftLine.transform.localScale = new Vector3(width / 375f, 1, 1);
 		rightLine.transform.localScale = new Vector3(width / 375f, 1, 1);
@@ -74,10 +74,10 @@ public class MatcherResultView : EliminationTreeNode
 
 	public void InitialBottomPosition(float width, float height)
 	{
-		this.replayButton.LocalPosition = new Vector3(0, -height);
+		this.replayButton.localPosition2D = new Vector3(0, -height);
 		Utils.SetLocalPosition(replayBackground, new Vector2(0, -height));
-		leftLine.LocalPosition = new Vector2(-width / 2, 0);
-		rightLine.LocalPosition = new Vector2(width / 2, 0);
+		leftLine.localPosition2D = new Vector2(-width / 2, 0);
+		rightLine.localPosition2D = new Vector2(width / 2, 0);
 		leftLine.transform.localScale = new Vector3(width / 375f, 1, 1);
 		rightLine.transform.localScale = new Vector3(width / 375f, 1, 1);
 		// A height of 35 collapses the centre lines (1 to 0); any other height extends them (0 to
@@ -188,7 +188,7 @@ public class MatcherResultView : EliminationTreeNode
 
 	public void SetReplayButtonEvent(System.Action onClick)
 	{
-		this.replayButton.touchableObject.SetClickEvent(onClick);
+		this.replayButton.touchable.SetClickEvent(onClick);
 	}
 
 	private void OnReplayButtonFade(float value)
@@ -204,13 +204,13 @@ public class MatcherResultView : EliminationTreeNode
 
 	public void CenterLineAnimation(float value)
 	{
-		topLine.LocalPosition = new Vector2(0, 4.5f) + new Vector2(0, value * 50 / 2);
+		topLine.localPosition2D = new Vector2(0, 4.5f) + new Vector2(0, value * 50 / 2);
 		// At value 0 the line has a scale of about 0.037, and each full step adds 50/375 so the
 		// line grows by 50 units.
 		topLine.transform.localScale = new Vector3(0.03666666f, 1, 1) + new Vector3(50 * value / 375, 0, 0);
-		bottomLine1.LocalPosition = new Vector2(-25, -4.5f) + new Vector2(0, -value * 50 / 2);
+		bottomLine1.localPosition2D = new Vector2(-25, -4.5f) + new Vector2(0, -value * 50 / 2);
 		bottomLine1.transform.localScale = new Vector3(0.03666666f, 1, 1) + new Vector3(50 * value / 375, 0, 0);
-		bottomLine2.LocalPosition = new Vector2(25, -4.5f) + new Vector2(0, -value * 50 / 2);
+		bottomLine2.localPosition2D = new Vector2(25, -4.5f) + new Vector2(0, -value * 50 / 2);
 		bottomLine2.transform.localScale = new Vector3(0.03666666f, 1, 1) + new Vector3(50 * value / 375, 0, 0);
 	}
 
@@ -221,7 +221,7 @@ public class MatcherResultView : EliminationTreeNode
 	{
 		set
 		{
-			replayButton.touchableObject.isTouchable = value;
+			replayButton.touchable.IsTouchEnable = value;
 			if (value)
 			{
 				replayButton.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");

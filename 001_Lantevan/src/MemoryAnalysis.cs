@@ -13,7 +13,7 @@ public class MemoryAnalysis : BaseMonoBehaviour
     /// </summary>
     void Awake()
     {
-        touchableObject.SetDownEvent( ()=>{ return showAnalysis; } );   
+        touchable.SetDownEvent( ()=>{ return showAnalysis; } );   
     }
 
     /// <summary>

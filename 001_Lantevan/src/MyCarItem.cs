@@ -44,11 +44,11 @@ public class MyCarItem : BaseMonoBehaviour
 
     void Awake()
     {
-        touchableObject.SetDownEvent(delegate()
+        touchable.SetDownEvent(delegate()
         {
             _isDown = true;
         });
-        touchableObject.SetUpEvent(delegate()
+        touchable.SetUpEvent(delegate()
         {
             _isDown = false;
         });
@@ -62,7 +62,7 @@ public class MyCarItem : BaseMonoBehaviour
     {
         if (_isDown)
         {
-            touchableObject.NotifyUp(touch);
+            touchable.NotifyUp(touch);
         }
     }
 
@@ -72,12 +72,12 @@ public class MyCarItem : BaseMonoBehaviour
     public void Init(CarDataObject data, int level, Action action)
     {
         Color colorFilter = GameConstant.ColorCarNamePlate[data.Tier];
-        spriteCar.meshWrapper.Color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
+        spriteCar.rectMesh.color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
         carLevel.text = level.ToString();
-        carBrandLogo.BrandId = data.Brand;
+        carBrandLogo.brandName = data.Brand;
         carName.text = data.CarName;
         _carId = data.ID;
-        touchableObject.SetClickEvent(action);
+        touchable.SetClickEvent(action);
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public class MyCarItem : BaseMonoBehaviour
             {
                 case Status.Owned:
                     spriteOutDrip.SetActive(false);
-                    carName.textMesh.Color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
+                    carName.textMesh.color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
                     // Reaches every child with a ChangeShaderTo method; children without one are
                     // skipped.
                     BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -162,7 +162,7 @@ public class MyCarItem : BaseMonoBehaviour
                     break;
                 case Status.Deliver:
                     spriteOutDrip.SetActive(true);
-                    carName.textMesh.Color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
+                    carName.textMesh.color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
                     spritebackground.transform.localScale = Vector3.one;
                     spritebackground.SetImageRegion(TextureCarShadow);
                     BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -170,7 +170,7 @@ public class MyCarItem : BaseMonoBehaviour
                     break;
                 case Status.NotOwned:
                     spriteOutDrip.SetActive(false);
-                    carName.textMesh.Color = Color.gray;
+                    carName.textMesh.color = Color.gray;
                     spritebackground.transform.localScale = Vector3.one;
                     spritebackground.SetImageRegion(TextureCarShadow);
                     BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScaleZGreater", SendMessageOptions.DontRequireReceiver);
@@ -191,15 +191,15 @@ public class MyCarItem : BaseMonoBehaviour
 
     void SetAlpha(float alpha)
     {
-        sprite.meshWrapper.alpha = alpha;
+        sprite.rectMesh.alpha = alpha;
 
         carBrandLogo.GetComponent<RectMesh>().alpha = alpha;
         spriteOutDrip.GetComponent<RectMesh>().alpha = alpha;
         textDeliverRemain.textMesh.alpha = alpha;
         carName.textMesh.alpha = alpha;
-        spriteCar.meshWrapper.alpha = alpha;
+        spriteCar.rectMesh.alpha = alpha;
         carLevel.textMesh.alpha = alpha;
-        spritebackground.meshWrapper.alpha = alpha; 
+        spritebackground.rectMesh.alpha = alpha; 
 
     }
 

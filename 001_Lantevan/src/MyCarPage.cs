@@ -22,15 +22,15 @@ public class MyCarPage : MonoBehaviour
         MyCarsController.delegateOnPageFocused += OnPageFocused;
         UpdateItems();
         //使用容器删除对象,将child 从容器中移除触发的事件
-        uiList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+        uiList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
         // When the list starts to scroll, any tile press in progress is released so dragging does
         // not count as a tap.
         uiList.delegateOnMoveStart += delegate(TouchWrapper touch)
         {
             //object.BroadcastMessage 在指定对象和他的子对象上调用特别方法
-            for (int i = 0; i < uiList.container.Count; i++)
+            for (int i = 0; i < uiList.mContainer.itemCount; i++)
             {
-                uiList.container[i].BroadcastMessage("NotifyTouchUp", touch);
+                uiList.mContainer[i].BroadcastMessage("NotifyTouchUp", touch);
             }
         };
         DeliverController.delegateOnDeliverDone += OnDeliverDone;
@@ -147,7 +147,7 @@ public class MyCarPage : MonoBehaviour
     /// </summary>
     public void Clear()
     {
-        uiList.container.RemoveAll();
+        uiList.mContainer.RemoveAll();
         _items.Clear();
     }
 
@@ -155,9 +155,9 @@ public class MyCarPage : MonoBehaviour
     {
         get
         {
-            if (uiList.container.Count == 0)
+            if (uiList.mContainer.itemCount == 0)
                 return null;
-			return uiList.container[uiList.container.Count - 1];
+			return uiList.mContainer[uiList.mContainer.itemCount - 1];
         }
     }
 
@@ -187,7 +187,7 @@ public class MyCarPage : MonoBehaviour
         MyCarsThreeAssembly assembly = new GameObject("MyCarsThreeAssembly").AddComponent<MyCarsThreeAssembly>();
         assembly.transform.parent = uiList.transform;
         assembly.transform.localPosition = new Vector3(0, 0, 9);
-        uiList.container.AddItem(assembly);
+        uiList.mContainer.AddItem(assembly);
         return assembly;
     }
 }

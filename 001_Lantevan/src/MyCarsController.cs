@@ -69,7 +69,7 @@ public class MyCarsController
         setting.ContentText = StringConfig.GetString("textGoToCar");
         setting.ConfirmButtonAction = delegate()
         {
-			BoothController.Car_ID = cache.ID;
+			BoothController.PreSelectCarID = cache.ID;
 			SceneController.ToScene(SceneController.Type.Booth, null, true);
         };
         dialog.Setup(setting);

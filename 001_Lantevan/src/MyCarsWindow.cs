@@ -69,9 +69,9 @@ public class MyCarsWindow : BaseMonoBehaviour
 
 
 		//帮助按钮添加事件
-        helpButton.useCustomArea = true;
+        helpButton.touchableBoundsIsCustomed = true;
         // Touch area is a 60x60 square centred on the button, from -30 to +30 on each axis.
-        helpButton.customArea = new Rect(-30, -30, 60, 60);
+        helpButton.touchableBoundsRect = new Rect(-30, -30, 60, 60);
 		//按下
         helpButton.SetDownEvent(() => 
 		{
@@ -170,8 +170,8 @@ public class MyCarsWindow : BaseMonoBehaviour
         NativeTextSprite coloredTabText = tabSprite.transform.Find("TLabel").GetComponent<NativeTextSprite>();
         coloredTabText.transform.localPosition = new Vector3(0, 15, -1);
         coloredTabText.transform.localScale = new Vector3(1, 1, 1);
-        coloredTabText.textMesh.isColorGradual = false;
-        coloredTabText.textMesh.Color = new Color(0.5058824f, 0.8f, 0.89411765f);//激活颜色
+        coloredTabText.textMesh.useGradient = false;
+        coloredTabText.textMesh.color = new Color(0.5058824f, 0.8f, 0.89411765f);//激活颜色
 
         // Refocusing the same tab, or the first focus when the index is -1, leaves the other tabs
         // alone.
@@ -205,9 +205,9 @@ public class MyCarsWindow : BaseMonoBehaviour
         NativeTextSprite coloredTabText = tabSprite.transform.Find("TLabel").GetComponent<NativeTextSprite>();
         coloredTabText.transform.localPosition = new Vector3(0, 9, -1);
         coloredTabText.transform.localScale = new Vector3(0.6f, 0.72f, 1);
-        coloredTabText.textMesh.isColorGradual = true;
-        coloredTabText.textMesh.colorFrom = new Color(0.07058824f, 0.5137255f, 0.81960785f, 1f);
-        coloredTabText.textMesh.colorTo = new Color(0.07058824f, 0.3882353f, 0.6117647f, 1f);
+        coloredTabText.textMesh.useGradient = true;
+        coloredTabText.textMesh.topColor = new Color(0.07058824f, 0.5137255f, 0.81960785f, 1f);
+        coloredTabText.textMesh.botColor = new Color(0.07058824f, 0.3882353f, 0.6117647f, 1f);
         coloredTabText.textMesh.ApplyGradient();
     }
 

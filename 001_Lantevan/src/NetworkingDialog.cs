@@ -14,9 +14,9 @@ public class NetworkingDialog : IDialog
 
 	void Awake()
 	{
-		touch_rect.touchableObject.SetDownEvent(() => true);
-		touch_rect.meshWrapper.alpha = 0.7f;
-		needBack = false;
+		touch_rect.touchable.SetDownEvent(() => true);
+		touch_rect.rectMesh.alpha = 0.7f;
+		IsRegisterToBackController = false;
 	}
 
 	protected override void OnShow ()

@@ -6,10 +6,10 @@ public class NitroView : BaseMonoBehaviour {
 	int loopCount;
 
 	void Awake(){
-		touchableObject.SetDownEvent(()=>{
+		touchable.SetDownEvent(()=>{
 			transform.localScale = new Vector3(1.2f,1.2f,1f);
 		});
-		touchableObject.SetUpEvent(()=>{
+		touchable.SetUpEvent(()=>{
 			transform.localScale = new Vector3(1f,1f,1f);
 		});
 	}
@@ -22,20 +22,20 @@ public class NitroView : BaseMonoBehaviour {
 			return;
 		loopCount = loopTime;
 		// Touch is blocked until the drain finishes so the gauge can't be restarted mid-use.
-		touchableObject.IsTouchable = false;
+		touchable.IsTouchEnable = false;
 		iTween.ValueTo(gameObject, iTween.Hash("from", 1,"to",0,"time",time,"onupdate","OnNitroUseUpdate","oncomplete","OnNitroFinished"));
 	}
 
 	void OnNitroUseUpdate(float percent){
 		// Clips the sprite horizontally, so percent 0.5 shows the left half.
-		sprite.meshWrapper.Part = new Rect(0,0,percent,1);
+		sprite.rectMesh.uv = new Rect(0,0,percent,1);
 	}
 	void OnNitroFinished(){
 		if(loopCount == 0){
 			SetEnable(false);
 		}else if(loopCount > 0){
 			OnNitroUseUpdate(1);
-			touchableObject.IsTouchable = true;
+			touchable.IsTouchEnable = true;
 		}
 	}
 	public void SetEnable(bool value){

@@ -43,7 +43,7 @@ public class NoEnoughFuelDialog : IDialog
 
 	void Awake()
 	{
-		rect_mask.touchableObject.SetDownEvent( () => true );
+		rect_mask.touchable.SetDownEvent( () => true );
 		// The countdown view is created once per dialog, and timeCounterView relies on Awake
 		// having run.
 		GameObject GO = UnityEngine.Object.Instantiate (prefabIcon) as GameObject;
@@ -51,7 +51,7 @@ public class NoEnoughFuelDialog : IDialog
 		timeCounter.transform.parent = iconRoot.transform;
 		timeCounter.transform.localPosition = new Vector3(100, -3, -1);
 		timeCounter.transform.localScale = new Vector3(0.7f, 0.7f, 1);
-		btnClose.touchableObject.SetClickEvent(() => 
+		btnClose.touchable.SetClickEvent(() => 
 		                                       {
 			Hide();
 		});
@@ -59,7 +59,7 @@ public class NoEnoughFuelDialog : IDialog
         // reaches videoEndEvent even while hidden.
         ADController.VideoApprovedEvent += OnVideoApproved;
 		// The station graphic only displays fuel and must not react to taps.
-		stationView.touchableObject.IsEnabled = false;
+		stationView.touchable.IsTouchEnable = false;
 	}
 
     void OnDestroy()
@@ -82,7 +82,7 @@ public class NoEnoughFuelDialog : IDialog
 	{
 		// The lambda captures this local copy of the callback.
 		Action cache = e;
-		btn_fill.touchableObject.SetClickEvent(() => 
+		btn_fill.touchable.SetClickEvent(() => 
 		                                              {
 			if ( cache != null )
 				cache();
@@ -92,7 +92,7 @@ public class NoEnoughFuelDialog : IDialog
 
 	void SetWatchEvent( Action e )
 	{
-		btn_watch.touchableObject.SetClickEvent(() => 
+		btn_watch.touchable.SetClickEvent(() => 
 		                                              {
 			if ( e != null )
 				e();
@@ -110,7 +110,7 @@ public class NoEnoughFuelDialog : IDialog
 		{
 			if ( value == true )
 			{
-				btn_fill.touchableObject.IsEnabled = true;
+				btn_fill.touchable.IsTouchEnable = true;
 				btn_fill.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				goFuelText.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				Color color1 = Color.white;
@@ -119,21 +119,21 @@ public class NoEnoughFuelDialog : IDialog
 				color1 = GameConstant.GradientBlues [0];
 				color2 = GameConstant.GradientBlues [1];
 #endregion
-				sprite.textMesh.isColorGradual = true;
-				sprite.textMesh.colorTop = color1;
-				sprite.textMesh.colorBottom = color2;
+				sprite.textMesh.useGradient = true;
+				sprite.textMesh.topColor = color1;
+				sprite.textMesh.botColor = color2;
 				sprite.textMesh.ApplyGradient();
 			}
 			else
 			{
-				btn_fill.touchableObject.IsEnabled = false;
+				btn_fill.touchable.IsTouchEnable = false;
 				btn_fill.sprite.ChangeShaderTo("DragRacing/GreyScale");
 				goFuelText.sprite.ChangeShaderTo("DragRacing/GreyScale");
-				sprite.textMesh.isColorGradual = true;
+				sprite.textMesh.useGradient = true;
 				// Grey gradient for the disabled label: light grey at the top, darker grey at the
 				// bottom.
-				sprite.textMesh.colorTop = new Color(0xDC/255.0f, 0xDC/255.0f, 0xDC/255.0f);
-				sprite.textMesh.colorBottom = new Color(0x8C/255.0f, 0x8C/255.0f, 0x8C/255.0f);
+				sprite.textMesh.topColor = new Color(0xDC/255.0f, 0xDC/255.0f, 0xDC/255.0f);
+				sprite.textMesh.botColor = new Color(0x8C/255.0f, 0x8C/255.0f, 0x8C/255.0f);
 				sprite.textMesh.ApplyGradient();
 			}
 		}
@@ -145,13 +145,13 @@ public class NoEnoughFuelDialog : IDialog
 		{
             if (!value)
             {
-                btn_watch.touchableObject.IsEnabled = false;
+                btn_watch.touchable.IsTouchEnable = false;
 				btn_watch.sprite.ChangeShaderTo("DragRacing/GreyScale");
 				videoIcon.ChangeShaderTo("DragRacing/GreyScale");
 			}
 			else 
 			{
-				btn_watch.touchableObject.IsEnabled = true;
+				btn_watch.touchable.IsTouchEnable = true;
 				btn_watch.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				videoIcon.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 			}
@@ -181,9 +181,9 @@ public class NoEnoughFuelDialog : IDialog
 			break;
 		}
 		#endregion
-		coinText.textMesh.isColorGradual = true;
-		coinText.textMesh.colorTop = color1;
-		coinText.textMesh.colorBottom = color2;
+		coinText.textMesh.useGradient = true;
+		coinText.textMesh.topColor = color1;
+		coinText.textMesh.botColor = color2;
 		coinText.textMesh.ApplyGradient();
 
         // The video button is available only when ads are enabled and the player lacks unlimited
@@ -211,7 +211,7 @@ public class NoEnoughFuelDialog : IDialog
         gameObject.SetActive(true);
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
+		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( item_root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo ( gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 		// Restarted on every show because the restore time keeps advancing while the dialog is
@@ -228,7 +228,7 @@ public class NoEnoughFuelDialog : IDialog
 	}
 	void OnMaskUpdate( float val )
 	{
-		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
+		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, val );
 	}
 	
 	protected override void OnHide ()

@@ -17,9 +17,9 @@ public class NotiChallengeRequestView : BaseNotificationView
 		var point = nameText.transform.localPosition;
 		// Places the message just after the clipped name, using the name's width times its x
 		// scale, so the two read as one line.
-		msgText.transform.localPosition = new Vector3(point.x + nameText.CalculateWidth(0, nameText.text.Length) * nameText.transform.localScale.x, point.y, point.z);
+		msgText.transform.localPosition = new Vector3(point.x + nameText.CalculateWidth(0, nameText.text.Length, 0) * nameText.transform.localScale.x, point.y, point.z);
 		msgText.text = StringConfig.GetString("NoticeChallenge");
-		okButton.touchableObject.SetClickEvent(() => {
+		okButton.touchable.SetClickEvent(() => {
 			onOkAction();
 			Hide();
 		});

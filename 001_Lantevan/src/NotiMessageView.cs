@@ -26,7 +26,7 @@ public class NotiMessageView : BaseNotificationView {
         // Name and message share 450 units, so a name 120 wide leaves 330 for the message.
         messageContent.SetClipTextWithLimitWidth(content, 450 - width);
 
-        this.buttonOK.touchableObject.SetClickEvent(delegate {
+        this.buttonOK.touchable.SetClickEvent(delegate {
             // While touch is disabled a tap does nothing, so the chat is not opened and the banner
             // stays.
             if (this.isTouchDisable)

@@ -76,8 +76,8 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
 
     private void FitCameraViewportRect()
     {
-            float limitZ2 = Camera2D.instance.FitPosition(new Vector3(0, 240, 0)).y;
-            float limitZ1 = Camera2D.instance.FitPosition(new Vector3(0,-240, 0)).y;
+            float limitZ2 = Camera2D.Instance.FitPosition(new Vector3(0, 240, 0)).y;
+            float limitZ1 = Camera2D.Instance.FitPosition(new Vector3(0,-240, 0)).y;
 
             float adjust = (limitZ2 - limitZ1);
             // Shrinks viewport height so a 45-unit band of the 2D space between y=-240 and y=240

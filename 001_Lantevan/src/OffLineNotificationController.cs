@@ -32,7 +32,7 @@ public class OffLineNotificationController
             // Saving the choice also switches the ad push and GCM receiver flags, so all three
             // stay in step.
             PlayerPrefs.SetInt("OffLinePushNotification", value ? 1 : 0);
-            FTPushAd.isEnable = value;
+            FTPushAd.UserEnable = value;
             GCMReceiver.canReceivePushNotification = value;
         }
     }

@@ -13,24 +13,24 @@ public class PauseContinueCTRL : MonoBehaviour {
 		pauseTouch = pause.GetComponent<TouchableObject>();
 		continueTouch = con.GetComponent<TouchableObject>();
 		con.renderer.enabled = false;
-		continueTouch.IsTouchable = false;
+		continueTouch.IsTouchEnable = false;
 		pauseTouch.SetClickEvent(()=>{
 			// Status is saved before Pause so resuming can restore what was running, not the
 			// paused state.
 			savedStatus = RacingObserver.Instance.status;
 			RacingObserver.Instance.Pause();
 		    pause.renderer.enabled = false;
-			pauseTouch.IsTouchable = false;
+			pauseTouch.IsTouchEnable = false;
 			con.renderer.enabled = true;
-			continueTouch.IsTouchable = true;
+			continueTouch.IsTouchEnable = true;
 		});
 		continueTouch.SetClickEvent(()=>{
 			// Resuming writes the saved status back directly instead of calling a resume method.
 			RacingObserver.Instance.status = savedStatus;
 			con.renderer.enabled = false;
-			continueTouch.IsTouchable = false;
+			continueTouch.IsTouchEnable = false;
 			pause.renderer.enabled = true;
-			pauseTouch.IsTouchable = true;
+			pauseTouch.IsTouchEnable = true;
 		});
 	}
 	

@@ -26,8 +26,8 @@ public class PickingCarItemView : UIContainerItem
 
 	private void Awake()
 	{
-		touchableObject.SetDownEvent(() => { isTouchDown = true; });
-		touchableObject.SetUpEvent(() => { isTouchDown = false; });
+		touchable.SetDownEvent(() => { isTouchDown = true; });
+		touchable.SetUpEvent(() => { isTouchDown = false; });
 	}
 
 	/// <summary>
@@ -37,7 +37,7 @@ public class PickingCarItemView : UIContainerItem
 	public void NotifyTouchUp(TouchWrapper touch)
 	{
 		if (isTouchDown) {
-			touchableObject.NotifyUp(touch);
+			touchable.NotifyUp(touch);
 		}
 	}
 
@@ -62,8 +62,8 @@ public class PickingCarItemView : UIContainerItem
 		set {
 			// The value is 1-based: 1 reads the first colour entry, and 0 would index -1 and
 			// throw.
-			Color color = GameConstant.hsc[value - 1];
-			hfv.meshWrapper.Color = new Color(color.r, color.g, color.b);
+			Color color = GameConstant.TIER_COLOR[value - 1];
+			hfv.rectMesh.color = new Color(color.r, color.g, color.b);
 		}
 	}
 
@@ -95,7 +95,7 @@ public class PickingCarItemView : UIContainerItem
 		sprite.SetImageRegion(ࠇ);
 	}
 
-	public override Vector2 jph {
+	public override Vector2 vectorSize {
 		get {
 			return new Vector2(185f, 144f);
 		}

@@ -32,7 +32,7 @@ public class PickingCarPanelView : MonoBehaviour
         // When the list starts moving, every item is sent a touch-up so a press that turned into a
         // drag is released.
         hgb.GetComponent<UILandscapeListDefalutController>().delegateOnMoveStart += delegate (TouchWrapper touch) {
-            for (int i = 0; i < hgb.container.Count; i++) {
+            for (int i = 0; i < hgb.container.itemCount; i++) {
                 hgb.container[i].BroadcastMessage("NotifyTouchUp", touch);
             }
         };
@@ -49,7 +49,7 @@ public class PickingCarPanelView : MonoBehaviour
             // Copied so each click closure keeps its own index, not the shared loop variable.
             int index = i;
             PickingCarItemView item = CreatePickingCarItem(settings[i]);
-            item.touchableObject.SetClickEvent(delegate {
+            item.touchable.SetClickEvent(delegate() {
                 Select(index);
             });
             item.transform.parent = hgb.transform;
@@ -58,7 +58,7 @@ public class PickingCarPanelView : MonoBehaviour
             itemViews.Add(item);
             // Preselects the car whose id matches the controller's current car; if none matches,
             // nothing is highlighted.
-            if (settings[i].hgd == WorldMapController.ࡇ)
+            if (settings[i].hgd == WorldMapController.selectedCarIndex)
             {
                 selectedItem = item;
                 item.MakeSelected();
@@ -75,7 +75,7 @@ public class PickingCarPanelView : MonoBehaviour
         component.jpf = setting.hge;
         component.ࡗ = setting.hgf;
         component.ࠑ = setting.hgg;
-        component.jpg.ࡋ = setting.hgh;
+        component.jpg.brandName = setting.hgh;
         return component;
     }
 

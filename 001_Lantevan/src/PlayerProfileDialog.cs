@@ -114,7 +114,7 @@ public class PlayerProfileDialog : IDialog
 
 	private void Awake()
 	{
-		isModal = false;
+		IsRegisterToBackController = false;
 		// Awake builds every child view once; the setters below assume these exist, so none may
 		// run before Awake.
 		winRatioVie = CreateAttribute(recordTitleIconTextureRegion[0], string.Empty);
@@ -162,21 +162,21 @@ public class PlayerProfileDialog : IDialog
 		winRatio = CreateRecorder(StringConfig.GetString("WinRatio"));
 		totalRaceRan = CreateRecorder(StringConfig.GetString("TotalRacesRan"));
 		championWin = CreateRecorder(StringConfig.GetString("ChampionWin"));
-		((BaseMonoBehaviour)bgMask).touchableObject.SetDownEvent(() => true);
-		helpButton.useCustomArea = true;
-		helpButton._area = new Rect(-18f, -18f, 36f, 36f);
+		((BaseMonoBehaviour)bgMask).touchable.SetDownEvent(() => true);
+		helpButton.touchableBoundsIsCustomed = true;
+		helpButton.touchableBoundsRect = new Rect(-18f, -18f, 36f, 36f);
 		// A press stops any running bounce before shrinking, so a new elastic scale-up always
 		// starts from 0.3.
-		helpButton.SetDownEvent(delegate
+		helpButton.SetDownEvent(delegate()
 		{
 			iTween.Stop(helpButton.gameObject);
 			((BaseMonoBehaviour)helpButton).transform.localScale = new Vector3(0.3f, 0.3f, 1f);
 		});
-		helpButton.SetUpEvent(delegate
+		helpButton.SetUpEvent(delegate()
 		{
 			iTween.ScaleTo(helpButton.gameObject, iTween.Hash("scale", new Vector3(0.6f, 0.6f, 1f), "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
 		});
-		helpButton.SetClickEvent(delegate
+		helpButton.SetClickEvent(delegate()
 		{
 			HelpCenter.LoadProfile();
 		});
@@ -192,15 +192,15 @@ public class PlayerProfileDialog : IDialog
 		flagView.transform.parent = base.transform;
 		flagView.transform.localScale = new Vector3(0.85f, 0.85f, 1f);
 		flagView.transform.localPosition = new Vector3(-310f, -60f, -2f);
-		vipHelpButton.SetDownEvent(delegate
+		vipHelpButton.SetDownEvent(delegate()
 		{
 			((BaseMonoBehaviour)vipHelpButton).transform.localScale = new Vector3(1.1f, 1.1f, 1f);
 		});
-		vipHelpButton.SetUpEvent(delegate
+		vipHelpButton.SetUpEvent(delegate()
 		{
 			((BaseMonoBehaviour)vipHelpButton).transform.localScale = Vector3.one;
 		});
-		vipHelpButton.SetClickEvent(delegate
+		vipHelpButton.SetClickEvent(delegate()
 		{
 			HelpCenter.LoadVIP();
 		});
@@ -223,7 +223,7 @@ public class PlayerProfileDialog : IDialog
 
 	public void SetGloryInfo(int gloryIndex, int cash)
 	{
-		gloryItem.gloryIndex = gloryIndex;
+		gloryItem.gloryID = gloryIndex;
 		gloryItemName.text = cash.ToString();
 	}
 
@@ -301,13 +301,13 @@ public class PlayerProfileDialog : IDialog
 		component.transform.localPosition = new Vector3(0f, 0f, 9f);
 		// Each recorder is also registered with the list container, which is what lays it out and
 		// scrolls it; parenting alone is not enough.
-		listController.container.AddItem(component);
+		listController.mContainer.AddItem(component);
 		return component;
 	}
 
 	public void SetCloseEvent(Action closeEvent)
 	{
-		closeBut.touchableObject.SetClickEvent(closeEvent);
+		closeBut.touchable.SetClickEvent(closeEvent);
 	}
 
 	public bool visitButtonEnabled
@@ -324,24 +324,24 @@ public class PlayerProfileDialog : IDialog
 		// lower (-31.5 against -16), with the scroll bar stretched to match.
 		set
 		{
-			avatar.touchEnabled = value;
+			avatar.IsTouchEnable = value;
 			shotSprite.gameObject.SetActive(value);
 			if (value)
 			{
-				listController.container.rectangle.Size = new Vector2(250f, 230f);
+				listController.mContainer.rectangle.size = new Vector2(250f, 230f);
 				listController.transform.localPosition = new Vector3(259f, -31.5f, -10f);
 				scrollBarView.transform.localScale = new Vector3(1f, 0.7f, 1f);
 				scrollBarView.transform.localPosition = new Vector3(380f, -31.5f, -1f);
 			}
 			else
 			{
-				listController.container.rectangle.Size = new Vector2(250f, 200f);
+				listController.mContainer.rectangle.size = new Vector2(250f, 200f);
 				listController.transform.localPosition = new Vector3(259f, -16f, -10f);
 				scrollBarView.transform.localScale = new Vector3(1f, 0.6f, 1f);
 				scrollBarView.transform.localPosition = new Vector3(380f, -16f, -1f);
 			}
 			// Relayout comes before the scroll bar reset so the bar measures the new list size.
-			listController.list.Layout();
+			listController.mUIPortraitList.Layout();
 			scrollBarView.Reset();
 		}
 	}
@@ -590,18 +590,18 @@ public class PlayerProfileDialog : IDialog
 		// Pops in from scale 0 while the mask fades from alpha 0 to 0.7, both over 0.2 s. iTween
 		// calls OnShowDone and OnMaskUpdate by name, so renaming either breaks the animation
 		// hooks.
-		Vector3 vector = Camera2D.instance.FitPosition(new Vector3(0f, -30f, 0f));
+		Vector3 vector = Camera2D.Instance.FitPosition(new Vector3(0f, -30f, 0f));
 		Utils.SetLocalPosition(base.gameObject, new Vector2(0f, -30f));
 		iTween.Stop(base.gameObject);
 		base.transform.localScale = new Vector3(0f, 0f, 1f);
-		bgMask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
+		bgMask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
 		iTween.ScaleTo(base.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo, "oncomplete", "OnShowDone"));
 		iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 
 	private void OnMaskUpdate(float value)
 	{
-		bgMask.meshWrapper.Color = new Color(0f, 0f, 0f, value);
+		bgMask.rectMesh.color = new Color(0f, 0f, 0f, value);
 	}
 
 	protected override void OnHide()
@@ -614,14 +614,14 @@ public class PlayerProfileDialog : IDialog
 
 	public void SetVisitEvent(Action evt)
 	{
-		visitButton.touchableObject.SetClickEvent(evt);
+		visitButton.touchable.SetClickEvent(evt);
 	}
 
 	private void OnShowDone()
 	{
 		// Runs only once the scale reaches 1, so touch clip bounds are taken at the final size
 		// rather than mid-animation.
-		listController.container.UpdateChildrensTouchClipBounds();
+		listController.mContainer.UpdateChildrensTouchClipBounds();
 		GarageController.AniDoneForTutorial(1);
 	}
 

@@ -14,12 +14,12 @@ public class PreformanceSpeedLineEmitter : MonoBehaviour {
 		pool = new Pool<GameObject>(CreateSpeedLine);
 		// Lines taken from the pool start at x=150 with a random height in -20..19 (integer Range
 		// excludes 20).
-		pool.WhenBusy = a=>{
+		pool.BusyCallback = a=>{
 			a.gameObject.SetActive(true);
 			a.transform.localPosition = new Vector3(150,UnityEngine.Random.Range(-20,20),0);
 			iTween.Stop(a);
 		};
-		pool.WhenFree = a=>{
+		pool.FreeCallback = a=>{
 			a.SetActive(false);
 			a.transform.localPosition = new Vector3(150,a.transform.localPosition.y,0);
 		}; 
@@ -65,7 +65,7 @@ public class PreformanceSpeedLineEmitter : MonoBehaviour {
 			activeCount++;
 			lastEmitTime = Time.time;
 			GameObject speedline = pool.GetFreeElement();
-			speedline.GetComponent<RectMesh>().Color = c;
+			speedline.GetComponent<RectMesh>().color = c;
             speedline.transform.localScale = new Vector3(1, 1, 1);
 			AniSpeedLine(speedline);
 			yield return new WaitForSeconds(0.08f);

@@ -40,7 +40,7 @@ public class PriceDialog : IDialog
 	
 	void Awake()
 	{
-		mask_rect.touchableObject.SetDownEvent(() => true);
+		mask_rect.touchable.SetDownEvent(() => true);
 		btn_ok.textView.text = StringConfig.GetString("LabelOK");
 		btn_no.textView.text = StringConfig.GetString("LabelNoThanks");
 		// Requires a child named "Title" under costRoot; Find returns null otherwise and this line
@@ -51,7 +51,7 @@ public class PriceDialog : IDialog
 	public void SetOkEvent( Action e )
 	{
 		Action cache = e;
-		btn_ok.touchableObject.SetClickEvent(() => 
+		btn_ok.touchable.SetClickEvent(() => 
 		                                     {
 			if ( cache != null )
 				cache();
@@ -61,7 +61,7 @@ public class PriceDialog : IDialog
 	
 	public void SetNoEvent( Action e )
 	{
-		btn_no.touchableObject.SetClickEvent(() => 
+		btn_no.touchable.SetClickEvent(() => 
 		                                     {
 			if ( e != null )
 				e();
@@ -169,14 +169,14 @@ public class PriceDialog : IDialog
 		gameObject.SetActive( true );
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
+		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( item_root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo ( gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 
 	void OnMaskUpdate( float val )
 	{
-		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
+		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, val );
 	}
 
 	protected override void OnHide ()

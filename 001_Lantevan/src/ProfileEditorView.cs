@@ -35,7 +35,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         GenerateAvatarList();
         // Players below VIP level 1 must confirm a gold charge of EconomyData.cost_headIcon before
         // picking an image; VIP players upload with a charge of 0.
-        _avatarPicker.touchableObject.SetClickEvent(() =>
+        _avatarPicker.touchable.SetClickEvent(() =>
         {
             if (UserProfile.vipLevel < 1)
             {
@@ -52,7 +52,7 @@ public class ProfileEditorView : BaseMonoBehaviour
 
         picker.delegateOnMoveing += OnListMovingUpdate;
 
-        buttonSave.touchableObject.SetClickEvent(() =>
+        buttonSave.touchable.SetClickEvent(() =>
             {
                 Save();
             });
@@ -176,13 +176,13 @@ public class ProfileEditorView : BaseMonoBehaviour
         }
         //calcuate suffix
         float maxMeshWidth = 175f;
-        float meshScale = nameInput._text.transform.localScale.x;
+        float meshScale = nameInput.mDisplayText.transform.localScale.x;
         // The mesh must hold the full text before CalculateWidth can measure ranges of it.
-        nameInput._text.text = text;
+        nameInput.mDisplayText.text = text;
         int start = 0;
         // Drops one leading character at a time until the tail fits; an empty tail measures zero,
         // so the loop ends.
-        while (nameInput._text.CalculateWidth(start, text.Length - start, 0) * meshScale > maxMeshWidth)
+        while (nameInput.mDisplayText.CalculateWidth(start, text.Length - start, 0) * meshScale > maxMeshWidth)
         {
             start++;
         }
@@ -198,7 +198,7 @@ public class ProfileEditorView : BaseMonoBehaviour
     /// </summary>
     private void OnListMovingUpdate()
     {
-        for (int i = 0; i < picker.container.Count; ++i)
+        for (int i = 0; i < picker.container.itemCount; ++i)
         {
             UIContainerItem item = picker.container[i];
             float absPosX = Mathf.Abs(item.transform.localPosition.x);
@@ -231,7 +231,7 @@ public class ProfileEditorView : BaseMonoBehaviour
     {
         // An empty nickname blocks saving; the warning text comes from the "textPlayerName"
         // string.
-        if (string.IsNullOrEmpty(this.nameInput.text))
+        if (string.IsNullOrEmpty(this.nameInput.mText))
         {
             WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
             WarningDialogSetting setting = new WarningDialogSetting();
@@ -249,10 +249,10 @@ public class ProfileEditorView : BaseMonoBehaviour
                 delegate { });
         }
 
-        if (this.nameInput.text != UserProfile.nickname)
+        if (this.nameInput.mText != UserProfile.nickname)
         {
-            UserProfile.nickname = this.nameInput.text;
-            DRNetwork.RequestUpdatePlayerName(this.nameInput.text,
+            UserProfile.nickname = this.nameInput.mText;
+            DRNetwork.RequestUpdatePlayerName(this.nameInput.mText,
                 delegate { });
         }
         GaragePageController.Back();
@@ -311,7 +311,7 @@ public class ProfileEditorView : BaseMonoBehaviour
 
     private int FindItemIndexFromAvatarID(int avatarID)
     {
-        for (int i = 0; i < picker.container.Count; ++i)
+        for (int i = 0; i < picker.container.itemCount; ++i)
         {
             if (picker.container[i].GetComponent<AvatarPickerItemView>().avatarID == avatarID)
             {
@@ -334,14 +334,14 @@ public class ProfileEditorView : BaseMonoBehaviour
             if (value)
             {
                 _avatarPicker.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                _avatarPicker.touchableObject.canDrag = true;
-                _imageText.textMesh.Color = Color.white;
+                _avatarPicker.touchable.IsTouchEnable = true;
+                _imageText.textMesh.color = Color.white;
             }
             else
             {
                 _avatarPicker.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                _avatarPicker.touchableObject.canDrag = false;
-                _imageText.textMesh.Color = Color.grey;
+                _avatarPicker.touchable.IsTouchEnable = false;
+                _imageText.textMesh.color = Color.grey;
             }
         }
     }
@@ -350,7 +350,7 @@ public class ProfileEditorView : BaseMonoBehaviour
     {
         // Reset from the profile each time, so unsaved edits from an earlier visit are dropped.
         _iconID = UserProfile.avatarID;
-        this.nameInput.text = UserProfile.nickname;
+        this.nameInput.mText = UserProfile.nickname;
         gameObject.SetActive(true);
         // Starts above the screen at y=854 and slides to y=-20 in 0.5 s.
         transform.localPosition = new Vector3(0, 854, -2f);

@@ -43,27 +43,27 @@ public class PushDialog : IDialog
 	void Awake()
 	{
 		// Swallowing touch-downs on the backdrop keeps taps from reaching the screen below.
-		m_clickBack.touchableObject.SetDownEvent(
+		m_clickBack.touchable.SetDownEvent(
 			() =>
 			{
 				return true;
 			}
 			);
 
-		m_closeButton.touchableObject.SetClickEvent(
+		m_closeButton.touchable.SetClickEvent(
 			() =>
 			{
 				DialogManager.UnloadDialog<PushDialog>();
 			}
 		);
 
-		m_uiLandscapeListPagingController.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		m_uiLandscapeListPagingController.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		// When a drag starts, every item is told to release its press, so a swipe never ends as a
 		// click.
 		m_uiLandscapeListPagingController.delegateOnMoveStart +=
 		(TouchWrapper touch) => {
-			for(int i = 0;i < m_uiLandscapeListPagingController.container.Count;++i){
-				m_uiLandscapeListPagingController.container[i].BroadcastMessage("NotifyTouchUp",touch,SendMessageOptions.DontRequireReceiver);
+			for(int i = 0;i < m_uiLandscapeListPagingController.mContainer.itemCount;++i){
+				m_uiLandscapeListPagingController.mContainer[i].BroadcastMessage("NotifyTouchUp",touch,SendMessageOptions.DontRequireReceiver);
 			}
 		};
 
@@ -72,34 +72,34 @@ public class PushDialog : IDialog
 		m_uiLandscapeListPagingController.delegateOnFocused +=
 		(int index) => {
 			FocusPoint();
-			m_leftArrowTouchableObject.enable = true;
-			m_rightArrowTouchableObject.enable = true;
+			m_leftArrowTouchableObject.IsTouchEnable = true;
+			m_rightArrowTouchableObject.IsTouchEnable = true;
 		};
 
 		HideArrow(m_leftArrowSprite);
 		HideArrow(m_rightArrowSprite);
 		// Direct swiping starts off and is turned off again on every rebound, so paging goes only
 		// through the arrows.
-		m_uiLandscapeListPagingController.touchableObject.enable = false;
+		m_uiLandscapeListPagingController.touchable.IsTouchEnable = false;
 		m_leftArrowTouchableObject.SetClickEvent(
 			() => {
 				// SetClickPaging(true) is passed by the left arrow and false by the right one.
 				m_uiLandscapeListPagingController.SetClickPaging(true);
-				m_leftArrowTouchableObject.enable = false;
+				m_leftArrowTouchableObject.IsTouchEnable = false;
 			}
 			);
 
 		m_rightArrowTouchableObject.SetClickEvent(
 			() => {
 				m_uiLandscapeListPagingController.SetClickPaging(false);
-				m_rightArrowTouchableObject.enable = false;
+				m_rightArrowTouchableObject.IsTouchEnable = false;
 			}
 			);
 
 
 		m_uiLandscapeListPagingController.delegateOnReboundUpdate += 
 		() => {
-			m_uiLandscapeListPagingController.touchableObject.enable = false;
+			m_uiLandscapeListPagingController.touchable.IsTouchEnable = false;
 		};
 	}
 
@@ -107,7 +107,7 @@ public class PushDialog : IDialog
 	{
 		get
 		{
-			return m_uiLandscapeListPagingController.focusIndex;
+			return m_uiLandscapeListPagingController.closeIndex;
 		}
 	}
 
@@ -115,7 +115,7 @@ public class PushDialog : IDialog
 	{
 		get
 		{
-			return m_uiLandscapeListPagingController.container.Count;
+			return m_uiLandscapeListPagingController.mContainer.itemCount;
 		}
 	}
 
@@ -166,13 +166,13 @@ public class PushDialog : IDialog
 
 	public void FocusPoint()
 	{
-		int focusIndex = m_uiLandscapeListPagingController.focusIndex;
+		int focusIndex = m_uiLandscapeListPagingController.closeIndex;
 		for(int i=0;i < m_pagePoints.Count;++i)
 		{
 			m_pagePoints[i].focus = focusIndex == i;
 		}
 		// An empty carousel shows no arrows whatever the focus index is.
-		if(m_uiLandscapeListPagingController.container.Count > 0)
+		if(m_uiLandscapeListPagingController.mContainer.itemCount > 0)
 		{
 			if(focusIndex != 0)
 			{
@@ -184,7 +184,7 @@ public class PushDialog : IDialog
 			}
 			
 			// The right arrow shows on every page except the last one.
-			if(focusIndex != m_uiLandscapeListPagingController.container.Count - 1)
+			if(focusIndex != m_uiLandscapeListPagingController.mContainer.itemCount - 1)
 			{
 				ShowArrow(m_rightArrowSprite,false);
 			}
@@ -203,7 +203,7 @@ public class PushDialog : IDialog
 	public void RemoveAll()
 	{
 		m_items.Clear();
-		m_uiLandscapeListPagingController.container.RemoveAll();
+		m_uiLandscapeListPagingController.mContainer.RemoveAll();
 
 		// Each dot's GameObject is destroyed as well as dropped from the list, so no orphan dots
 		// stay in the layout.
@@ -221,7 +221,7 @@ public class PushDialog : IDialog
 	public void RemoveItem(UIContainerItem item)
 	{
 		m_items.Remove(item);
-		m_uiLandscapeListPagingController.container.RemoveItem(item);
+		m_uiLandscapeListPagingController.mContainer.RemoveItem(item);
 		// Dots are all alike, so the first one is removed whatever item went; the rest are laid
 		// out again for the new count.
 		if(m_pagePoints.Count > 0)
@@ -258,7 +258,7 @@ public class PushDialog : IDialog
 		// Every item sits at the origin with z 9; the container does the paging placement.
 		item.transform.localPosition = new Vector3(0,0,9.0f);
 
-		m_uiLandscapeListPagingController.container.AddItem(item);
+		m_uiLandscapeListPagingController.mContainer.AddItem(item);
 	}
 
 	protected override void OnShow()
@@ -268,18 +268,18 @@ public class PushDialog : IDialog
 		iTween.Stop(m_pagePointLayout);
 		
 		m_pagePointLayout.transform.localScale = new Vector3(0,0,1);
-		m_clickBack.meshWrapper.Color = new Color(0,0,0,0);
+		m_clickBack.rectMesh.color = new Color(0,0,0,0);
 		
 		iTween.ScaleTo(m_pagePointLayout,iTween.Hash("scale",new Vector3(1,1,1),"time",0.2f,"easetype",iTween.EaseType.easeOutExpo));
 		// When the backdrop fade ends, OnShowComplete refreshes touch clip bounds, once the layout
 		// has finished scaling.
 		iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",0.7f,"time",0.2f,"onupdate","OnMaskUpdate", "oncomplete","OnShowComplete"));
 
-		for(int i = 0;i < m_uiLandscapeListPagingController.container.Count;++i)
+		for(int i = 0;i < m_uiLandscapeListPagingController.mContainer.itemCount;++i)
 		{
 			// Each Show restarts item timers through a message that items without a receiver can
 			// ignore.
-			m_uiLandscapeListPagingController.container[i].BroadcastMessage("ReStartTimeCount",SendMessageOptions.DontRequireReceiver);
+			m_uiLandscapeListPagingController.mContainer[i].BroadcastMessage("ReStartTimeCount",SendMessageOptions.DontRequireReceiver);
 		}
 
 		FocusPoint();
@@ -288,12 +288,12 @@ public class PushDialog : IDialog
 
 	void OnMaskUpdate(float value)
 	{
-		m_clickBack.meshWrapper.Color = new Color(0,0,0,value);
+		m_clickBack.rectMesh.color = new Color(0,0,0,value);
 	}
 
 	void OnShowComplete()
 	{
-		m_uiLandscapeListPagingController.container.UpdateChildrensTouchClipBounds();
+		m_uiLandscapeListPagingController.mContainer.UpdateChildrensTouchClipBounds();
 	}
 	
 	protected override void OnHide()
@@ -330,14 +330,14 @@ public class PushDialog : IDialog
 	{
 		Vector3 newLocalPosition = Vector3.Lerp(new Vector3(-365f, 0f, -11f), new Vector3(-400f,0f,-11f), value);
 		m_leftArrowSprite.transform.localPosition = newLocalPosition;
-		m_leftArrowSprite.meshWrapper.alpha = value;
+		m_leftArrowSprite.rectMesh.alpha = value;
 	}
 	
 	void OnArrowRightUpdate(float value)
 	{
 		Vector3 newLocalPosition = Vector3.Lerp(new Vector3(365f, 0f, -11f), new Vector3(400f,0f,-11f), value);
 		m_rightArrowSprite.transform.localPosition = newLocalPosition;
-		m_rightArrowSprite.meshWrapper.alpha = value;
+		m_rightArrowSprite.rectMesh.alpha = value;
 	}
 	
 	void HideArrow(Sprite arrowSprite)

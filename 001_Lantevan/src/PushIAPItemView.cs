@@ -54,7 +54,7 @@ public class PushIAPItemView : UIContainerItem
         // Scaled to 1.25 so the countdown fits this layout; the gift page keeps scale 1.
         _saleTimeCountView.transform.localScale = new Vector3(1.25f, 1.25f, 1f);
 
-        _cancelButton.touchableObject.SetClickEvent(delegate
+        _cancelButton.touchable.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });
@@ -130,13 +130,13 @@ public class PushIAPItemView : UIContainerItem
                     break;
             }
 
-            _goldAmount.textMesh.isColorGradual = true;
-            _goldAmount.textMesh.vertexColor = _normalColor;
+            _goldAmount.textMesh.useGradient = true;
+            _goldAmount.textMesh.color = _normalColor;
             _goldAmount.textMesh.strokeColor = _strokeColor;
             _goldAmount.textMesh.ApplyGradient();
 
-            _receiveAmount.textMesh.isColorGradual = true;
-            _receiveAmount.textMesh.vertexColor = _normalColor;
+            _receiveAmount.textMesh.useGradient = true;
+            _receiveAmount.textMesh.color = _normalColor;
             _receiveAmount.textMesh.strokeColor = _strokeColor;
             _receiveAmount.textMesh.ApplyGradient();
         }
@@ -172,7 +172,7 @@ public class PushIAPItemView : UIContainerItem
     public void SetBuyEvent(Action action)
     {
         Action _action = action;
-        _buyButton.touchableObject.SetClickEvent(delegate
+        _buyButton.touchable.SetClickEvent(delegate()
         {
             if (_action != null)
             {

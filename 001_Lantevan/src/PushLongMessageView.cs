@@ -16,7 +16,7 @@ public class PushLongMessageView : UIContainerItem
     void Awake()
     {
         _dialogTile.SetTitle("titleInfo");
-        _cancelButton.touchableObject.SetClickEvent(delegate
+        _cancelButton.touchable.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });
@@ -28,7 +28,7 @@ public class PushLongMessageView : UIContainerItem
             // The list has to be laid out again after the text changes, so its scroll extent
             // matches the new text height.
             _description.SetRichTextWidthLimitWidth(value, 480.0f);
-            descriptionList.list.Layout();
+            descriptionList.mUIPortraitList.Layout();
         }
     }
 

@@ -7,7 +7,7 @@ public class PushWebView : UIContainerItem
 
     void Awake()
     {
-        btnCancel.touchableObject.SetClickEvent(delegate
+        btnCancel.touchable.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });

@@ -13,7 +13,7 @@ public class RacingInfoAwardView : MonoBehaviour
 	 [SerializeField]
 	private NativeTextSprite[] ࡽ;
 
-	public AwardType ࡁ {
+	public AwardType AType {
 		set {
 			TextureRegion icon = null;
 			Color topColor = Color.white;
@@ -21,28 +21,28 @@ public class RacingInfoAwardView : MonoBehaviour
 			// An award type not listed here leaves the icon null and the text white.
 			switch (value) {
 			case AwardType.Dollor:
-				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.ࢉ);
-				topColor = GameConstant.hse[0];
-				bottomColor = GameConstant.hse[1];
+				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_dollor);
+				topColor = GameConstant.DOLLOR_COLOR[0];
+				bottomColor = GameConstant.DOLLOR_COLOR[1];
 				break;
 			case AwardType.Gold:
-				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.cep);
-				topColor = GameConstant.hsf[0];
-				bottomColor = GameConstant.hsf[1];
+				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_gold);
+				topColor = GameConstant.GOLD_COLOR[0];
+				bottomColor = GameConstant.GOLD_COLOR[1];
 				break;
 			case AwardType.Glory:
-				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.ceg);
-				topColor = GameConstant.hsg[0];
-				bottomColor = GameConstant.hsg[1];
+				icon = CommonAssetManager.LoadImage(R.UICommons_Regions.glory0);
+				topColor = GameConstant.GLORY_COLOR[0];
+				bottomColor = GameConstant.GLORY_COLOR[1];
 				break;
 			}
 			for (int i = 0; i < hgj.Length; i++) {
 				hgj[i].SetImageRegion(icon);
 			}
 			for (int j = 0; j < ࡽ.Length; j++) {
-				ࡽ[j].textMesh.isColorGradual = true;
-				ࡽ[j].textMesh.ࢲ = topColor;
-				ࡽ[j].textMesh.ࢊ = bottomColor;
+				ࡽ[j].textMesh.useGradient = true;
+				ࡽ[j].textMesh.topColor = topColor;
+				ࡽ[j].textMesh.botColor = bottomColor;
 				ࡽ[j].textMesh.ApplyGradient();
 			}
 		}

@@ -47,24 +47,24 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         WorldMapController.delegateOnTierSelected += SelectT;
         hgn.delegateOnItemSelected += OnCarSelected;
         InitTabBar();
-        hgm.touchableObject.SetClickEvent(delegate {
-            // The start button races at once when the current tier's jrn flag is set, otherwise it
+        hgm.touchable.SetClickEvent(delegate {
+            // The start button races at once when the current tier's hasElimination flag is set, otherwise it
             // opens car picking first.
-            if (WorldMapController.jqf.jrs.jrn) {
+            if (WorldMapController.CurrentRS.currentTier.hasElimination) {
                 WorldMapController.ToRace();
             } else {
                 ToCarListPanel();
             }
         });
-        ࣉ.touchableObject.SetClickEvent(delegate {
+        ࣉ.touchable.SetClickEvent(delegate {
             WorldMapController.ToRace();
         });
-        hgs.touchableObject.SetDownEvent(delegate {
+        hgs.touchable.SetDownEvent(delegate() {
             return true;
         });
-        ࠨ.touchableObject.SetClickEvent(delegate {
+        ࠨ.touchable.SetClickEvent(delegate {
             // The shop opens on a random car from the collection the current tier names.
-            BoothController.ࡪ = GameConfig.ࡔ.ࢅ.RandomInT((CarDataCollection.Collection)WorldMapController.jqf.jrt).ࠎ;
+            BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT((CarDataCollection.Collection)WorldMapController.CurrentRS.NeedCarTierLevel).carId;
             SceneController.ToScene(SceneController.Type.Booth, null, true);
         });
     }
@@ -75,7 +75,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     private void Start()
     {
         ToRacingInfoPanel();
-        Vector3 startPosition = Camera2D.instance.FitPosition(new Vector3(0f, -450f, -1f));
+        Vector3 startPosition = Camera2D.Instance.FitPosition(new Vector3(0f, -450f, -1f));
         transform.localPosition = startPosition;
         gameObject.SetActive(false);
         EnableSelection();
@@ -108,26 +108,26 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         // Six tiers, matching the six tabs from InitTabBar.
         for (int i = 0; i < 6; i++) {
             LeagueTierSetting tier = league.GetTierSetting(i);
-            // Checks run in priority order: Exit, then ToAward, then the jrp flag, then Unknown.
+            // Checks run in priority order: Exit, then ToAward, then the isHurry flag, then Unknown.
             // Any other race status leaves the tab's previous status.
-            if (tier.jrn) {
-                if (tier.jrh == RaceStatus.Exit) {
+            if (tier.hasElimination) {
+                if (tier.raceStatus == RaceStatus.Exit) {
                     tabs[i].ࠋ = RacingInfoTabView.Status.Exit;
-                } else if (tier.jrh == RaceStatus.ToAward) {
+                } else if (tier.raceStatus == RaceStatus.ToAward) {
                     tabs[i].ࠋ = RacingInfoTabView.Status.Award;
-                } else if (tier.jrp) {
+                } else if (tier.isHurry) {
                     tabs[i].ࠋ = RacingInfoTabView.Status.Hurry;
-                } else if (tier.jrh == RaceStatus.Waiting) {
-                    tabs[i].ࠋ = (WorldSetting.HasEventHappenForLeagueTier(tier.jrm) ? RacingInfoTabView.Status.RacingAndEventHappen : RacingInfoTabView.Status.Racing);
+                } else if (tier.raceStatus == RaceStatus.Waiting) {
+                    tabs[i].ࠋ = (WorldSetting.HasEventHappenForLeagueTier(tier.raceUUID) ? RacingInfoTabView.Status.RacingAndEventHappen : RacingInfoTabView.Status.Racing);
                 }
             } else {
                 tabs[i].ࠋ = RacingInfoTabView.Status.BeforeRacing;
             }
         }
-        SelectT(league.jrs);
-        bool showFirstDetail = !league.ࡅ;
-        bool showSecondDetail = !league.ࢋ;
-        bool isHalfMile = league.ࡵ == RacingLen.HalfMile;
+        SelectT(league.currentTier);
+        bool showFirstDetail = !league.isTipEnable;
+        bool showSecondDetail = !league.isNitroEnable;
+        bool isHalfMile = league.mile == RacingLen.HalfMile;
         ࡪ.SetDetails(showFirstDetail, showSecondDetail, isHalfMile);
     }
 
@@ -167,49 +167,49 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// tier.jrr is used as the tab index and must lie in 0..5.
+    /// tier.tierIndex is used as the tab index and must lie in 0..5.
     /// </summary>
     private void SelectT(LeagueTierSetting tier)
     {
         if (selectedTab != null) {
             selectedTab.jpj = false;
         }
-        tabs[tier.jrr].jpj = true;
-        selectedTab = tabs[tier.jrr];
+        tabs[tier.tierIndex].jpj = true;
+        selectedTab = tabs[tier.tierIndex];
         ToRacingInfoPanel();
         OnUpdateDetailInfo(tier);
     }
 
     private void OnUpdateDetailInfo(LeagueTierSetting tier)
     {
-        ࡪ.jqr.ࡁ = WorldMapController.jqk;
-        ࡪ.ࢯ.ࡁ = AwardType.Glory;
+        ࡪ.economyAward.AType = WorldMapController.EconomyAwardType;
+        ࡪ.gloryAward.AType = AwardType.Glory;
         // The award tables are read from index 1, so entry 0 is not shown; entries 1 to 3 fill
         // labels 0 to 2.
         for (int i = 0; i < 3; i++) {
-            ࡪ.jqr.SetAwardValue(i, WorldMapController.ࠆ[i + 1]);
-            ࡪ.ࢯ.SetAwardValue(i, WorldMapController.jql[i + 1]);
+            ࡪ.economyAward.SetAwardValue(i, WorldMapController.awardGotTypes[i + 1]);
+            ࡪ.gloryAward.SetAwardValue(i, WorldMapController.awardCountTypes[i + 1]);
         }
         ࡪ.ࢹ = WorldMapController.jqj;
-        ࡪ.jqp = WorldMapController.jqf.jrv;
+        ࡪ.jqp = WorldMapController.CurrentRS.jrv;
         ࡪ.jqq = WorldMapController.ࠄ;
 
         // Reads the tab's status, so it must run after the tab statuses have been set.
-        ࡪ.ࢢ = tabs[tier.jrr].ࠋ;
-        if (tier.jrn) {
-            // Counts down to tier.jrj using local clock time; a time already past yields a
+        ࡪ.status = tabs[tier.tierIndex].ࠋ;
+        if (tier.hasElimination) {
+            // Counts down to tier.expireTime using local clock time; a time already past yields a
             // negative span.
-            ࡪ.StartTimeCount(tier.jrj - DateTime.Now, delegate {
+            ࡪ.StartTimeCount(tier.expireTime - DateTime.Now, delegate {
             });
         }
-        if (tier.jri == RacingType.DailyLadder)
+        if (tier.raceType == RacingType.DailyLadder)
         {
-            ࡪ.jqt = true;
-            ࡪ.SetRankInfo(tier.ࠏ, tier.jrg);
+            ࡪ.showRankInfo = true;
+            ࡪ.SetRankInfo(tier.rankIndex, tier.rankScore);
         }
         else
         {
-            ࡪ.jqt = false;
+            ࡪ.showRankInfo = false;
         }
     }
 
@@ -225,7 +225,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     /// </summary>
     private void InitTabBar()
     {
-        hgl.touchableObject.SetDownEvent(() =>
+        hgl.touchable.SetDownEvent(() =>
         {
             return true;
         });
@@ -238,7 +238,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             component.ࡎ = index;
             component.ࠋ = RacingInfoTabView.Status.BeforeRacing;
             component.jpj = false;
-            component.touchableObject.SetClickEvent(() =>
+            component.touchable.SetClickEvent(() =>
             {
                 // Goes through the controller, which then raises delegateOnTierSelected back into
                 // SelectT.

@@ -77,8 +77,8 @@ public class RacingInfoTabView : BaseMonoBehaviour
 				hhk.transform.localPosition = new Vector3(37f, 6.5f, -1f);
 				hhj.transform.localScale = new Vector3(1f, 1f, 1f);
 				hhj.transform.localPosition = new Vector3(0f, 14f, -1f);
-				hhj.textMesh.isColorGradual = false;
-				hhj.textMesh.Color = new Color(0.5058824f, 0.8f, 0.89411765f);
+				hhj.textMesh.useGradient = false;
+				hhj.textMesh.color = new Color(0.5058824f, 0.8f, 0.89411765f);
 				return;
 			}
 			sprite.SetImageRegion(hhi);
@@ -87,9 +87,9 @@ public class RacingInfoTabView : BaseMonoBehaviour
 			hhk.transform.localPosition = new Vector3(37.5f, 5.5f, -1f);
 			hhj.transform.localScale = new Vector3(0.6f, 0.72f, 1f);
 			hhj.transform.localPosition = new Vector3(0f, 10f, -1f);
-			hhj.textMesh.isColorGradual = true;
-			hhj.textMesh.ࢲ = new Color(0.07058824f, 0.5137255f, 0.81960785f, 1f);
-			hhj.textMesh.ࢊ = new Color(0.07058824f, 0.3882353f, 0.6117647f, 1f);
+			hhj.textMesh.useGradient = true;
+			hhj.textMesh.topColor = new Color(0.07058824f, 0.5137255f, 0.81960785f, 1f);
+			hhj.textMesh.botColor = new Color(0.07058824f, 0.3882353f, 0.6117647f, 1f);
 			hhj.textMesh.ApplyGradient();
 		}
 	}

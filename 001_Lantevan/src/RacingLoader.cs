@@ -101,7 +101,7 @@ public static class RacingLoader
 		else
 		{
 			// Set observer
-			SingletonMonoBehaviour<ObserverCamera>.instance.BindOpponent(context.myCar.transform);
+			SingletonMonoBehaviour<ObserverCamera>.Instance.BindOpponent(context.myCar.transform);
 		}
 
 		// Runs even when a car failed to load, so handlers must accept a null car or a missing

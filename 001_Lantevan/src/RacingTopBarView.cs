@@ -58,12 +58,12 @@ public class RacingTopBarView : MonoBehaviour
 	{
 		// Reveals the bar in proportion to distance run; e.g. 201 of 402 gives a width of 0.5.
 		// totalDistance must not be zero.
-		timeSprite.meshWrapper.Part = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
+		timeSprite.rectMesh.uv = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
 	}
 	
 	void UpdateOppRunMeters(float percentage)
 	{
-		timeSprite2.meshWrapper.Part = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
+		timeSprite2.rectMesh.uv = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
 	}
 
 	void UpdateRunTime(float time)

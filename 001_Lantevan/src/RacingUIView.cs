@@ -18,7 +18,7 @@ public class RacingUIView : MonoBehaviour {
 
 	void Awake(){
 		touchableObject.SetDownEvent(() => {return true;});
-		touchableObject.beEnable = RacingController.enableTouchView;
+		touchableObject.IsTouchEnable = RacingController.enableTouchView;
 		// A press while Initializing calls Ready(). If the status is then Ready, the same press
 		// also presses the accelerator, so one tap can do both.
 		bootStrapView.delegateOnPress += () => {
@@ -40,7 +40,7 @@ public class RacingUIView : MonoBehaviour {
 				mCar.GearUp();
 			}
 		};
-		nitroView.touchableObject.SetClickEvent(() => {
+		nitroView.touchable.SetClickEvent(() => {
 			if(RacingObserver.instance.status == RacingStatus.Racing){
 				// Level and end time are read after UseNitro, so the button and the controller
 				// both get the values that call leaves.
@@ -193,16 +193,16 @@ public class RacingUIView : MonoBehaviour {
 	/// Leaves racingTopBarView as it is. enableUI also turns it on.
 	/// </summary>
 	public void disableUI(){
-		bootStrapView.touchableObject.beEnable = false;
-		gearUpView.touchableObject.beEnable = false;
-		nitroView.touchableObject.beEnable = false;
+		bootStrapView.touchable.IsTouchEnable = false;
+		gearUpView.touchable.IsTouchEnable = false;
+		nitroView.touchable.IsTouchEnable = false;
 		tachoView.enabled = false;
 	}
 
 	public void enableUI(){
-		bootStrapView.touchableObject.beEnable = true;
-		gearUpView.touchableObject.beEnable = true;
-		nitroView.touchableObject.beEnable = true;
+		bootStrapView.touchable.IsTouchEnable = true;
+		gearUpView.touchable.IsTouchEnable = true;
+		nitroView.touchable.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}
@@ -211,8 +211,8 @@ public class RacingUIView : MonoBehaviour {
 	/// Same as enableUI, except the gear-up button is left as it is.
 	/// </summary>
 	private void OnUIEnableWithoutGear(){
-		bootStrapView.touchableObject.beEnable = true;
-		nitroView.touchableObject.beEnable = true;
+		bootStrapView.touchable.IsTouchEnable = true;
+		nitroView.touchable.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}
@@ -221,8 +221,8 @@ public class RacingUIView : MonoBehaviour {
 	/// Same as enableUI, except the nitro button is left as it is.
 	/// </summary>
 	private void OnUIEnableWithoutNitro(){
-		bootStrapView.touchableObject.beEnable = true;
-		gearUpView.touchableObject.beEnable = true;
+		bootStrapView.touchable.IsTouchEnable = true;
+		gearUpView.touchable.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}

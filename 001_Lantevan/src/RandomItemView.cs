@@ -49,29 +49,29 @@ public class RandomItemView : MonoBehaviour
 
 		// All three buttons share one _isDown flag, so the flag records that some button is
 		// pressed, not which one.
-		_visitBtn.touchableObject.SetDownEvent(delegate {
+		_visitBtn.touchable.SetDownEvent(delegate() {
 			_visitBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_visitBtn.touchableObject.SetUpEvent(delegate {
+		_visitBtn.touchable.SetUpEvent(delegate() {
 			_visitBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
 
-		_addBtn.touchableObject.SetDownEvent(delegate {
+		_addBtn.touchable.SetDownEvent(delegate() {
 			_addBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_addBtn.touchableObject.SetUpEvent(delegate {
+		_addBtn.touchable.SetUpEvent(delegate() {
 			_addBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
 
-		_battleBtn.touchableObject.SetDownEvent(delegate {
+		_battleBtn.touchable.SetDownEvent(delegate() {
 			_battleBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_battleBtn.touchableObject.SetUpEvent(delegate {
+		_battleBtn.touchable.SetUpEvent(delegate() {
 			_battleBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
@@ -95,9 +95,9 @@ public class RandomItemView : MonoBehaviour
 		// too.
 		if(_isDown)
 		{
-			_visitBtn.touchableObject.NotifyUp(tp);
-			_addBtn.touchableObject.NotifyUp(tp);
-			_battleBtn.touchableObject.NotifyUp(tp);
+			_visitBtn.touchable.NotifyUp(tp);
+			_addBtn.touchable.NotifyUp(tp);
+			_battleBtn.touchable.NotifyUp(tp);
 		}
 	}
 
@@ -126,24 +126,24 @@ public class RandomItemView : MonoBehaviour
 	/// </summary>
 	public void SetHomeEvent(System.Action handler)
 	{
-		_visitBtn.touchableObject.SetClickEvent(handler);
+		_visitBtn.touchable.SetClickEvent(handler);
 	}
 
 	public void SetAddEvent(System.Action handler)
 	{
-		_addBtn.touchableObject.SetClickEvent(handler);
+		_addBtn.touchable.SetClickEvent(handler);
 	}
 
 	public void SetFightEvent(System.Action handler)
 	{
-		_battleBtn.touchableObject.SetClickEvent(handler);
+		_battleBtn.touchable.SetClickEvent(handler);
 	}
 
 	public int GloryLevel
 	{
 		set
 		{
-			_gloryView.GloryLevel = value;
+			_gloryView.gloryID = value;
 		}
 	}
 

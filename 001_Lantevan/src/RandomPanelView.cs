@@ -18,14 +18,14 @@ public class RandomPanelView : MonoBehaviour
 
 	private void Awake()
 	{
-		randomList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		randomList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		// When a scroll starts, every row gets NotifyTouchUp, so an item pressed under the finger
 		// sees its touch end instead of firing while the list moves.
 		randomList.delegateOnMoveStart += delegate(TouchWrapper wrapper)
 		{
-			for (int i = 0; i < randomList.container.Count; i++)
+			for (int i = 0; i < randomList.mContainer.itemCount; i++)
 			{
-				randomList.container[i].BroadcastMessage("NotifyTouchUp", wrapper);
+				randomList.mContainer[i].BroadcastMessage("NotifyTouchUp", wrapper);
 			}
 		};
 		// Fills the list from users already cached in SocialController, so reopening the screen
@@ -44,7 +44,7 @@ public class RandomPanelView : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		randomList.container.delegateOnChildRemoved -= OnContainerItemRemoved;
+		randomList.mContainer.delegateOnChildRemoved -= OnContainerItemRemoved;
 	}
 
 	public void ShowNetworkCircle()
@@ -99,7 +99,7 @@ public class RandomPanelView : MonoBehaviour
 	public void Show()
 	{
 		base.gameObject.SetActive(true);
-		randomList.container.UpdateChildrensTouchClipBounds();
+		randomList.mContainer.UpdateChildrensTouchClipBounds();
 		// Fetches only until the first load; later shows keep the items built in Awake.
 		if (!SocialController.randomUsersLoaded)
 		{
@@ -146,11 +146,11 @@ public class RandomPanelView : MonoBehaviour
 	{
 		get
 		{
-			if (randomList.container.Count == 0)
+			if (randomList.mContainer.itemCount == 0)
 			{
 				return null;
 			}
-			return randomList.container[randomList.container.Count - 1];
+			return randomList.mContainer[randomList.mContainer.itemCount - 1];
 		}
 	}
 
@@ -159,7 +159,7 @@ public class RandomPanelView : MonoBehaviour
 		randomItems.Clear();
 		if (randomList != null)
 		{
-			randomList.container.RemoveAll();
+			randomList.mContainer.RemoveAll();
 		}
 	}
 
@@ -187,7 +187,7 @@ public class RandomPanelView : MonoBehaviour
 		RandomThreeAssembly randomThreeAssembly = new GameObject("RandomThreeAssembly").AddComponent<RandomThreeAssembly>();
 		randomThreeAssembly.transform.parent = randomList.transform;
 		randomThreeAssembly.transform.localPosition = new Vector3(0f, 0f, 10f);
-		randomList.container.AddItem(randomThreeAssembly);
+		randomList.mContainer.AddItem(randomThreeAssembly);
 		return randomThreeAssembly;
 	}
 }

@@ -155,7 +155,7 @@ public class RankingController
 			});
 		}
 
-		_content.GetComponent<RankingView> ().clubTabView.SelectTab (index);
+		_content.GetComponent<RankingView> ().club.SelectTab (index);
 	}
 
 	/// <summary>
@@ -195,7 +195,7 @@ public class RankingController
 			RefreshPlayerRankTop(actionOnPlayerTopRankReresh);
 		}
 		
-		_content.GetComponent<RankingView> ().playerTabView.SelectTab (index);
+		_content.GetComponent<RankingView> ().friend.SelectTab (index);
 	}
 	#endregion
 	#region Club

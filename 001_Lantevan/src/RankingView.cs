@@ -1,7 +1,5 @@
 using LanteVan.Framework;
 using Lantevan.JallaBex.Protocol.Common;
-using TouchScript.Gestures;
-using TouchScript.Hit;
 using UnityEngine;
 public class RankingView : MonoBehaviour
 {
@@ -25,7 +23,7 @@ public class RankingView : MonoBehaviour
             // Copy the loop variable so each click handler keeps its own tab index rather than the
             // final value of i.
             var index = i;
-            m_Tabs[i].touchableObject.SetClickEvent(
+            m_Tabs[i].touchable.SetClickEvent(
                 () =>
                 {
                     RankingController.SelectTab(index);
@@ -33,7 +31,7 @@ public class RankingView : MonoBehaviour
                 });
         }
 
-        m_BackButton.touchableObject.SetClickEvent(
+        m_BackButton.touchable.SetClickEvent(
             () =>
             {
                 AudioController.PlayBack();
@@ -49,8 +47,8 @@ public class RankingView : MonoBehaviour
         HideNetworkCircle();
     }
 
-    public int clubInoolsCount { set { m_ClubInools.shownCount = value; } }
-    public int friendInoolsCount { set { m_FriendInools.shownCount = value; } }
+    public int clubInoolsCount { set { m_ClubInools.tipNumber = value; } }
+    public int friendInoolsCount { set { m_FriendInools.tipNumber = value; } }
 
     /// <summary>
     /// pos is in this view's local space; z stays at -20.
@@ -94,12 +92,12 @@ public class RankingView : MonoBehaviour
             if (i == 0)
             {
                 m_Tabs[0].SetImageRegion(i == index ? m_TopRegion : m_TopNormalRegion);
-                m_Tabs[i].touchableObject.touchable = i != index; ;
+                m_Tabs[i].touchable.touchable = i != index; ;
             }
             else
             {
                 m_Tabs[i].SetImageRegion(i == index ? m_SecondRegion : m_SecondNormalRegion);
-                m_Tabs[i].touchableObject.touchable = i != index; ;
+                m_Tabs[i].touchable.touchable = i != index; ;
             }
 
         }

@@ -18,17 +18,17 @@ public class RedeemCodeInputDialog : IDialog
 
     void Awake()
     {
-        _mask.touchableObject.SetDownEvent(delegate
+        _mask.touchable.SetDownEvent(delegate()
         {
             return true;
         });
 
-        _cancelButton.touchableObject.SetClickEvent(delegate
+        _cancelButton.touchable.SetClickEvent(delegate()
         {
             Hide();
         });
 
-        _UITextInput.placeHolder.text = StringConfig.GetString("CodeEnter");
+        _UITextInput.mDisplayText.text = StringConfig.GetString("CodeEnter");
         // Two filters are attached: one caps the stored text, the other shapes the shown text and
         // refreshes the button state. They are removed in OnDestroy.
         _UITextInput.delegateOnTextFilte += OnTextFilter;
@@ -56,34 +56,34 @@ public class RedeemCodeInputDialog : IDialog
     string OnDisplayTextFilter(string originalText)
     {
         // The placeholder is dimmed only while the field is empty and not focused.
-        if (_UITextInput.text.Length == 0 && !_UITextInput.active)
+        if (_UITextInput.mText.Length == 0 && !_UITextInput.mInput)
         {
-            _UITextInput.placeHolder.textMesh.alpha = 0.3f;
+            _UITextInput.mDisplayText.textMesh.alpha = 0.3f;
         }
         else
         {
-            _UITextInput.placeHolder.textMesh.alpha = 1.0f;
+            _UITextInput.mDisplayText.textMesh.alpha = 1.0f;
         }
         // The get button is greyed out and disabled while no code has been entered.
-        if (_UITextInput.text.Length == 0)
+        if (_UITextInput.mText.Length == 0)
         {
             _getButton.sprite.ChangeShaderTo("DragRacing/GreyScale");
-            _getButton.touchableObject.enable = false;
+            _getButton.touchable.IsTouchEnable = false;
         }
         else
         {
             _getButton.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-            _getButton.touchableObject.enable = true;
+            _getButton.touchable.IsTouchEnable = true;
         }
         float MaxWithd = 300.0f;
-        float currentScale = _UITextInput.placeHolder.transform.localScale.x;
+        float currentScale = _UITextInput.mDisplayText.transform.localScale.x;
 
-        _UITextInput.placeHolder.text = originalText;
+        _UITextInput.mDisplayText.text = originalText;
         int lineIndex = 0;
         // Drops leading characters until the rest fits in 300 units at the current scale, so the
         // end of a long code stays visible; an empty string gives a width of zero and the loop
         // stops at once.
-        while ((_UITextInput.placeHolder.CalculateWidth(lineIndex, originalText.Length - lineIndex) * currentScale) > MaxWithd)
+        while ((_UITextInput.mDisplayText.CalculateWidth(lineIndex, originalText.Length - lineIndex, 0) * currentScale) > MaxWithd)
         {
             lineIndex ++;
         }
@@ -99,7 +99,7 @@ public class RedeemCodeInputDialog : IDialog
     {
         get 
         {
-            return _UITextInput.text;
+            return _UITextInput.mText;
         }
     }
 
@@ -115,7 +115,7 @@ public class RedeemCodeInputDialog : IDialog
     {
         Action _action = action;
         // The get button does not hide the dialog, so it can stay open while the code is checked.
-        _getButton.touchableObject.SetClickEvent(delegate
+        _getButton.touchable.SetClickEvent(delegate()
         {
             if (_action != null)
             {
@@ -130,19 +130,19 @@ public class RedeemCodeInputDialog : IDialog
 
         iTween.Stop(_switcher.gameObject);
         _switcher.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
-        _mask.meshWrapper.Color = new Color(0, 0, 0, 0.0f);
+        _mask.rectMesh.color = new Color(0, 0, 0, 0.0f);
         iTween.ScaleTo(_switcher.gameObject, iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
         // Clearing the text here means each showing starts with an empty field, the get button
         // disabled and the description hidden.
-        _UITextInput.text = string.Empty;
-        _UITextInput.active = false;
+        _UITextInput.mText = string.Empty;
+        _UITextInput.mInput = false;
         showDescription = false;
     }
 
     private void OnMaskUpdate(float alpha)
     {
-        _mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
+        _mask.rectMesh.color = new Color(0, 0, 0, alpha);
     }
 
     protected override void OnHide()

@@ -1,7 +1,6 @@
 using System;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Storyteller;
-using TouchScript.Gestures;
 using UnityEngine;
 using Random = System.Random;
 
@@ -19,8 +18,8 @@ public class RegisterView : MonoBehaviour
     private void Awake()
     {
         // The OK button is given an empty handler, so tapping it does nothing here.
-        var touchableObject = m_okSprite.touchableObject;
-        touchableObject.SetClickEvent(delegate { });
+        var touchableObject = m_okSprite.touchable;
+        touchableObject.SetClickEvent(delegate() { });
     }
 
     private void OnSuccess()

@@ -39,18 +39,18 @@ public class RemodelEntryMenuView : MonoBehaviour
 
         mHelpIcon.transform.localPosition = new Vector3 (360, 46, -6);
         mHelpIcon.PressEffect = true;
-        mHelpIcon.boundary = new Rect (-30, -30, 60, 60);
-        mHelpIcon.SetDownEvent (delegate 
+        mHelpIcon.touchableBoundsRect = new Rect (-30, -30, 60, 60);
+        mHelpIcon.SetDownEvent (delegate() 
         {
             iTween.Stop (mHelpIcon.gameObject);
             // Stops any running bounce so the pressed shrink to half size is not overridden.
             mHelpIcon.transform.localScale = new Vector3 (0.5f, 0.5f, 1);
         });
-        mHelpIcon.SetUpEvent (delegate 
+        mHelpIcon.SetUpEvent (delegate() 
         {
             iTween.ScaleTo (mHelpIcon.gameObject, iTween.Hash("scale", new Vector3 (1, 1, 1),  "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
         });
-        mHelpIcon.SetClickEvent (delegate {
+        mHelpIcon.SetClickEvent (delegate() {
             HelpCenter.LoadRefit ();
         });
     }
@@ -68,7 +68,7 @@ public class RemodelEntryMenuView : MonoBehaviour
     {
         gameObject.SetActive (false);
 
-        Vector3 offPosition = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (0, -380, -1));
+        Vector3 offPosition = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (0, -380, -1));
         transform.localPosition = offPosition;
     }
 
@@ -131,7 +131,7 @@ public class RemodelEntryMenuView : MonoBehaviour
     public void Show ()
     {
         gameObject.SetActive (true);
-        Vector3 onPosition = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (0, -240, -1));
+        Vector3 onPosition = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (0, -240, -1));
         iTween.MoveTo (gameObject, iTween.Hash(
             "islocal", true,
             "position", onPosition, 
@@ -150,7 +150,7 @@ public class RemodelEntryMenuView : MonoBehaviour
 
     public void Hide ()
     {
-        Vector3 offPosition = SingletonMonoBehaviour<Camera2D>.instance.FitPosition (new Vector3 (0, -380, -1));
+        Vector3 offPosition = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition (new Vector3 (0, -380, -1));
         iTween.MoveTo (gameObject, iTween.Hash(
             "islocal", true,
             "position", offPosition, 

@@ -63,23 +63,23 @@ public class RequestItemView : UIContainerItem
 
         // Pressing scales the button to 1.1 as feedback and marks the row as held; release
         // restores scale 1.
-        acceptSprite.touchableObject.SetDownEvent(() =>
+        acceptSprite.touchable.SetDownEvent(() =>
         {
             acceptSprite.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
             isPress = true;
         });
-        acceptSprite.touchableObject.SetUpEvent(() =>
+        acceptSprite.touchable.SetUpEvent(() =>
         {
             acceptSprite.transform.localScale = Vector3.one;
             isPress = false;
         });
         
-        refuseSprite.touchableObject.SetDownEvent(() =>
+        refuseSprite.touchable.SetDownEvent(() =>
         {
             refuseSprite.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
             isPress = true;
         });
-        refuseSprite.touchableObject.SetUpEvent(() =>
+        refuseSprite.touchable.SetUpEvent(() =>
         {
             refuseSprite.transform.localScale = Vector3.one;
             isPress = false;
@@ -107,8 +107,8 @@ public class RequestItemView : UIContainerItem
     {
         if (isPress)
         {
-            acceptSprite.touchableObject.NotifyUp(click);
-            refuseSprite.touchableObject.NotifyUp(click);
+            acceptSprite.touchable.NotifyUp(click);
+            refuseSprite.touchable.NotifyUp(click);
         }     
     }
 
@@ -136,17 +136,17 @@ public class RequestItemView : UIContainerItem
 
 		public void SetAcceptEvent(System.Action a)
 		{
-			acceptSprite.touchableObject.SetClickEvent(a);
+			acceptSprite.touchable.SetClickEvent(a);
 		}
 
 		public void SetRefuseEvent(System.Action a)
 		{
-			refuseSprite.touchableObject.SetClickEvent(a);
+			refuseSprite.touchable.SetClickEvent(a);
 		}
 
 		public int glory
 		{
-			set	{ gloryView.count = value;	}
+			set	{ gloryView.gloryID = value;	}
 		}
 
 		public bool nationalFlagRootGoActive

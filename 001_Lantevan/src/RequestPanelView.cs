@@ -16,12 +16,12 @@ public class RequestPanelView : MonoBehaviour
 
 	private void Awake()
 	{
-		requestList.container.delegateOnChildRemoved += OnContainerItemRemoved;
+		requestList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		requestList.delegateOnMoveStart += delegate(TouchWrapper wrapper)
 		{
-			for (int i = 0; i < requestList.container.Count; i++)
+			for (int i = 0; i < requestList.mContainer.itemCount; i++)
 			{
-				requestList.container[i].BroadcastMessage("NotifyTouchUp", wrapper);
+				requestList.mContainer[i].BroadcastMessage("NotifyTouchUp", wrapper);
 			}
 		};
 		// These are SocialController events, so they must be removed in OnDestroy or they keep
@@ -83,14 +83,14 @@ public class RequestPanelView : MonoBehaviour
 	private void Clear()
 	{
 		// RemoveAll goes through OnContainerItemRemoved, which destroys each item.
-		requestList.container.RemoveAll();
+		requestList.mContainer.RemoveAll();
 		requestItems.Clear();
 	}
 
 	public void Show()
 	{
 		base.gameObject.SetActive(true);
-		requestList.container.UpdateChildrensTouchClipBounds();
+		requestList.mContainer.UpdateChildrensTouchClipBounds();
 		if (!SocialController.pendingFriendsLoaded)
 		{
 			SocialController.RequestPendingFriends(delegate(List<FriendInfo> requests)
@@ -108,7 +108,7 @@ public class RequestPanelView : MonoBehaviour
 	private IEnumerator RountineOnShow()
 	{
 		yield return new WaitForSeconds(0.5f);
-		requestList.container.UpdateChildrensTouchClipBounds();
+		requestList.mContainer.UpdateChildrensTouchClipBounds();
 	}
 
 	public void Hide()
@@ -163,7 +163,7 @@ public class RequestPanelView : MonoBehaviour
 	private void RemoveRequestItem(RequestItemView item)
 	{
 		requestItems.Remove(item);
-		requestList.container.RemoveItem(item);
+		requestList.mContainer.RemoveItem(item);
 		if (base.gameObject.activeInHierarchy)
 		{
 			UnreadMessageController.SyncFriendRequest();
@@ -176,6 +176,6 @@ public class RequestPanelView : MonoBehaviour
 		item.transform.parent = requestList.transform;
 		item.transform.localPosition = new Vector3(0f, 0f, 9f);
 		item.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
-		requestList.container.AddItem(item);
+		requestList.mContainer.AddItem(item);
 	}
 }

@@ -16,7 +16,7 @@ public class SceneLoadingDialog : BaseLoading
 	protected override void OnAwake()
 	{
 		// Claims every touch so input does not reach the scene behind.
-		touchableObject.SetDownEvent(delegate
+		touchable.SetDownEvent(delegate()
 		                             {
 			return true;
 		});
@@ -37,7 +37,7 @@ public class SceneLoadingDialog : BaseLoading
     public void SetFeedBackEvent(Action action)
     {
         var _action = action;
-        _feeBackButton.touchableObject.SetClickEvent(delegate
+        _feeBackButton.touchable.SetClickEvent(delegate()
         {
             if (_action != null)
                 _action();

@@ -10,12 +10,12 @@ public class SearchFriendView : BaseMonoBehaviour
 	private void Awake()
 	{
 		// The background takes the press so that a click on it closes the panel.
-		base.touchableObject.SetDownEvent(() => true);
-		base.touchableObject.SetClickEvent(delegate
+		base.touchable.SetDownEvent(() => true);
+		base.touchable.SetClickEvent(delegate()
 		{
 			Hide();
 		});
-		searchTouch.SetDownEvent(delegate
+		searchTouch.SetDownEvent(delegate()
 		{
 			// Press feedback: scaled up to 1.2 on down, restored to one on up.
 			searchTouch.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
@@ -25,7 +25,7 @@ public class SearchFriendView : BaseMonoBehaviour
 			int result;
 			// Empty text, non-digits or values outside the int range fail here and show the
 			// invalid-ID dialog; a leading minus sign still parses.
-			if (int.TryParse(inputTextField.text, out result))
+			if (int.TryParse(inputTextField.mText, out result))
 			{
 				// The same value that Show displays as this player's own ID; sending it would be a
 				// request to oneself.
@@ -53,12 +53,12 @@ public class SearchFriendView : BaseMonoBehaviour
 				requestConfirmDialog2.Show();
 			}
 		});
-		searchTouch.SetUpEvent(delegate
+		searchTouch.SetUpEvent(delegate()
 		{
 			searchTouch.transform.localScale = Vector3.one;
 		});
 		inputTextField.delegateOnTextFilte += OnTextFilter;
-		inputTextField.m_HintText = StringConfig.GetString("FriendInputID");
+		inputTextField.mDefaultText = StringConfig.GetString("FriendInputID");
 	}
 
 	private void OnDestroy()

@@ -151,7 +151,7 @@ public class SettingController
                       "\r\ndevice_name  " + SystemInfo.deviceModel +
                       "\r\ngraphics_device_name  " + SystemInfo.graphicsDeviceName +
                       "\r\nmemory_size  " + SystemInfo.systemMemorySize +
-                      "\r\ncountry " + PlatformUtil.country +
+                      "\r\ncountry " + PlatformUtil.Country +
                       "\r\nlanguage " + Application.systemLanguage +
                       "\r\nguid " + LogonController.Guid +
                       "\r\n***********************PLEASE DO NOT DELETE ABOVE****************************\r\n\r\n\r\n\r\n";

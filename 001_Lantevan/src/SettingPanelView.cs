@@ -1,6 +1,5 @@
 using System;
 using Lantevan.JallaBex.Protocol.Common;
-using TouchScript.Gestures;
 using UnityEngine;
 
 public class SettingPanelView : IDialog {
@@ -63,8 +62,8 @@ public class SettingPanelView : IDialog {
     /// </summary>
     private void Awake()
     {
-         enableGesture = false;
-        maskRect.touchableObject.SetDownEvent(() => true);
+         IsRegisterToBackController = false;
+        maskRect.touchable.SetDownEvent(() => true);
         // All reward badges start hidden until RegisterAndShow sets their amounts.
         SetFacebookAward(AwardType.Gold,0);
         SetGooglePlusAward(AwardType.Gold, 0);
@@ -76,7 +75,7 @@ public class SettingPanelView : IDialog {
     public void SetCloseEvent(Action cb)
     {
         var onClose = cb;
-        m_ClosePanel.touchableObject.SetClickEvent(() =>
+        m_ClosePanel.touchable.SetClickEvent(() =>
         {
             AudioController.Play("close");
             if (onClose != null)
@@ -90,37 +89,37 @@ public class SettingPanelView : IDialog {
 
     public void SetFacebookEvent(Action callBack)
     {
-        m_FBButton.touchableObject.SetClickEvent(callBack);
+        m_FBButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetGooglePlusEvent(Action callBack)
     {
-        m_GPButton.touchableObject.SetClickEvent(callBack);
+        m_GPButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetRateEvent(Action callBack)
     {
-        m_RateButton.touchableObject.SetClickEvent(callBack);
+        m_RateButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetQuitEvent(Action callBack)
     {
-        m_QuitButton.touchableObject.SetClickEvent(callBack);
+        m_QuitButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetDevelopInfoEvent(Action callBack)
     {
-        m_DevInfoButton.touchableObject.SetClickEvent(callBack);
+        m_DevInfoButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetHelpEvent(Action callBack)
     {
-        m_HelpButton.touchableObject.SetClickEvent(callBack);
+        m_HelpButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetEmailEvent(Action callBack)
     {
-        m_EmailButton.touchableObject.SetClickEvent(callBack);
+        m_EmailButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetMusicEvent(Action callBack)
@@ -128,7 +127,7 @@ public class SettingPanelView : IDialog {
       var onClick = callBack;
         // The view flips its own icon after the callback, so callers must not set musicStatu
         // again.
-        m_MusicButton.touchableObject.SetClickEvent(()=>{
+        m_MusicButton.touchable.SetClickEvent(()=>{
             if( onClick!= null)
                 onClick();
             musicStatu = !musicStatu;
@@ -138,7 +137,7 @@ public class SettingPanelView : IDialog {
     public void SetSoundEvent(Action callBack)
     {
         var onClick = callBack;
-        m_SoundButton.touchableObject.SetClickEvent(()=>
+        m_SoundButton.touchable.SetClickEvent(()=>
             {
               if( onClick!= null)
                   onClick();
@@ -148,12 +147,12 @@ public class SettingPanelView : IDialog {
 
     public void SetLikeUsEvent(Action callBack)
     {
-        m_LikeButton.touchableObject.SetClickEvent(callBack);
+        m_LikeButton.touchable.SetClickEvent(callBack);
     }
 
     public void SetFollowUsEvent(Action callBack)
     {
-        m_FollowButton.touchableObject.SetClickEvent(callBack);
+        m_FollowButton.touchable.SetClickEvent(callBack);
     }
 
     public bool liked {
@@ -288,7 +287,7 @@ public class SettingPanelView : IDialog {
         // Stops any running tween so a close animation cannot fight the opening one.
         iTween.Stop(gameObject);
         transform.localScale = new Vector3(0, 0, 1);
-        maskRect.meshWrapper.Color = new Color(0, 0, 0, 0);
+        maskRect.rectMesh.color = new Color(0, 0, 0, 0);
 
             iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f,"easetype",iTween.EaseType.easeOutExpo));
             iTween.ValueTo(gameObject, iTween.Hash("from",0,"to",0.7f,"time",0.2f,"onupdate","OnMaskUpdate"));
@@ -298,7 +297,7 @@ public class SettingPanelView : IDialog {
     /// </summary>
     void OnMaskUpdate(float blackness)
     {
-        maskRect.meshWrapper.Color = new Color(0, 0, 0, blackness);
+        maskRect.rectMesh.color = new Color(0, 0, 0, blackness);
     }
 
     /// <summary>
@@ -321,19 +320,19 @@ public class SettingPanelView : IDialog {
             switch(value){
                 case ButtonStatus.Binding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogin");
-                    m_FBButton.touchableObject.touchable = true;
+                    m_FBButton.touchable.touchable = true;
                     // DontRequireReceiver lets children without ChangeShaderTo ignore the message
                     // and not log an error.
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogout");
-                    m_FBButton.touchableObject.touchable = true;
+                    m_FBButton.touchable.touchable = true;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_FBBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_FBButton.touchableObject.touchable = false;
+                    m_FBButton.touchable.touchable = false;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
                     break;
             }
@@ -348,17 +347,17 @@ public class SettingPanelView : IDialog {
             {
                 case ButtonStatus.Binding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogin");
-                    m_GPButton.touchableObject.touchable = true;
+                    m_GPButton.touchable.touchable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogout");
-                    m_GPButton.touchableObject.touchable = true;
+                    m_GPButton.touchable.touchable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_GPBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_GPButton.touchableObject.touchable = false;
+                    m_GPButton.touchable.touchable = false;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
                     break;
             }
@@ -380,7 +379,7 @@ public class SettingPanelView : IDialog {
     public void SetPushEvent(Action onClick)
     {
         var onCLick = onClick;
-        m_PushNotificationButton.touchableObject.SetClickEvent(() =>{
+        m_PushNotificationButton.touchable.SetClickEvent(() =>{
             if( onCLick!= null)
                 onCLick();
         });

@@ -14,13 +14,13 @@ public class ShopEntryItemView : BaseMonoBehaviour
 
         // On press, the highlight shows and the item moves down to y -5. Release puts it back at y
         // 0. z stays at -1 in both cases.
-        touchableObject.SetDownEvent(delegate()
+        touchable.SetDownEvent(delegate()
         {
             _selectLightSprite.gameObject.SetActive(true);
             transform.localPosition = new Vector3(transform.localPosition.x, -5f, -1f);
         });
 
-        touchableObject.SetUpEvent(delegate()
+        touchable.SetUpEvent(delegate()
         {
 			_selectLightSprite.gameObject.SetActive(false);
             transform.localPosition = new Vector3(transform.localPosition.x, 0f, -1f);
@@ -38,7 +38,7 @@ public class ShopEntryItemView : BaseMonoBehaviour
 
 	public void SetSelectEvent(Action onSelectAction)
 	{
-		touchableObject.SetClickEvent (onSelectAction);
+		touchable.SetClickEvent (onSelectAction);
 	}
 
 	public NativeTextSprite valueText {
@@ -53,7 +53,7 @@ public class ShopEntryItemView : BaseMonoBehaviour
 	/// </summary>
 	public bool isEnabled {
 		set {
-			touchableObject.isInteractable = !value;
+			touchable.IsTouchEnable = !value;
 			if(value)
 			{
 				BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);

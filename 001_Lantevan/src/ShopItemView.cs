@@ -87,7 +87,7 @@ public class ShopItemView : UIContainerItem {
     {
         set
         {
-            _iconView.type = value;
+            _iconView.currencyType = value;
             Color from = Color.white;
             Color to = Color.white;
             switch (value)
@@ -101,9 +101,9 @@ public class ShopItemView : UIContainerItem {
                     to = GameConstant.DollarCurrencyGradalColor[1];
                     break;
             }
-            _currencyText.textMesh.isColorGradual = true;
-            _currencyText.textMesh.colorFrom = from;
-            _currencyText.textMesh.colorTo = to;
+            _currencyText.textMesh.useGradient = true;
+            _currencyText.textMesh.topColor = from;
+            _currencyText.textMesh.botColor = to;
             _currencyText.textMesh.ApplyGradient();
         }
     }
@@ -153,7 +153,7 @@ public class ShopItemView : UIContainerItem {
     {
         get
         {
-            return _btn.touchableObject;
+            return _btn.touchable;
         }
     }
 

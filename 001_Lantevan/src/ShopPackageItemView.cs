@@ -91,7 +91,7 @@ public class ShopPackageItemView : UIContainerItem
     {
         if (_isTouchDown)
         {
-            _del.touchableObject.NotifyUp(touch);
+            _del.touchable.NotifyUp(touch);
         }
     }
 
@@ -101,7 +101,7 @@ public class ShopPackageItemView : UIContainerItem
     /// </summary>
     private void Awake()
     {
-        _del.touchableObject.SetDownEvent(() =>
+        _del.touchable.SetDownEvent(() =>
         {
             _del.SetImageRegion(_regionPress);
             _isTouchDown = true;
@@ -109,7 +109,7 @@ public class ShopPackageItemView : UIContainerItem
             // touchableObject, not here.
             return false;
         });
-        _del.touchableObject.SetUpEvent(() =>
+        _del.touchable.SetUpEvent(() =>
         {
             _del.SetImageRegion(_regionNormal);
             _isTouchDown = false;
@@ -147,7 +147,7 @@ public class ShopPackageItemView : UIContainerItem
     {
         get
         {
-            return _imageCar.imageRegion;
+            return _imageCar.m_TextureRegion;
         }
         set
         {
@@ -194,12 +194,12 @@ public class ShopPackageItemView : UIContainerItem
 
     public void SetBuyEvent(Action callback)
     {
-        _del.touchableObject.SetClickEvent(callback);
+        _del.touchable.SetClickEvent(callback);
     }
 
     public void SetPrice(PurchaseType currencyType , int price)
     {
-        _currencyIcon.Type = currencyType;
+        _currencyIcon.currencyType = currencyType;
         _priceText.text = price.ToString();
     }
 

@@ -26,7 +26,7 @@ public class ShopPackagePanelView : MonoBehaviour
         // When a drag starts, every child gets NotifyTouchUp so no item stays pressed while the
         // list scrolls.
         listContainer.delegateOnMoveStart += (touch) => {
-            for (int i = 0; i < listContainer.container.Count; i++)
+            for (int i = 0; i < listContainer.container.itemCount; i++)
             {
                 listContainer.container[i].BroadcastMessage("NotifyTouchUp", touch);
             }

@@ -50,7 +50,7 @@ public class ShopUI : MonoBehaviour
     {
         ShopController.delegateOnPageChange += OnPageChange;
         _back.hotkey = "back";
-        _back.touchableObject.SetClickEvent(() =>
+        _back.touchable.SetClickEvent(() =>
         {
             ShopController.Back();
         });

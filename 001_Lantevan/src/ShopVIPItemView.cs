@@ -68,12 +68,12 @@ public class ShopVIPItemView : MonoBehaviour
 
     public void SetPrice(PurchaseType type, int price)
     {
-        _currencyIcon.Type = type;
+        _currencyIcon.currencyType = type;
         _priceText.text = price.ToString();
     }
 
     public void SetBuyEvent(Action callback)
     {
-        _button.touchableObject.SetClickEvent(callback);
+        _button.touchable.SetClickEvent(callback);
     }
 }

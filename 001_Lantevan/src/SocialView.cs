@@ -78,19 +78,19 @@ public class SocialView : BaseMonoBehaviour
 			this.tabSprites [i].transform.Find ("Icon").GetComponent<Sprite> ().SetImageRegion (this.sTabIcon [j]);
 			this.tabSprites [i].transform.Find ("Label").GetComponent<NativeTextSprite> ().text = StringConfig.GetString (this.iLabel [j]);
 
-			this.tabSprites [i].touchableObject.SetClickEvent (delegate
+			this.tabSprites [i].touchable.SetClickEvent (delegate()
 			{
 				this.SelectTab (j);
 				AudioController.PlayTabClick ();
 			});
 		}
 
-		this.searchButton.touchableObject.SetClickEvent (delegate
+		this.searchButton.touchable.SetClickEvent (delegate()
 		{
 			this.searchFriendView.Show ();
 		});
 
-		this.refreshButton.touchableObject.SetClickEvent (delegate
+		this.refreshButton.touchable.SetClickEvent (delegate()
 		{
 			this.randomPanelView.Refresh ();
 		});
@@ -148,9 +148,9 @@ public class SocialView : BaseMonoBehaviour
     {
         // Touch clip bounds are recomputed only after the slide ends, when the lists are at their
         // final positions.
-        this.friendsPanelView.friendsList.container.UpdateChildrensTouchClipBounds();
-        this.randomPanelView.randomList.container.UpdateChildrensTouchClipBounds();
-        this.requestPanelView.requestList.container.UpdateChildrensTouchClipBounds();
+        this.friendsPanelView.friendsList.mContainer.UpdateChildrensTouchClipBounds();
+        this.randomPanelView.randomList.mContainer.UpdateChildrensTouchClipBounds();
+        this.requestPanelView.requestList.mContainer.UpdateChildrensTouchClipBounds();
 
         GarageController.AniDoneForTutorial(5);
     }
@@ -213,7 +213,7 @@ public class SocialView : BaseMonoBehaviour
 			// requests still pending.
 			Transform trans = this.tabSprites [2].transform.Find ("TipPointView");
             TipPointView tipView = trans.GetComponent<TipPointView>();
-            tipView.count = SocialController.FriendRequestCount;
+            tipView.tipNumber = SocialController.FriendRequestCount;
 
         }
     }

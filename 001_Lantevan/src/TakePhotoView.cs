@@ -29,7 +29,7 @@ public class TakePhotoView : MonoBehaviour
     
     void Awake()
     {
-        takePhotoButton.touchableObject.SetClickEvent(() =>
+        takePhotoButton.touchable.SetClickEvent(() =>
         {
             ShowBlackMask();
             // The mask fades in before capture, but the screenshot is read at end of that same
@@ -46,10 +46,10 @@ public class TakePhotoView : MonoBehaviour
 
         });
         // Start position matches where Hide sends the button, so Show can slide it in from there.
-        Vector3 _pos = Camera2D.instance.FitPosition(new Vector3(500,-175,-1));
+        Vector3 _pos = Camera2D.Instance.FitPosition(new Vector3(500,-175,-1));
         takePhotoButton.transform.localPosition = _pos;
 
-        shareButton.touchableObject.SetClickEvent(() =>
+        shareButton.touchable.SetClickEvent(() =>
         {
             Texture2D _texture2D = photoSprite.texture as Texture2D;
             FacebookController.PostToFBPhoto(_texture2D,()=>
@@ -64,7 +64,7 @@ public class TakePhotoView : MonoBehaviour
             HideDialog();
         });
 
-        backButton.touchableObject.SetClickEvent(() =>
+        backButton.touchable.SetClickEvent(() =>
         {
             HideBlackMask();
             HideDialog();
@@ -73,7 +73,7 @@ public class TakePhotoView : MonoBehaviour
 		//黑色遮罩不可见
 		maskGo.gameObject.SetActive(false);
 		//遮罩拦截触控
-		maskGo.touchableObject.SetDownEvent(() => true);
+		maskGo.touchable.SetDownEvent(() => true);
 		//掐断与外界联系
         gameObject.SetActive(false);
 		//缩放到一半
@@ -93,14 +93,14 @@ public class TakePhotoView : MonoBehaviour
     private void ShowBlackMask()
     {
         maskGo.gameObject.SetActive(true);
-        maskGo.meshWrapper.alpha = 0;
+        maskGo.rectMesh.alpha = 0;
         // Tweens mask alpha from 0 to 0.8 over 0.5 s through OnMaskUpdate.
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.8f, "time", 0.5f, "onupdate", "OnMaskUpdate"));
     }
 
     private void OnMaskUpdate(float _value)
     {
-        maskGo.meshWrapper.alpha = _value;
+        maskGo.rectMesh.alpha = _value;
     }
 
     private void HideBlackMask()
@@ -134,13 +134,13 @@ public class TakePhotoView : MonoBehaviour
         gameObject.SetActive(true);
 		
 		//根据相机重新计算位置赋予新值pt
-        Vector3 _pos = Camera2D.instance.FitPosition(new Vector3(355,-175,-1));
+        Vector3 _pos = Camera2D.Instance.FitPosition(new Vector3(355,-175,-1));
 		
 		//按钮位置移动到pt
         iTween.MoveTo(takePhotoButton.gameObject, iTween.Hash("position", _pos, "islocal", true, "time", 0.5f));
 		
 		//配置为能够触控多点
-        TouchManager.isMultiTouchOn = true;
+        TouchManager.IsTouchManaged = true;
 		
 		//注册触控事件
         GarageController.delegateOnScreenDown += OnTouchDown;
@@ -153,7 +153,7 @@ public class TakePhotoView : MonoBehaviour
     public void Hide()
     {
 
-        TouchManager.isMultiTouchOn = false;
+        TouchManager.IsTouchManaged = false;
         HideDialog();
 
         GarageLooker.lookFov = fieldOfView;
@@ -165,7 +165,7 @@ public class TakePhotoView : MonoBehaviour
 		//释放资源
         Resources.UnloadUnusedAssets();
 
-        Vector3 _pos = Camera2D.instance.FitPosition(new Vector3(500, -175, -1));
+        Vector3 _pos = Camera2D.Instance.FitPosition(new Vector3(500, -175, -1));
         // Deactivation waits until the button has slid out, so the tween can still run.
         iTween.MoveTo(takePhotoButton.gameObject, iTween.Hash("position", _pos, "islocal", true, "time", 0.5f, "oncompletetarget", gameObject, "oncomplete", "OnHideComplete"));
         
@@ -204,7 +204,7 @@ public class TakePhotoView : MonoBehaviour
     {
         // A pinch baseline is taken only when a second finger lands; one finger leaves the earlier
         // span and FOV as they were.
-        if (TouchWrapper.touchCount > 1)
+        if (TouchWrapper.TouchCount > 1)
         {//有多个触点按下
 			//计算两次触控的距离
             lastSpan = (TouchWrapper.GetTouchPositionByIndex(0) - TouchWrapper.GetTouchPositionByIndex(1)).magnitude;
@@ -216,7 +216,7 @@ public class TakePhotoView : MonoBehaviour
 	//实现相机根据触控结果视角变动
     void OnTouchMove(TouchWrapper _touchWrapper)
     {
-        if (TouchWrapper.touchCount > 1)
+        if (TouchWrapper.TouchCount > 1)
         {//移动的时候有多个点按下
 			//计算移动结束后触控之间的距离
             float _span = (TouchWrapper.GetTouchPositionByIndex(0) - TouchWrapper.GetTouchPositionByIndex(1)).magnitude;

@@ -168,7 +168,7 @@ public class TaskItemView : UIContainerItem {
 		_labelTaskProgress.text = rewardValue.ToString() + "/" + taskProgress;
 		// The bar is filled by the ratio, so 3 of 10 fills 30%. A totalVolume of zero makes the
 		// ratio non-finite.
-		this._progressbar.meshWrapper.Part = new Rect(0f, 0f, (float)rewardValue * 1f / taskProgress, 1f);
+		this._progressbar.rectMesh.uv = new Rect(0f, 0f, (float)rewardValue * 1f / taskProgress, 1f);
 		isAvailable = (rewardValue >= taskProgress);
 	}
 	

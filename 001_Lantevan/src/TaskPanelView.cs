@@ -26,7 +26,7 @@ public class TaskPanelView : MonoBehaviour {
 		// When the list starts moving, a touch-up is sent to every item, so no receive button is
 		// left pressed.
 		taskList.delegateOnMoveStart += (touch) => {
-			for (int i =0; i < taskList.container.Count;i++ ) {
+			for (int i =0; i < taskList.container.itemCount;i++ ) {
 				taskList.container[i].BroadcastMessage("NotifyTouchUp", touch);
 			}
 		};
@@ -157,13 +157,13 @@ public class TaskPanelView : MonoBehaviour {
 			taskList.list.Layout();
 			_maskOfPanelWhenListMoving.gameObject.SetActive(false);
 		} else {
-			for (int i = taskIndexOnScreen; i < taskList.container.Count; i++) {
+			for (int i = taskIndexOnScreen; i < taskList.container.itemCount; i++) {
 				UIContainerItem containerItem = taskList.container[i];
 				Vector3 newLocalPos = containerItem.transform.localPosition;
 				iTween.MoveTo(containerItem.gameObject, iTween.Hash("position", newLocalPos + new Vector3(-taskWidth, 0, 0), "islocal", true, "time", 1f, "oncomplete", "OnMoveItemDone", "oncompletetarget", gameObject));
 			}
 			// When nothing was left to slide, no tween will clear the mask, so it is cleared here.
-			if (taskIndexOnScreen >= taskList.container.Count) {
+			if (taskIndexOnScreen >= taskList.container.itemCount) {
 				_maskOfPanelWhenListMoving.gameObject.SetActive(false);
 			}
 		}

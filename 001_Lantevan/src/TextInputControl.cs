@@ -17,18 +17,18 @@ public class TextInputControl : BaseMonoBehaviour {
             if(enable)
             {
                 sprite.SetImageRegion(textInputBg);
-                textInput.textSprite.textMesh.Color = Color.green;
+                textInput.mDisplayText.textMesh.color = Color.green;
             }
             else
             {
                 sprite.SetImageRegion(textInputBg2);
-                if(textInput.text == string.Empty)
+                if(textInput.mText == string.Empty)
                 {
-                    textInput.textSprite.textMesh.Color = Color.grey;
+                    textInput.mDisplayText.textMesh.color = Color.grey;
                 }
                 else
                 {
-                    textInput.textSprite.textMesh.Color = Color.green;
+                    textInput.mDisplayText.textMesh.color = Color.green;
                 }
             }
 		};

@@ -26,13 +26,13 @@ public class TrainingChatView : MonoBehaviour
     private void Start()
     {
         // Starts lower, at y -384. StartShow moves it up to -240.
-        Vector3 pos = Camera2D.instance.FitPosition(new Vector3(0, -384, -1));;
+        Vector3 pos = Camera2D.Instance.FitPosition(new Vector3(0, -384, -1));;
         this.transform.localPosition = pos;
     }
     
     public void StartShow()
     {
-        Vector3 pos = Camera2D.instance.FitPosition(new Vector3(0, -240, -1)); ;        
+        Vector3 pos = Camera2D.Instance.FitPosition(new Vector3(0, -240, -1)); ;        
 
         iTween.MoveTo(this.gameObject, iTween.Hash("islocal", true, "position", pos , "time", 0.5f));
     }    
@@ -50,7 +50,7 @@ public class TrainingChatView : MonoBehaviour
     public void SetRaceEvent(System.Action callback)
     {
         // Each call replaces the earlier click handler.
-        buttonRace.touchableObject.SetClickEvent(() => {
+        buttonRace.touchable.SetClickEvent(() => {
             callback();
         });
     }

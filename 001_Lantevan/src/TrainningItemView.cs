@@ -138,9 +138,9 @@ public class TrainningItemView : MonoBehaviour
             labelNotifyButtonPrice.text = t.dollar.ToString();
         }
 
-        labelNotifyButtonPrice.textMesh.isColorGradual = true;
-        labelNotifyButtonPrice.textMesh.colorUp = color1;
-        labelNotifyButtonPrice.textMesh.colorDown = color2;
+        labelNotifyButtonPrice.textMesh.useGradient = true;
+        labelNotifyButtonPrice.textMesh.topColor = color1;
+        labelNotifyButtonPrice.textMesh.botColor = color2;
 
         labelNotifyButtonPrice.textMesh.ApplyGradient();
 
@@ -176,9 +176,9 @@ public class TrainningItemView : MonoBehaviour
             labelNotifyButtonPrice.text = t.dollar.ToString();
         }
 
-        labelNotifyButtonPrice.textMesh.isColorGradual = true;
-        labelNotifyButtonPrice.textMesh.colorUp = color1;
-        labelNotifyButtonPrice.textMesh.colorDown = color2;
+        labelNotifyButtonPrice.textMesh.useGradient = true;
+        labelNotifyButtonPrice.textMesh.topColor = color1;
+        labelNotifyButtonPrice.textMesh.botColor = color2;
 
         labelNotifyButtonPrice.textMesh.ApplyGradient();
     }
@@ -203,7 +203,7 @@ public class TrainningItemView : MonoBehaviour
     {
         set
         {
-            this.brandLogo.brandKey = value;
+            this.brandLogo.brandName = value;
         }
     }
 
@@ -280,7 +280,7 @@ public class TrainningItemView : MonoBehaviour
         labelPrice.textMesh.alpha = value;
         labelCarName.textMesh.alpha = value;
         priceInfo.alpha = value;
-        pointCar.meshWrapper.alpha = value;
+        pointCar.rectMesh.alpha = value;
         brandLogo.GetComponent<RectMesh>().alpha = value;
     }
 

@@ -11,27 +11,27 @@ public class TutorialBootStrap : BaseMonoBehaviour {
 	/// </summary>
 	public void Setup(TutorialBootStrapSetting setting){
 		transform.localPosition = new Vector3(setting.pos.x,setting.pos.y,-170);
-		sprite.meshWrapper.alpha = 0;
+		sprite.rectMesh.alpha = 0;
 		// Without a touch event the icon is display-only and does not take taps.
 		if(setting.touchEvent != null){
-			touchableObject.isTouchable = true;
+			touchable.IsTouchEnable = true;
 			SetTouchEvent(setting.touchEvent);
 		}else{
-			touchableObject.isTouchable = false;
+			touchable.IsTouchEnable = false;
 		}
 	}
 	
 	void SetTouchEvent(System.Action cEvent){
 		var clickEvent = cEvent;
 		// Claims touch-down so taps do not fall through to the UI below.
-		touchableObject.SetDownEvent(()=>{return true;});
-		touchableObject.SetClickEvent(()=>{
+		touchable.SetDownEvent(()=>{return true;});
+		touchable.SetClickEvent(()=>{
 			if(clickEvent != null) clickEvent();
 		});
 	}
 	
 	public void Show(){
-		sprite.meshWrapper.alpha = 0;
+		sprite.rectMesh.alpha = 0;
 		gameObject.SetActive(true);
 		
 		iTween.Stop(gameObject);
@@ -49,7 +49,7 @@ public class TutorialBootStrap : BaseMonoBehaviour {
 	}
 	
 	void OnAnimUpdate(float v){
-		sprite.meshWrapper.alpha = v;
+		sprite.rectMesh.alpha = v;
 	}
 	
 	public void Hide(){

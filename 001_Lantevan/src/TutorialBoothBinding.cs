@@ -93,7 +93,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 		
 		// FitPosition adapts the screen-bottom point to the aspect ratio. Adding 240+341 moves the
 		// mask up by 581 from that point.
-		Vector3 v = Camera2D.instance.FitPosition(new Vector3(0, -240f, -150f));
+		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0, -240f, -150f));
 		v.y += 240f+341f;
 		mask.transform.localPosition = v;
 		
@@ -114,7 +114,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 		commonDialog.Setup(commonDialogSetting);
 		commonDialog.Show();
 		
-		Vector3 v = Camera2D.instance.FitPosition(new Vector3(0, -240f, 0f));
+		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0, -240f, 0f));
 		var arrow = TutorialController.LoadArrow();
 		// The arrow's Y follows the adapted bottom edge, 122 above it, so it stays over the car
 		// list on any screen.

@@ -36,7 +36,7 @@ public class TutorialCarrerBinding : MonoBehaviour {
 	/// second set uses the non-"1" overlays, so both can be on screen together.
 	/// </summary>
 	IEnumerator RoutineShowOilTip(){
-		Vector3 v = Camera2D.instance.FitPosition(new Vector3(0f, 240f, 0f));
+		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0f, 240f, 0f));
 		
 		var mask = TutorialController.LoadMask();
 		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
@@ -78,7 +78,7 @@ public class TutorialCarrerBinding : MonoBehaviour {
 	}
 	
 	void ShowGoRaceTip(){
-		Vector3 v = Camera2D.instance.FitPosition(new Vector3(0f, -240f, 0f));
+		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0f, -240f, 0f));
 		
 		
 		var mask = TutorialController.LoadMask();

@@ -48,7 +48,7 @@ public class TutorialCommonDialog : MonoBehaviour {
         label.SetTextWithLimitWidth(setting.content, 325);
         // Lines are counted as rendered height over 30 units per line, so a two-line label gives
         // lineNum = 2. The value is fractional if the height is not a multiple of 30.
-        float lineNum = label.textMesh.LocalSize.y / 30;
+        float lineNum = label.textMesh.size.y / 30;
         if (setting.isGarrow)
         {
             // When the arrow is used, each extra line moves the label down 12 units and the button

@@ -80,7 +80,7 @@ public class TutorialEliminationBinding : MonoBehaviour
 
 	private void ShowHighLightAndArrow()
 	{
-		Camera2D instance = SingletonMonoBehaviour<Camera2D>.instance;
+		Camera2D instance = SingletonMonoBehaviour<Camera2D>.Instance;
 		// Only the fitted y is used; x stays fixed, so the highlight follows vertical screen
 		// fitting alone.
 		Vector3 vector = instance.FitPosition(new Vector3(0f, -240f, 0f));

@@ -197,7 +197,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowClickUpgrade1Tip() {
         // The mask, highlight and arrow Y values are offsets from the fitted bottom edge. For
         // example, the mask spans 100 units centred 47 above it, so its rect starts at pos.y - 3.
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         var mask = TutorialController.LoadMask();
         // The rect is the clickable hole in the mask. The highlight at x = -212 is the centre of
         // this 140-wide rect, which starts at -282.
@@ -227,7 +227,7 @@ public class TutorialGarageBinding : MonoBehaviour {
 
 
     private void ShowClickUpgrade2Tip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         var mask = TutorialController.LoadMask();
         // The hole is the first-upgrade rect moved right by 27.5 and widened to 169, so its centre
         // is at -170, where the highlight sits.
@@ -284,7 +284,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void ShowUpgradeBodyTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
 
         TutorialController.UnloadHighLight();
         var mask = TutorialController.LoadMask();
@@ -419,7 +419,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial7);
     }
     private void ShowGoRaceTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         // The bottom edge is moved up by 47 so the mask, highlight and arrow below can use a
         // single centre Y.
         pos.y += 47;
@@ -486,7 +486,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void ShowModifyProfileTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(-317.5f, 109, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(-317.5f, 109, 0));
         var mask = TutorialController.LoadMask();
         // The hole is centred on the fitted profile-button point: 185 by 62, hence the offsets of
         // -92.5 and -31.
@@ -773,7 +773,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void ShowClickFriendsTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         Debug.LogWarning("ShowClickFriendsTip - Begin");
 
         var mask = TutorialController.LoadMask();
@@ -799,7 +799,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowClickAddFriendTip() {
         // This fits from the top edge, at +240, while the others use the bottom edge. The arrow
         // then sits 325 below the top.
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, 240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, 240, 0));
 
         var mask = TutorialController.LoadMask();
         mask.rect = new Rect(-500, -500, 1000, 1000);
@@ -868,7 +868,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void ShowClickClubTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         Debug.LogWarning("ShowClickClubTip - Begin");
 
         var mask = TutorialController.LoadMask();
@@ -896,7 +896,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void ShowClickDealershipTip() {
-        var pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, -240, 0));
+        var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
         Debug.LogWarning("ShowClickDealershipTip - Begin");
 
         var mask = TutorialController.LoadMask();
@@ -912,7 +912,7 @@ public class TutorialGarageBinding : MonoBehaviour {
 
             // The flag is cleared only after the click, so another animation event of type 3
             // before the click shows the tip again.
-            BoothController.SelectedCarId = GameConfig.Instance.carData.RandomInT(CarDataCollection.Collection.T2).id;
+            BoothController.PreSelectCarID = GameConfig.Instance.carData.RandomInT(CarDataCollection.Collection.T2).id;
             m_isTaggedToDealerShopTip = false;
         };
 

@@ -93,7 +93,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void Awake()
 	{
-		((BaseMonoBehaviour)maskRect).touchableObject.SetDownEvent(() => true);
+		((BaseMonoBehaviour)maskRect).touchable.SetDownEvent(() => true);
 		// At -180 the dialog is layered apart from the mask (-150), highlight (-160) and hint
 		// sprites (-170).
 		base.transform.localPosition = new Vector3(0f, 0f, -180f);
@@ -102,7 +102,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void SetOkEvent(Action okAction)
 	{
-		okButton.touchableObject.SetClickEvent(delegate
+		okButton.touchable.SetClickEvent(delegate()
 		{
 			if (okAction != null)
 			{
@@ -147,7 +147,7 @@ public class TutorialGuideDialog : MonoBehaviour
 		{
 			// This puts the timer just under the message's bottom edge. For example, y 85, text
 			// height 40 and scale 0.5 give 85 - 20 = 65.
-			float num = ((Component)guideMessageTxt).transform.localPosition.y - guideMessageTxt.textMesh.LocalSize.y * ((Component)guideMessageTxt).transform.localScale.y;
+			float num = ((Component)guideMessageTxt).transform.localPosition.y - guideMessageTxt.textMesh.size.y * ((Component)guideMessageTxt).transform.localScale.y;
 			((Component)timeTxt).transform.localPosition = new Vector3(100f, num, -1f);
 		}
 	}
@@ -161,14 +161,14 @@ public class TutorialGuideDialog : MonoBehaviour
 		if (showOkButton)
 		{
 			iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 1, "time", 0.5f, "onupdate", "SetAlphaAll", "ignoretimescale", true));
-			okButton.touchableObject.touchEnabled = true;
+			okButton.touchable.IsTouchEnable = true;
 		}
 		else
 		{
 			// Without the OK button, its sprite and text stay at alpha 0 and its touch is turned
 			// off.
 			iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 1, "time", 0.5f, "onupdate", "SetAlphaWithoutOK", "ignoretimescale", true));
-			okButton.touchableObject.touchEnabled = false;
+			okButton.touchable.IsTouchEnable = false;
 		}
 		if (((Component)timeTxt).gameObject.activeSelf)
 		{
@@ -203,44 +203,44 @@ public class TutorialGuideDialog : MonoBehaviour
 	private void SetAlphaAll(float alpha)
 	{
 		// The mask never gets fully opaque. At full fade with maskAlpha 0.8 it reaches 0.8.
-		maskRect.meshWrapper.alpha = alpha * maskAlpha;
-		boardSprite.meshWrapper.alpha = alpha;
-		messageForLeft.meshWrapper.alpha = alpha;
+		maskRect.rectMesh.alpha = alpha * maskAlpha;
+		boardSprite.rectMesh.alpha = alpha;
+		messageForLeft.rectMesh.alpha = alpha;
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.meshWrapper.alpha = alpha;
-		tierIcon.meshWrapper.alpha = alpha;
-		okButton.sprite.meshWrapper.alpha = alpha;
+		raceIcon.rectMesh.alpha = alpha;
+		tierIcon.rectMesh.alpha = alpha;
+		okButton.sprite.rectMesh.alpha = alpha;
 		okButtonText.textMesh.alpha = alpha;
 	}
 
 	private void SetAlphaWithoutOK(float alpha)
 	{
-		maskRect.meshWrapper.alpha = alpha * maskAlpha;
-		boardSprite.meshWrapper.alpha = alpha;
-		messageForLeft.meshWrapper.alpha = alpha;
+		maskRect.rectMesh.alpha = alpha * maskAlpha;
+		boardSprite.rectMesh.alpha = alpha;
+		messageForLeft.rectMesh.alpha = alpha;
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.meshWrapper.alpha = alpha;
-		tierIcon.meshWrapper.alpha = alpha;
+		raceIcon.rectMesh.alpha = alpha;
+		tierIcon.rectMesh.alpha = alpha;
 	}
 
 	private void OnMaskUpdate(float alpha)
 	{
-		maskRect.meshWrapper.Color = new Color(0f, 0f, 0f, alpha);
+		maskRect.rectMesh.color = new Color(0f, 0f, 0f, alpha);
 	}
 
 	private void OnMessageUpdate(float alpha)
 	{
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.meshWrapper.alpha = alpha;
-		tierIcon.meshWrapper.alpha = alpha;
+		raceIcon.rectMesh.alpha = alpha;
+		tierIcon.rectMesh.alpha = alpha;
 	}
 
 	private void OnOKButtonUpdate(float alpha)
 	{
-		okButton.sprite.meshWrapper.alpha = alpha;
+		okButton.sprite.rectMesh.alpha = alpha;
 		okButtonText.textMesh.alpha = alpha;
 	}
 
@@ -261,7 +261,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void OnEnableOK()
 	{
-		okButton.touchableObject.touchEnabled = true;
+		okButton.touchable.IsTouchEnable = true;
 	}
 
 	public void Hide()

@@ -1,10 +1,9 @@
 using UnityEngine;
 
-/// <summary>
-/// Where the nitro hint appears, in 2D screen units; TutorialNitro sets the depth itself.
-/// </summary>
-[System.Serializable]
 public class TutorialNitroSetting
 {
+	/// <summary>
+	/// Only x and y are used. The depth is always fixed at -170 by TutorialNitro.Setup.
+	/// </summary>
 	public Vector2 position;
 }

@@ -184,7 +184,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		Vector3 donkeyPosition;
 		// Anchors the arrow to a screen-fitted point, so its height follows the screen shape
 		// instead of a fixed pixel y.
-		donkeyPosition = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		donkeyPosition = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 
 		TutorialArrow arrow = TutorialController.LoadArrow();
 		arrow.Setup(new TutorialArrowSetting {
@@ -480,7 +480,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 
 	// Common
 	private void ShowTutorialBootStrap () {
-		var donkeyPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialBootStrap bootStrap = TutorialController.LoadBootStrap();
 		TutorialBootStrapSetting setting = new TutorialBootStrapSetting {
 			offsetPos = new Vector2(352.2301f, donkeyPos.y + 170)
@@ -510,7 +510,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// Shows the helper again without the bag callback, so the boot dialog opens only once.
 	/// </summary>
 	private void ShowTutorialBootStrapAgain () {
-		var donkeyPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialBootStrap bootStrap = TutorialController.LoadBootStrap();
 		bootStrap.Setup(new TutorialBootStrapSetting {
 			offsetPos = new Vector2(352.2301f, donkeyPos.y + 170)
@@ -529,7 +529,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		// No shift helper once the top gear is reached.
 		if (isMaxGear) return;
 
-		var donkeyPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialGearUp gearUp = TutorialController.LoadGearUp();
 		gearUp.Setup(new TutorialGearUpSetting {
 			offsetPos = new Vector2(215.9092f, donkeyPos.y + 33.87436f)
@@ -545,10 +545,10 @@ public class TutorialRacingBinding : MonoBehaviour {
 
 	// Nitro
 	private void ShowTutorialNitro () {
-		var donkeyPos = Camera2D.instance.FitPosition(new Vector3(0, -240, 0));
+		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialNitro nitro = TutorialController.LoadNitro();
 		nitro.Setup(new TutorialNitroSetting {
-			offsetPos = new Vector2(-213.9532f, donkeyPos.y + 33.26859f)
+			position = new Vector2(-213.9532f, donkeyPos.y + 33.26859f)
 		});
 		nitro.Show();
 	}

@@ -36,26 +36,26 @@ public class UpgradeDoneAttribute : MonoBehaviour
             // for UpRedDownGreen.
             if(oldValue < newValue)
             {
-                _arrow.meshWrapper.Color = Color.green;
-                _newValue.textMesh.Color = Color.green;
+                _arrow.rectMesh.color = Color.green;
+                _newValue.textMesh.color = Color.green;
             }
             else
             {
-                _arrow.meshWrapper.Color = Color.red;
-                _newValue.textMesh.Color = Color.red;
+                _arrow.rectMesh.color = Color.red;
+                _newValue.textMesh.color = Color.red;
             }
         }
         else if(type == AttributeType.UpRedDownGreen)
         {
             if (oldValue < newValue)
             {
-                _arrow.meshWrapper.Color = Color.red;
-                _newValue.textMesh.Color = Color.red;
+                _arrow.rectMesh.color = Color.red;
+                _newValue.textMesh.color = Color.red;
             }
             else
             {
-                _arrow.meshWrapper.Color = Color.green;
-                _newValue.textMesh.Color = Color.green;
+                _arrow.rectMesh.color = Color.green;
+                _newValue.textMesh.color = Color.green;
             }
         }
 

@@ -11,6 +11,12 @@ public class UpgradeDoneDialogSetting
     public Action quitHandler;
     public String title;
     public CarAssembly carAssembly;
+    public String carUUID;
+    /// <summary>
+    /// The part's level before the upgrade and the exp it earned, as the delivery reported them.
+    /// </summary>
+    public int oldLvl;
+    public int expGot;
 }
 
 public class VIPLevelUpDialogSetting

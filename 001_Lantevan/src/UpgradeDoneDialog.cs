@@ -37,7 +37,7 @@ public class UpgradeDoneDialog : IDialog
 	{
 		// Returning true from the down handler lets the full-screen mask take every touch, so
 		// input behind the dialog is blocked while it is open.
-		mask.touchableObject.SetDownEvent (delegate {
+		mask.touchable.SetDownEvent (delegate() {
 			return true;
 		});
 
@@ -50,7 +50,7 @@ public class UpgradeDoneDialog : IDialog
 		// Each call replaces the previous click handler, so Setup can be run again for a new
 		// upgrade without stacking callbacks. The dialog hides after the callback runs, even when
 		// no callback is given.
-		okButton.touchableObject.SetClickEvent (delegate {
+		okButton.touchable.SetClickEvent (delegate() {
 			if(a != null){
 				a();
 			}
@@ -60,7 +60,7 @@ public class UpgradeDoneDialog : IDialog
 
 	public void SetNoEvent (System.Action a)
 	{
-		noButton.touchableObject.SetClickEvent (delegate {
+		noButton.touchable.SetClickEvent (delegate() {
 			if(a != null){
 				a();
 			}
@@ -73,11 +73,11 @@ public class UpgradeDoneDialog : IDialog
 		// Rows left over from an earlier Setup are destroyed first; without this, repeated shows
 		// would pile up rows on top of one another.
 		DestroyAllAttribute();
-		SetOkEvent(setting.onUpgradeClick);
-		SetNoEvent(setting.onCancelClick);
+		SetOkEvent(setting.buyHandler);
+		SetNoEvent(setting.quitHandler);
 
-		// An upgradeItem with no matching case leaves the icon that was set last.
-		switch (setting.upgradeItem) {
+		// A carAssembly with no matching case leaves the icon that was set last.
+		switch (setting.carAssembly) {
 		case CarAssembly.Body:
 			bodyLightSprite.SetImageRegion(BodyIconTexture);
 			break;
@@ -109,21 +109,21 @@ public class UpgradeDoneDialog : IDialog
 			return;
 		}
 
-		int currentLevel = carProfile.GetLevel(setting.upgradeItem);
+		int currentLevel = carProfile.GetLevel(setting.carAssembly);
 		// The car profile already holds the post-upgrade level, so the old value is taken at
 		// currentLevel - 1. At level 1 this asks for level 0.
 		starLevel = currentLevel;
 
 		// Power
-		int oldPower = carProfile.GetDisplayPower(setting.upgradeItem, currentLevel - 1);
-		int newPower = carProfile.GetDisplayPower(setting.upgradeItem, currentLevel);
+		int oldPower = carProfile.GetDisplayPower(setting.carAssembly, currentLevel - 1);
+		int newPower = carProfile.GetDisplayPower(setting.carAssembly, currentLevel);
 		if (oldPower != newPower){
 			createdAttributes.Add(CreateAttribute(StringConfig.GetString("LabelPower"), UpgradeDoneAttribute.AttributeType.UpGreenDownRed, oldPower, newPower));
 		}
 
 		// Weight
-		int oldWeight = carProfile.GetDisplayWeight(setting.upgradeItem, currentLevel - 1);
-		int newWeight = carProfile.GetDisplayWeight(setting.upgradeItem, currentLevel);
+		int oldWeight = carProfile.GetDisplayWeight(setting.carAssembly, currentLevel - 1);
+		int newWeight = carProfile.GetDisplayWeight(setting.carAssembly, currentLevel);
 		if (oldWeight != newWeight){
 			// For weight an increase is shown in red and a decrease in green, the reverse of power
 			// and grip.
@@ -131,15 +131,15 @@ public class UpgradeDoneDialog : IDialog
 		}
 
 		// Grip
-		int oldGrip = carProfile.GetDisplayGrip(setting.upgradeItem, currentLevel - 1);
-		int newGrip = carProfile.GetDisplayGrip(setting.upgradeItem, currentLevel);
+		int oldGrip = carProfile.GetDisplayGrip(setting.carAssembly, currentLevel - 1);
+		int newGrip = carProfile.GetDisplayGrip(setting.carAssembly, currentLevel);
 		if (oldGrip != newGrip){
 			createdAttributes.Add(CreateAttribute(StringConfig.GetString("LabelGrip"), UpgradeDoneAttribute.AttributeType.UpGreenDownRed, oldGrip, newGrip));
 		}
 
 		// Gear
-		int oldGear = carProfile.GetDisplayGear(setting.upgradeItem, currentLevel - 1);
-		int newGear = carProfile.GetDisplayGear(setting.upgradeItem, currentLevel);
+		int oldGear = carProfile.GetDisplayGear(setting.carAssembly, currentLevel - 1);
+		int newGear = carProfile.GetDisplayGear(setting.carAssembly, currentLevel);
 		if (oldGear != newGear){
 			createdAttributes.Add(CreateAttribute(StringConfig.GetString("LabelGearbox"), UpgradeDoneAttribute.AttributeType.UpRedDownGreen, oldGear, newGear));
 		}
@@ -188,7 +188,7 @@ public class UpgradeDoneDialog : IDialog
 	{
 		gameObject.SetActive(true);
 		iTween.Stop(upgradeDoneDialogSprite.gameObject);
-		mask.meshWrapper.Color = new UnityEngine.Color(0, 0, 0, 0);
+		mask.rectMesh.color = new UnityEngine.color(0, 0, 0, 0);
 		
 		// The title starts off to the left at x = -660 and slides in to x = -260.
 		titleSprite.transform.localPosition = new UnityEngine.Vector3(-660, 205, -1);
@@ -205,7 +205,7 @@ public class UpgradeDoneDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
+		mask.rectMesh.color = new Color(0, 0, 0, alpha);
 	}
 	
 	protected override void OnHide ()

@@ -36,7 +36,7 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
                 // Shader swap reaches every child with a ChangeShaderTo receiver; children without
                 // one are ignored.
                 BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                levelText.textMesh.Color = Color.white;
+                levelText.textMesh.color = Color.white;
                 Color fromColor = Color.white;
                 Color toColor = Color.white;
                 // Uses the currency last given to SetPrice, Gold until then; other currencies keep
@@ -53,17 +53,17 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
                         break;
                 }
 
-                priceText.textMesh.isColorGradual = true;
-                priceText.textMesh.colorFrom = fromColor;
-                priceText.textMesh.colorTo = toColor;
+                priceText.textMesh.useGradient = true;
+                priceText.textMesh.topColor = fromColor;
+                priceText.textMesh.botColor = toColor;
                 priceText.textMesh.ApplyGradient();
             }
             else
             {
                 BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                priceText.textMesh.isColorGradual = false;
-                priceText.textMesh.Color = Color.red;
-                levelText.textMesh.Color = Color.gray;
+                priceText.textMesh.useGradient = false;
+                priceText.textMesh.color = Color.red;
+                levelText.textMesh.color = Color.gray;
             }
         }
     }
@@ -121,7 +121,7 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
     /// <param name="price">价格</param>
     public void SetPrice(Lantevan.JallaBex.Protocol.Common. PurchaseType currencyType, int price)
     {
-        currencyIcon.currency = currencyType;
+        currencyIcon.currencyType = currencyType;
         priceText.text = price.ToString();
         currency = currencyType;
         Color fromColor = Color.white;
@@ -138,9 +138,9 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
                 break;
         }
 
-        priceText.textMesh.isColorGradual = true;
-        priceText.textMesh.colorFrom = fromColor;
-        priceText.textMesh.colorTo = toColor;
+        priceText.textMesh.useGradient = true;
+        priceText.textMesh.topColor = fromColor;
+        priceText.textMesh.botColor = toColor;
         priceText.textMesh.ApplyGradient();
     }
 

@@ -24,13 +24,13 @@ public class VIPLevelUpDialog : IDialog
 	void Awake ()
 	{
 		// Swallows every touch so that nothing behind the dialog reacts.
-		blackMask.touchableObject.SetDownEvent(() => true);
+		blackMask.touchable.SetDownEvent(() => true);
 	}
 
     #region Public
     public void Setup(VIPLevelUpDialogSetting vipLevelUpDialogSetting)
 	{
-        var vipFavour = vipLevelUpDialogSetting.dialogVipFavour;
+        var vipFavour = vipLevelUpDialogSetting.favour;
 
         VIPLevel = vipFavour.VIP;
         LastDay = vipFavour.LastDay;
@@ -78,13 +78,13 @@ public class VIPLevelUpDialog : IDialog
 		}
 
 		ShowDescriptions (des1, des2, des3);
-		SetMoreEvent(vipLevelUpDialogSetting.onMore);
-		SetOKEvent(vipLevelUpDialogSetting.onOK);
+		SetMoreEvent(vipLevelUpDialogSetting.levelUpHandler);
+		SetOKEvent(vipLevelUpDialogSetting.quitHandler);
 
         // The bar starts at four times its size, off-centre and hidden, and is later stamped into
         // place by AniVIPBar.
         vipBar.transform.localScale = new Vector3(4, 4, 1);
-        Vector3 vipBarPos = Camera2D.instance.FitPosition (new Vector3 (450, 150, -5));
+        Vector3 vipBarPos = Camera2D.Instance.FitPosition (new Vector3 (450, 150, -5));
         vipBar.transform.localPosition = vipBarPos;
         vipBar.SetActive(false);
     }
@@ -122,7 +122,7 @@ public class VIPLevelUpDialog : IDialog
 
 	void SetMoreEvent (System.Action onMoreclick)
 	{
-		moreButton.touchableObject.SetClickEvent (delegate {
+		moreButton.touchable.SetClickEvent (delegate() {
 			if(onMoreclick != null){
 				onMoreclick ();
 			}
@@ -133,7 +133,7 @@ public class VIPLevelUpDialog : IDialog
 
 	void SetOKEvent (System.Action onOkClick)
 	{
-		okButton.touchableObject.SetClickEvent (delegate {
+		okButton.touchable.SetClickEvent (delegate() {
 
 			if(onOkClick != null){
 				onOkClick ();
@@ -151,9 +151,9 @@ public class VIPLevelUpDialog : IDialog
 		//Anim
 		iTween.Stop (dialog.gameObject);
 		//init
-		Vector3 dialogPos = Camera2D.instance.FitPosition (new Vector3 (0, 500, -1));
+		Vector3 dialogPos = Camera2D.Instance.FitPosition (new Vector3 (0, 500, -1));
 		dialog.transform.localPosition = dialogPos;
-		blackMask.meshWrapper.Color = new Color (0, 0, 0, 0);
+		blackMask.rectMesh.color = new Color (0, 0, 0, 0);
 		// The sequence runs mask fade (0.5 s), then the dialog drop via AniDialog, then the VIP
 		// bar stamp. Each step starts in the oncomplete of the one before.
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.902f, "time", 0.5f,
@@ -162,12 +162,12 @@ public class VIPLevelUpDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		blackMask.meshWrapper.Color = new Color (0, 0, 0, alpha);
+		blackMask.rectMesh.color = new Color (0, 0, 0, alpha);
 	}
 	
 	void AniDialog ()
 	{
-		Vector3 originPos = Camera2D.instance.FitPosition(new Vector3(0, 0, -1));
+		Vector3 originPos = Camera2D.Instance.FitPosition(new Vector3(0, 0, -1));
 		// oncompletetarget is needed because the tween runs on the dialog object, while AniVIPBar
 		// lives on this component's object.
 		iTween.MoveTo (dialog.gameObject, iTween.Hash ("position", originPos, "islocal", true, "time", 0.5f,
@@ -184,7 +184,7 @@ public class VIPLevelUpDialog : IDialog
     IEnumerator RoutineAniVIPBar()
     {
         iTween.ScaleTo(vipBar, iTween.Hash("islocal", true, "scale", Vector3.one, "time", 0.25f, "EaseType", iTween.EaseType.easeOutBounce));
-        Vector3 pos = Camera2D.instance.FitPosition(new Vector3(0, 0, -5));
+        Vector3 pos = Camera2D.Instance.FitPosition(new Vector3(0, 0, -5));
         iTween.MoveTo(vipBar, iTween.Hash("islocal", true, "position", pos, "time", 0.25f, "EaseType", iTween.EaseType.easeOutBounce));
         // The sound and particles start 0.1 s into the 0.25 s stamp, so they land with the bounce.
         yield return new WaitForSeconds(0.1f);

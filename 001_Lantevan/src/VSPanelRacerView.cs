@@ -235,7 +235,7 @@ public class VSPanelRacerView : MonoBehaviour
     /// </summary>
     private void SetTextColor(Color color)
     {
-        textFinishTime.textMesh.Color = color;
+        textFinishTime.textMesh.color = color;
     }
 
     public void SingleInitForMine()
@@ -306,10 +306,10 @@ public class VSPanelRacerView : MonoBehaviour
         // whenever it is.
         if (trisImage != null)
         {
-            trisImage.meshWrapper.alpha = 0;
-            fourthImage.meshWrapper.alpha = 0;
-            fullImage.meshWrapper.alpha = 0;
-            beatImage.meshWrapper.alpha = 0;
+            trisImage.rectMesh.alpha = 0;
+            fourthImage.rectMesh.alpha = 0;
+            fullImage.rectMesh.alpha = 0;
+            beatImage.rectMesh.alpha = 0;
         }
     }
 
@@ -402,10 +402,10 @@ public class VSPanelRacerView : MonoBehaviour
 
     private void OnAniNewRecords(float value)
     {
-        trisImage.meshWrapper.alpha = value;
-        fourthImage.meshWrapper.alpha = value;
-        fullImage.meshWrapper.alpha = value;
-        beatImage.meshWrapper.alpha = value;
+        trisImage.rectMesh.alpha = value;
+        fourthImage.rectMesh.alpha = value;
+        fullImage.rectMesh.alpha = value;
+        beatImage.rectMesh.alpha = value;
     }
     #endregion
 }

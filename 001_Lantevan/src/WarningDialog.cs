@@ -18,12 +18,12 @@ public class WarningDialog : IDialog
 
 	void Awake()
 	{
-		mask.touchableObject.SetDownEvent (() => true);
+		mask.touchable.SetDownEvent (() => true);
 	}
 	
 	public void SetOkEvent (System.Action onOkClick)
 	{
-		buttonOk.touchableObject.SetClickEvent (delegate {
+		buttonOk.touchable.SetClickEvent (delegate() {
 
 			if(onOkClick != null){
 				onOkClick();
@@ -35,7 +35,7 @@ public class WarningDialog : IDialog
 	
 	public void SetNoEvent (System.Action onNoClick)
 	{
-		buttonNo.touchableObject.SetClickEvent (delegate {
+		buttonNo.touchable.SetClickEvent (delegate() {
 			
 			if(onNoClick != null){
 				onNoClick();
@@ -52,11 +52,11 @@ public class WarningDialog : IDialog
 		warningText.SetTextWithLimitWidth(warningDialogSetting.warningStr, 450);
         // Each line is treated as 30 units tall, so a text 90 units high counts as 3 lines and
         // places the light at y = 18 + 24 = 42.
-        int lineCount = (int)(warningText.textMesh.LocalSize.y / 30);
+        int lineCount = (int)(warningText.textMesh.size.y / 30);
 		float warningY = 18 + 12 * (lineCount - 1);
         // Centres the light on the scaled text width plus a 30-unit pad. For example, a width of
         // 300 at scale 1 gives x = -165.
-        float warningX = (warningText.textMesh.LocalSize.x * warningText.transform.localScale.x + 30) / -2;
+        float warningX = (warningText.textMesh.size.x * warningText.transform.localScale.x + 30) / -2;
 		lightBG.transform.localPosition = new Vector3(warningX, warningY, -1);
 		if(warningDialogSetting.showOneOption){
 			buttonNo.gameObject.SetActive(false);
@@ -91,7 +91,7 @@ public class WarningDialog : IDialog
 		iTween.Stop (warningDialog.gameObject);
 		//init
 		warningDialog.transform.localScale = new Vector3 (0, 0, 1);
-		mask.meshWrapper.Color = new Color (0, 0, 0, 0);
+		mask.rectMesh.color = new Color (0, 0, 0, 0);
 		//scale
 		iTween.ScaleTo(warningDialog.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f,
@@ -100,7 +100,7 @@ public class WarningDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		mask.meshWrapper.Color = new Color (0, 0, 0, alpha);
+		mask.rectMesh.color = new Color (0, 0, 0, alpha);
 	}
 	
 	protected override void OnHide ()

@@ -72,7 +72,7 @@ public class WebViewWraper : MonoBehaviour {
 
         // Layout assumes an 854x480 design. BottomLeft fit scales each axis on its own, while
         // other fits use the width scale for both axes.
-        if (Camera2D.instance.___fit == Camera2D.FitType.BottomLeft){
+        if (Camera2D.Instance.___fit == Camera2D.FitType.BottomLeft){
             horizontalCofe = Screen.width / 854f;
             verticalCofe = Screen.height / 480f;
         }else{

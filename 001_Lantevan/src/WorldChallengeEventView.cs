@@ -63,7 +63,7 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 		// Must run before any OnSelect, because the clamp in OnSelect reads the fitted values and
 		// not these literals.
 		Vector3 pos = new Vector3(fixX,fixY,0f);
-		pos = Camera2D.instance.FitPosition(pos);
+		pos = Camera2D.Instance.FitPosition(pos);
 		fixX = pos.x;
 		fixY = pos.y;
 		
@@ -250,7 +250,7 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 			x = -transform.localPosition.x * transform.parent.localScale.x;
 			y = 41.5f - 10f * transform.parent.localScale.y - transform.localPosition.y * transform.parent.localScale.y;
 			Rectangle bg = transform.parent.GetComponent<Rectangle>();
-			Rect rect = bg.LossyBounds;
+			Rect rect = bg.worldRect;
 
 			// Clamps the target so the map edges never pass the fitted screen edges. For example,
 			// with rect.width 1200 and fixX -427, x stays within ±173.
@@ -363,7 +363,7 @@ public class WorldChallengeEventView : BaseMonoBehaviour
             mask.SetActive(value);
 
 			//避免乱点
-			bgTouch._IsTouchEnabled = !value;
+			bgTouch.IsTouchEnable = !value;
 
 			if (value)
 			{
@@ -372,16 +372,16 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 				// ChangeShaderTo are skipped without error.
 				BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
 
-				text_EventName.textMesh.Color = Color.white;
-				text_PlayedInfo.textMesh.Color = Color.white;
+				text_EventName.textMesh.color = Color.white;
+				text_PlayedInfo.textMesh.color = Color.white;
 			}
 			else
 			{
 				_AvatarView.IsPurpleColor = false;
 				BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
 
-				text_EventName.textMesh.Color = Color.white;
-				text_PlayedInfo.textMesh.Color = Color.white;
+				text_EventName.textMesh.color = Color.white;
+				text_PlayedInfo.textMesh.color = Color.white;
 			}
 		}
 	}

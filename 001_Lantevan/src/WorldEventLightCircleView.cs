@@ -23,13 +23,13 @@ public class WorldEventLightCircleView : MonoBehaviour
 		// Pooled rings are reset to full scale and opaque white when taken, and only deactivated
 		// when freed.
 		circlesPool = new Pool<GameObject>(CreateCircle);
-		circlesPool.WhenBusy = (a) =>
+		circlesPool.BusyCallback = (a) =>
 		{
 			a.SetActive(true);
 			a.transform.localScale = Vector3.one;
-			a.GetComponent<Sprite>().meshWrapper.Color = Color.white;
+			a.GetComponent<Sprite>().rectMesh.color = Color.white;
 		};
-		circlesPool.WhenFree = (a) =>
+		circlesPool.FreeCallback = (a) =>
 		{
 			a.SetActive(false);
 		};
@@ -105,7 +105,7 @@ public class WorldEventLightCircleView : MonoBehaviour
 		while (scale < time)
 		{
 			circle.transform.localScale = new Vector3(scale,scale,1f);
-			circle.GetComponent<Sprite>().meshWrapper.Color = new Color(1f,1f,1f,(time - scale)/time);
+			circle.GetComponent<Sprite>().rectMesh.color = new Color(1f,1f,1f,(time - scale)/time);
 			scale = scale + Time.deltaTime;
 			yield return 0;
 		}

@@ -99,23 +99,23 @@ public class WorldMapTouch : BaseMonoBehaviour
         // Convert the boundary before any clamp runs, because Drag, Slide and ScalingMove all read
         // these fields.
         var pos = new Vector3(this.horizontalBoundary, this.verticalBoundary, 0f);
-        pos = Camera2D.instance.FitPosition(pos);
+        pos = Camera2D.Instance.FitPosition(pos);
         this.horizontalBoundary = pos.x;
         this.verticalBoundary = pos.y;
 
         // Smallest scale makes the sprite 50 units taller than the camera view. For example,
         // orthographicSize 320 and sprite height 690 give (640+50)/690 = 1.0. Maximum zoom is
         // three times that.
-        var scaleMin = ((Camera2D.instance.camera.orthographicSize * 2 + 50) / this.sprite.rectangle.Size.y);
+        var scaleMin = ((Camera2D.Instance.camera.orthographicSize * 2 + 50) / this.sprite.rectangle.size.y);
         this.minRate = scaleMin;
         this.maxRateBoundary = scaleMin * 3;
         this.transform.localScale = new Vector3(scaleMin, scaleMin, 1);
 
-        this.touchableObject.SetDownEvent(TouchDown);
-        this.touchableObject.SetMoveEvent(TouchMove);
-        this.touchableObject.SetUpEvent(TouchUp);
-        LateUpdateMoveRange = rectangle.LossyBounds.width;
-        LateUpdateMoveRangeY = rectangle.LossyBounds.height;
+        this.touchable.SetDownEvent(TouchDown);
+        this.touchable.SetMoveEvent(TouchMove);
+        this.touchable.SetUpEvent(TouchUp);
+        LateUpdateMoveRange = rectangle.worldRect.width;
+        LateUpdateMoveRangeY = rectangle.worldRect.height;
     }
 
 
@@ -133,8 +133,8 @@ public class WorldMapTouch : BaseMonoBehaviour
             hasReboundY = false;
             lastX = 0;
             lastY = 0;
-            currentPosition = position.position;
-            lastPosition = position.position;
+            currentPosition = position.CurPosition;
+            lastPosition = position.CurPosition;
             deltaPosition = lastPosition - currentPosition;
         }
     }
@@ -144,7 +144,7 @@ public class WorldMapTouch : BaseMonoBehaviour
         if (_hasRunTouch) {
             // The move-start event fires once per touch, and only after the finger has travelled
             // more than 5 pixels on either axis. Event views use it to cancel their pressed state.
-            if (Mathf.Abs (movePosition.position.x - movePosition.downPosition.x) > 5 || Mathf.Abs (movePosition.position.y - movePosition.downPosition.y) > 5)
+            if (Mathf.Abs (movePosition.CurPosition.x - movePosition.StartPosition.x) > 5 || Mathf.Abs (movePosition.CurPosition.y - movePosition.StartPosition.y) > 5)
             {
                 if (null != delegateOnMoveStart) {
                     delegateOnMoveStart (movePosition);
@@ -159,7 +159,7 @@ public class WorldMapTouch : BaseMonoBehaviour
         if (!hasResume && !isTwoTouchesPreviously && WorldMapController.ResumeFinish) {
             Drag (movePosition);
             currentPosition = lastPosition;
-            lastPosition = movePosition.position;
+            lastPosition = movePosition.CurPosition;
             deltaPosition = lastPosition - currentPosition;
         }
     }
@@ -211,19 +211,19 @@ public class WorldMapTouch : BaseMonoBehaviour
         // Both flags true means no edge is latched on X, so the map follows the finger freely.
         if (hasChangeWidthDirectionWhenTouchDown && hasChangeWidthDirectionWhenMove)
         {
-            newPositionX = this.Position.x + newTouchPosition.deltaPosition.x;
+            newPositionX = this.position2D.x + newTouchPosition.DeltaPosition.x;
         } 
 
         // Latched at the right limit: hold still while the finger keeps going right, and release
         // once it moves back left of the latch point.
         if (!hasChangeWidthDirectionWhenTouchDown && hasChangeWidthDirectionWhenMove)
         {
-            if (newTouchPosition.position.x > downPositionX)
+            if (newTouchPosition.CurPosition.x > downPositionX)
             {
-                newPositionX = this.Position.x;
+                newPositionX = this.position2D.x;
             } else
             {
-                newPositionX = this.Position.x + newTouchPosition.deltaPosition.x;
+                newPositionX = this.position2D.x + newTouchPosition.DeltaPosition.x;
                 hasChangeWidthDirectionWhenTouchDown = true;
                 needRecordTouchDownX = true;
             }
@@ -231,12 +231,12 @@ public class WorldMapTouch : BaseMonoBehaviour
            
         if (hasChangeWidthDirectionWhenTouchDown && !hasChangeWidthDirectionWhenMove)
         {
-            if (newTouchPosition.position.x < downPositionX)
+            if (newTouchPosition.CurPosition.x < downPositionX)
             {
-                newPositionX = this.Position.x;
+                newPositionX = this.position2D.x;
             } else
             {
-                newPositionX = this.Position.x + newTouchPosition.deltaPosition.x;
+                newPositionX = this.position2D.x + newTouchPosition.DeltaPosition.x;
                 hasChangeWidthDirectionWhenMove = true;
                 needRecordTouchDownX = true;
             }
@@ -244,18 +244,18 @@ public class WorldMapTouch : BaseMonoBehaviour
 
         if (hasChangeHeightDirectionWhenTouchDown && hasChangeHeightDirectionWhenMove)
         {
-            newPositionY = this.Position.y + newTouchPosition.deltaPosition.y;
+            newPositionY = this.position2D.y + newTouchPosition.DeltaPosition.y;
         }
 
 		// Latched at the bottom limit: hold while the finger is below the latch point.
 		if (!hasChangeHeightDirectionWhenTouchDown && hasChangeHeightDirectionWhenMove)
         {
-            if (newTouchPosition.position.y < downPositionY)
+            if (newTouchPosition.CurPosition.y < downPositionY)
             {
-				newPositionY = this.Position.y;
+				newPositionY = this.position2D.y;
             } else
             {
-                newPositionY = this.Position.y + newTouchPosition.deltaPosition.y;
+                newPositionY = this.position2D.y + newTouchPosition.DeltaPosition.y;
                 hasChangeHeightDirectionWhenTouchDown = true;
                 needRecordTouchDownY = true;
             }
@@ -263,12 +263,12 @@ public class WorldMapTouch : BaseMonoBehaviour
 
         if (hasChangeHeightDirectionWhenTouchDown && !hasChangeHeightDirectionWhenMove)
         {
-            if (newTouchPosition.position.y > downPositionY)
+            if (newTouchPosition.CurPosition.y > downPositionY)
             {
-                newPositionY = this.Position.y;
+                newPositionY = this.position2D.y;
             } else
             {
-                newPositionY = this.Position.y + newTouchPosition.deltaPosition.y;
+                newPositionY = this.position2D.y + newTouchPosition.DeltaPosition.y;
                 hasChangeHeightDirectionWhenMove = true;
                 needRecordTouchDownY = true;
             }
@@ -277,14 +277,14 @@ public class WorldMapTouch : BaseMonoBehaviour
 		// The map can travel rect.width/2 + horizontalBoundary either side of the origin. The "-
 		// -" form subtracts the negative fitted boundary. The latch point is only recorded on the
 		// first hit until DragInit or a release clears it.
-		Rect rect = rectangle.LossyBounds;
+		Rect rect = rectangle.worldRect;
 		if (newPositionX > rect.width / 2 - - horizontalBoundary)
 		{
 			newPositionX = rect.width / 2 - - horizontalBoundary;
 			hasChangeWidthDirectionWhenTouchDown = false;
 			if (needRecordTouchDownX)
 			{
-				downPositionX = newTouchPosition.position.x;
+				downPositionX = newTouchPosition.CurPosition.x;
 				needRecordTouchDownX = false;
 			}
 		}
@@ -295,7 +295,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 			hasChangeWidthDirectionWhenMove = false;
 			if (needRecordTouchDownX)
 			{
-				downPositionX = newTouchPosition.position.x;
+				downPositionX = newTouchPosition.CurPosition.x;
 				needRecordTouchDownX = false;
 			}
 		}
@@ -306,7 +306,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 			hasChangeHeightDirectionWhenMove = false;
 			if (needRecordTouchDownY)
 			{
-				downPositionY = newTouchPosition.position.y;
+				downPositionY = newTouchPosition.CurPosition.y;
 				needRecordTouchDownY = false;
 			}
 		}
@@ -317,12 +317,12 @@ public class WorldMapTouch : BaseMonoBehaviour
 			hasChangeHeightDirectionWhenTouchDown = false;
 			if (needRecordTouchDownY)
 			{
-				downPositionY = newTouchPosition.position.y;
+				downPositionY = newTouchPosition.CurPosition.y;
 				needRecordTouchDownY = false;
 			}
 		}
 		 
-        this.Position = new Vector2(newPositionX, newPositionY);
+        this.position2D = new Vector2(newPositionX, newPositionY);
     }
 
     /// <summary>
@@ -412,18 +412,18 @@ public class WorldMapTouch : BaseMonoBehaviour
         lastX = forecastedX;
         lastY = forecastedY;
 
-        Rect rect = rectangle.LossyBounds;
+        Rect rect = rectangle.worldRect;
 		// Each flag is true when this frame's step keeps that side inside its limit.
-		hasMoveXNeg = !(this.Position.x + deltaX < - horizontalBoundary - rect.width / 2);
-		hasMoveXPos = !(this.Position.x + deltaX > rect.width / 2 - - horizontalBoundary);
-		hasMoveYPos = !(this.Position.y + deltaY > rect.height / 2 - - verticalBoundary);
-		hasMoveYNeg = !(this.Position.y + deltaY < - verticalBoundary - rect.height / 2);
+		hasMoveXNeg = !(this.position2D.x + deltaX < - horizontalBoundary - rect.width / 2);
+		hasMoveXPos = !(this.position2D.x + deltaX > rect.width / 2 - - horizontalBoundary);
+		hasMoveYPos = !(this.position2D.y + deltaY > rect.height / 2 - - verticalBoundary);
+		hasMoveYNeg = !(this.position2D.y + deltaY < - verticalBoundary - rect.height / 2);
 
 		if (changeInX <= deceletateDuration)
         {
 			if (hasMoveXNeg && hasMoveXPos)
             {
-                tempX = Position.x + deltaX;
+                tempX = position2D.x + deltaX;
 				hasReboundX = false;
             } 
             
@@ -447,7 +447,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 
 			if (hasMoveYPos && hasMoveYNeg)
 			{
-                tempY = Position.y + deltaY;
+                tempY = position2D.y + deltaY;
 				hasReboundY = false;
 			}
 
@@ -469,7 +469,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 			
             // MoveTowards limits each frame's travel to the current speed, so the map eases into a
             // pinned edge instead of snapping to it.
-            Position = new Vector2(Mathf.MoveTowards(this.Position.x, tempX, Mathf.Abs(x_velocity_initial) * Time.deltaTime), Mathf.MoveTowards(this.Position.y, tempY, Mathf.Abs(y_velocity_initial) * Time.deltaTime));
+            position2D = new Vector2(Mathf.MoveTowards(this.position2D.x, tempX, Mathf.Abs(x_velocity_initial) * Time.deltaTime), Mathf.MoveTowards(this.position2D.y, tempY, Mathf.Abs(y_velocity_initial) * Time.deltaTime));
         } else
         {
             hasSlide = false;
@@ -496,8 +496,8 @@ public class WorldMapTouch : BaseMonoBehaviour
 		currentRate = this.transform.localScale.x;
 
 		// This assumes screen coordinates and Position share one space.
-		anchorLocalX = (anchorScreenX - this.Position.x) / this.transform.localScale.x;
-		anchorLocalY = (anchorScreenY - this.Position.y) / this.transform.localScale.y;
+		anchorLocalX = (anchorScreenX - this.position2D.x) / this.transform.localScale.x;
+		anchorLocalY = (anchorScreenY - this.position2D.y) / this.transform.localScale.y;
     }
 
     /// <summary>
@@ -509,13 +509,13 @@ public class WorldMapTouch : BaseMonoBehaviour
         float tempPositionX = 0;
         float tempPositionY = 0;
 
-        Rect rect = rectangle.LossyBounds;
+        Rect rect = rectangle.worldRect;
 
-		actualAnchorX = this.anchorLocalX * this.transform.localScale.x + this.Position.x;
-		actualAnchorY = this.anchorLocalY * this.transform.localScale.y + this.Position.y;
+		actualAnchorX = this.anchorLocalX * this.transform.localScale.x + this.position2D.x;
+		actualAnchorY = this.anchorLocalY * this.transform.localScale.y + this.position2D.y;
 
-		tempPositionX = this.Position.x + (anchorScreenX - this.actualAnchorX);
-		tempPositionY = this.Position.y + (anchorScreenY - this.actualAnchorY);
+		tempPositionX = this.position2D.x + (anchorScreenX - this.actualAnchorX);
+		tempPositionY = this.position2D.y + (anchorScreenY - this.actualAnchorY);
 
 		if (tempPositionX > rect.width / 2 - - horizontalBoundary)
 		{
@@ -537,7 +537,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 			tempPositionY = - verticalBoundary - rect.height / 2;
 		}
 
-		this.Position = new Vector2(tempPositionX, tempPositionY);
+		this.position2D = new Vector2(tempPositionX, tempPositionY);
     }
 
     /// <summary>
@@ -584,7 +584,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 	{
 		// Two or more fingers start a pinch. Dropping to one finger sets isTwoTouchesPreviously,
 		// so that leftover finger cannot drag or flick until every finger is lifted.
-		if (TouchWrapper.touchCount >= 2)
+		if (TouchWrapper.TouchCount >= 2)
 		{
 			hasResume = true;
 			if (!hasRunScalingInit)
@@ -593,7 +593,7 @@ public class WorldMapTouch : BaseMonoBehaviour
 				hasRunScalingInit = true;
 			}
 		} else {
-			if (TouchWrapper.touchCount == 1) {
+			if (TouchWrapper.TouchCount == 1) {
 				if (hasResume) {
 					hasResume = false;
 					isTwoTouchesPreviously = true;

@@ -52,7 +52,7 @@ public class WorldRandomEventView : BaseMonoBehaviour
     {
 		// Same fitted bounds as WorldMapTouch, so centring on a marker respects the same limits.
 		var pos = new Vector3(this.horizontalBoundary, this.verticalBoundary, 0f);
-		pos = Camera2D.instance.FitPosition(pos);
+		pos = Camera2D.Instance.FitPosition(pos);
 		this.horizontalBoundary = pos.x;
 		this.verticalBoundary = pos.y;
         lightCircleView = (Instantiate(lightCircle) as GameObject).GetComponent<WorldEventLightCircleView>();
@@ -141,11 +141,11 @@ public class WorldRandomEventView : BaseMonoBehaviour
                     break;
             }
             rewardIconSprite.SetImageRegion(rewardRegion);
-            rewardNumberText.textMesh.isColorGradual = true;
+            rewardNumberText.textMesh.useGradient = true;
             // The top of the text gets colour index 0 and the bottom gets index 1. For a value not
             // in the switch, the region is null and both colours are white.
-            rewardNumberText.textMesh.TopColor = downColor;
-            rewardNumberText.textMesh.BottomColor = upColor;
+            rewardNumberText.textMesh.topColor = downColor;
+            rewardNumberText.textMesh.botColor = upColor;
             rewardNumberText.textMesh.ApplyGradient();
         }
     }
@@ -194,7 +194,7 @@ public class WorldRandomEventView : BaseMonoBehaviour
 		y = 41.5f - 10f * this.transform.parent.localScale.y - this.transform.localPosition.y * this.transform.parent.localScale.y;
 
 		Rectangle rectangle = this.transform.parent.GetComponent<Rectangle>();
-		Rect rect = rectangle.LossyBounds;
+		Rect rect = rectangle.worldRect;
 		if (x > rect.width / 2 - - horizontalBoundary)
 		{
 			x = rect.width / 2 - - horizontalBoundary;
@@ -254,18 +254,18 @@ public class WorldRandomEventView : BaseMonoBehaviour
 			rewardNumberText.gameObject.SetActive (!value);
 			// Defeated markers show a block and a greyscale shader, and hide the reward. The
 			// touchable flag is the inverse of value.
-			touchableObject.WorldTouchBalck = !value;
+			touchableObject.IsTouchEnable = !value;
             if (value)
             {
                 BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                eventNameText.textMesh.Color = Color.white;
-                levelText.textMesh.Color = Color.white;
+                eventNameText.textMesh.color = Color.white;
+                levelText.textMesh.color = Color.white;
             }
 
             else{
                 BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                eventNameText.textMesh.Color = Color.white;
-                levelText.textMesh.Color = Color.white;
+                eventNameText.textMesh.color = Color.white;
+                levelText.textMesh.color = Color.white;
             }
             
         }

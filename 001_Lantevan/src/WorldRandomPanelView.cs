@@ -59,7 +59,7 @@ public class WorldRandomPanelView : BaseMonoBehaviour
     void Awake()
     {
 
-		this.touchableObject.SetDownEvent(() =>
+		this.touchable.SetDownEvent(() =>
 			{
             	// Returning true from down, unlike the markers, which return false.
             	return true;
@@ -105,11 +105,11 @@ public class WorldRandomPanelView : BaseMonoBehaviour
 		set
 		{
 			levelText.text = "T" + value;
-			float tempAlpha = this.rectMesh.Color.a;
+			float tempAlpha = this.rectMesh.color.a;
 			// value must be 1 or more and within TIER_COLOR, or the index throws. Only RGB
 			// changes, and the panel's alpha is kept.
 			Color tempColor = GameConstant.TIER_COLOR[value - 1];
-			this.rectMesh.Color = new Color(tempColor.r, tempColor.g, tempColor.b, tempAlpha);
+			this.rectMesh.color = new Color(tempColor.r, tempColor.g, tempColor.b, tempAlpha);
 		}
 	}
 
@@ -165,9 +165,9 @@ public class WorldRandomPanelView : BaseMonoBehaviour
 				break;
 			}
             rewardIconSprite.SetImageRegion(rewardRegion);
-			rewardNumberText.textMesh.isColorGradual = true;
-			rewardNumberText.textMesh.TopColor = downColor;
-			rewardNumberText.textMesh.BottomColor = upColor;
+			rewardNumberText.textMesh.useGradient = true;
+			rewardNumberText.textMesh.topColor = downColor;
+			rewardNumberText.textMesh.botColor = upColor;
 			rewardNumberText.textMesh.ApplyGradient();
         }
     }
@@ -182,7 +182,7 @@ public class WorldRandomPanelView : BaseMonoBehaviour
 	
 	public void SetRaceEvent(Action raceEvent)
 	{
-		button.touchableObject.SetClickEvent (raceEvent);
+		button.touchable.SetClickEvent (raceEvent);
 	}
 
     public void Show()

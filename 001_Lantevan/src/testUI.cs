@@ -1,5 +1,4 @@
 using UnityEngine;
-using LoveorRacing.LoveRacing;
 
 /// <summary>
 /// Empty behaviour whose Awake and OnGUI do nothing.

@@ -137,7 +137,7 @@ public class NativeTextSprite : MonoBehaviour
 	public void ChangeMaterialTo(string materialName)
 	{
 		// Keeps the current material when no list exists or no name matches.
-		Material[] materials = FontMaterialManager.instance.FindAvaliableMaterialsByFont(font);
+		Material[] materials = FontMaterialManager.kSharedInstance.FindAvaliableMaterialsByFont(font);
 		if (materials == null)
 			return;
 		for (int i = 0; i < materials.Length; i++) {

@@ -39,14 +39,14 @@ public class RGBARectangle : BaseMonoBehaviour
 
     public Rect rect
     {
-        get { return rectMesh.rect; }
+        get { return rectMesh.uv; }
         set
         {
             // Skips equal values; a zero width or height hides the renderer, and any other size
             // shows it again.
             if (rect == value)
                 return;
-            rectMesh.rect = value;
+            rectMesh.uv = value;
             if (rect.width == 0 || rect.height == 0)
             {
                 renderer.enabled = false;

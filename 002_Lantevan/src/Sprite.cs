@@ -86,7 +86,7 @@ public class Sprite : BaseMonoBehaviour
 		
 		rectMesh.SetUV(0, 0, 0, 0, false);
 		rectMesh.SetSize(0, 0);
-		rectBounds.size = Vector2.zero;
+		rectangle.size = Vector2.zero;
 	}
 
 	public void SetImageRegion(TextureRegion imgRegion, int shaderIndex)
@@ -99,7 +99,7 @@ public class Sprite : BaseMonoBehaviour
 		
 		// Out-of-range indexes, including the -1 from a failed shader match, fall back to the
 		// first material instead of throwing.
-		if (shaderIndex > imgRegion.shaderCount - 1 || shaderIndex < 0)
+		if (shaderIndex > imgRegion.materialCount - 1 || shaderIndex < 0)
 		{
 			shaderIndex = 0;
 		}
@@ -107,14 +107,14 @@ public class Sprite : BaseMonoBehaviour
 		m_ImageRegion = imgRegion;
 		renderer.sharedMaterial = imgRegion.GetMaterial(shaderIndex);
 
-		Rect rect = imgRegion.rect;
-		rectMesh.SetUV(rect.x, rect.y, rect.width, rect.height, imgRegion.rotated);
+		Rect rect = imgRegion.realFrame;
+		rectMesh.SetUV(rect.x, rect.y, rect.width, rect.height, imgRegion.rotation);
 
-		rectMesh.SetSize(imgRegion.width, imgRegion.height);
+		rectMesh.SetSize(imgRegion.realWidth, imgRegion.realHeight);
 
 		// Bounds follow the mesh size so touch and clip logic see the same extent as what is
 		// drawn.
-		rectBounds.size = rectMesh.m_Size;
+		rectangle.size = rectMesh.size;
 	}
 
 	public void ChangeShaderTo(int index)
@@ -163,7 +163,7 @@ public class Sprite : BaseMonoBehaviour
 			{
 				return null;
 			}
-			Shader[] shaders = new Shader[m_ImageRegion.shaderCount];
+			Shader[] shaders = new Shader[m_ImageRegion.materialCount];
 			
 			for (int i = 0; i < shaders.Length; i++)
 			{

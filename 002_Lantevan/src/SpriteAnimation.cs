@@ -35,7 +35,7 @@ public class SpriteAnimation : BaseMonoBehaviour
 		m_Playing = false;
 		
 		// An empty sequence list is only logged; playing it later will fail on indexing.
-		if (m_SequencesList.isEmpty)
+		if (m_SequencesList.isRight)
 		{
 			Debug.LogError("FrameSequences is Empty");
 		}
@@ -69,13 +69,13 @@ public class SpriteAnimation : BaseMonoBehaviour
 
 	public bool isPlayingLastFrame
 	{
-		get{ return m_FrameIndex == currentSequence.frameCount - 1; }
+		get{ return m_FrameIndex == currentSequence.count - 1; }
 	}
 
 	public TextureRegion ToNextFrame()
 	{
 		// Wraps to frame 0, so a sequence loops unless a queued one replaces it.
-		m_FrameIndex = (m_FrameIndex + 1) % currentSequence.frameCount;
+		m_FrameIndex = (m_FrameIndex + 1) % currentSequence.count;
 		
 		return currentTR;
 	}

@@ -101,7 +101,7 @@ public class TextSprite : BaseMonoBehaviour
 
 	public void ChangeShaderTo(int index)
 	{
-		renderer.material = m_Font.m_Material[index];
+		renderer.material = m_Font.materials[index];
 	}
 
 	public Color color

@@ -173,9 +173,9 @@ public static class TouchManager
     private static int Comepare(TouchableObject obj1, TouchableObject obj2)
     {
         float z1, z2;
-        Vector3 pos1 = obj1.Tf.position;
+        Vector3 pos1 = obj1.cachedTransform.position;
         z1 = pos1.z;
-        Vector3 pos2 = obj2.Tf.position;
+        Vector3 pos2 = obj2.cachedTransform.position;
         z2 = pos2.z;
         if (z1 < z2)
         {

@@ -46,15 +46,15 @@ public class TouchableObject : BaseMonoBehaviour
             // Example: Pos (2, 3) with rect (-0.5, -0.5, 1, 1) gives (1.5, 2.5, 1, 1).
             if (touchableBoundsIsCustomed)
             {
-                Vector2 offset = Pos;
+                Vector2 offset = position2D;
             
                 return new Rect(offset.x + touchableBoundsRect.x,
-                                 Pos.y + touchableBoundsRect.y,
+                                 position2D.y + touchableBoundsRect.y,
                                  touchableBoundsRect.width, touchableBoundsRect.height);
             }
             else
             {
-                return Body.Rect;
+                return rectangle.worldRect;
             }
         }
     }

@@ -26,7 +26,7 @@ public class UIClipForContainer : BaseMonoBehaviour {
 			var container = GetComponent<UIContainer>();
 			// The mask quad tracks the container's bounds, so resizing the container resizes the
 			// mask.
-			rectBounds.delegateOnSizeChange += (size) =>
+			rectangle.delegateOnSizeChange += (size) =>
 			{
 				rectMesh.SetSize(size.x, size.y);
 			};

@@ -25,7 +25,7 @@ public class UIContainer : BaseMonoBehaviour {
 	{
 		foreach (var item in m_ItemList)
 		{
-			item.EnableClip(rectBounds.clipRect);
+			item.EnableClip(rectangle.worldRect);
 		}
 	}
 	
@@ -33,7 +33,7 @@ public class UIContainer : BaseMonoBehaviour {
 	{
 		m_ItemList.Add(item);
 		
-		item.EnableClip(rectBounds.clipRect);
+		item.EnableClip(rectangle.worldRect);
 		
 		if (delegateOnChildAdded != null)
 		{
@@ -46,7 +46,7 @@ public class UIContainer : BaseMonoBehaviour {
 		// posIndex must be in 0..itemCount or Insert throws.
 		m_ItemList.Insert(posIndex, item);
 		
-		item.EnableClip(rectBounds.clipRect);
+		item.EnableClip(rectangle.worldRect);
 		
 		if (delegateOnChildAdded != null)
 		{

@@ -37,7 +37,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 	{
 		// Items are packed left to right from the clip rect's left edge at y 0, each centred in
 		// its own width: widths 10 and 20 in a clip of 100 give centres -45 and -30.
-		Vector2 curPos = new Vector2(-rectBounds.clipRect.width/2,0);
+		Vector2 curPos = new Vector2(-rectangle.worldRect.width/2,0);
 
 		for (int i = 0; i < container.itemCount; i++)
 		{
@@ -94,7 +94,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 			{
 				return 0;
 			}
-			Rect clipRect = rectBounds.clipRect;
+			Rect clipRect = rectangle.worldRect;
 			return container[0].localRect.xMin - clipRect.xMin;
 		}
 	}
@@ -112,7 +112,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 
 			float min = container[0].localRect.xMin;
 			float max = container[container.itemCount-1].localRect.xMax;
-			Rect clipRect = rectBounds.clipRect;
+			Rect clipRect = rectangle.worldRect;
 			return max - min >= clipRect.width;
 		}
 	}
@@ -127,7 +127,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 			{
 				return 0;
 			}
-			Rect clipRect = rectBounds.clipRect;
+			Rect clipRect = rectangle.worldRect;
 			return container[container.itemCount-1].localRect.xMax - clipRect.xMax;
 		}
 	}

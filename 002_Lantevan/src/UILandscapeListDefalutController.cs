@@ -45,7 +45,7 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 	}
 
 	private void InitDownEvent(){
-		onTouchDelegater.SetDownEvent(()=>{
+		touchable.SetDownEvent(()=>{
 			speed = 0;
 			status = Status.Stop;
 			return false;
@@ -65,12 +65,12 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 	}
 	
 	private void InitMoveEvent(){
-		onTouchDelegater.SetMoveEvent((TouchWrapper touch)=>{
+		touchable.SetMoveEvent((TouchWrapper touch)=>{
 			if(status == Status.Stop)
 			{
-				Vector2 currentPosition = touch.currentPosition;
+				Vector2 currentPosition = touch.CurPosition;
 				// A drag of more than 5 units from the touch-down point counts as a move start.
-				if(Mathf.Abs(currentPosition.x - touch.downPosition.x) > 5)
+				if(Mathf.Abs(currentPosition.x - touch.StartPosition.x) > 5)
 				{
 					status = Status.UnderControl;
 					
@@ -83,12 +83,12 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 			// When set, drags that would open a gap at either end are clamped to the edge.
 			if(blockedBack)
 			{
-				if(list.leftOffset + touch.deltaPosition.x > 0){
+				if(list.leftOffset + touch.DeltaPosition.x > 0){
 					list.MoveChildren( - list.leftOffset);
 					// Speed is a running average of per-event deltas, halving the weight of older
 					// moves.
 					speed = (speed + (- list.leftOffset))/ 2f;
-				}else if(list.rightOffset + touch.deltaPosition.x < 0){
+				}else if(list.rightOffset + touch.DeltaPosition.x < 0){
 					if(list.overFlow)
 					{
 						list.MoveChildren( - list.rightOffset);
@@ -99,18 +99,18 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 						speed /= 2;
 					}
 				}else{
-					list.MoveChildren(touch.deltaPosition.x);
-					speed = (speed + touch.deltaPosition.x)/ 2f;
+					list.MoveChildren(touch.DeltaPosition.x);
+					speed = (speed + touch.DeltaPosition.x)/ 2f;
 				}
 			}else{
-				list.MoveChildren(touch.deltaPosition.x);
-				speed = (speed + touch.deltaPosition.x)/ 2f;
+				list.MoveChildren(touch.DeltaPosition.x);
+				speed = (speed + touch.DeltaPosition.x)/ 2f;
 			}
 		});
 	}
 
 	private void InitUpEvent(){
-		onTouchDelegater.SetUpEvent(()=>{
+		touchable.SetUpEvent(()=>{
 			float over = list.leftOffset;
 			bool overFlow = list.overFlow;
 			// A list narrower than its clip always springs back to its left edge; speed 5 per unit

@@ -54,7 +54,7 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 
 	private void InitDownEvent(){
-		onTouchDelegater.SetDownEvent(()=>{
+		touchable.SetDownEvent(()=>{
 			m_Speed = 0;
 			status = Status.UnderControl;
 			moving = false;
@@ -63,11 +63,11 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 	
 	private void InitMoveEvent(){
-		onTouchDelegater.SetMoveEvent((TouchWrapper touch)=>{
+		touchable.SetMoveEvent((TouchWrapper touch)=>{
 			if(!moving)
 			{
-				Vector2 currentPosition = touch.currentPosition;
-				if(Mathf.Abs(currentPosition.x - touch.downPosition.x) > 5)
+				Vector2 currentPosition = touch.CurPosition;
+				if(Mathf.Abs(currentPosition.x - touch.StartPosition.x) > 5)
 				{
 					if (delegateOnMoveStart != null)
 					{
@@ -77,8 +77,8 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 				}
 			}
 			
-			list.MoveChildren(touch.deltaPosition.x);
-			m_Speed = (m_Speed + touch.deltaPosition.x)/ 2f;
+			list.MoveChildren(touch.DeltaPosition.x);
+			m_Speed = (m_Speed + touch.DeltaPosition.x)/ 2f;
 			
 			if (delegateOnMoveing != null)
 			{
@@ -88,7 +88,7 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 
 	private void InitUpEvent(){
-		onTouchDelegater.SetUpEvent(()=>{
+		touchable.SetUpEvent(()=>{
 			// Scales the per-event drag average into a speed per second.
 			m_Speed *= 30;
 			// Dragging past the first or last item toward the centre point forces a snap with a

@@ -45,18 +45,18 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
     public void SetClickPaging(bool ideDecrement) {
         if (ideDecrement) {
             mSpeed = mDefaultPagingSpeed;
-            mDistance = -mContainer[mCloseIndex - 1].mTransform.localPosition.x + 0;
+            mDistance = -mContainer[mCloseIndex - 1].cachedTransform.localPosition.x + 0;
             mStatus = Status.RightPaging;
         } else {
             mSpeed = -mDefaultPagingSpeed;
-            mDistance = -mContainer[mCloseIndex + 1].mTransform.localPosition.x + 0;
+            mDistance = -mContainer[mCloseIndex + 1].cachedTransform.localPosition.x + 0;
             mStatus = Status.LeftPaging;
         }
     }
 
     private void InitDownEvent()
     {
-        mTouchableObject.SetDownEvent((down) =>
+        touchable.SetDownEvent((down) =>
         {
             // Records the item nearest x = 0 when the finger goes down; OnUp pages relative to
             // this, not to where the drag ended.
@@ -67,11 +67,11 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
     }
 
     private void InitMoveEvent() {
-        mTouchableObject.SetMoveEvent((move) => {
+        touchable.SetMoveEvent((move) => {
             if (!mbCantDrag) {
                 // Drags of mRange (5) units or less between two samples do not count as movement,
                 // so mOnMoveStart fires only once a real drag begins.
-                if (Mathf.Abs(move.mCurrentPosition.x - move.mLastPosition.x) > mRange) {
+                if (Mathf.Abs(move.CurPosition.x - move.PrePosition.x) > mRange) {
                     if (mOnMoveStart != null) {
                         mOnMoveStart(move);
                     }
@@ -79,21 +79,21 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
                 }
             }
 
-            mUILandscapeList.MoveChildren(move.mDelta.x);
+            mUILandscapeList.MoveChildren(move.DeltaPosition.x);
         });
     }
 
     private void InitUpEvent()
     {
-        mTouchableObject.SetUpEvent(OnUp);
+        touchable.SetUpEvent(OnUp);
     }
 
     private float startPosition
     {
         get
         {
-            if (mContainer.Count > 0) {
-                return mContainer[0].mTransform.localPosition.x;
+            if (mContainer.itemCount > 0) {
+                return mContainer[0].cachedTransform.localPosition.x;
             } else {
                 return 0;
             }
@@ -104,8 +104,8 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
     {
         get
         {
-            if (mContainer.Count > 0) {
-                return mContainer[mContainer.Count - 1].mTransform.localPosition.x;
+            if (mContainer.itemCount > 0) {
+                return mContainer[mContainer.itemCount - 1].cachedTransform.localPosition.x;
             } else {
                 return 0;
             }
@@ -142,11 +142,11 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
         var target = mUILandscapeList.ClosestItemIndexToXInLocal(0);
         mCloseIndex = target;
 
-        var focusedItem = mUILandscapeList.mContainer[target];
+        var focusedItem = mUILandscapeList.container[target];
 
         // Distance to travel so the focused item lands on x = 0, e.g. an item at x = 120 gives a
         // goal of -120 and a negative speed.
-        mReboundGoal = 0 - focusedItem.mTransform.localPosition.x;
+        mReboundGoal = 0 - focusedItem.cachedTransform.localPosition.x;
 
         mStatus = Status.Rebound;
 
@@ -203,7 +203,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
         if ((mReboundGoal - Time.deltaTime * mSpeed) * mReboundGoal < 0) {
             mUILandscapeList.MoveChildren(mReboundGoal);
             mStatus = Status.StopPaging;
-            mTouchableObject.mInHolding = true;
+            touchable.IsTouchDown = true;
         } else {
             mUILandscapeList.MoveChildren(Time.deltaTime * mSpeed);
             mReboundGoal -= Time.deltaTime * mSpeed;
@@ -267,7 +267,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
 
     public UIContainer mContainer {
         get {
-            return mUILandscapeList.mContainer;
+            return mUILandscapeList.container;
         }
     }
 
@@ -291,18 +291,18 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
     {
         // Only the last sample's movement decides a swipe, so a slow drag that ends at rest does
         // not page.
-        if (Mathf.Abs(up.mCurrentPosition.x - up.mLastPosition.x) > mRange)
+        if (Mathf.Abs(up.CurPosition.x - up.PrePosition.x) > mRange)
         {
-            if (up.mCurrentPosition.x - up.mLastPosition.x > 0)
+            if (up.CurPosition.x - up.PrePosition.x > 0)
             {
                 mTargetIndex = mBeginIndex - 1;
                 // Paging stops at the first and last item instead of moving past them.
-                if (mTargetIndex >= 0 && mTargetIndex < mContainer.Count)
+                if (mTargetIndex >= 0 && mTargetIndex < mContainer.itemCount)
                 {
                     mStatus = Status.RightPaging;
                     mSpeed = mDefaultPagingSpeed;
-                    mDistance = -mContainer[mTargetIndex].mTransform.localPosition.x;
-                    mTouchableObject.mInHolding = false;
+                    mDistance = -mContainer[mTargetIndex].cachedTransform.localPosition.x;
+                    touchable.IsTouchDown = false;
                 }
                 else
                 {
@@ -312,12 +312,12 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
             else
             {
                 mTargetIndex = mBeginIndex + 1;
-                if (mTargetIndex >= 0 && mTargetIndex < mContainer.Count)
+                if (mTargetIndex >= 0 && mTargetIndex < mContainer.itemCount)
                 {
                     mStatus = Status.LeftPaging;
                     mSpeed = -mDefaultPagingSpeed;
-                    mDistance = -mContainer[mTargetIndex].mTransform.localPosition.x;
-                    mTouchableObject.mInHolding = false;
+                    mDistance = -mContainer[mTargetIndex].cachedTransform.localPosition.x;
+                    touchable.IsTouchDown = false;
                 }
                 else
                 {

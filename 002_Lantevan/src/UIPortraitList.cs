@@ -24,12 +24,12 @@ public class UIPortraitList : BaseMonoBehaviour {
                 // once.
                 mContainer.delegateOnChildAdded += (child) =>
                 {
-                    child.mTransform.parent = roo.transform;
+                    child.cachedTransform.parent = roo.transform;
 
                     Layout();
                 };
                 mContainer.delegateOnChildRemoved += (child) => { 
-                    child.mTransform.parent = roo.transform;
+                    child.cachedTransform.parent = roo.transform;
 
                     DetecIfRemoveAll();
 
@@ -56,11 +56,11 @@ public class UIPortraitList : BaseMonoBehaviour {
             if (mRoot == null)
             {
                 mRoot = new GameObject("Assembly");
-                mRoot.transform.parent = mTransform;
+                mRoot.transform.parent = cachedTransform;
                 mRoot.transform.localPosition = Vector3.zero;
-                for (int i = 0; i < mLayoutContainer.Count; i++)
+                for (int i = 0; i < mLayoutContainer.itemCount; i++)
                 {
-                    mLayoutContainer[i].mTransform.parent = mRoot.transform;
+                    mLayoutContainer[i].cachedTransform.parent = mRoot.transform;
                 }
             }
             return mRoot;
@@ -71,23 +71,23 @@ public class UIPortraitList : BaseMonoBehaviour {
     {
         // Starts at the container's top edge. Each item is placed by its center, half its height
         // below the running edge, and the edge then drops by the other half.
-        var pos = new Vector2(0, mContainerRect.height / 2); // 自动求起点
+        var pos = new Vector2(0, rectangle.worldRect.height / 2); // 自动求起点
 
-        for (int i = 0; i < mLayoutContainer.Count; i++)
+        for (int i = 0; i < mLayoutContainer.itemCount; i++)
         {
-            pos.y += -mLayoutContainer[i].mRectTransform.size.y / 2;
+            pos.y += -mLayoutContainer[i].vectorSize.y / 2;
             mLayoutContainer[i].gameObject.SetLocalPosition(pos);
-            pos.y += -mLayoutContainer[i].mRectTransform.size.y / 2;
+            pos.y += -mLayoutContainer[i].vectorSize.y / 2;
         }
 
         // mbOutOfTop is true only when the stacked content is taller than the container; shorter
         // lists report zero progress.
-        mbOutOfTop = mRootRectTransform.mTop + pos.y < mContainerRect.yMin;
+        mbOutOfTop = roo.transform.position.y + pos.y < rectangle.worldRect.yMin;
     }
 
     public void MoveChildren(float distance)
     {
-        if (mLayoutContainer.Count > 0)
+        if (mLayoutContainer.itemCount > 0)
         {
             roo.Move(0, distance);
         }
@@ -119,15 +119,15 @@ public class UIPortraitList : BaseMonoBehaviour {
     public float retriveBottomOutHeight {
         
         get {
-            if (mLayoutContainer.Count == 0)
+            if (mLayoutContainer.itemCount == 0)
             {
                 return 0;
             }
 
             // Positive when the first item's top sits above the container top.
-            var container = mContainerRect;
+            var container = rectangle.worldRect;
 
-            float top = mLayoutContainer[0].mWorldRect.yMax;
+            float top = mLayoutContainer[0].worldRect.yMax;
 
             return top - container.yMax;
         }
@@ -142,16 +142,16 @@ public class UIPortraitList : BaseMonoBehaviour {
     public float retriveTopOutHeight {
         
         get {
-            if (mLayoutContainer.Count == 0)
+            if (mLayoutContainer.itemCount == 0)
             {
                 return 0;
             }
 
-            var container = mContainerRect;
+            var container = rectangle.worldRect;
 
             // Positive when the last item's bottom sits above the container bottom, meaning the
             // list was pulled up past its end.
-            float bottom = mLayoutContainer[mLayoutContainer.Count - 1].mWorldRect.yMin;
+            float bottom = mLayoutContainer[mLayoutContainer.itemCount - 1].worldRect.yMin;
 
             return bottom - container.yMin;
         }
@@ -191,11 +191,11 @@ public class UIPortraitList : BaseMonoBehaviour {
         }
         set
         {
-            if (mLayoutContainer.Count == 0)
+            if (mLayoutContainer.itemCount == 0)
             {
                 return;
             }
-            var bottom = mLayoutContainer[0].mWorldRect.yMax;
+            var bottom = mLayoutContainer[0].worldRect.yMax;
 
             
             if (!isOutOfTop)
@@ -205,11 +205,11 @@ public class UIPortraitList : BaseMonoBehaviour {
 
             var delta = value - progress;
 
-            var top = mLayoutContainer[mLayoutContainer.Count - 1].mWorldRect.yMin;
+            var top = mLayoutContainer[mLayoutContainer.itemCount - 1].worldRect.yMin;
 
             // Scrollable range is the content height minus the viewport height. Moving by that
             // times the progress change reaches the requested progress.
-            var height = bottom - top - mContainerRect.height;
+            var height = bottom - top - rectangle.worldRect.height;
 
             MoveChildren(height * delta);
 
@@ -217,7 +217,7 @@ public class UIPortraitList : BaseMonoBehaviour {
     }
 
     private void DetecIfRemoveAll() {
-        if (mLayoutContainer.Count <= 0) {
+        if (mLayoutContainer.itemCount <= 0) {
             roo.transform.localPosition = Vector3.zero;
         }
     }

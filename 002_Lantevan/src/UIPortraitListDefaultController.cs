@@ -76,7 +76,7 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
     void InitDownEvent()
     {
-        mTouchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             mSpeed = 0;
             mStatus = Status.Stop;
@@ -93,13 +93,13 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
     void InitMoveEvent()
     {
-        mTouchableObject.SetMoveEvent((move) =>
+        touchable.SetMoveEvent((move) =>
         {
             if (mStatus == Status.Stop)
             {
                 // A movement threshold of 5 units decides when a touch becomes a drag and fires
                 // mOnMoveStart once.
-                if (Mathf.Abs(move.mCurrentPosition.y - move.mLastPosition.y) > 5)
+                if (Mathf.Abs(move.CurPosition.y - move.PrePosition.y) > 5)
                 {
                     mStatus = Status.UnderControl;
                     if (mOnMoveStart != null)
@@ -110,17 +110,17 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
             }
 
-            MoveChildren(move.mDelta.y);
+            MoveChildren(move.DeltaPosition.y);
 
             // A running average of per-sample deltas; it is scaled on release to become the fling
             // speed.
-            mSpeed = (mSpeed + move.mDelta.y) / 2;
+            mSpeed = (mSpeed + move.DeltaPosition.y) / 2;
         });
     }
 
     void InitUpEvent()
     {
-        mTouchableObject.SetUpEvent(() =>
+        touchable.SetUpEvent(() =>
         {
             var top = mUIPortraitList.retriveBottomOutHeight;
             var isOut = mUIPortraitList.isOutOfTop;
@@ -213,7 +213,7 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
         }
 
-        if (mContainer.Count > 0)
+        if (mContainer.itemCount > 0)
         {
             var top = mUIPortraitList.retriveBottomOutHeight;
             var bottom = mUIPortraitList.retriveTopOutHeight;

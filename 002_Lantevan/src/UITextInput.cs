@@ -68,13 +68,13 @@ public class UITextInput : BaseMonoBehaviour {
     {
         get
         {
-            return mDisplayText.mText;
+            return mDisplayText.text;
         }
         set {
             if (mOnDisplayTextFilte != null) {
                 value = mOnDisplayTextFilte(value);
             }
-            mDisplayText.mText = value;
+            mDisplayText.text = value;
         }
     }
 
@@ -82,12 +82,12 @@ public class UITextInput : BaseMonoBehaviour {
 
 	void Awake ()
     {
-        mTouchableObject.SetDownEvent(() =>
+        touchable.SetDownEvent(() =>
         {
             // Returning true claims the touch so that the click event can follow.
             return true;
         });
-        mTouchableObject.SetClickEvent(() =>
+        touchable.SetClickEvent(() =>
         {
             // 输入框得到焦点
             mInput = true;

@@ -91,5 +91,21 @@ namespace HttpClient
             get { return uploadTime; }
             set { uploadTime = value; }
         }
+
+        // The names the version check's readers use. VersionCheck.checkVersion fills the slots
+        // above with the "notes", "serverUrl" and "serverInfo" headers, and versionCodeInt with
+        // the "resource" header, the asset version.
+        public string packageName { get; set; }
+        public string language { get; set; }
+        public string ver { get { return clientVersion; } }
+        public string url { get { return downloadUrl; } }
+        public bool require { get { return isForceUpdate; } }
+        public int resourceVersion { get { return versionCodeInt; } }
+        public int assetVersion { get { return versionCodeInt; } }
+        public string message { get { return xmlVersionFileMD5; } }
+        public string serverUrl { get { return bucketName; } }
+        public string server { get { return bucketName; } }
+        public string serverInfo { get { return uploadTime; } }
+        public string error { get { return uploadTime; } }
     }
 }

@@ -5,8 +5,28 @@ namespace Lantevan.JallaBex.Protocol.Common
 	[Serializable]
 	public class RspCustomProperty : Thrift.Protocol.TBase
 	{
+		private System.Collections.Generic.List<byte> _value;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				value;
+		}
 		
 		public RspCustomProperty() {
+		}
+		
+		public System.Collections.Generic.List<byte> value
+		{
+			get
+			{
+				return _value;
+			}
+			set
+			{
+				this.__isset.value = true;
+				this._value = value;
+			}
 		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
@@ -20,6 +40,23 @@ namespace Lantevan.JallaBex.Protocol.Common
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.List) {
+							{
+								value = new System.Collections.Generic.List<byte>();
+								Thrift.Protocol.TList _list0 = iprot.ReadListBegin();
+								for (int _i0 = 0; _i0 < _list0.Count; ++_i0)
+								{
+									byte _elem0;
+									_elem0 = iprot.ReadByte();
+									value.Add(_elem0);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -32,6 +69,23 @@ namespace Lantevan.JallaBex.Protocol.Common
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspCustomProperty");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (value != null && __isset.value) {
+				field.Name = "value";
+				field.Type = Thrift.Protocol.TType.List;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Byte, value.Count));
+					foreach (byte _iter0 in value)
+					{
+						oprot.WriteByte(_iter0);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

@@ -6,5 +6,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	public enum FriendOperation
 	{
 		AddFriend = 1,
+		DeleteFriend = 2,
+		QueryFriends = 3,
+		QueryPending = 4,
 	}
 }

@@ -5,7 +5,44 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class RequestApproveFriend : Thrift.Protocol.TBase
 	{
+		private int _userID;
+		private bool _approve;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				userID;
+			public bool
+				approve;
+		}
+		
 		public RequestApproveFriend() {
+		}
+		
+		public int UserID
+		{
+			get
+			{
+				return _userID;
+			}
+			set
+			{
+				this.__isset.userID = true;
+				this._userID = value;
+			}
+		}
+		
+		public bool Approve
+		{
+			get
+			{
+				return _approve;
+			}
+			set
+			{
+				this.__isset.approve = true;
+				this._approve = value;
+			}
 		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
@@ -19,6 +56,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							UserID = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.Bool) {
+							Approve = iprot.ReadBool();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +82,24 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestApproveFriend");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (__isset.userID) {
+				field.Name = "userID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(UserID);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.approve) {
+				field.Name = "approve";
+				field.Type = Thrift.Protocol.TType.Bool;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Approve);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

@@ -5,7 +5,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class RequestChangeMainCar : Thrift.Protocol.TBase
 	{
+		private string _carUUID;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				carUUID;
+		}
+		
 		public RequestChangeMainCar() {
+		}
+		
+		public string CarUUID
+		{
+			get
+			{
+				return _carUUID;
+			}
+			set
+			{
+				this.__isset.carUUID = true;
+				this._carUUID = value;
+			}
 		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
@@ -19,6 +40,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.String) {
+							CarUUID = iprot.ReadString();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +59,16 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestChangeMainCar");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (CarUUID != null && __isset.carUUID) {
+				field.Name = "carUUID";
+				field.Type = Thrift.Protocol.TType.String;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(CarUUID);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

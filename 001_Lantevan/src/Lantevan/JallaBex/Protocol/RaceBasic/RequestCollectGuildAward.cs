@@ -5,7 +5,44 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class RequestCollectGuildAward : Thrift.Protocol.TBase
 	{
+		private int _guildID;
+		private bool _collect;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				guildID;
+			public bool
+				collect;
+		}
+		
 		public RequestCollectGuildAward() {
+		}
+		
+		public int GuildID
+		{
+			get
+			{
+				return _guildID;
+			}
+			set
+			{
+				this.__isset.guildID = true;
+				this._guildID = value;
+			}
+		}
+		
+		public bool Collect
+		{
+			get
+			{
+				return _collect;
+			}
+			set
+			{
+				this.__isset.collect = true;
+				this._collect = value;
+			}
 		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
@@ -19,6 +56,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							GuildID = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.Bool) {
+							Collect = iprot.ReadBool();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +82,24 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestCollectGuildAward");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (__isset.guildID) {
+				field.Name = "guildID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(GuildID);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.collect) {
+				field.Name = "collect";
+				field.Type = Thrift.Protocol.TType.Bool;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Collect);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

@@ -7,6 +7,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	{
 		private FriendOperation _servletId;
 		private FriendInfo _friendDetailWithPortrait;
+		private int _userID;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -14,6 +15,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				servletId;
 			public bool
 				friendDetailWithPortrait;
+			public bool
+				userID;
 		}
 		
 		public RequestFriend() {
@@ -44,6 +47,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				this._friendDetailWithPortrait = value;
 			}
 		}
+		
+		public int UserID
+		{
+			get
+			{
+				return _userID;
+			}
+			set
+			{
+				this.__isset.userID = true;
+				this._userID = value;
+			}
+		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
@@ -67,6 +83,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 						if (field.Type == Thrift.Protocol.TType.Struct) {
 							FriendDetailWithPortrait = new FriendInfo();
 							FriendDetailWithPortrait.Read(iprot);
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							UserID = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -99,6 +122,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				FriendDetailWithPortrait.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.userID) {
+				field.Name = "userID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(UserID);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

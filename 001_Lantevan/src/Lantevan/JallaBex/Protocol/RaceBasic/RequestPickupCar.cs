@@ -5,7 +5,44 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class RequestPickupCar : Thrift.Protocol.TBase
 	{
+		private string _carUUID;
+		private bool _watchedAD;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				carUUID;
+			public bool
+				watchedAD;
+		}
+		
 		public RequestPickupCar() {
+		}
+		
+		public string CarUUID
+		{
+			get
+			{
+				return _carUUID;
+			}
+			set
+			{
+				this.__isset.carUUID = true;
+				this._carUUID = value;
+			}
+		}
+		
+		public bool WatchedAD
+		{
+			get
+			{
+				return _watchedAD;
+			}
+			set
+			{
+				this.__isset.watchedAD = true;
+				this._watchedAD = value;
+			}
 		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
@@ -19,6 +56,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.String) {
+							CarUUID = iprot.ReadString();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.Bool) {
+							WatchedAD = iprot.ReadBool();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +82,24 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestPickupCar");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (CarUUID != null && __isset.carUUID) {
+				field.Name = "carUUID";
+				field.Type = Thrift.Protocol.TType.String;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(CarUUID);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.watchedAD) {
+				field.Name = "watchedAD";
+				field.Type = Thrift.Protocol.TType.Bool;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(WatchedAD);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

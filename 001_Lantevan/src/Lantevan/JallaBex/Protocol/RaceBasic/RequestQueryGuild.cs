@@ -5,9 +5,30 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class RequestQueryGuild : Thrift.Protocol.TBase
 	{
+		private int _guildID;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				guildID;
+		}
+		
 		public RequestQueryGuild() {
 		}
-
+		
+		public int GuildID
+		{
+			get
+			{
+				return _guildID;
+			}
+			set
+			{
+				this.__isset.guildID = true;
+				this._guildID = value;
+			}
+		}
+		
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
 			iprot.ReadStructBegin();
@@ -19,6 +40,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							GuildID = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +59,16 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestQueryGuild");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (__isset.guildID) {
+				field.Name = "guildID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(GuildID);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

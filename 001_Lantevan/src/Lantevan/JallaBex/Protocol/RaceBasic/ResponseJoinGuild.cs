@@ -5,9 +5,30 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	[Serializable]
 	public class ResponseJoinGuild : Thrift.Protocol.TBase
 	{
+		private ResponseGuildInfo _guildInfo;
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool
+				guildInfo;
+		}
+		
 		public ResponseJoinGuild() {
 		}
-
+		
+		public ResponseGuildInfo GuildInfo
+		{
+			get
+			{
+				return _guildInfo;
+			}
+			set
+			{
+				this.__isset.guildInfo = true;
+				this._guildInfo = value;
+			}
+		}
+		
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
 			iprot.ReadStructBegin();
@@ -19,6 +40,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.Struct) {
+							GuildInfo = new ResponseGuildInfo();
+							GuildInfo.Read(iprot);
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -31,6 +60,16 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		public void Write(Thrift.Protocol.TProtocol oprot) {
 			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ResponseJoinGuild");
 			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field;
+			field = new Thrift.Protocol.TField();
+			if (GuildInfo != null && __isset.guildInfo) {
+				field.Name = "guildInfo";
+				field.Type = Thrift.Protocol.TType.Struct;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				GuildInfo.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}

@@ -1,0 +1,9 @@
+namespace SponsorPay
+{
+	/// <summary>
+	/// An error a SponsorPay request answered with.
+	/// </summary>
+	public class RequestError
+	{
+	}
+}

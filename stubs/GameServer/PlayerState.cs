@@ -1,0 +1,154 @@
+// Stand-in for the game's server: one player's state, read from player.json into the project's own message classes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+
+namespace GameServer
+{
+	/// <summary>
+	/// The player as the server keeps it. The data file's names are those of these fields and of the
+	/// message properties below them ("init" is the ResponseInit that logon and game init return).
+	/// </summary>
+	public class PlayerState
+	{
+		public ResponseInit init;
+		public List<FriendInfo> friends = new List<FriendInfo>();
+		public List<FriendInfo> pending = new List<FriendInfo>();
+		// The other players this server knows: opponents, friends to add, senders of pushes.
+		public List<FriendInfo> players = new List<FriendInfo>();
+		public Dictionary<string, List<byte>> properties = new Dictionary<string, List<byte>>();
+		public int deliverSeconds = 60;
+		public int upgradeSeconds = 30;
+		// A won random race pays this much money, a lost one a third of it.
+		public int raceAward = 500;
+
+		// When each car on delivery (by car id) and each part upgrade (by car uuid and part) is done.
+		public Dictionary<int, DateTime> carDeliveries = new Dictionary<int, DateTime>();
+		public Dictionary<string, DateTime> upgradeDeliveries = new Dictionary<string, DateTime>();
+
+		public UserInfo user
+		{
+			get { return init.User; }
+		}
+
+		public static PlayerState Load(string path)
+		{
+			using (JsonDocument document = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }))
+			{
+				PlayerState state = (PlayerState)Read(document.RootElement, typeof(PlayerState));
+				foreach (CarDeliverInfo deliver in state.init.Garage.Delivers.CarInfo.Values)
+				{
+					state.carDeliveries[deliver.CarId] = DateTime.UtcNow.AddMilliseconds(deliver.LeftTime);
+				}
+				return state;
+			}
+		}
+
+		public CarInfo FindCar(string guid)
+		{
+			return init.Garage.Cars.Find(car => car.guid == guid);
+		}
+
+		public FriendInfo FindPlayer(int userID)
+		{
+			FriendInfo player = players.Find(p => p.UserID == userID);
+			return player != null ? player : friends.Find(p => p.UserID == userID);
+		}
+
+		static long MillisecondsUntil(DateTime time)
+		{
+			return Math.Max(0L, (long)(time - DateTime.UtcNow).TotalMilliseconds);
+		}
+
+		/// <summary>
+		/// The delivery times the answers carry count down from now.
+		/// </summary>
+		public void RefreshTimes()
+		{
+			foreach (CarDeliverInfo deliver in init.Garage.Delivers.CarInfo.Values)
+			{
+				deliver.LeftTime = MillisecondsUntil(carDeliveries[deliver.CarId]);
+			}
+			foreach (AssemblyDeliverInfo deliver in init.Garage.AssemblyDelivers.Infos)
+			{
+				deliver.AcceptTime = MillisecondsUntil(upgradeDeliveries[deliver.CarUuid + deliver.Assembly]);
+			}
+		}
+
+		// A JSON value as the given type: objects by member name, arrays into lists and sets,
+		// objects into dictionaries, enums by name or number.
+		static object Read(JsonElement json, Type type)
+		{
+			if (json.ValueKind == JsonValueKind.Null)
+			{
+				return null;
+			}
+			if (type == typeof(string))
+			{
+				return json.GetString();
+			}
+			if (type.IsEnum)
+			{
+				return json.ValueKind == JsonValueKind.String ? Enum.Parse(type, json.GetString()) : Enum.ToObject(type, json.GetInt64());
+			}
+			if (type == typeof(bool))
+			{
+				return json.GetBoolean();
+			}
+			if (type.IsPrimitive)
+			{
+				return Convert.ChangeType(json.GetDouble(), type, CultureInfo.InvariantCulture);
+			}
+			if (type == typeof(byte[]))
+			{
+				return json.GetBytesFromBase64();
+			}
+			object value = Activator.CreateInstance(type);
+			if (json.ValueKind == JsonValueKind.Array)
+			{
+				Type itemType = type.GetGenericArguments()[0];
+				MethodInfo add = type.GetMethod("Add");
+				foreach (JsonElement item in json.EnumerateArray())
+				{
+					add.Invoke(value, new object[] { Read(item, itemType) });
+				}
+				return value;
+			}
+			IDictionary dictionary = value as IDictionary;
+			if (dictionary != null)
+			{
+				Type[] types = type.GetGenericArguments();
+				foreach (JsonProperty entry in json.EnumerateObject())
+				{
+					object key = types[0].IsEnum ? Enum.Parse(types[0], entry.Name) : Convert.ChangeType(entry.Name, types[0], CultureInfo.InvariantCulture);
+					dictionary[key] = Read(entry.Value, types[1]);
+				}
+				return value;
+			}
+			const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+			foreach (JsonProperty entry in json.EnumerateObject())
+			{
+				PropertyInfo property = type.GetProperty(entry.Name, flags);
+				FieldInfo field = type.GetField(entry.Name, flags);
+				if (property != null && property.CanWrite)
+				{
+					property.SetValue(value, Read(entry.Value, property.PropertyType));
+				}
+				else if (field != null)
+				{
+					field.SetValue(value, Read(entry.Value, field.FieldType));
+				}
+				else
+				{
+					throw new InvalidDataException(type.Name + " has no member " + entry.Name);
+				}
+			}
+			return value;
+		}
+	}
+}
