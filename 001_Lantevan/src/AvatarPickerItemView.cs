@@ -72,7 +72,7 @@ public class AvatarPickerItemView : UIContainerItem
     /// <summary>
     /// Fixed 136 x 136 tile size used by the container for layout.
     /// </summary>
-    public override Vector2 size
+    public override Vector2 vectorSize
     {
         get
         {

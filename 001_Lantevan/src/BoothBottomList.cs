@@ -31,7 +31,7 @@ public class BoothBottomList : BaseMonoBehaviour
 		}
 		else
 		{
-			SelectTab((int)item.category);
+			SelectTab((int)item.collectionType);
 		}
 
         // Returning true claims the touch-down so touches on the bar do not reach whatever lies
@@ -86,7 +86,7 @@ public class BoothBottomList : BaseMonoBehaviour
 	
 	void OnItemSelected(CarDataObject selectedItem)
 	{
-		BoothController.s_CurrentCarId = selectedItem.carID;
+		BoothController.s_CurrentCarId = selectedItem.carId;
 	}
 	
 	void SelectTab(int index)

@@ -95,7 +95,7 @@ public static class BoothController
 	/// </summary>
 	public static int DollarPrice(CarDataObject car)
 	{
-		return Mathf.CeilToInt((float)(car.CashCost * UserProfile.instance.PriceModify));
+		return Mathf.CeilToInt((float)(car.cashCost * UserProfile.instance.PriceModify));
 	}
 
 	/// <summary>
@@ -105,7 +105,7 @@ public static class BoothController
 	{
 		DiscountCarItem discount = DiscountController.FindCarItem(car.carId);
 		double saleRate = discount == null ? 1 : discount.Discount;
-		return Mathf.CeilToInt((float)(car.BasePrice * UserProfile.instance.PriceModify * saleRate));
+		return Mathf.CeilToInt((float)(car.price * UserProfile.instance.PriceModify * saleRate));
 	}
 
 	public static void OrderCarByDollars()

@@ -15,7 +15,7 @@ public class BoothListItemView : UIContainerItem
 		}
 	}
 	
-	public override Vector2 collisionSize{
+	public override Vector2 vectorSize{
 		get{
 			return new Vector2(135.3f, 86f);
 		}

@@ -46,8 +46,8 @@ public class BoothListTab : BaseMonoBehaviour
         for (int j = 0; j < colCount; j++)
         {
             CarDataObject data = carDataCollection.FindByIndex((CarDataCollection.Collection)i, j);
-            bool sale = DiscountController.HasCarSale((short)data.id);
-            bool newCrap = (PushClaimController.GetNewCarProclaim(data.id) != null) ? true : false;
+            bool sale = DiscountController.HasCarSale((short)data.carId);
+            bool newCrap = (PushClaimController.GetNewCarProclaim(data.carId) != null) ? true : false;
             CreateItem(data, j, sale, newCrap);
 
             if (sale) saleFlag = true;
@@ -112,7 +112,7 @@ public class BoothListTab : BaseMonoBehaviour
 
         var logo = item.transform.Find("Logo").GetComponent<BrandLogoView>();
         if (carData != null)
-            logo.brandName = carData.brand;
+            logo.brandName = carData.brandName;
 
         item.transform.parent = listCars.transform;
         // Items sit 123 units apart in x, and each one is nudged 0.1 closer in z, so slot 3 is at
@@ -147,7 +147,7 @@ public class BoothListTab : BaseMonoBehaviour
             });
 
             // Pre-highlights the car already on display when the tab is built.
-            if (carData.id == BoothController.displayCar)
+            if (carData.carId == BoothController.displayCar)
             {
                 SelectItem(itemIndex, over);
             }

@@ -100,7 +100,7 @@ public class BoothScene : SingletonMonoBehaviour<BoothScene>
 	/// </summary>
 	IEnumerator RoutineLoadCar(CarProfile carProfile)
 	{
-		displayCar = PrefabLoader.LoadCarAssemblyCtrl(carProfile.bodyId);
+		displayCar = PrefabLoader.LoadCarAssemblyCtrl(carProfile.car_battle_data.modelName);
 		displayCar.PrepareForLoad(carProfile, null);
 		while (!displayCar.isPrepared)
 		{
@@ -120,9 +120,9 @@ public class BoothScene : SingletonMonoBehaviour<BoothScene>
 			displayCar.LoadBumper(0);
 			displayCar.LoadHood(0);
 			displayCar.LoadWheel(0);
-			displayCar.LoadDecal(carProfile.decalId);
+			displayCar.LoadDecal(carProfile.decal_id);
 
-			displayCar.SetBodyColor(carProfile.color.varnishColorIndex);
+			displayCar.SetBodyColor(carProfile.skin_color.varnishColorIndex);
 			
 			OperatorUtil.SetLayer(displayCar.transform, LayerMask.NameToLayer("AcceptLight") );
 			

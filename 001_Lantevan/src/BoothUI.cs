@@ -330,7 +330,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 		}
 
 		Lantevan.Jallabex.Protocol.RaceBasic.DiscountCarItem abDiscountCarItem
-			= DiscountController.FindCarItem(oCarDataObject.Name);
+			= DiscountController.FindCarItem(oCarDataObject.ShortNameString);
 
 		abProfile = GarageProfile.FindCar(iCarId);
 		if (null == abProfile)
@@ -350,19 +350,19 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 			else
 			{
 				HideTimeCounter();
-				if (UserProfile.IsTierUnlocked(oCarDataObject.Tier))
+				if (UserProfile.IsTierUnlocked(oCarDataObject.collectionType))
 				{
 					//普通购买模式
 					m_tBoothBuyButton.m_eCurrencyStatus =
-						(oCarDataObject.CashCost <= 0) ?
+						(oCarDataObject.cashCost <= 0) ?
 						BoothBuyButton.CurrencyStatus.SinleCurrency
 						: BoothBuyButton.CurrencyStatus.DoubleCorrency;
 					float fSaveByCash = 1;
 					// Discount factor below 1 means the gold price is reduced; 1 when the car has
 					// no discount entry.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
-					m_tBoothBuyButton.SetCostDollar(oCarDataObject.CashCost * UserProfile.instance.PriceModify, fSaveByCash);
-					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.instance.PriceModify, fSaveByGold);
+					m_tBoothBuyButton.SetCostDollar(oCarDataObject.cashCost * UserProfile.instance.PriceModify, fSaveByCash);
+					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.m_tButtonGetByDollar.touchableObject.SetClickEvent(
 						delegate
 						{
@@ -380,7 +380,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					// A discount timer is started only while a discount applies.
 					if (fSaveByGold < 1.0f)
 					{
-						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.Name), delegate { });
+						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.ShortNameString), delegate { });
 					}
 
 					HideUnlockTip();
@@ -391,7 +391,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					m_tBoothBuyButton.m_eCurrencyStatus = BoothBuyButton.CurrencyStatus.Gold;
 					// In a locked tier only gold buying is offered.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
-					m_tBoothBuyButton.SetCostGold(oCarDataObject.BasePrice * UserProfile.instance.PriceModify, fSaveByGold);
+					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.m_tButtonGetByGold.touchableObject.SetClickEvent(
 						delegate
 						{
@@ -402,12 +402,12 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 
 					if (fSaveByGold < 1.0f)
 					{
-						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.Name), delegate { });
+						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.ShortNameString), delegate { });
 					}
 
 					// Shown grade is one-based (tier + 1), matching the grade label set further
 					// down.
-					ShowUnlockTip(oCarDataObject.Tier + 1, LevelAndGloryData.GetTierUnlockLevel(oCarDataObject.Tier));
+					ShowUnlockTip(oCarDataObject.collectionType + 1, LevelAndGloryData.GetTierUnlockLevel(oCarDataObject.collectionType));
 				}
 			}
 
@@ -424,17 +424,17 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 		// A fresh profile from table data, so the stats shown are the stock values even when the
 		// car is owned.
 		CarProfile carProfile = new CarProfile(oCarDataObject, null, true);
-		m_tAttriuteWindow.LabelID = carProfile.CarDataObject.ServerId;
-		m_tAttriuteWindow.Tier = carProfile.CarDataObject.Tier;
-		m_tAttriuteWindow.Type = carProfile.CarDataObject.Type;
-		m_tAttriuteWindow.Grade.Tier = carProfile.CarDataObject.Tier + 1;
-		m_tAttriuteWindow.Grade.Level = (int)carProfile.Grade;
+		m_tAttriuteWindow.LabelID = carProfile.car_battle_data.carId;
+		m_tAttriuteWindow.collectionType = carProfile.car_battle_data.collectionType;
+		m_tAttriuteWindow.powerTend = carProfile.car_battle_data.powerTend;
+		m_tAttriuteWindow.Grade.collectionType = carProfile.car_battle_data.collectionType + 1;
+		m_tAttriuteWindow.Grade.Level = (int)carProfile.Level;
 		// Each bar is scaled against a fixed maximum; a value of 750 speed fills half the speed
 		// bar.
-		m_tAttriuteWindow.BarSpeed.SetValue(carProfile.MaxSpeed, 1500);
-		m_tAttriuteWindow.BarAcceleration.SetValue(carProfile.MaxAcceleration, 50000);
-		m_tAttriuteWindow.BarHandling.SetValue(carProfile.WeightReal, 500);
-		m_tAttriuteWindow.BarNitrous.SetValue(carProfile.AirLive, 6500);
+		m_tAttriuteWindow.BarSpeed.SetValue(carProfile.displayPower, 1500);
+		m_tAttriuteWindow.BarAcceleration.SetValue(carProfile.displayWeight, 50000);
+		m_tAttriuteWindow.BarHandling.SetValue(carProfile.displayGear, 500);
+		m_tAttriuteWindow.BarNitrous.SetValue(carProfile.displayGrip, 6500);
 		m_tAttriuteWindow.DisableTrending();
 		m_tAttriuteWindow.Show();
 	}

@@ -75,7 +75,7 @@ public class Car : MonoBehaviour
         {
             // Each wheel object must have a child named "Wheel"; the component goes on that child.
             Wheel w = wheel.transform.Find("Wheel").gameObject.AddComponent<Wheel>();
-            w.Init(speedHelper.neccessaryDistance);
+            w.Init(speedHelper.WheelRadius);
             m_WheelList.Add(w);
         }
 
@@ -100,7 +100,7 @@ public class Car : MonoBehaviour
         // matches the recording.
         if (!m_IsNeedReplay && isReplay)
         {
-            speedHelper.currentPartEngineSpeed = m_Replay.bootSpeed;
+            speedHelper.RpmIntake = m_Replay.bootSpeed;
         }
 
         if (delegateOnPreBoot != null)
@@ -112,13 +112,13 @@ public class Car : MonoBehaviour
         m_IsStarted = true;
 
         // Captured right after BootStrap, so it is the launch speed, not zero.
-        performanceData.bootSpeed = speedHelper.currentSpeed;
+        performanceData.bootSpeed = speedHelper.GetSpeed();
 
         PlaySmoke();
 
         if (m_IsNeedReplay)
         {
-            m_Replay.bootSpeed = speedHelper.currentPartEngineSpeed;
+            m_Replay.bootSpeed = speedHelper.RpmIntake;
         }
 
         if (delegateOnBoot != null)
@@ -194,7 +194,7 @@ public class Car : MonoBehaviour
 
     public void UseNitro()
     {
-        if (!speedHelper.currentCanUseNitro) {
+        if (!speedHelper.IsNitroAvailable) {
             return;
         }
 
@@ -205,7 +205,7 @@ public class Car : MonoBehaviour
             delegateOnNitroUsed();
         }
 
-        m_CarAssemblyControl.nitroFire.StartAnimination(speedHelper.leftNitroPower);
+        m_CarAssemblyControl.nitroFire.StartAnimination(speedHelper.NitroLeftTime);
 
         // Times are stored in race time, the same clock CheckOperator compares against on
         // playback.
@@ -405,20 +405,20 @@ public class Car : MonoBehaviour
         }
 
         if (RacingObserver.instance.status == RacingStatus.Ready) {
-            int boost = speedHelper.currentPartEngineSpeed;
-            int maxEngineSpeed = speedHelper.bottomEngineSpeed;
-            int transmission = CarCalculateUtil.CalculateStartTipLight(boost, maxEngineSpeed, carProfile.performanceData.reactionTime);
+            int boost = speedHelper.RpmIntake;
+            int maxEngineSpeed = speedHelper._shiftPoint;
+            int transmission = CarCalculateUtil.CalculateStartTipLight(boost, maxEngineSpeed, carProfile.car_battle_data.startTipRange);
             if (m_CurrentTipLightNum != transmission) {
                 m_CurrentTipLightNum = transmission;
                 delegateTipLightUpdated(transmission);
             }
         }
         else {
-            int tipLightBottom = speedHelper.currentEngineSpeed;
+            int tipLightBottom = speedHelper.RpmIntake;
             int tipLightTop = carProfile.GetBestShiftPointByGear(speedHelper.GetCurrentGear());
-            int boost = speedHelper.maxEngineSpeed;
+            int boost = speedHelper.RpmLimit;
 			// Gear index passed to GetPart is currentGearNum - 2.
-			int transmission = CarCalculateUtil.CalculateTipLight (tipLightBottom, boost, tipLightTop, speedHelper.GetPart (speedHelper.currentGearNum - 2), speedHelper.isCurrentCanGearUp);
+			int transmission = CarCalculateUtil.CalculateTipLight (tipLightBottom, boost, tipLightTop, speedHelper.GetPart (speedHelper.GetCurrentGear() - 2), speedHelper.isCurrentCanGearUp);
             if (m_CurrentTipLightNum != transmission) {
                 m_CurrentTipLightNum = transmission;
                 delegateTipLightUpdated(transmission);
@@ -508,7 +508,7 @@ public class Car : MonoBehaviour
 
     private void GearUpImmediately() {
         // Shifting at the top gear is ignored and not recorded or counted.
-        bool isMaxGear = speedHelper.GetCurrentGear() >= speedHelper.maxGear;
+        bool isMaxGear = speedHelper.GetCurrentGear() >= speedHelper.MaxGear;
         if (isMaxGear) {
             return;
         }
@@ -524,7 +524,7 @@ public class Car : MonoBehaviour
 			delegateOnGearUp(speedHelper);
 		}
             
-        switch (speedHelper.currentPerformance) {
+        switch (speedHelper.Performance) {
             case GearPerformance.Perfect:
                 m_PerformanceData.perfectCount++;
                 break;

@@ -88,8 +88,8 @@ public class CarAssemblyControl : MonoBehaviour
 		Action callback = watchBakCallBack;
 		CarAssemblyControl _this = this;
 		_carProfile = profile;
-		_carName = profile.Model.LogicID;
-		return StorageManager.LoadCarAssetBundle(profile.ModelPath, (bundle) =>
+		_carName = profile.car_battle_data.modelName;
+		return StorageManager.LoadCarAssetBundle(profile.car_id, (bundle) =>
 		   {
 			   _this._loaded = true;
 			   _this._assetBundle = bundle;
@@ -314,9 +314,9 @@ public class CarAssemblyControl : MonoBehaviour
 		LoadHood(bodyLv);
 		LoadWheel(wheelLv);
 		LoadPipe(pipeLv);
-		SetBodyColor(profile.Color);
-		SetPlateText(profile.NickName);
-		return LoadDecal(profile.DecalID);
+		SetBodyColor(profile.skin_color);
+		SetPlateText(profile.owner_name);
+		return LoadDecal(profile.decal_id);
 	}
 
 	public void TakeOffset()

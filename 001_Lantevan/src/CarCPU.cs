@@ -45,7 +45,7 @@ public class CarCPU : MonoBehaviour {
     void OnPreBoot(SpeedHelper speedHelper)
     {
         // The CPU always launches from bottomEngineSpeed, whatever the revving left.
-        m_Car.speedHelper.currentPartEngineSpeed = m_Car.speedHelper.bottomEngineSpeed;
+        m_Car.speedHelper.RpmIntake = m_Car.speedHelper._shiftPoint;
     }
 
     void OnReady()
@@ -53,7 +53,7 @@ public class CarCPU : MonoBehaviour {
         m_EngineSounder.Stop();
         StopAllCoroutines();
 
-        m_Car.speedHelper.currentPartEngineSpeed = m_Car.speedHelper.bottomEngineSpeed;
+        m_Car.speedHelper.RpmIntake = m_Car.speedHelper._shiftPoint;
     }
 
     void OnStartActionDone()
@@ -80,7 +80,7 @@ public class CarCPU : MonoBehaviour {
 
     void OnLoadFinished(RacingLoader.Context context)
     {
-        m_Car.speedHelper.currentPartEngineSpeed = 1000; // Boost
+        m_Car.speedHelper.RpmIntake = 1000; // Boost
     }
         
 
@@ -108,13 +108,13 @@ public class CarCPU : MonoBehaviour {
         // Shifts once, on the frame the engine speed first rises past the point, or when it sits
         // at the top engine speed.
         if (
-            m_Car.speedHelper.currentEngineSpeed >= tipLightBottom && currentEngineSpeed <= tipLightBottom
-            || m_Car.speedHelper.currentEngineSpeed == m_Car.speedHelper.topEngineSpeed
+            m_Car.speedHelper.RpmIntake >= tipLightBottom && currentEngineSpeed <= tipLightBottom
+            || m_Car.speedHelper.RpmIntake == m_Car.speedHelper.RpmLimit
             ) {
             m_Car.GearUp();
         }
 
-        currentEngineSpeed = m_Car.speedHelper.currentEngineSpeed;
+        currentEngineSpeed = m_Car.speedHelper.RpmIntake;
     }
 
 

@@ -130,6 +130,74 @@ public class CarDataObject : ScriptableObject
 
     public DecalInfo[] avaliableDecals = new DecalInfo[] { };
 
+    /// <summary>
+    /// Gold price of the car; cashCost is its cash price, 0 or less when it sells for gold only.
+    /// </summary>
+    public int price;
+
+    public int cashCost;
+
+    /// <summary>
+    /// Seconds per gear shift before gearbox upgrades; shirt_point is the default shift rpm.
+    /// </summary>
+    public float default_gear_time;
+
+    public int shirt_point;
+
+    /// <summary>
+    /// One entry per upgrade level 1 to 5.
+    /// </summary>
+    public int[] body_weight_add_array;
+
+    public int[] tires_grip_array;
+
+    public int[] body_grip_array;
+
+    public float wheelRadius = 1f;
+
+    public int slipLowerRpm;
+
+    public int slipUpperRpm;
+
+    public int slipRpm;
+
+    public float switchTime;
+
+    /// <summary>
+    /// Overall gear ratio of each gear, first gear first.
+    /// </summary>
+    public float[] speedTimeBounder;
+
+    /// <summary>
+    /// Indexed by nitro level - 1.
+    /// </summary>
+    public float[] nitroWorkingTimeBonus;
+
+    public float[] nitroPowerBonus;
+
+    /// <summary>
+    /// Engine rpm per second: the fall when the accelerator is released and the first climb
+    /// when it is pressed.
+    /// </summary>
+    public int rpmDrop = 8000;
+
+    public int rpmRoadLimit = 3000;
+
+    /// <summary>
+    /// Rpm either side of the shift point that still counts as a good launch.
+    /// </summary>
+    public int startTipRange = 500;
+
+    public float gearRatio = 1f;
+
+    public int realismValue;
+
+    public int branding;
+
+    public string requestCode;
+
+    public string requestMd5;
+
     public string ShortNameString
     {
         get

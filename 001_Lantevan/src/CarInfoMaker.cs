@@ -23,14 +23,14 @@ public class CarInfoMaker : MonoBehaviour {
     void OnLoadDone(RacingLoader.Context context) {
         CarProfile invokerData = RacingController.invokerData;
         CarInfoBoard invokerBoard = CreateCarInfoBoard();
-        invokerBoard.invokerName = invokerData.carData.name;
-        invokerBoard.invokerTypeText = invokerData.carData.invokerTypeText;
+        invokerBoard.invokerName = invokerData.car_battle_data.name;
+        invokerBoard.modelName = invokerData.car_battle_data.modelName;
         // The panel maximum is one above the starting life, for example initLife 3 gives a maximum
         // of 4.
         invokerBoard.score.maxValue = invokerData.initLife + 1;
         invokerBoard.score.currentValue = (int)invokerData.hp;
         invokerBoard.SetToolsInfo(RacingController.invokerToolsInfo);
-        invokerBoard.invokerLogo = invokerData.carData.brand;
+        invokerBoard.invokerLogo = invokerData.car_battle_data.brandName;
         invokerBoard.Show(GameConstant.invokerBoardInfoPos + new Vector3(0, 0, 0.8f), true);
         invokerBoardInfo = invokerBoard;
 
@@ -39,12 +39,12 @@ public class CarInfoMaker : MonoBehaviour {
         if (invokedData == null)
             return;
         CarInfoBoard invokedBoard = CreateCarInfoBoard();
-        invokedBoard.invokerName = invokedData.carData.name;
-        invokedBoard.invokerTypeText = invokedData.carData.invokerTypeText;
+        invokedBoard.invokerName = invokedData.car_battle_data.name;
+        invokedBoard.modelName = invokedData.car_battle_data.modelName;
         invokedBoard.score.maxValue = invokedData.initLife + 1;
         invokedBoard.score.currentValue = (int)invokedData.hp;
         invokedBoard.SetToolsInfo(RacingController.invokedToolsInfo);
-        invokedBoard.invokerLogo = invokedData.carData.brand;
+        invokedBoard.invokerLogo = invokedData.car_battle_data.brandName;
         invokedBoard.Show(GameConstant.invokedBoardInfoPos + new Vector3(-1, 0.5f, 1.7f), false);
         invokedBoardInfo = invokedBoard;
     }

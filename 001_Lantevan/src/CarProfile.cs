@@ -151,7 +151,7 @@ public class CarProfile
 	/// </summary>
 	public CarProfile(CarDataObject data,string guid=null,bool compute=true)
 	{
-		hardware_id=data.hardware_id;
+		hardware_id=data.carId;
 		level_dic.Add(CarAssembly.Engine,0);
 		level_dic.Add(CarAssembly.Turbo,0);
 		level_dic.Add(CarAssembly.Intake,0);
@@ -180,7 +180,7 @@ public class CarProfile
 		this.guid=guid;
 	
 		// The decal starts as the car data's id and not the -1 field default.
-		decal_id=data.id;
+		decal_id=data.carId;
 		if(compute)
 			CalculateScore();
 	}
@@ -353,7 +353,7 @@ public class CarProfile
 	{
 		get
 		{
-			return car_battle_data.skin_id;
+			return car_battle_data.defaultDecal;
 		}
 
 	}
@@ -370,7 +370,7 @@ public class CarProfile
 	{
 		get
 		{
-			return car_battle_data.hardware_id;
+			return car_battle_data.carId;
 		}
 	}
 	
@@ -487,7 +487,7 @@ public class CarProfile
 	{
 		get
 		{
-			return car_battle_data.name_id;
+			return car_battle_data.ShortNameString;
 		}
 	}
 	
@@ -716,13 +716,13 @@ public class CarProfile
 	
 	public int GetDisplayWeight(int body_lv)
 	{
-		return car_battle_data.mass-GetBodyWeightAdd(body_lv);
+		return car_battle_data.weight-GetBodyWeightAdd(body_lv);
 	}
 	
 	public int GetDisplayGrip(int body_lv,int tires_lv)
 	{
 		// Body level lowers grip here while tires raise it.
-		return car_battle_data.grip-GetBodyGripAdd(body_lv)+GetTiresGripAdd(tires_lv);
+		return car_battle_data.handling-GetBodyGripAdd(body_lv)+GetTiresGripAdd(tires_lv);
 	}
 	
 	public int GetDisplayGear(int gear_lv)
@@ -907,6 +907,40 @@ public class CarProfile
 			return max_engine_lv;
 		}
 	}
+
+	/// <summary>
+	/// Power the tuning adds over the stock max_power.
+	/// </summary>
+	public float PowerBonus
+	{
+		get
+		{
+			return displayPower-max_power;
+		}
+	}
+
+	/// <summary>
+	/// Largest driving force the tyres hold, in newtons: grip 50 holds one g on the car's mass
+	/// (pounds times 0.454).
+	/// </summary>
+	public float GripForce
+	{
+		get
+		{
+			return displayGrip*0.02f*displayWeight*0.454f*9.81f;
+		}
+	}
+
+	// Level of the player who drives this car, as the server sends it with an opponent.
+	public int Level;
+
+	// Figures a race of this car reports with its replay, and the board values of a challenge.
+	public int version;
+	public double dragToHookUpTime;
+	public double launchTime;
+	public double reactionTime;
+	public int initLife;
+	public float hp;
 	
 	//events
 	public event System.Action<float> delegateOnScoreUpdate;

@@ -66,9 +66,9 @@ public class CarReplay {
 	}
 
     public void SetDataFromProfile(CarProfile carProfile, ToolsInfo toolsInfo) {
-        data.CarID = (short)carProfile.carId;
-        data.Color = OperatorUtil.ColorToInt(carProfile.color);
-        data.modelId = (short)carProfile.modelId;
+        data.CarID = (short)carProfile.car_id;
+        data.Color = OperatorUtil.ColorToInt(carProfile.skin_color);
+        data.modelId = (short)carProfile.car_id;
         int[] levels = carProfile.GetLevelArray();
         data.Level = new List<byte>();
         for (int i = 0; i < levels.Length; i++)
@@ -79,7 +79,7 @@ public class CarReplay {
         data.version = carProfile.version;
         data.dragToHookUpTime = carProfile.dragToHookUpTime;
         data.launchTime = carProfile.launchTime;
-        data.shiftTime = carProfile.gearUpTime;
+        data.shiftTime = carProfile.displayGear;
         data.reactionTime = (int)carProfile.reactionTime;
 
         if (toolsInfo != null) {

@@ -21,7 +21,7 @@ public class CarShotManager
     //截图
     public static TextureRegion ShotInGarage(int target)
     {
-        string floderName = GameConfig.FindCarByID(target).frame;
+        string floderName = GameConfig.FindCarByID(target).modelName;
         // 320 by 188 target with 32-bit depth; it is returned to the temporary pool once the image
         // is saved.
         RenderTexture garageRenderTexture = RenderTexture.GetTemporary(320, 188, 32, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
@@ -53,7 +53,7 @@ public class CarShotManager
     //截图
     public static TextureRegion ShotInBooth(int target)
     {
-        string floderName = GameConfig.FindCarByID(target).frame;
+        string floderName = GameConfig.FindCarByID(target).modelName;
         RenderTexture renderTexture = RenderTexture.GetTemporary(320, 188, 32, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
         renderTexture.filterMode = FilterMode.Trilinear;
         renderTexture.antiAliasing = 1;
@@ -86,7 +86,7 @@ public class CarShotManager
     //是否有截图
     public static bool HasCarShot(int targetCarID)
     {
-        string floderName = GameConfig.FindCarByID(targetCarID).frame;
+        string floderName = GameConfig.FindCarByID(targetCarID).modelName;
 
         if (_garageShotDict.ContainsKey(floderName))
         {
@@ -101,7 +101,7 @@ public class CarShotManager
     //加载截图
     public static void LoadShotByCarID(int targetID, System.Action<TextureRegion> callBack)
     {
-        string floderName = GameConfig.FindCarByID(targetID).frame;
+        string floderName = GameConfig.FindCarByID(targetID).modelName;
 
         // A cached shot calls back synchronously; otherwise the callback waits for the disk load.
         if (_garageShotDict.ContainsKey(floderName))

@@ -224,7 +224,7 @@ public class ChallengeInfoItemView : UIContainerItem
 	/// <summary>
 	/// Fixed item footprint the list uses for layout.
 	/// </summary>
-	public override Vector2 Size {
+	public override Vector2 vectorSize {
 		get { return new Vector2(116f,148f); }
 	}
 	

@@ -220,7 +220,7 @@ public class ClubEditorPanelView : MonoBehaviour
 	public void Show()
 	{
 		// Only opens when the player has a club, since the fields below are read from yourClub.
-		if(!ClubController.HasYourClub)
+		if(!ClubController.IsJoinedClub)
 			return;
 			
 		gameObject.SetActive(true);
@@ -233,12 +233,12 @@ public class ClubEditorPanelView : MonoBehaviour
 												"time", 0.5f,
 												"EaseType",iTween.EaseType.easeOutExpo));
 		
-		EditingClubLogoID	= 	ClubController.yourClub.clubInfo.clubLogoID;
-		_editingClaim 		= 	ClubController.yourClub.clubInfo.notice;
+		EditingClubLogoID	= 	ClubController.ClubInfo.UserGuildData.iconid;
+		_editingClaim 		= 	ClubController.ClubInfo.UserGuildData.Describe;
 		// The glory ID has to be 1 to 30 to land in the bar. A value of 0 or less leaves the
 		// previous selection in place.
-		_editGloryID 		= 	ClubController.yourClub.clubInfo.gloryID;
-		IsUnlock 			=	!ClubController.yourClub.clubInfo.isLocked;
+		_editGloryID 		= 	ClubController.ClubInfo.GloryID;
+		IsUnlock 			=	!ClubController.ClubInfo.IsLocked;
 	}
 
     public void Hide()

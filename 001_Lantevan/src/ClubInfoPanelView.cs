@@ -133,7 +133,7 @@ public class ClubInfoPanelView : IDialog
                 // Fades the backdrop to 70% black over the same 0.2 seconds as the scale-up.
                 iTween.ValueTo(gameObject, iTween.Hash("from", 0f, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 				
-				_joinButton.gameObject.SetActive(!ClubController.HasYourClub);
+				_joinButton.gameObject.SetActive(!ClubController.IsJoinedClub);
 	    }
 
 	    protected override void OnHide()

@@ -19,7 +19,7 @@ public class ClubLogoPickerItemView : UIContainerItem
 		}
 	}
 	
-	public override Vector2 ItemSize
+	public override Vector2 vectorSize
 	{
 		get
 		{

@@ -32,7 +32,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 		clubLogoList.gameObject.SetActive(true);
 		// The current club's icon id seeds the selection, so the picker opens on the logo the club
 		// already uses.
-		currentClubLogoID = ClubController.clubDetailInfo.clubInfo.iconid;
+		currentClubLogoID = ClubController.ClubInfo.UserGuildData.iconid;
 		// All items go back to scale 1 before the focused one is enlarged, so no item keeps a
 		// stale scale from the last time the panel was open.
 		Reset();

@@ -78,7 +78,7 @@ public class ClubMemberItemView : UIContainerItem
 	/// <summary>
 	/// Fixed row size, 250 by 73, which the list container uses for layout.
 	/// </summary>
-	public override Vector2 Size
+	public override Vector2 vectorSize
 	{
 		get { return new Vector2(250f, 73f); }
 	}

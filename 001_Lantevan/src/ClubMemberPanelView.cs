@@ -70,7 +70,7 @@ public class ClubMemberPanelView : MonoBehaviour
 
 			// Managers get a menu with view and kick options; other members go straight to the
 			// profile dialog.
-			if (ClubController.IsPlayerHasManagerPrivilege)
+			if (ClubController.IsClubLeader)
 			{
 				ClubMenuItem clubMenuItem = DialogManager.LoadDialog<ClubMenuItem>();
 				ClubMenuItem.ClubMenuItemSetting setting = new ClubMenuItem.ClubMenuItemSetting();

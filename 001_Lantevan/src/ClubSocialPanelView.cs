@@ -63,11 +63,11 @@ public class ClubSocialPanelView : MonoBehaviour {
 		
 		clubBaseInfoPanel.clubName = info.Name;
 		clubBaseInfoPanel.setClubMember(ClubController.MemberCount,info.MaxCount);
-		clubBaseInfoPanel.ClubLv = ClubController.ClubLevelInfo.Level;
+		clubBaseInfoPanel.ClubLv = ClubController.ClubInfo.UserGuildData.Level;
 		clubBaseInfoPanel.rankChange = ClubController.ClubInfo.UserGuildData.changeGuildRank;
-		clubBaseInfoPanel.clubID = ClubController.ClubInfo.UserGuildData.guildId.ToString();
-		clubBaseInfoPanel.rank = ClubController.ClubInfo.UserGuildData.guildRank;
-		clubBaseInfoPanel.claim = ClubController.ClubInfo.UserGuildData.claim;
+		clubBaseInfoPanel.clubID = ClubController.ClubInfo.UserGuildData.GuildID.ToString();
+		clubBaseInfoPanel.rank = ClubController.ClubInfo.UserGuildData.Rank;
+		clubBaseInfoPanel.claim = ClubController.ClubInfo.UserGuildData.Describe;
 		clubBaseInfoPanel.nationID = ClubController.ClubInfo.UserGuildData.nationId;
 		
 		clubApplicationPanel.NotifyApplicationCountEvent = ClubController.NotifyApplicationCount;

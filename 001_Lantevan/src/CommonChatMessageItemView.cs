@@ -133,7 +133,7 @@ public class CommonChatMessageItemView : UIContainerItem
     /// <summary>
     /// Width is fixed at 560; height is the scaled bubble, valid only after Content is set.
     /// </summary>
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

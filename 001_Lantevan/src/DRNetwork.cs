@@ -31,7 +31,8 @@ using UnityEngine;
 /// </summary>
 public static class DRNetwork
 {
-	// "host:port" of the game server; the version and asset server is "http://host:port".
+	// Environment settings read at each use: the game server as "host:port", the version and
+	// asset server as "http://host:port"; both default to this machine.
 	public const string SERVER_SETTING = "LANTEVAN_SERVER";
 	public const string VERSION_SERVER_SETTING = "LANTEVAN_VERSION_SERVER";
 	const string DEFAULT_SERVER = "127.0.0.1:9090";
@@ -314,6 +315,11 @@ public static class DRNetwork
 		return Send(ServiceIDs.RegMsg, new RequestRegMsg(), callback);
 	}
 
+	public static Coroutine SendIMMessage(IMMessage message)
+	{
+		return Send(ServiceIDs.IMMessage, message, (Action)null);
+	}
+
 	public static Coroutine RequestUnRegTopic(string topic)
 	{
 		RequestUnRegTopicMsg request = new RequestUnRegTopicMsg();
@@ -585,6 +591,55 @@ public static class DRNetwork
 	}
 	#endregion
 
+	#region clubs
+	public static Coroutine RequestCreateGuild(string name, int iconID, Action<ResponseGuildInfo> callback)
+	{
+		RequestCreateGuild request = new RequestCreateGuild();
+		request.Name = name;
+		request.IconID = iconID;
+		return Send(ServiceIDs.CreateGuild, request, callback);
+	}
+
+	public static Coroutine RequestJoinGuild(int guildID, Action<ResponseJoinGuild> callback)
+	{
+		RequestJoinGuild request = new RequestJoinGuild();
+		request.GuildID = guildID;
+		return Send(ServiceIDs.JoinGuild, request, callback);
+	}
+
+	public static Coroutine RequestPermitJoinGuild(int guildID, int userID, bool permit, Action<ResponseStatus> callback)
+	{
+		RequestPermitJoinGuild request = new RequestPermitJoinGuild();
+		request.GuildID = guildID;
+		request.UserID = userID;
+		request.Permit = permit;
+		return Send(ServiceIDs.PermitJoinGuild, request, callback);
+	}
+
+	/// <summary>
+	/// userID leaves the club: the player, or a member the leader removes.
+	/// </summary>
+	public static Coroutine RequestQuitGuild(int guildID, int userID, Action<ResponseStatus> callback)
+	{
+		RequestQuitGuild request = new RequestQuitGuild();
+		request.GuildID = guildID;
+		request.UserID = userID;
+		return Send(ServiceIDs.QuitGuild, request, callback);
+	}
+
+	public static Coroutine RequestDeleteGuild(int guildID, Action<ResponseStatus> callback)
+	{
+		RequestDeleteGuild request = new RequestDeleteGuild();
+		request.GuildID = guildID;
+		return Send(ServiceIDs.DeleteGuild, request, callback);
+	}
+
+	public static Coroutine RequestConfigGuild(RequestConfigGuild request, Action<ResponseStatus> callback)
+	{
+		return Send(ServiceIDs.ConfigGuild, request, callback);
+	}
+	#endregion
+
 	#region rankings
 	public static Coroutine RequestUserRank(Action<ResponseGetUserRank> callback)
 	{
@@ -653,6 +708,11 @@ public static class DRNetwork
 			set.Add(tool);
 		}
 		return set;
+	}
+
+	public static Coroutine RequestRacingInfo(Action<ResponseRacingInfo> callback)
+	{
+		return Send(ServiceIDs.QueryRacingInfo, new RequestRacingInfo(), callback);
 	}
 
 	public static Coroutine SubmitReplay(CarReplayData replay, Action<ResponseStatus> callback)

@@ -122,15 +122,15 @@ public static class DailyRankController {
 		DialogManager.ShowNetworking();
 
 		// Emeny's demand car
-		var nowRaceDemand = WorldMapController.m_demandID;
-		var nowLeagueLv = WorldMapController.m_selectedTask.m_leagueLevel;
+		var nowRaceDemand = WorldMapController.selectedCarIndex;
+		var nowLeagueLv = WorldMapController.selectInfo.levelIndex;
 		var nowCarProfile = GarageProfile.FindCar(nowRaceDemand);
 
 		// This runs asynchronously. The join is logged below, right after the request is sent,
 		// when no group number was given.
-		DRNetwork.RequestJoinDailyRank(groupNum, aRaceDemand, nowLeagueLv, nowCarProfile.m_aUpdateTime, rspData => {
+		DRNetwork.RequestJoinDailyRank(groupNum, aRaceDemand, nowLeagueLv, nowCarProfile.car_profile_id, rspData => {
 
-			WorldMapController.m_taskCacheList.Clear();
+			WorldMapController.topplayerRaceSets.Clear();
 
 			GarageController.m_setCarProfileAfterCancelChange = nowCarProfile;
 			m_maxPoint = rspData.m_generateNum;
@@ -156,7 +156,7 @@ public static class DailyRankController {
 		});
 
 		if (string.IsNullOrEmpty(groupNum)) {
-			DataAnalysis.LogJoinRace(RacingType.DailyLadder, WorldMapController.m_selectedTask.m_tierLevel, nowCarProfile.m_currentTotalGlory);
+			DataAnalysis.LogJoinRace(RacingType.DailyLadder, WorldMapController.selectInfo.raceName, nowCarProfile.car_id);
 		}
 
 	}
@@ -235,12 +235,12 @@ public static class DailyRankController {
 	private static IEnumerator ShowLeagueAwardDialog(ResponseCollectRacingAward response) {
 		var dialog = DialogManager.LoadDialog<LeagueAwardDialog>();
 		var setting = new LeagueAwardDialogSetting();
-		setting.m_awardType = WorldMapController.m_nowAwardType;
-		setting.m_awardValue = WorldMapController.m_nowAwardType == AwardType.Gold ? response.Award.Gold : response.Award.Cash;
+		setting.m_awardType = WorldMapController.EconomyAwardType;
+		setting.m_awardValue = WorldMapController.EconomyAwardType == AwardType.Gold ? response.Award.Gold : response.Award.Cash;
 		setting.m_moleculeCoin = response.Award.Glory;
-		var carProfile = WorldMapController.m_missionLoadData;
-		setting.m_addGlory = carProfile.m_aCar.m_maxGlory;
-		setting.m_battleData = carProfile.m_aCar.m_currentBattleSystemData;
+		var carProfile = WorldMapController.selectedCar;
+		setting.m_addGlory = carProfile.car_score;
+		setting.m_battleData = carProfile.car_score;
 		setting.m_nowLeague = m_playerRank;
 		setting.OnCollect = () => {
 
@@ -376,10 +376,10 @@ public static class DailyRankController {
 			UserProfile.m_heartInfo = responseOpponent.m_heart;
 			m_nowOpponentID = responseOpponent.m_oppentId;
 			var player = new PlayerInfo(responseOpponent.m_oppentId, responseOpponent.m_nickName, responseOpponent.m_avatarId, responseOpponent.m_conAchieveWinCount, responseOpponent.m_hasActivateMoleculeCoin, 0);
-			var loadSetting = new RacingLoadSetting(RacingType.DailyLadder, false, WorldMapController.m_selectAwardType, null);
-			loadSetting.m_missionLoadProfile = WorldMapController.m_missionLoadData;
+			var loadSetting = new RacingLoadSetting(RacingType.DailyLadder, false, WorldMapController.selectedRaceLen, null);
+			loadSetting.m_missionLoadProfile = WorldMapController.selectedCar;
 			loadSetting.m_player = PlayerInfo.FromCurrentUserProfile();
-			loadSetting.m_nowTask = WorldMapController.m_selectedTaskInList;
+			loadSetting.m_nowTask = WorldMapController.selectInfo;
 			loadSetting.m_replayCarData =CarReplay.From( responseOpponent.m_firstCar );
 			loadSetting.m_targetPlayer = player;
 			loadSetting.m_usingProps = usePropsSetting;
@@ -484,7 +484,7 @@ public static class DailyRankController {
 	// Go to refit page of garage.
 	public static void ToRefit() {
 		var setting = new GaragePageController.LoadSetting();
-		setting.m_AfterWhoChange = WorldMapController.m_missionLoadData;
+		setting.m_AfterWhoChange = WorldMapController.selectedCar;
 		setting.m_nowPageType = GaragePageController.PageType.Remodel;
 		SceneController.ToScene(SceneController.Type.Garage, setting, true);
 	}

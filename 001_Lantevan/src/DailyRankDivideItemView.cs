@@ -13,7 +13,7 @@ public class DailyRankDivideItemView : UIContainerItem {
 		DestroyImmediate(gameObject);
 	}
 	
-	public override Vector2 m_size {
+	public override Vector2 vectorSize {
 		get {
 			return new Vector2(688, 70);
 		}

@@ -178,7 +178,7 @@ public class DailyRankItemView : UIContainerItem {
 		DestroyImmediate(gameObject);
 	}
 	
-	public override Vector2 m_size {
+	public override Vector2 vectorSize {
 		get {
 			return new Vector2(800, 70);
 		}

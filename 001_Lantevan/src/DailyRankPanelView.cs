@@ -252,9 +252,9 @@ public class DailyRankPanelView : MonoBehaviour
 		dailyRankItemView.carID = bean2.CarId;
 		CarDataObject carDataObject = GameConfig.FindCarByID(bean2.CarID);
 		dailyRankItemView.carCareerLevel.Level = bean2.CarCareerLevel;
-		dailyRankItemView.carStar = carDataObject.CarStar;
-		dailyRankItemView.carClass = carDataObject.CarClass;
-		dailyRankItemView.carTypeIcon.CarType = carDataObject.CarTypeID;
+		dailyRankItemView.carStar = carDataObject.speedLevel;
+		dailyRankItemView.carClass = carDataObject.collectionType;
+		dailyRankItemView.carTypeIcon.CarType = carDataObject.collectionType;
 		// The time arrives in milliseconds and is shown in seconds; for example 12345 becomes
 		// 12.345.
 		dailyRankItemView.time = (float)bean2.WholeTime / 1000f;

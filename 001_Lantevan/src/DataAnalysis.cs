@@ -86,7 +86,7 @@ public class DataAnalysis
         int currentEquipedCarID = -1;
         if (UserProfile.CurrentCar != null)
         {
-            currentEquipedCarID = UserProfile.CurrentCar.ID;
+            currentEquipedCarID = UserProfile.CurrentCar.car_id;
         }
 
         dictionary.Add("currentEquipedCarT", currentEquipedCarID.ToString());
@@ -171,8 +171,8 @@ public class DataAnalysis
     public static void LogBuyCar(CarDataObject carTemplateBean, bool isBuyByCash, double discount)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("buyCarName", carTemplateBean.Name);
-        dictionary.Add("buyCarT", carTemplateBean.ID.ToString());
+        dictionary.Add("buyCarName", carTemplateBean.ShortNameString);
+        dictionary.Add("buyCarT", carTemplateBean.carId.ToString());
         dictionary.Add("purchaseType", isBuyByCash ? "cash" : "gold");
         dictionary.Add("discount", discount.ToString("E1"));
         postEvent("BuyCar", dictionary);
@@ -217,8 +217,8 @@ public class DataAnalysis
     public static void LogDeliverCar(CarDataObject carTemplateBean, int time)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("deliverCarName", carTemplateBean.Name);
-        dictionary.Add("deliverCarT", carTemplateBean.ID.ToString());
+        dictionary.Add("deliverCarName", carTemplateBean.ShortNameString);
+        dictionary.Add("deliverCarT", carTemplateBean.carId.ToString());
         dictionary.Add("restTime", GetTimeZone(time));
         postEvent("DeliverCar", dictionary);
     }
@@ -287,7 +287,7 @@ public class DataAnalysis
         Dictionary<string, string> dictionary = CreateUserSegment();
         dictionary.Add("GiftID", giftInfoBean.GiftID.ToString());
         // Fails if no car matches the gift's CarID, so the gift must point to a known car.
-        dictionary.Add("CarName", GameConfig.FindCarByID(giftInfoBean.CarID).Name);
+        dictionary.Add("CarName", GameConfig.FindCarByID(giftInfoBean.CarID).ShortNameString);
         postEvent("BuyGift", dictionary);
     }
 

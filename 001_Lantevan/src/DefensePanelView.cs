@@ -99,8 +99,8 @@ public class DefensePanelView : MonoBehaviour
         item.combatId = challenge.Uuid;
 		// The car id must exist in the car config, because the result is used without a check.
 		CarDataObject obj = GameConfig.Instance.cars.FindByID((int)challenge.selfChallengeData.CarType);
-		item.carRank = obj.Rank;
-		item.carSprite = obj.Picture;
+		item.carRank = obj.collectionType;
+		item.carSprite = obj.modelName;
 		item.SetAcceptEvent(delegate() {
 		});
 		

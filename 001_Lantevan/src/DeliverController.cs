@@ -58,7 +58,7 @@ public static class DeliverController
         int max = 0;
         foreach (int carid in carIds)
         {
-            int tier = GetDeliver(carid).Profile.Tier;
+            int tier = GetDeliver(carid).Profile.car_battle_data.collectionType;
             if (tier > max)
                 max = tier;
         }
@@ -92,7 +92,7 @@ public static class DeliverController
         List<Deliver> list = new List<Deliver>();
         foreach (Deliver deliver in _dicDelier.Values)
         {
-            if (deliver.Profile.Tier == tier)
+            if (deliver.Profile.car_battle_data.collectionType == tier)
             {
                 list.Add(deliver);
             }
@@ -106,7 +106,7 @@ public static class DeliverController
     /// </summary>
     public static void PickUp(Deliver deliver, bool ad=false, Action callback=null)
     {
-        int carId = deliver.Profile.CarId;
+        int carId = deliver.Profile.car_id;
 
         if (!Contains(carId))
         {
@@ -114,7 +114,7 @@ public static class DeliverController
             return;
         }
         DialogManager.ShowNetworking();
-        DRNetwork.PickUpCar(deliver.Profile.ProfileID, ad, delegate(ResponsePickupCar res)
+        DRNetwork.PickUpCar(deliver.Profile.car_profile_id, ad, delegate(ResponsePickupCar res)
         {
             DialogManager.HideNetworking();
             // The delivered car is now owned, so its sale offer goes away.
@@ -141,7 +141,7 @@ public static class DeliverController
         // Logged right after the request, while RemainSpan is still counted from the pickup
         // moment.
         if (ad)
-            DataAnalysis.LogDeliverCar(deliver.Profile.ParentCar, (int)deliver.RemainSpan.TotalSeconds);
+            DataAnalysis.LogDeliverCar(deliver.Profile.car_battle_data, (int)deliver.RemainSpan.TotalSeconds);
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ public static class DeliverController
     /// </summary>
     public static void AddDeliver(Deliver deliver)
     {
-        int carId = deliver.Profile.CarId;
+        int carId = deliver.Profile.car_id;
         if (Contains(carId)) return;
 
         _dicDelier.Add(carId, deliver);
@@ -157,6 +157,6 @@ public static class DeliverController
         GameTimer.instance.ExcuteDelayWithRealTime(delegate
             {
                 PickUp(deliver);
-            }, (float)(deliver.FinishTime - DateTime.Now).TotalSeconds, deliver.Profile.ProfileID);
+            }, (float)(deliver.FinishTime - DateTime.Now).TotalSeconds, deliver.Profile.car_profile_id);
     }
 }

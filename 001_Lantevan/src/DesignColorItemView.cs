@@ -37,7 +37,7 @@ public class DesignColorItemView : UIContainerItem {
         }
     }
 
-    public override Vector2 Size{
+    public override Vector2 vectorSize{
         // Each item reports a fixed size of 100 by 100 to the list container, whatever its
         // sprite's size.
         get { return new Vector2 (100.0f, 100.0f); }

@@ -85,7 +85,7 @@ public class DesignDecalItemView : UIContainerItem {
     public void UnSelected(){
     }
 
-    public override Vector2 Size{
+    public override Vector2 vectorSize{
         get { return new Vector2 (100.0f, 100.0f); }   
     }
     

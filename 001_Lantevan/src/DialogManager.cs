@@ -244,11 +244,11 @@ public static class DialogManager
         PriceDialogSetting priceDialogSetting
             = new PriceDialogSetting();
 
-        priceDialogSetting.Describe = StringConfig.GetString("textCreateClub");
-        priceDialogSetting.TitleKey = "titleRequirement";
-        priceDialogSetting.Gold = EconomyData.CreateClubPrice;
+        priceDialogSetting.tip = StringConfig.GetString("textCreateClub");
+        priceDialogSetting.title = "titleRequirement";
+        priceDialogSetting.goldPrice = EconomyData.CreateClubPrice;
         // Gold is only checked here; the club-creation page is where any spending happens.
-        priceDialogSetting.OkEvent = () =>
+        priceDialogSetting.okEvent = () =>
         {
             //如果金钱足够，创建车队。
             if (UserProfile.Gold >= EconomyData.CreateClubPrice)
@@ -282,11 +282,11 @@ public static class DialogManager
         PriceDialogSetting priceDialogSetting
           = new PriceDialogSetting();
 
-        priceDialogSetting.Describe = StringConfig.GetString("textAvatar");
-        priceDialogSetting.Gold = EconomyData.CustomAvatarPrice;
+        priceDialogSetting.tip = StringConfig.GetString("textAvatar");
+        priceDialogSetting.goldPrice = EconomyData.CustomAvatarPrice;
         // The callback runs only when the balance covers the price; deducting the gold is left to
         // it.
-        priceDialogSetting.OkEvent = () =>
+        priceDialogSetting.okEvent = () =>
         {
             //如果无法消费
             if (UserProfile.Gold < EconomyData.CustomAvatarPrice)
@@ -303,7 +303,7 @@ public static class DialogManager
                 OnConsume();
             }
         };
-        priceDialogSetting.TitleKey = "titleInfo";
+        priceDialogSetting.title = "titleInfo";
 
         priceDialog.Setup(priceDialogSetting);
         priceDialog.Show();
@@ -337,7 +337,7 @@ public static class DialogManager
         CarDeliverDoneDialogSetting setting = new CarDeliverDoneDialogSetting();
         // The car is looked up again by id on confirm, so the equip uses the garage's current
         // profile.
-        setting.CarId = car.CarId;
+        setting.carId = car.carId;
         //直接装配
         setting.actionOk = () =>
         {
@@ -351,8 +351,8 @@ public static class DialogManager
                     GarageController.CurrentCar = carProfile;
                 });
         };
-        setting.Brand = car.ManufacturerName;
-        setting.CarName = car.CarName;
+        setting.Brand = car.brandName;
+        setting.ShortNameString = car.ShortNameString;
 
         CarDeliverDoneDialog carDeliverDoneDialog = LoadDialog<CarDeliverDoneDialog>();
         carDeliverDoneDialog.Setup(setting);
@@ -390,8 +390,8 @@ public static class DialogManager
                 {
                     WarningDialog wd = DialogManager.LoadDialog<WarningDialog>();
                     WarningDialogSetting wd_set = new WarningDialogSetting();
-                    wd_set.Describe = StringConfig.GetString("DialogHaveBeenInClub");
-                    wd_set.ShowOKBtn = true;
+                    wd_set.warningStr = StringConfig.GetString("DialogHaveBeenInClub");
+                    wd_set.showOneOption = true;
                     wd.Setup(wd_set);
                     wd.Show();
                     return;

@@ -49,7 +49,7 @@ public class DiscountController
             List<CarProfile> cars = GarageProfile.GetCars( i );
             for (int j = 0; j < cars.Count; j++)
             {
-                short carId = (short)cars[j].ParentCar.Id;
+                short carId = (short)cars[j].car_battle_data.carId;
                 if( CarResources.ContainsKey(  carId ) )
                 {
                     CarResources.Remove( carId );

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DownloadMoving : UIContainerItem
 {
-    public override Vector2 normalizedRectSize
+    public override Vector2 vectorSize
     {
         get
         {

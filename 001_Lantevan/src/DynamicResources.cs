@@ -58,9 +58,9 @@ public class DynamicResources
 		Action onSure = callback;
 		WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
 		WarningDialogSetting setting = new WarningDialogSetting();
-		setting.onlySure = true;
-		setting.content = StringConfig.GetString ("DialogCheckVersionFailed");
-		setting.OnSureCallback = ()=>{
+		setting.showOneOption = true;
+		setting.warningStr = StringConfig.GetString ("DialogCheckVersionFailed");
+		setting.onOkClick = ()=>{
 			// The dialog has only an OK button, so OK reruns the whole check with the same
 			// callback.
 			CheckAssetVersion(onSure);
@@ -79,11 +79,11 @@ public class DynamicResources
 		if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) {
 			WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
 			WarningDialogSetting setting = new WarningDialogSetting();
-			setting.content = StringConfig.GetString ("DialogUpdageAssets");
-			setting.OnSureCallback = ()=>{
+			setting.warningStr = StringConfig.GetString ("DialogUpdageAssets");
+			setting.onOkClick = ()=>{
 				StartDownLoadAssets(onOneDownload, onDownloadCompleted, onDownloadProgress);
 			};
-			setting.OnCancelCallback = ()=>{
+			setting.onNoClick = ()=>{
 				Application.Quit();
 			};
 			dialog.Setup (setting);
@@ -175,13 +175,13 @@ public class DynamicResources
 		System.Action<float> progress = onProgress;
 		WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
 		WarningDialogSetting setting = new WarningDialogSetting();
-		setting.content = StringConfig.GetString ("DialogDownloadAssetsFailed");
-		setting.OkText = "LabelTry";
-		setting.CancelText = "LabelQuit";
-		setting.OnSureCallback = ()=>{
+		setting.warningStr = StringConfig.GetString ("DialogDownloadAssetsFailed");
+		setting.okStringID = "LabelTry";
+		setting.noStringID = "LabelQuit";
+		setting.onOkClick = ()=>{
 			DownLoadAssetBean(type, bean, success, progress);
 		};
-		setting.OnCancelCallback = ()=>{
+		setting.onNoClick = ()=>{
 			Application.Quit();
 		};
 		dialog.Setup (setting);

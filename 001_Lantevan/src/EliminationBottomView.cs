@@ -4,7 +4,7 @@ using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Utility;
 using System;
 using UnityEngine;
-using R=ResourceConfigManager;
+using RC=ResourceConfigManager;
 
 public class EliminationBottomView : MonoBehaviour
 {
@@ -72,7 +72,7 @@ public class EliminationBottomView : MonoBehaviour
                 case Status.NotFinished:
                     break;
                 case Status.Finished:        //有奖杯
-                    awardView.Trophy = WorldMapController.currentMap;
+                    awardView.Trophy = WorldMapController.EconomyAwardType;
                     awardView.Coins = EliminationMatchController.max_coin;
                     // With no coins, Finished falls back to Lose by setting the property again,
                     // which hides the award view and shows the back button after trophy and coins
@@ -137,13 +137,13 @@ public class EliminationBottomView : MonoBehaviour
         // Background swallows touches so input does not fall through to views underneath.
         _bg.SetDownEvent(() => true);
 
-        awardContent.WorldID = WorldMapController.currentMap;
+        awardContent.WorldID = WorldMapController.EconomyAwardType;
         awardRight.WorldID = AwardType.Glory;
         // Award tables are read from index 1 to 3; entry 0 is never used here.
         for (int i = 0; i < 3; i++)
         {
-            awardContent.SetAwardValue(i, WorldMapController.awardGotTypes[i + 1]);
-            awardRight.SetAwardValue(i, WorldMapController.awardCountTypes[i + 1]);
+            awardContent.SetAwardValue(i, WorldMapController.topAwardReward[i + 1]);
+            awardRight.SetAwardValue(i, WorldMapController.topGloryReward[i + 1]);
         }
     }
 
@@ -151,8 +151,8 @@ public class EliminationBottomView : MonoBehaviour
     {
         var item = ((GameObject)GameObject.Instantiate(PrefabSoftKey)).GetComponent<ButtonWithIconAndLabel>();
 
-        var border = CommonAssetManager.LoadImage(R.UICommons_Regions.ButtonBase);
-        var effect = CommonAssetManager.LoadImage(R.UICommons_Regions.SpeedEffect);
+        var border = CommonAssetManager.LoadImage(RC.UICommons_Regions.ButtonBase);
+        var effect = CommonAssetManager.LoadImage(RC.UICommons_Regions.SpeedEffect);
         var iconup = EliminationAssetManager.LoadImage(iconUpName);
         var icondown = EliminationAssetManager.LoadImage(iconDownName);
         item.Initialize(border, effect, iconup, icondown, text);

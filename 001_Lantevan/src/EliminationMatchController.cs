@@ -159,10 +159,10 @@ public static class EliminationMatchController
         DialogManager.ShowNetworking();
         var levelId = WorldMapController.selectInfo.leagueLevelId;
         var levelIndex = WorldMapController.selectInfo.levelIndex;
-        var topic = WorldMapController.selectInfo.selectedRaceInfo.topicId;
+        var topic = WorldMapController.selectInfo.selectedRaceInfo.raceUUID;
         var coreCarIndex = WorldMapController.selectedCarIndex;
         var coreCarProfile = GarageProfile.FindCar(coreCarIndex);
-        DRNetwork.RequestJoinEliminationRacing(topic, levelId, (byte) levelIndex, coreCarProfile.garageId, rsp =>
+        DRNetwork.RequestJoinEliminationRacing(topic, levelId, (byte) levelIndex, coreCarProfile.car_profile_id, rsp =>
         {
             // myTopic and matchDetail are set before onSucc runs so the callback sees them. The
             // scene change comes last.
@@ -179,7 +179,7 @@ public static class EliminationMatchController
         // The join is logged only when the selected race has no topic id.
         if (string.IsNullOrEmpty(topic))
         {
-            DataAnalysis.LogJoinRace(RacingType.General, WorldMapController.selectInfo.raceName, coreCarProfile.Id);
+            DataAnalysis.LogJoinRace(RacingType.General, WorldMapController.selectInfo.raceName, coreCarProfile.car_id);
         }
     }
 
@@ -439,13 +439,13 @@ public static class EliminationMatchController
     {
         var awardDialog = DialogManager.LoadDialog<LeagueAwardDialog>();
         LeagueAwardDialogSetting setting = new LeagueAwardDialogSetting();
-        setting.awardType = WorldMapController.awardType;
+        setting.awardType = WorldMapController.EconomyAwardType;
         // The shown amount is gold when the award type is Gold, and money otherwise.
-        setting.awardNum = WorldMapController.awardType == AwardType.Gold ? rsp.Award.Gold: rsp.Award.Cash;
+        setting.awardNum = WorldMapController.EconomyAwardType == AwardType.Gold ? rsp.Award.Gold: rsp.Award.Cash;
         setting.glory = rsp.Award.Glory;
         var coreCarProfile = WorldMapController.selectedCar;
-        setting.carGarageLevel = coreCarProfile.garageInfo.garageLevel;
-        setting.glorytitle = coreCarProfile.garageInfo.glory;
+        setting.carGarageLevel = coreCarProfile.Level;
+        setting.glorytitle = coreCarProfile.car_score;
         // Maps progress to 1, 2, 4 or 8. Top16 also shows as 8.
         setting.eliminationType = currentProgress == Progress.Top1 ? 1 : currentProgress == Progress.Top2 ? 2 : currentProgress == Progress.Top4 ? 4 : 8;
         setting.onOk = () => { };
@@ -801,8 +801,8 @@ public static class EliminationMatchController
             GameTimer.instance.Stop(_matchDetail.topicId);
             WorldSetting.RemoveEventHappenForLeague(_matchDetail.levelId);
                         
-            var raceNightLoadSetting = new RacingLoadSetting(currentLeagueSetting.racingType, false,
-WorldMapController.eliminationRaceWeather, null);
+            var raceNightLoadSetting = new RacingLoadSetting(currentLeagueSetting.raceType, false,
+WorldMapController.selectedRaceLen, null);
             raceNightLoadSetting.coreCarProfile = WorldMapController.selectedCar;
             raceNightLoadSetting.meInfo = PlayerInfo.FromCurrentUserProfile();
 
@@ -859,7 +859,7 @@ WorldMapController.eliminationRaceWeather, null);
         }
         bool loadNetReady = true;
   
-        RacingLoadSetting setting = new RacingLoadSetting(RacingType.General, true, WorldMapController.eliminationRaceWeather, null);
+        RacingLoadSetting setting = new RacingLoadSetting(RacingType.General, true, WorldMapController.selectedRaceLen, null);
         setting.meInfo = PlayerInfo.FromEliminationUser(leftRacer);
         setting.targetInfo = PlayerInfo.FromEliminationUser(rightRacer);
         // The two replays are fetched one after the other. Each wait loop polls once per frame,

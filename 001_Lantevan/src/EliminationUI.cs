@@ -81,7 +81,7 @@ public class EliminationUI : MonoBehaviour
 		chatPanelView.UIBackgroundFitForList();
 		// Existing chat history is replayed first; later messages arrive through
 		// OnMessageReceived.
-		WorldMapController.Messages.Foreach(m => chatPanelView.AddChatMessageItem(m));
+		WorldMapController.WorldChatData.Foreach(m => chatPanelView.AddChatMessageItem(m));
 		EliminationMatchController.LoadDone();
 	}
 

@@ -385,7 +385,7 @@ public class EndPageView : MonoBehaviour
             dialog.Show();
 
             // Polls once per frame until the player closes the dialog.
-            while (!dialog.IsClosed)
+            while (!dialog.IsHide)
             {
                 yield return 0;
             }
@@ -411,7 +411,7 @@ public class EndPageView : MonoBehaviour
 				dialog.Setup(setting);
 				dialog.Show();
 
-				while (!dialog.IsClosed)
+				while (!dialog.IsHide)
 				{
 					yield return 0;
 				}

@@ -67,7 +67,7 @@ public class EngineSoundPlayer : MonoBehaviour
 	void OnEngineSpeedUpdate(SpeedHelper speedInfo)
 	{
 		if (! GlobalAudioSetting.IsAudioEnabled) return;
-		SetEngineSpeed(speedInfo.EngineSpeed);
+		SetEngineSpeed(speedInfo.RpmIntake);
 	}
 	
 	// use iTween mod

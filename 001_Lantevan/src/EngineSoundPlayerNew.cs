@@ -33,7 +33,7 @@ public class EngineSoundPlayerNew : MonoBehaviour
 	
 	void OnEngineSpeedUpdate(SpeedHelper speedInfo)
 	{
-		SetEngineSpeed(speedInfo.EngineSpeed);
+		SetEngineSpeed(speedInfo.RpmIntake);
 	}
 	
 	private void SetEngineSpeed(float engineSpeed)

@@ -89,8 +89,8 @@ public class FightPanelView : MonoBehaviour
         
         // The car id must exist in the config, because the returned object is used unchecked.
         CarDataObject obj = GameConfig.FindCarByID(challenge.selfChallengeData.CarType);
-        item.carRank = obj.Rank;
-        item.carSprite = obj.Picture;
+        item.carRank = obj.collectionType;
+        item.carSprite = obj.modelName;
 
 
 

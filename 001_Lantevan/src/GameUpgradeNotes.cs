@@ -9,7 +9,7 @@ public class GameUpgradeNotes : UIContainerItem
     private NativeRichText _describe;
 
     //宽度，为了弄结果，采用400计算区域
-    public override Vector2 ItemSize
+    public override Vector2 vectorSize
     {
         get
         {

@@ -45,7 +45,7 @@ public static class GarageController
 	/// </summary>
 	public static int CurrentAssemblyUpgradeCostByDollor {
 		get {
-			return CurrentCarProfile.Economy.GetAssemblyUpgradeCostByDollor(CurrentAssembly, CurrentAssemblyLevel);
+			return CurrentCarProfile.car_battle_data.GetAssemblyUpgradeCostByDollor(CurrentAssembly, CurrentAssemblyLevel);
 			
 		}
 	}
@@ -55,7 +55,7 @@ public static class GarageController
 	/// </summary>
 	public static int CurrentAssemblyUpgradeCostByGold {
 		get {
-			int cost = UpgradeMasterData.GetGoldCost (CurrentCarProfile.Model, CurrentAssembly, _currentMasterIndex);
+			int cost = UpgradeMasterData.GetGoldCost (CurrentCarProfile.car_battle_data.collectionType, CurrentAssembly, _currentMasterIndex);
 			return cost;
 		}
 	}
@@ -96,9 +96,9 @@ public static class GarageController
 	{
 		CarAssembly assembly = _currentAssembly;
 		CarProfile carProfile = CurrentCarProfile;
-		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (carProfile.Uuid, assembly);
+		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (carProfile.car_profile_id, assembly);
 		if (deliver == null) {
-			Debug.LogError("Can not find deliver,uuid="+carProfile.Uuid+",assembly="+assembly);
+			Debug.LogError("Can not find deliver,uuid="+carProfile.car_profile_id+",assembly="+assembly);
 			return false;
 		}
 
@@ -116,13 +116,13 @@ public static class GarageController
 
 		PriceDialogSetting setting = new PriceDialogSetting ();
 
-		setting.Desc = StringConfig.GetString ("textUpgrade");
-		setting.TitleKey = "titleUpgrade";
+		setting.tip = StringConfig.GetString ("textUpgrade");
+		setting.title = "titleUpgrade";
 		setting.Time = deliver.LeftTime;
 		setting.CarrierName = UserProfile.VisibleCarrierName;
 		setting.CarrierPath = UserProfile.VisibleCarrierPath;
-		setting.NeedGold = needCost;
-		setting.OnConfirm = delegate {
+		setting.goldPrice = needCost;
+		setting.okEvent = delegate {
 
 			DialogManager.ShowNetworking();
 			UpgradeController.PickUp (deliver, true, delegate {
@@ -136,7 +136,7 @@ public static class GarageController
 		if (delegateOnTutorialCommonDialogVisible != null) {
 			delegateOnTutorialCommonDialogVisible (false);
 
-			setting.OnHide = delegate {
+			setting.hideEvent = delegate {
 				delegateOnTutorialCommonDialogVisible (true);
 			};
 		}
@@ -157,7 +157,7 @@ public static class GarageController
 		CarProfile carProfile = CurrentCarProfile;
 		int currentAssemblyLevel = carProfile.GetLevel (currentAssembly);
 
-		int dollarCost = carProfile.Economy.GetAssemblyUpgradeCostByDollor (currentAssembly, currentAssemblyLevel);
+		int dollarCost = carProfile.car_battle_data.GetAssemblyUpgradeCostByDollor (currentAssembly, currentAssemblyLevel);
 		float grip = carProfile.RandomValueAddNextLevel (currentAssembly, _currentMasterIndex);
 			
 		int goldNeed = CurrentAssemblyUpgradeCostByGold;
@@ -180,11 +180,11 @@ public static class GarageController
         DialogManager.ShowNetworking();
 		// The callback runs after the server replies, so it must only use the captured locals and
 		// the response; the currency check above is repeated on the server.
-		DRNetwork.RequestUpgradeCar (carProfile.Uuid, carProfile.Name, currentAssembly, grip,purchaseType , value,  _currentMasterIndex, delegate(ResponseUpgradeCar response) {
+		DRNetwork.RequestUpgradeCar (carProfile.car_profile_id, carProfile.car_name, currentAssembly, grip,purchaseType , value,  _currentMasterIndex, delegate(ResponseUpgradeCar response) {
             // Completion time is local now plus the server's AcceptTime offset, so a wrong device
             // clock shifts when the upgrade looks finished.
             UpgradeController.Deliver deliver = new UpgradeController.Deliver (
-				                                   CurrentCarProfile.Uuid, 
+				                                   CurrentCarProfile.car_profile_id, 
                                                    currentAssembly, 
                                                    DateTime.Now + TimeSpan.FromMilliseconds(response.Duration.AcceptTime), 
                                                    response.Duration.TotalTimeSpan,
@@ -240,8 +240,8 @@ public static class GarageController
 		CarProfile carProfile = CurrentCarProfile;
 		int currentAssemblyLevel = carProfile.GetLevel (currentAssembly);
 
-		int goldCost = carProfile.Economy.GetAssemblyUpgradeCostByGold (currentAssembly, currentAssemblyLevel);
-		int dollarCost = carProfile.Economy.GetAssemblyUpgradeCostByDollor (currentAssembly, currentAssemblyLevel);
+		int goldCost = carProfile.car_battle_data.GetAssemblyUpgradeCostByGold (currentAssembly, currentAssemblyLevel);
+		int dollarCost = carProfile.car_battle_data.GetAssemblyUpgradeCostByDollor (currentAssembly, currentAssemblyLevel);
 
 
 		int value;
@@ -258,16 +258,16 @@ public static class GarageController
 
 		PriceDialogSetting setting = new PriceDialogSetting ();
 
-        setting.Desc = StringConfig.GetString("TextUpgradeAssembly");
-		setting.TitleKey = "titleUpgrade";
-		setting.NeedDollar = value;
+        setting.tip = StringConfig.GetString("TextUpgradeAssembly");
+		setting.title = "titleUpgrade";
+		setting.cashPrice = value;
 
-		setting.OnConfirm = OnConfirmUpgrade;
+		setting.okEvent = OnConfirmUpgrade;
 
 		if (delegateOnTutorialCommonDialogVisible != null) {
 			delegateOnTutorialCommonDialogVisible (false);
 
-			setting.OnHide = delegate {
+			setting.hideEvent = delegate {
 				delegateOnTutorialCommonDialogVisible (true);
 			};
 		}
@@ -294,7 +294,7 @@ public static class GarageController
 		request.DollarCost = CustomizeOrderRecoder.DollarCost;
 		request.DecalType = CustomizeOrderRecoder.DecalTypeSelected;
 		request.ColorType = CustomizeOrderRecoder.ColorTypeSelected;
-		request.Uid = CurrentCarProfile.Uuid;
+		request.Uid = CurrentCarProfile.car_profile_id;
 		request.Version = UserProfile.CarDesignVersion;
 
 		// netword request
@@ -374,13 +374,13 @@ public static class GarageController
 		PriceDialogSetting setting = new PriceDialogSetting ();
 		// The price shown is divided by SellDecalBonus, so a bonus of 0.5 shows double; this
 		// assumes the bonus is non-zero.
-		setting.NeedDollar = (int)(CustomizeOrderRecoder.NeedDollar / UserProfile.instance.PriceModify);
-		setting.OldNeedGold = (int)(CustomizeOrderRecoder.NeedGold / UserProfile.instance.PriceModify);
-		setting.NeedGold = CustomizeOrderRecoder.NeedGold;
-		setting.OldNeedDollar = CustomizeOrderRecoder.NeedDollar;
-		setting.Desc = StringConfig.GetString ("TextBuyDecalBonus");
-		setting.OnConfirm = OnConfirmDesign;		
-		setting.TitleKey = "titleBuyCustomizations";
+		setting.cashPrice = (int)(CustomizeOrderRecoder.NeedDollar / UserProfile.instance.PriceModify);
+		setting.goldPrice = (int)(CustomizeOrderRecoder.NeedGold / UserProfile.instance.PriceModify);
+		setting.GoldPromotionPrice = CustomizeOrderRecoder.NeedGold;
+		setting.CashPromotionPrice = CustomizeOrderRecoder.NeedDollar;
+		setting.tip = StringConfig.GetString ("TextBuyDecalBonus");
+		setting.okEvent = OnConfirmDesign;		
+		setting.title = "titleBuyCustomizations";
 		setting.CarrierName = UserProfile.VisibleCarrierName;
         setting.CarrierPath = UserProfile.VisibleCarrierPath;
 		
@@ -403,10 +403,10 @@ public static class GarageController
 		PriceDialog dialog = DialogManager.LoadDialog <PriceDialog>();
 		
 		PriceDialogSetting setting = new PriceDialogSetting();
-		setting.Desc = StringConfig.GetString ("textBuyPlate");
-		setting.TitleKey = "titleCustomPlate";
-		setting.OldNeedGold = CustomizeOrderRecoder.MaxGold;
-		setting.OnConfirm = OnConfirmSavePlate;
+		setting.tip = StringConfig.GetString ("textBuyPlate");
+		setting.title = "titleCustomPlate";
+		setting.goldPrice = CustomizeOrderRecoder.MaxGold;
+		setting.okEvent = OnConfirmSavePlate;
 		
 		dialog.Setup(setting);
 		dialog.Show ();
@@ -418,7 +418,7 @@ public static class GarageController
 
 		DRNetwork.RequestDesignPlate( PurchaseType.Gold, 
 		                             EconomyData.BuyLicenseCost, 
-		                             CurrentCarProfile.Uuid, 
+		                             CurrentCarProfile.car_profile_id, 
 		                             CustomizeOrderRecoder.LicenseString, 
 		                             (ResponseModifyPlate response)=>{
 			DialogManager.HideNetworking();
@@ -519,9 +519,9 @@ public static class GarageController
 			return 0;
 		int nextLevel = CurrentCarProfile.GetLevel(assembly) + 1;
 		if (assembly == CarAssembly.Body)
-			return CurrentCarProfile.GetDisplayGrip(nextLevel, CurrentCarProfile.GetLevel(CarAssembly.Tires)) - CurrentCarProfile.CurrentGrip;
+			return CurrentCarProfile.GetDisplayGrip(nextLevel, CurrentCarProfile.GetLevel(CarAssembly.Tires)) - CurrentCarProfile.displayGrip;
 		else if (assembly == CarAssembly.Tires)
-			return CurrentCarProfile.GetDisplayGrip(CurrentCarProfile.GetLevel(CarAssembly.Body), nextLevel) - CurrentCarProfile.CurrentGrip;
+			return CurrentCarProfile.GetDisplayGrip(CurrentCarProfile.GetLevel(CarAssembly.Body), nextLevel) - CurrentCarProfile.displayGrip;
 		return 0;
 	}
 
@@ -532,7 +532,7 @@ public static class GarageController
 		int nextLevel = CurrentCarProfile.GetLevel(assembly) + 1;
 		if (assembly == CarAssembly.Body)
 		{
-			return CurrentCarProfile.GetDisplayWeight(nextLevel) - CurrentCarProfile.CurrentWeight;
+			return CurrentCarProfile.GetDisplayWeight(nextLevel) - CurrentCarProfile.displayWeight;
 		}
 		return 0;
 	}
@@ -546,13 +546,13 @@ public static class GarageController
 		// minimum power.
 		if(assembly == CarAssembly.Engine)
 			return CurrentCarProfile.GetDisplayPowerRangeWithNextEngineLv(_currentMasterIndex) - 
-				new Vector2(CurrentCarProfile.MinPs, CurrentCarProfile.MinPs);
+				new Vector2(CurrentCarProfile.displayPower, CurrentCarProfile.displayPower);
 		if(assembly == CarAssembly.Intake)
 			return CurrentCarProfile.GetDisplayPowerRangeWithNextIntakeLv(_currentMasterIndex) - 
-				new Vector2(CurrentCarProfile.MinPs, CurrentCarProfile.MinPs);
+				new Vector2(CurrentCarProfile.displayPower, CurrentCarProfile.displayPower);
 		if(assembly == CarAssembly.Turbo)
 			return CurrentCarProfile.GetDisplayPowerRangeWithNextTurboLv(_currentMasterIndex) - 
-				new Vector2(CurrentCarProfile.MinPs, CurrentCarProfile.MinPs);
+				new Vector2(CurrentCarProfile.displayPower, CurrentCarProfile.displayPower);
 		return Vector2.zero;
 	}
 
@@ -563,7 +563,7 @@ public static class GarageController
 		int nextLevel = CurrentCarProfile.GetLevel(assembly) + 1;
 		if(assembly == CarAssembly.GearBox)
 			return CurrentCarProfile.GetDisplayGearRangeWithNextLevel(_currentMasterIndex) - 
-				new Vector2(CurrentCarProfile.MinSpeed, CurrentCarProfile.MinSpeed);
+				new Vector2(CurrentCarProfile.displayGear, CurrentCarProfile.displayGear);
 		return Vector2.zero;
 	}
 

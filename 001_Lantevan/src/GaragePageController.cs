@@ -113,7 +113,7 @@ public static class GaragePageController
                     CarProfile profile = GarageController.ourCar;
                     // Opening straight into color/decal records the current look first, so leaving
                     // it later can restore that look.
-                    CustomizeOrderRecoder.RecordOlderStatus(profile.color, profile.decal);
+                    CustomizeOrderRecoder.RecordOlderStatus(profile.skin_color, profile.decal_id);
                 }
                 // enableCameraBack overrides the true set above. A LoadSetting left at its default
                 // keeps isGarageScene true.
@@ -220,7 +220,7 @@ public static class GaragePageController
         if (old == PageType.Remodel && next == PageType.DesignColorAndDecal)
         {
             CarProfile profile = GarageController.ourCar;
-            CustomizeOrderRecoder.RecordOlderStatus(profile.color, profile.decal);
+            CustomizeOrderRecoder.RecordOlderStatus(profile.skin_color, profile.decal_id);
         }
         if (old == PageType.Remodel && next == PageType.DesignLicense)
         {

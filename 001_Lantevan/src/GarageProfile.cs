@@ -51,7 +51,7 @@ public class GarageProfile
 			List<CarProfile> typeList = mCars[j];
 			for (int i=0; i<typeList.Count; i++)
 			{
-				if (typeList[i].UUID == uuid)
+				if (typeList[i].car_profile_id == uuid)
 				{
 					return typeList[i];
 				}
@@ -67,7 +67,7 @@ public class GarageProfile
 			List<CarProfile> typeList = mCars[j];
 			for (int i=0; i<typeList.Count; i++)
 			{
-				if (typeList[i].ID == id)
+				if (typeList[i].car_id == id)
 				{
 					return typeList[i];
 				}
@@ -104,12 +104,12 @@ public class GarageProfile
 		if (data == null) { Debug.Log (ID); }
 		CarProfile car = new CarProfile(data, uuid, true);
 		// Stage must be 0 to 5 or this throws; the same applies to AddCar.
-		mCars[car.Stage].Add (car);
+		mCars[car.car_battle_data.collectionType].Add (car);
 	}
 
 	public static void AddCar(CarProfile car)
 	{
-		mCars[car.Stage].Add (car);
+		mCars[car.car_battle_data.collectionType].Add (car);
 	}
 
 	public static CarProfile FindBestCar()
@@ -121,7 +121,7 @@ public class GarageProfile
 			{
 				// Ties keep the earlier car, so lower tiers win on equal Mark.
 				if (bestCar == null) { bestCar = mCars[j][i]; }
-				else if (bestCar.Mark < mCars[j][i].Mark)
+				else if (bestCar.car_score < mCars[j][i].car_score)
 				{
 					bestCar = mCars[j][i];
 				}
@@ -157,7 +157,7 @@ public class GarageProfile
 			for (int j=0; j<collection.Count((CarDataCollection.Collection)i); j++)
 			{
 				CarDataObject carData = collection.FindByIndex((CarDataCollection.Collection)i, j);
-				if (FindCar (carData.ID) == null && !DeliverController.Contains(carData.ID)) { return carData; }
+				if (FindCar (carData.carId) == null && !DeliverController.Contains(carData.carId)) { return carData; }
 			}
 		}
 		return null;

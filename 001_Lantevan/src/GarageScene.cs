@@ -161,10 +161,10 @@ public class GarageScene : MonoBehaviour
         {
             DestroyImmediate(this.displayCar.gameObject);
         }
-        this.displayCar = PrefabLoader.LoadCarAssemblyCtrl(car.prefabName);
+        this.displayCar = PrefabLoader.LoadCarAssemblyCtrl(car.car_battle_data.modelName);
         if (this.displayCar == null)
         {
-            Debug.LogError("Can't Load Setting of " + car.prefabName);
+            Debug.LogError("Can't Load Setting of " + car.car_battle_data.modelName);
         }
         this.displayCar.PrepareForLoad(car);
         // If loadBackCar is set, loads the materials and common parts once and leaves the loop,

@@ -202,7 +202,7 @@ public class GarageUI : MonoBehaviour
 		UpdateAttributeValue ();
 		UpdateAttributeTrending ();
 		
-		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.serverUniqueID, assembly);
+		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.car_profile_id, assembly);
 		if (deliver != null) {
 			AnimUpgradeBtnToTimeCounter();
 			shortTimeCount_.StartTimeCount(deliver.endTime);
@@ -223,7 +223,7 @@ public class GarageUI : MonoBehaviour
 			
 		} else {
 			upgradeButton_.currencyType = PurchaseType.Dollar;
-			upgradeButton_.upgradeCost = cp.assemblyTrendInfo.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
+			upgradeButton_.upgradeCost = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
 			AnimTimeCounterToUpgradeBtn();
 			carStageWindow_.StopDeliverEffect();
 		}
@@ -236,12 +236,12 @@ public class GarageUI : MonoBehaviour
 		{
 			// The second argument is the full scale of each bar. For example, power 750 fills half
 			// of the 1500 power bar.
-			attributeWindow.powerSliderBar.SetValue (cp.power, 1500);
-			attributeWindow.weightSliderBar.SetValue (cp.weight, 50000);
-			attributeWindow.gearSpeedSliderBar.SetValue (cp.gearSpeed, 500);
-			attributeWindow.gripSliderBar.SetValue (cp.grip, 6500);
-			attributeWindow.craftManshipValue = cp.craftmanship;
-			attributeWindow.toolLevel.currentLevel = (int)cp.toolLevel;
+			attributeWindow.powerSliderBar.SetValue (cp.displayPower, 1500);
+			attributeWindow.weightSliderBar.SetValue (cp.displayWeight, 50000);
+			attributeWindow.gearSpeedSliderBar.SetValue (cp.displayGear, 500);
+			attributeWindow.gripSliderBar.SetValue (cp.displayGrip, 6500);
+			attributeWindow.craftManshipValue = cp.car_score;
+			attributeWindow.toolLevel.currentLevel = (int)cp.engine_lv;
 		}
 	}
 	void UpdateAttributeTrending ()
@@ -270,18 +270,18 @@ public class GarageUI : MonoBehaviour
 		CarProfile cp = GarageController.myCarProfile;
 		CarAssembly value = GarageController.myCarSelectedAssembly;
 
-		friendGaragePanelView.powerGauge.SetValue (cp.power, 1500);
-		friendGaragePanelView.weightGauge.SetValue (cp.weight, 50000);
-		friendGaragePanelView.gearGauge.SetValue (cp.gearSpeed, 500);
-		friendGaragePanelView.gripGauge.SetValue (cp.grip, 6500);
+		friendGaragePanelView.powerGauge.SetValue (cp.displayPower, 1500);
+		friendGaragePanelView.weightGauge.SetValue (cp.displayWeight, 50000);
+		friendGaragePanelView.gearGauge.SetValue (cp.displayGear, 500);
+		friendGaragePanelView.gripGauge.SetValue (cp.displayGrip, 6500);
 		// The star count is one more than maxToolLevel. For example, maxToolLevel 4 gives 5 stars.
-		friendGaragePanelView.toolStar.max = cp.maxToolLevel + 1;
-		friendGaragePanelView.toolStar.currentLevel = (int)cp.toolLevel;
-		friendGaragePanelView.maxGrip = cp.assemblyTrendInfo.maxGrip;
-		friendGaragePanelView.maxWeight = cp.assemblyTrendInfo.maxWeight;
-		friendGaragePanelView.maxPower = cp.assemblyTrendInfo.maxPower;
+		friendGaragePanelView.toolStar.max = cp.car_battle_data.engineLevelMaximum + 1;
+		friendGaragePanelView.toolStar.currentLevel = (int)cp.engine_lv;
+		friendGaragePanelView.maxGrip = cp.car_battle_data.maxGrip;
+		friendGaragePanelView.maxWeight = cp.car_battle_data.maxWeight;
+		friendGaragePanelView.maxPower = cp.car_battle_data.maxPower;
 		UserInfo friend = OtherGarageController.userInfo;
-		friendGarageButtons.praiseCount = cp.craftmanship;
+		friendGarageButtons.praiseCount = cp.car_score;
 	}
 
 	void AnimUpgradeBtnToTimeCounter(){
@@ -341,11 +341,11 @@ public class GarageUI : MonoBehaviour
 	/// drops held-back effects, because they belonged to the previous car.
 	/// </summary>
 	void OnDisplayCarChange(CarProfile cp){
-		attributeWindow.maxPower = cp.assemblyTrendInfo.maxPower;
-		attributeWindow.maxWeight = cp.assemblyTrendInfo.maxWeight;
-		attributeWindow.maxGrip = cp.assemblyTrendInfo.maxGrip;
-		attributeWindow.toolLevel.max = cp.assemblyTrendInfo.maxToolLevel + 1;
-		attributeWindow.toolLevel.currentLevel = (int)cp.toolLevel;
+		attributeWindow.maxPower = cp.car_battle_data.maxPower;
+		attributeWindow.maxWeight = cp.car_battle_data.maxWeight;
+		attributeWindow.maxGrip = cp.car_battle_data.maxGrip;
+		attributeWindow.toolLevel.max = cp.car_battle_data.engineLevelMaximum + 1;
+		attributeWindow.toolLevel.currentLevel = (int)cp.engine_lv;
 		UpdateAttributeValue();	
 		ResetShowUpgradeEffect();
 	}
@@ -360,7 +360,7 @@ public class GarageUI : MonoBehaviour
 	}
 	void OnUpgradeBegin (CarProfile cp, CarAssembly assembly){
 		AnimUpgradeBtnToTimeCounter();
-		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.serverUniqueID, assembly);
+		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.car_profile_id, assembly);
 		// The delivery is assumed to exist right after an upgrade begins. FindDeliver returning
 		// null here would throw.
 		shortTimeCount_.StartTimeCount(deliver.endTime);
@@ -398,7 +398,7 @@ public class GarageUI : MonoBehaviour
 			if (!cp.isReachedMax (assembly)) {
 				AnimTimeCounterToUpgradeBtn ();
 				upgradeButton_.currencyType = PurchaseType.Dollar;
-				upgradeButton_.upgradeCost = cp.assemblyTrendInfo.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
+				upgradeButton_.upgradeCost = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
 			} else {
 				AnimTimeCounterToMax();
 			}	
@@ -642,7 +642,7 @@ public class GarageUI : MonoBehaviour
 	{
 		CarProfile cp = GarageController.myCarProfile;
 		List<ColorDesignBox.ColorItemSetting> colorsetting = new List<ColorDesignBox.ColorItemSetting>();
-		CarDataObject.ColorInfo[] colorsInfo = cp.assemblyTrendInfo.colorInfo;
+		CarDataObject.ColorInfo[] colorsInfo = cp.car_battle_data.avaliableColors;
 		for(int i=0;i<colorsInfo.Length;i++){
 			ColorDesignBox.ColorItemSetting s = new ColorDesignBox.ColorItemSetting();
 			s.color = colorsInfo[i].color;
@@ -658,7 +658,7 @@ public class GarageUI : MonoBehaviour
 	{
 		CarProfile cp = GarageController.myCarProfile;
 		List<DecalDesignBox.DecalItemSetting> decalsetting = new List<DecalDesignBox.DecalItemSetting>();
-		CarDataObject.DecalInfo[] colorsInfo = cp.assemblyTrendInfo.decalInfo;
+		CarDataObject.DecalInfo[] colorsInfo = cp.car_battle_data.avaliableDecals;
 		for(int i=0;i<colorsInfo.Length;i++){
 			DecalDesignBox.DecalItemSetting s = new DecalDesignBox.DecalItemSetting();
 			s.decalID = colorsInfo[i].decalID;

@@ -119,14 +119,14 @@ public class GiftPackageController
 
 					PriceDialog dialog = DialogManager.LoadDialog<PriceDialog>();
 					PriceDialogSetting setting = new PriceDialogSetting();
-					setting.leftCurrency = 0;
-					setting.leftCurrencyAfter = package.Price;
+					setting.cashPrice = 0;
+					setting.CashPromotionPrice = package.Price;
 					
-					setting.rightCurrency = 0;
-					setting.rightCurrencyAfter = package.Price;
+					setting.goldPrice = 0;
+					setting.GoldPromotionPrice = package.Price;
 
-					setting.rightValueText = StringConfig.GetString("textSure");
-					setting.rightClickAction = ()=>{
+					setting.tip = StringConfig.GetString("textSure");
+					setting.okEvent = ()=>{
 						ConfirmBuyPackage(package, carObj);
 					};
 
@@ -150,7 +150,7 @@ public class GiftPackageController
 		GiftPackageBean realPackage = package;
 		
 		DialogManager.ShowNetworking();
-		DRNetwork.RequestBuyPackage(realPackage.GiftID, System.Guid.NewGuid().ToString(), carObj.GTURLRequestCode, carObj.GTURLMD5, realPackage.Price, delegate (ResponseBuyGiftPackage rspObj) {
+		DRNetwork.RequestBuyPackage(realPackage.GiftID, System.Guid.NewGuid().ToString(), carObj.requestCode, carObj.requestMd5, realPackage.Price, delegate (ResponseBuyGiftPackage rspObj) {
 			DialogManager.HideNetworking();
 
 			Remove (realPackage.GiftID);

@@ -128,7 +128,7 @@ public class GuildRankingItemView : UIContainerItem
 
 		// Only the player's own club row gets the highlighted background; selecting any other row
 		// leaves it unchanged.
-		if(ClubController.HasClub && ClubID == ClubController.ClubInfo.UserGuildData.guildId) {
+		if(ClubController.IsJoinedClub && ClubID == ClubController.ClubInfo.UserGuildData.GuildID) {
 			this.guildRankBackground.SetImageRegion(bgDisplay);
 			this.guildRankBackground.ChangeShaderTo("Lantevan2D/TransColorZGreater");
 			this.guildRankBackground.rectangle.size = new Vector2(737,61);
@@ -139,7 +139,7 @@ public class GuildRankingItemView : UIContainerItem
 	public void SelectedAgain()
 	{
 		currentIsSelected = true;
-		if(ClubController.HasClub && ClubID == ClubController.ClubInfo.UserGuildData.guildId) {
+		if(ClubController.IsJoinedClub && ClubID == ClubController.ClubInfo.UserGuildData.GuildID) {
 			this.guildRankBackground.SetImageRegion(bgDisplay);
 			this.guildRankBackground.ChangeShaderTo("Lantevan2D/TransColorZGreater");
 			this.guildRankBackground.rectangle.size = new Vector2(737,61);
@@ -364,7 +364,7 @@ public class GuildRankingItemView : UIContainerItem
 	/// <summary>
 	/// The touch area is wider than the 737-unit background.
 	/// </summary>
-	public override Vector2 ClickSize
+	public override Vector2 vectorSize
 	{
 		get{
 			return new Vector2(800, 61);

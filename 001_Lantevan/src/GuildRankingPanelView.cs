@@ -108,7 +108,7 @@ public class GuildRankingPanelView : MonoBehaviour
 		
 		// The player's own club is marked selected while the list is being built, which also makes
 		// it the panel's last selected row.
-		if (ClubController.HasClub && info.GuildID == ClubController.ClubInfo.UserGuildData.guildId)
+		if (ClubController.IsJoinedClub && info.GuildID == ClubController.ClubInfo.UserGuildData.GuildID)
 		{
 			itemView.Selected();
 		}

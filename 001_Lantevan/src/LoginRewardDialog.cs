@@ -279,7 +279,7 @@ public class LoginRewardDialog : IDialog
 				{
 					DialogManager.ShowNetworking();
 					// A fresh GUID is sent with the car request each time the button is pressed.
-					DRNetwork.RequestKeepLoginRewardLastDay(Guid.NewGuid().ToString(), coupon.ID, coupon.ModelId, coupon.Color, 
+					DRNetwork.RequestKeepLoginRewardLastDay(Guid.NewGuid().ToString(), coupon.carId, coupon.carId, coupon.defaultColor, 
 						delegate(ResponseCollectLoginReward response)
 						{
 							DialogManager.HideNetworking();
@@ -348,7 +348,7 @@ public class LoginRewardDialog : IDialog
 	static IEnumerator ShowDeliverDone(CarDataObject car)
 	{
 		// No delivery dialog when the car matches the owner's current master id.
-		if(car.ID == GarageController.CurrentCarOwnerData.CurrentMasterId)
+		if(car.carId == GarageController.CurrentCarOwnerData.CurrentMasterId)
 		{
 			yield break;
         }

@@ -16,14 +16,14 @@ public class LogonBoot : MonoBehaviour
         System.Action callBack = yesEvent;
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.message = StringConfig.GetString("DialogCheckVersionFailed");
-        setting.yesEvent = ()=>
+        setting.warningStr = StringConfig.GetString("DialogCheckVersionFailed");
+        setting.onOkClick = ()=>
         {
             // Pressing yes starts a fresh version check. The only way out of this dialog is
             // another check.
             CheckVersion(callBack);
         };
-        setting.hasNoButton = true;
+        setting.showOneOption = true;
         dialog.Setup(setting);
         dialog.maskClickClose = false;
         dialog.Show();
@@ -34,19 +34,19 @@ public class LogonBoot : MonoBehaviour
         HttpClient.VersionResponse parseData = data;
         LongMessageDialog dialog = DialogManager.LoadDialog<LongMessageDialog>();
         LongMessageDialog.LongMessageDialogSetting setting = new LongMessageDialog.LongMessageDialogSetting();
-        setting.message = parseData.message;
-        setting.hasNoButton = false;
-        setting.yesButtonLocalizeId = StringConfig.GetString("DialogUpgrade");
-        setting.noButtonLocalizeId = StringConfig.GetString("DialogLater");
+        setting.Describe = parseData.message;
+        setting.isShowYes = false;
+        setting.OkButtonLabel = StringConfig.GetString("DialogUpgrade");
+        setting.NoButtonLabel = StringConfig.GetString("DialogLater");
         // Opens the store link. The dialog stays up, so startup never continues past a required
         // update.
-        setting.m_yesEventCallback = () =>
+        setting.OkEvent = () =>
         {
             Application.OpenURL(parseData.url);
         };
-        setting.hasNoButton = true;
-        setting.cancleIsClose = false;
-        setting.localizeTitleID = "titleGetUpdates";
+        setting.isShowYes = true;
+        setting.IsClearModels = false;
+        setting.TitleKey = "titleGetUpdates";
         dialog.Setup(setting);
         dialog.maskClickClose = false;
         dialog.Show();
@@ -58,16 +58,16 @@ public class LogonBoot : MonoBehaviour
             errorMessage = "Server Error";
         LongMessageDialog dialog = DialogManager.LoadDialog<LongMessageDialog>();
         LongMessageDialog.LongMessageDialogSetting setting = new LongMessageDialog.LongMessageDialogSetting();
-        setting.message = errorMessage;
-        setting.hasNoButton = false;
-        setting.yesButtonLocalizeId = StringConfig.GetString("LabelOK");
-        setting.m_yesEventCallback = () =>
+        setting.Describe = errorMessage;
+        setting.isShowYes = false;
+        setting.OkButtonLabel = StringConfig.GetString("LabelOK");
+        setting.OkEvent = () =>
         {
             // Server errors have no recovery path. Confirming quits the app.
             Application.Quit();
         };
-        setting.hasNoButton = true;
-        setting.localizeTitleID = "titleServerMaintenance";
+        setting.isShowYes = true;
+        setting.TitleKey = "titleServerMaintenance";
 
         dialog.Setup(setting);
         dialog.maskClickClose = false;
@@ -228,14 +228,14 @@ public class LogonBoot : MonoBehaviour
                 {
                     WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
                     WarningDialogSetting setting = new WarningDialogSetting();
-                    setting.hasNoButton = false;
-                    setting.message = StringConfig.GetString("DialogTimeout");
-                    setting.localizeTitleID = "titleServerTimeout";
-                    setting.yesEvent = () =>
+                    setting.showOneOption = false;
+                    setting.warningStr = StringConfig.GetString("DialogTimeout");
+                    setting.titleName = "titleServerTimeout";
+                    setting.onOkClick = () =>
                     {
                         retry = true;
                     };
-                    setting.cancleEvent = () =>
+                    setting.onNoClick = () =>
                     {
                         Application.Quit();
                     };
@@ -265,13 +265,13 @@ public class LogonBoot : MonoBehaviour
         {
             WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
             WarningDialogSetting setting = new WarningDialogSetting();
-            setting.hasNoButton = true;
-            setting.message = StringConfig.GetString("DialogNetworkUnavailable");
-            setting.localizeTitleID = "titleInfo";
+            setting.showOneOption = true;
+            setting.warningStr = StringConfig.GetString("DialogNetworkUnavailable");
+            setting.titleName = "titleInfo";
             dialog.Setup(setting);
             dialog.maskClickClose = false;
             dialog.Show();
-            while (!dialog.isNoEventCalled)
+            while (!dialog.IsHide)
             {
                 yield return 0;
             }

@@ -145,7 +145,7 @@ public class LogonController : MonoBehaviour
 		dialog.Show();
 		
 		// Returns once the dialog is open, not when it is closed.
-		while (!dialog.isOpened)
+		while (dialog.IsHide)
 		{
 			yield return 0;
 		}
@@ -163,7 +163,7 @@ public class LogonController : MonoBehaviour
 		var dialog = DialogManager.LoadDialog<WarningDialog>();
 		var setting = new WarningDialogSetting();
 		setting.isBlockClickBackground = true;
-		setting.message = message;
+		setting.warningStr = message;
 		dialog.Setup(setting);
 		dialog.Show();
 	}
@@ -192,20 +192,20 @@ public class LogonController : MonoBehaviour
 		if (bindType == BindType.Facebook)
 		{
 			Debug.Log("This Facebook account has owned game data already.Load it?,targetGUID=" + code + ",currentGUID=" + uuid);
-			setting.message = StringConfig.GetString("DialogFacebookOwned");
+			setting.warningStr = StringConfig.GetString("DialogFacebookOwned");
 		}
 		else if (bindType == BindType.GooglePlus)
 		{
 			Debug.Log("This Google+ account has owned game data already.Load it?,targetGUID=" + code + ",currentGUID=" + uuid);
-			setting.message = StringConfig.GetString("DialogGoogleOwned");
+			setting.warningStr = StringConfig.GetString("DialogGoogleOwned");
 		}
 		else
 		{
 			Debug.Log("This Unknown account has owned game data already.Load it?,targetGUID=" + code + ",currentGUID=" + uuid);
-			setting.message = "This Unknown account already has saved data. Load it?";
+			setting.warningStr = "This Unknown account already has saved data. Load it?";
 		}
 
-		setting.okAction = () => {
+		setting.onOkClick = () => {
 			// Captures the target ID so confirming switches this device to the account that
 			// already owns the linked data.
 			RelogonTo(code);

@@ -26,6 +26,11 @@ public class LongMessageDialog : IDialog
     public Action OnClose;
 
     /// <summary>
+    /// When true, a press on the mask hides the dialog.
+    /// </summary>
+    public bool maskClickClose;
+
+    /// <summary>
     /// When true, either button hides the dialog after its callback.
     /// </summary>
     private bool _isClearModels = true; //是否点击后自动关闭
@@ -38,7 +43,14 @@ public class LongMessageDialog : IDialog
 
     private void Awake()
     {
-        _rectMask.touchable.SetDownEvent(() => { return true; });
+        _rectMask.touchable.SetDownEvent(() =>
+        {
+            if (maskClickClose)
+            {
+                Hide();
+            }
+            return true;
+        });
     }
 
     public void Setup(LongMessageDialogSetting setting)

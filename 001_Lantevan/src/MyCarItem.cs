@@ -71,12 +71,12 @@ public class MyCarItem : BaseMonoBehaviour
     /// </summary>
     public void Init(CarDataObject data, int level, Action action)
     {
-        Color colorFilter = GameConstant.ColorCarNamePlate[data.Tier];
+        Color colorFilter = GameConstant.ColorCarNamePlate[data.collectionType];
         spriteCar.rectMesh.color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
         carLevel.text = level.ToString();
-        carBrandLogo.brandName = data.Brand;
-        carName.text = data.CarName;
-        _carId = data.ID;
+        carBrandLogo.brandName = data.brandName;
+        carName.text = data.ShortNameString;
+        _carId = data.carId;
         touchable.SetClickEvent(action);
     }
 

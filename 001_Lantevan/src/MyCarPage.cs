@@ -94,46 +94,46 @@ public class MyCarPage : MonoBehaviour
         {
             CarDataObject data = carList.FindByIndex(i);
 
-            if (!_items.ContainsKey(data.ID))
+            if (!_items.ContainsKey(data.carId))
             {
                 GameObject go = Instantiate(PrefabItem) as GameObject;
                 go.name = "MyCarItem";
                 MyCarItem item = go.GetComponent<MyCarItem>();
-                LayoutItemForAdd(data.ID, item);
+                LayoutItemForAdd(data.carId, item);
             }
 
             // Owned takes priority over delivery; delivery takes priority over not owned.
-            CarProfile carProfile = GarageProfile.FindCar(data.ID);
+            CarProfile carProfile = GarageProfile.FindCar(data.carId);
             if (carProfile != null)
             {
-                _items[data.ID].Init(carProfile.Data, (int)carProfile.Level, delegate()
+                _items[data.carId].Init(carProfile.car_battle_data, (int)carProfile.Level, delegate()
                 {
-                    MyCarsController.Select(data.ID);
-                    _items[data.ID].StopNewCarEffect();
+                    MyCarsController.Select(data.carId);
+                    _items[data.carId].StopNewCarEffect();
                 });
-                _items[data.ID].CurrentStatus = MyCarItem.Status.Owned;
-                _items[data.ID].RefreshShot();
+                _items[data.carId].CurrentStatus = MyCarItem.Status.Owned;
+                _items[data.carId].RefreshShot();
             }
             else
             {
-                DeliverController.Deliver deliverData = DeliverController.GetDeliver(data.ID);
+                DeliverController.Deliver deliverData = DeliverController.GetDeliver(data.carId);
                 if (deliverData != null)
                 {
-                    _items[data.ID].Init(deliverData.dio.Data, (int)deliverData.dio.Level, delegate()
+                    _items[data.carId].Init(deliverData.dio.Data, (int)deliverData.dio.Level, delegate()
                     {
                         MyCarsController.ShowDeliverNowDialog(deliverData);
                     });
-                    _items[data.ID].CurrentStatus = MyCarItem.Status.Deliver;
-                    _items[data.ID].StartTimeCount(deliverData.RemainTimeSpan);
+                    _items[data.carId].CurrentStatus = MyCarItem.Status.Deliver;
+                    _items[data.carId].StartTimeCount(deliverData.RemainTimeSpan);
                 }
                 else
                 {
-                    _items[data.ID].Init(data, 0, delegate()
+                    _items[data.carId].Init(data, 0, delegate()
                     {
                         MyCarsController.ShowToBoothDialog(data);
 
                     });
-                    _items[data.ID].CurrentStatus = MyCarItem.Status.NotOwned;
+                    _items[data.carId].CurrentStatus = MyCarItem.Status.NotOwned;
                     //show car with garay, also car shadow in the car item back line
 
                     //客户端没有权限，转到购买车界面

@@ -47,9 +47,9 @@ public class MyCarsController
         PriceDialog dialog = DialogManager.LoadDialog<PriceDialog>();
 
         PriceDialogSetting setting = new PriceDialogSetting();
-        setting.titleField = StringConfig.GetString("DialogDeliverCar");
-        setting.diamondNum = deliver.DeliverNowPrice;
-        setting.onConfirm = delegate()
+        setting.tip = StringConfig.GetString("DialogDeliverCar");
+        setting.goldPrice = deliver.DeliverNowPrice;
+        setting.okEvent = delegate()
         {
             DeliverController.PickUp(deliver, true, delegate()
             {
@@ -65,9 +65,9 @@ public class MyCarsController
     	CarDataObject cache = data;
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.DisplayCancelButton = false;
-        setting.ContentText = StringConfig.GetString("textGoToCar");
-        setting.ConfirmButtonAction = delegate()
+        setting.showOneOption = true;
+        setting.warningStr = StringConfig.GetString("textGoToCar");
+        setting.onOkClick = delegate()
         {
 			BoothController.PreSelectCarID = cache.ID;
 			SceneController.ToScene(SceneController.Type.Booth, null, true);

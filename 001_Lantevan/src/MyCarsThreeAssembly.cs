@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MyCarsThreeAssembly : ThreeItemAssembly<MyCarItem>
 {
-	public override Vector2 size
+	public override Vector2 vectorSize
 	{
 		get
 		{

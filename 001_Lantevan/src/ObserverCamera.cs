@@ -216,8 +216,8 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
         }
 
         float axisBase      = RacingController.center - targetTransform.position.z;
-        float uniformSpeed  = myCar.speedHelper.displayingDistance;
-        float acceleration  = myCar.speedHelper.decelerationShow;
+        float uniformSpeed  = myCar.speedHelper.GetSpeed();
+        float acceleration  = myCar.speedHelper.Acceleration;
         // Solves d = v*t + a*t*t/2 for the time left to reach the centre; zero acceleration makes
         // this non-finite and the fly-by check then fails.
         float tempT         = (-uniformSpeed  + Mathf.Sqrt(uniformSpeed*uniformSpeed + 2 * acceleration * axisBase))/acceleration;
@@ -227,7 +227,7 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
         {
             cameraTravelOnRacing.enabled    = false;
             motionBlur.enabled              = false;
-            cameraTravelEnd.Active(targetTransform, myCar.speedHelper.displayingDistance);
+            cameraTravelEnd.Active(targetTransform, myCar.speedHelper.GetSpeed());
             RacingController.StartCameraEndTravel();
         }
     }

@@ -84,9 +84,9 @@ public static class OtherGarageController
         Action finalAction = _ok;
         WarningDialog _dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting _dialogSetting = new WarningDialogSetting();
-        _dialogSetting.description = StringConfig.GetString("DialogDeleteFriend");
-        _dialogSetting.titleSprite = "titleUnFriend";
-        _dialogSetting.onOk = () =>
+        _dialogSetting.warningStr = StringConfig.GetString("DialogDeleteFriend");
+        _dialogSetting.titleName = "titleUnFriend";
+        _dialogSetting.onOkClick = () =>
         {
             // The friend is removed only once OK is pressed in the warning dialog.
             SocialController.RequestRemoveFriend(userInfo.userId,finalAction);

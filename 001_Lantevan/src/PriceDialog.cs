@@ -37,6 +37,7 @@ public class PriceDialog : IDialog
 	NativeTextSprite cashText;
 	[SerializeField]
 	GameObject costRoot;
+	Action hideEvent;
 	
 	void Awake()
 	{
@@ -73,6 +74,7 @@ public class PriceDialog : IDialog
 	{
 		SetOkEvent( setting.okEvent );
 		SetNoEvent( setting.noEvent );
+		hideEvent = setting.hideEvent;
 		text_tip.SetTextWithLimitWidth( setting.tip , 450f);
 		SetPrice( setting.goldPrice, setting.cashPrice, setting.GoldPromotionPrice, setting.CashPromotionPrice);
 		// The VIP view is built lazily by vipLabel, so this runs even when showVip is false.
@@ -81,6 +83,9 @@ public class PriceDialog : IDialog
 		{
 			vipLabel.ShowPriceLabel = true;
 			vipLabel.OldPrice = setting.oldPrice;
+			vipLabel.IsVip = setting.VIPLevelForDisplay > 0;
+			if(setting.VIPLevelForDisplay > 0)
+				vipLabel.VipDays = setting.VIPLeftDay;
 		}
 		if (setting.title!=null)
 		{
@@ -183,6 +188,8 @@ public class PriceDialog : IDialog
 	{
 		iTween.Stop ( item_root.gameObject );
 		gameObject.SetActive( false );
+		if ( hideEvent != null )
+			hideEvent();
 	}
 
 	public bool isVisible()

@@ -9,6 +9,7 @@ public class PriceDialogSetting
 {
 	public Action okEvent;
 	public Action noEvent;
+	public Action hideEvent;
 	public string tip;
 	public int goldPrice;
 	public int cashPrice;
@@ -20,6 +21,16 @@ public class PriceDialogSetting
 	/// The default title is a non-null key, so a title view is built unless title is set to null.
 	/// </summary>
 	public string title = "titleInfo";
+	public int VIPLevelForDisplay;
+	public int VIPLeftDay;
+	/// <summary>
+	/// Milliseconds left on the delivery being paid for, and the car it carries.
+	/// </summary>
+	public double Time;
+	public string CarrierName;
+	public string CarrierPath;
+	public TextureRegion leftInactiveImageRegion;
+	public TextureRegion rightInactiveImageRegion;
     public int GoldPromotionPrice
 	{
 		get

@@ -79,7 +79,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         // A fresh unique file name per upload; older files for this user are cleared once the
         // picker returns.
         string newFileName = AvatarImagesManager.GenerateUniqueAvatarFileName(UserProfile.userID);
-        ImagePicker.Open(StorageManager.customAvatarDirectoryBaseFolder, newFileName,
+        ImagePicker.Open(StorageManager.AvatarPathRoot, newFileName,
             delegate (string _)
             {
                 DialogManager.ShowNetworking();
@@ -138,7 +138,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         DialogManager.HideNetworking();
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.content = StringConfig.GetString("DialogUploadAvatarFailed");
+        setting.warningStr = StringConfig.GetString("DialogUploadAvatarFailed");
         dialog.Setup(setting);
         dialog.Show();
     }
@@ -235,7 +235,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         {
             WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
             WarningDialogSetting setting = new WarningDialogSetting();
-            setting.content = StringConfig.GetString("textPlayerName");
+            setting.warningStr = StringConfig.GetString("textPlayerName");
             dialog.Setup(setting);
             dialog.Show();
             return;

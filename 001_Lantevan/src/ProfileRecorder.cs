@@ -13,6 +13,6 @@ public class ProfileRecorder : UIContainerItem
     public string Name { set { _name.text = value; } }
     public string recordValue { set { _value.text = value.ToString(); } }
     public Color valueColor { set { _value.textMesh.color = value; } }
-    public override Vector2 size { get { return new Vector2(250, 35); } }
+    public override Vector2 vectorSize { get { return new Vector2(250, 35); } }
 
 }

@@ -53,16 +53,16 @@ public class ProfileViewController
             dialog.winRate = UserProfile.winRate;
             dialog.winTotal = UserProfile.raceRecord.raceCount;
             dialog.winPositive = UserProfile.raceRecord.winPositiveCount;
-            dialog.aiRace.level = UserProfile.CurrentCar.carData.Branding;
-            dialog.blackMarketLevel = UserProfile.CurrentCar.carData.RealismValue;
+            dialog.aiRace.level = UserProfile.CurrentCar.car_battle_data.branding;
+            dialog.blackMarketLevel = UserProfile.CurrentCar.car_battle_data.realismValue;
             // Club info is set only while in a club; otherwise just the not-in-club flag.
-            if (ClubController.isInClub)
+            if (ClubController.IsJoinedClub)
             {
-                dialog.SetClubInfo(ClubController.clubInfo.Club.PrestigeLevel, ClubController.clubInfo.Club.Rank);
+                dialog.SetClubInfo(ClubController.ClubInfo.UserGuildData.Level, ClubController.ClubInfo.UserGuildData.Rank);
             }
             else
             {
-                dialog.isInClub = ClubController.isInClub;
+                dialog.isInClub = ClubController.IsJoinedClub;
             }
             dialog.SetGloryInfo(UserProfile.clubScore, UserProfile.clubRank);
             dialog.vipTime.isVip = UserProfile.IsVip;
@@ -145,8 +145,8 @@ public class ProfileViewController
             dialog.winTotal = friendInfo.race_record.raceCount;
             dialog.winPositive = friendInfo.race_record.winPositiveCount;
 
-            dialog.aiRace.level = car.Branding;
-            dialog.blackMarketLevel = car.RealismValue;
+            dialog.aiRace.level = car.branding;
+            dialog.blackMarketLevel = car.realismValue;
 
             dialog.SetCarsInfo(friendInfo.cars_count, GameConfig.constants.cars.Count());
             dialog.SetClubInfo(friendInfo.club_prestige, friendInfo.club_rank);

@@ -20,7 +20,7 @@ public class PublishGuildMemberJoinServlet : IServlet
       {
         var r = message as PublishJoinGuild;
         // IsInAGuild is checked first so ClubInfo is not read when the player has no club.
-        if (ClubController.IsInAGuild && ClubController.ClubInfo.GuildID == r.GuildID)
+        if (ClubController.IsJoinedClub && ClubController.ClubInfo.UserGuildData.GuildID == r.GuildID)
         {
           ClubController.AddMember(r.MemberInfo);
         }

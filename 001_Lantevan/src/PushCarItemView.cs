@@ -229,7 +229,7 @@ public class PushCarItemView : UIContainerItem {
 		}
 	}
 
-	public override Vector2 itemSize {
+	public override Vector2 vectorSize {
 		get {
 			return new Vector2(854f,480f);
 		}

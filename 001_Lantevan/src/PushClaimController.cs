@@ -183,16 +183,16 @@ public class PushClaimController
 
         LongMessageDialog dialog=DialogManager.LoadDialog<LongMessageDialog>();
         LongMessageDialog.LongMessageDialogSetting setting=new LongMessageDialog.LongMessageDialogSetting();
-        setting.message=message;
-        setting.showClose=true;
-        setting.buttonOkText=StringConfig.GetString("DialogPushClaimOK");
-        setting.onClickOk=()=>{};
+        setting.Describe=message;
+        setting.isShowYes=true;
+        setting.OkButtonLabel=StringConfig.GetString("DialogPushClaimOK");
+        setting.OkEvent=()=>{};
         dialog.Setup(setting);
         dialog.Show();
 
         // The server is asked to delete the message only after the dialog is closed. If it is
         // never closed, the message comes back with the next init.
-        while (!dialog.IsClosed)
+        while (!dialog.IsHide)
             yield return 0;
 
         DRNetwork.RequestDelPrivateInform(bean.id,(RspDelPrivateInform obj)=>
@@ -403,7 +403,7 @@ public class PushClaimController
         _shopAssets.Unload(false);
         _pushAssets.Unload(false);
 
-        while (!dialog.IsClosed)
+        while (!dialog.IsHide)
             yield return 0;
         if(null != finishCallBack)
         {
@@ -415,7 +415,7 @@ public class PushClaimController
     public static IEnumerator RoutineShowTextProclaimDialog(Action pushFinish = null)
     {
         PushDialog textDialog = LoadTextProclaimDialog();
-        while (textDialog != null && !textDialog.IsClosed)
+        while (textDialog != null && !textDialog.IsHide)
             yield return 0;
         if (null != pushFinish)
         {
@@ -447,14 +447,14 @@ public class PushClaimController
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
         PushCarItemView item=go.GetComponent<PushCarItemView>();
         item.status=PushCarItemView.Status.New;
-        item.CarName=car.carName;
+        item.CarName=car.ShortNameString;
         item.OriginalPrice=car.price;
         item.DiscountPrice=newCar.newPrice;
         // When the countdown ends, the claim and its deadline are dropped, so the next Pop or
         // query no longer sees it.
         item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
         item.SetShopEvent(()=>{
-            BoothController.PreSelectCarID=car.id;
+            BoothController.PreSelectCarID=car.carId;
             GaragePageController.Clear();
             SceneController.ToScene(SceneController.Type.Booth);
 
@@ -478,12 +478,12 @@ public class PushClaimController
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
         PushCarItemView item=go.GetComponent<PushCarItemView>();
         item.status=PushCarItemView.Status.Discount;
-        item.CarName=car.carName;
+        item.CarName=car.ShortNameString;
         item.OriginalPrice=car.price;
         item.DiscountPrice=discountCar.discount;
         item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
         item.SetShopEvent(()=>{
-            BoothController.PreSelectCarID=car.id;
+            BoothController.PreSelectCarID=car.carId;
             GaragePageController.Clear();
             SceneController.ToScene(SceneController.Type.Booth);
 
@@ -511,7 +511,7 @@ public class PushClaimController
 
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushGiftItem")) as GameObject;
         PushGiftItemView item=go.GetComponent<PushGiftItemView>();
-        item.CarName=car.carName;
+        item.CarName=car.ShortNameString;
         item.OriginalPrice=car.price;
         item.LoadImage(bean.Url);
         item.StartTimeCount(GetRemainTime(id),()=>{Remove(id);});

@@ -188,7 +188,7 @@ public class PushGiftItemView : UIContainerItem
         _saleTimeCountView.StartTimeCount(timeSpan, onFinish);
     }
 
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

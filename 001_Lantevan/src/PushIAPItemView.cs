@@ -186,7 +186,7 @@ public class PushIAPItemView : UIContainerItem
         _saleTimeCountView.StartTimeCount(timeSpan, onFinish);
     }
 
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

@@ -32,7 +32,7 @@ public class PushLongMessageView : UIContainerItem
         }
     }
 
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

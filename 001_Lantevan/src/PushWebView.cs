@@ -24,7 +24,7 @@ public class PushWebView : UIContainerItem
         _wrapper.Show();
     }
 
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

@@ -217,7 +217,7 @@ public static class RacingLoader
 	static IEnumerator RoutineLoadCar(CarProfile carProfile, ToolsInfo toolsInfo, System.Action<CarAssemblyControl> callback)
 	{
 		// Assumes a non-null profile; carProfile.modelID is read without a check.
-		CarAssemblyControl carAssemblyControl = PrefabLoader.LoadCarAssemblyCtrl(carProfile.modelID);
+		CarAssemblyControl carAssemblyControl = PrefabLoader.LoadCarAssemblyCtrl(carProfile.car_battle_data.modelName);
 
 
 		yield return carAssemblyControl.PrepareForLoad(carProfile, () =>

@@ -93,7 +93,7 @@ public class RacingTipBarView : MonoBehaviour
 		HideTipGetReady();
 		HideTipShiftNow();
 		
-		isOutOfRevsLimiter = (helper.GetCurrentGear() >= helper.gearTemp);
+		isOutOfRevsLimiter = (helper.GetCurrentGear() >= helper.MaxGear);
 	}
 	
 	void ShowTipGetReady()

@@ -44,10 +44,10 @@ public class RacingUIView : MonoBehaviour {
 			if(RacingObserver.instance.status == RacingStatus.Racing){
 				// Level and end time are read after UseNitro, so the button and the controller
 				// both get the values that call leaves.
-				if(mCar.speedHelper.useAble){
+				if(mCar.speedHelper.IsNitroAvailable){
 					mCar.UseNitro();
-					nitroView.StartUse(mCar.speedHelper.nitroLevel, mCar.speedHelper.endNitroTime);
-					RacingController.UseNitro(mCar.speedHelper.nitroLevel, mCar.speedHelper.endNitroTime);
+					nitroView.StartUse(mCar.speedHelper.NitroLeftTime, mCar.speedHelper.RemainNitroNum);
+					RacingController.UseNitro(mCar.speedHelper.NitroLeftTime, mCar.speedHelper.RemainNitroNum);
 				}
 			}
 		});
@@ -100,7 +100,7 @@ public class RacingUIView : MonoBehaviour {
 		gearNumber = 0;
 		// The nitro button and the tachometer's nitro icon both need nitro enabled for the race
 		// and a usable car.
-		nitroView.SetEnable(RacingController.mEnableNitro && mCar.speedHelper.useAble);
+		nitroView.SetEnable(RacingController.mEnableNitro && mCar.speedHelper.IsNitroAvailable);
 
 		// With the touch view on, the start button is hidden and the blinking RecUI is shown
 		// instead.
@@ -110,7 +110,7 @@ public class RacingUIView : MonoBehaviour {
 		}else{
 			recUI.Hide();
 		}
-		tachoView.canUseNitro = RacingController.mEnableNitro && mCar.speedHelper.useAble;
+		tachoView.canUseNitro = RacingController.mEnableNitro && mCar.speedHelper.IsNitroAvailable;
 		// Gauges are cleared after every load so values from a previous run don't show.
 		OnReset();
 		BackController.beMenu = true;
@@ -128,16 +128,16 @@ public class RacingUIView : MonoBehaviour {
 
 	void OnSpeedUpdate(SpeedHelper speedHelper){
 		float accHigh = 0;
-		if(!speedHelper.engineOn && RacingObserver.instance.status == RacingStatus.Racing){
+		if(!speedHelper.IsIntake && RacingObserver.instance.status == RacingStatus.Racing){
 			// With the engine off while racing, the pointer jitters by a random amount between
 			// -100 and +100.
 			accHigh = Random.value * 200 - 100;
 		}
-		tachoView.powerPointerView.speed = speedHelper.speed + accHigh;
+		tachoView.powerPointerView.speed = speedHelper.RpmIntake + accHigh;
 		// m/s × 3.6 gives km/h, and ÷ 1.609 gives mph, truncated. For example, 44.7 m/s → 160.9
 		// km/h → 100.
-		tachoView.speedString = (int)(speedHelper.mps * 3.6f / 1.609f);
-		tachoView.slip = speedHelper.slip;
+		tachoView.speedString = (int)(speedHelper.GetSpeed() * 3.6f / 1.609f);
+		tachoView.slip = speedHelper.IsMiss;
 	}
 
 	void OnTipLightUpdate(int gear){
@@ -154,17 +154,17 @@ public class RacingUIView : MonoBehaviour {
 		if(TutorialController.currentStep == TutorialController.TutorialStep.Racing){
 			performanceView.performance = GearPerformance.Perfect;
 		}else{
-			performanceView.performance = speedHelper.CurrentGearPerformance;
+			performanceView.performance = speedHelper.Performance;
 		}
 		gearNumber = speedHelper.GetCurrentGear() + 1;
-		tenthGearLighted = speedHelper.GetCurrentGear() >= speedHelper.maxGear;
+		tenthGearLighted = speedHelper.GetCurrentGear() >= speedHelper.MaxGear;
 	}
 
 	void OnBoot(SpeedHelper speedHelper){
 		gearNumber = 1;
 		bootStrapView.Disappear();
 		// Reads the player car's performance, not the speedHelper argument.
-		performanceView.performance = mCar.speedHelper.CurrentGearPerformance;
+		performanceView.performance = mCar.speedHelper.Performance;
 		AudioController.Play("bootstrap");
 	}
 

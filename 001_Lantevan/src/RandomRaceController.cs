@@ -64,8 +64,8 @@ public class RandomRaceController
         // A fresh opponent goes with the submit so the reply carries the next race. The grade sent
         // belongs to this new car.
         CarProfile randomOppCar = RandomRaceUtil.GenerateOppCar(out grade);
-        DRNetwork.SubmitRandomRace(UserProfile.CurrentCar.gameCarID, UserProfile.CurrentCar.guid, grade,
-            UserProfile.CurrentCar.GameAvatarID, isWin, clutchMillisecond, shiftGrade,
+        DRNetwork.SubmitRandomRace(UserProfile.CurrentCar.car_id, UserProfile.CurrentCar.guid, grade,
+            UserProfile.CurrentCar.icon, isWin, clutchMillisecond, shiftGrade,
             accelerateSpeed, missAwardBaseCurve, trainingPerformance, randomOppCar, delegate(RspSubmitRandomRace res)
             {
                 // Caches are refreshed before the caller's callback, which may read them.
@@ -135,9 +135,9 @@ public class RandomRaceController
         carProfile.SetAssemblyValueAdd(CarAssembly.Turbo, _info.TurboAccessoryID, true);
         carProfile.SetAssemblyValueAdd(CarAssembly.Intake, _info.IntakeAccessoryID, true);
         carProfile.SetAssemblyValueAdd(CarAssembly.GearBox, _info.TransmissionAccessoryID, true);
-        carProfile.Color = OperatorUtil.IntToColor(_info.CarColor);
-        carProfile.GameAvatarID = _info.GameAvatarID;
-        carProfile.Lv = _info.Level;
+        carProfile.skin_color = OperatorUtil.IntToColor(_info.CarColor);
+        carProfile.icon = _info.GameAvatarID;
+        carProfile.Level = _info.Level;
         carProfile.CalculateScore();
         return carProfile;
     }

@@ -223,7 +223,7 @@ public class RankingController
 	public static void RefreshClubRankWeek (Action action = null)
 	{
 		Action a = action;
-        int guildId = ClubController.HasClub ? ClubController.club.guildInfo.guildid : 0;
+        int guildId = ClubController.IsJoinedClub ? ClubController.ClubInfo.UserGuildData.GuildID : 0;
 		DRNetwork.RequestWeeklyClubRank(guildId, delegate(ResponseGetGuildWeeklyRank response) {
 			_publishGuildAward = response.placeaward;
 			_clubWeekRankRewards = response.clubSortAwards;
@@ -253,7 +253,7 @@ public class RankingController
 	public static void RefreshClubRankTotal(Action a = null)
 	{
 		Action action = a;
-        int guildId = ClubController.HasClub ? ClubController.club.guildInfo.guildid : 0;
+        int guildId = ClubController.IsJoinedClub ? ClubController.ClubInfo.UserGuildData.GuildID : 0;
 		DRNetwork.RequestClubRank(guildId, delegate(ResponseGetGuildRank response) {
 			_clubTotalTopRankList = response.guildRankList;
 			_clubTotalNeighborRank = response.guildOthersRankList;
@@ -278,7 +278,7 @@ public class RankingController
          Action a = act;
 
 		DialogManager.ShowNetworking();
-        DRNetwork.RequestCollectClubWeeklyAward(ClubController.club.guildInfo.guildid, true, delegate(ResponseCollectGuildAward response)
+        DRNetwork.RequestCollectClubWeeklyAward(ClubController.ClubInfo.UserGuildData.GuildID, true, delegate(ResponseCollectGuildAward response)
         {
 			DialogManager.HideNetworking();
 			UserProfile.freeDice = response.freeDice;

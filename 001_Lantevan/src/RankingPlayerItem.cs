@@ -299,7 +299,7 @@ public class RankingPlayerItem : UIContainerItem
             _topTextSprite.text = value.ToString();
         }
     }
-	public override Vector2 itemSize
+	public override Vector2 vectorSize
 	{
 		get
 		{

@@ -175,6 +175,6 @@ public class RequestItemView : UIContainerItem
     /// <summary>
     /// Fixed 800 by 75 row size for list layout.
     /// </summary>
-    public override Vector2 size{ get { return new Vector2 (800, 75); } }
+    public override Vector2 vectorSize{ get { return new Vector2 (800, 75); } }
 
 }

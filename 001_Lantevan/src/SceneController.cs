@@ -621,13 +621,13 @@ public static class SceneController
     {
         WarningDialog warningDialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.context = StringConfig.GetString("DialogLoadAssetsFailed");
+        setting.warningStr = StringConfig.GetString("DialogLoadAssetsFailed");
         int result = (int)WarningDialogResult.Cancel;
-        setting.onYes = () =>
+        setting.onOkClick = () =>
         {
             LogonController.Relogon();
         };
-        setting.onNo = () =>
+        setting.onNoClick = () =>
         {
             // Saving asset version 0 before relogging makes the next logon treat the stored
             // bundles as out of date, which gives a forced full fetch rather than a plain retry.

@@ -37,8 +37,8 @@ public class SearchFriendView : BaseMonoBehaviour
 				{
 					WarningDialog requestConfirmDialog = DialogManager.LoadDialog<WarningDialog>();
 					WarningDialogSetting warningDialogSetting = new WarningDialogSetting();
-					warningDialogSetting.contentText = StringConfig.GetString("DialogAddYourself");
-					warningDialogSetting.hideCancelButton = true;
+					warningDialogSetting.warningStr = StringConfig.GetString("DialogAddYourself");
+					warningDialogSetting.showOneOption = true;
 					requestConfirmDialog.Setup(warningDialogSetting);
 					requestConfirmDialog.Show();
 				}
@@ -47,8 +47,8 @@ public class SearchFriendView : BaseMonoBehaviour
 			{
 				WarningDialog requestConfirmDialog2 = DialogManager.LoadDialog<WarningDialog>();
 				WarningDialogSetting warningDialogSetting2 = new WarningDialogSetting();
-				warningDialogSetting2.contentText = StringConfig.GetString("DialogUserIDInvalid");
-				warningDialogSetting2.hideCancelButton = true;
+				warningDialogSetting2.warningStr = StringConfig.GetString("DialogUserIDInvalid");
+				warningDialogSetting2.showOneOption = true;
 				requestConfirmDialog2.Setup(warningDialogSetting2);
 				requestConfirmDialog2.Show();
 			}

@@ -217,8 +217,8 @@ public class SettingController
       var warningDialog=  DialogManager.LoadDialog<WarningDialog>();
         warningDialog.Setup(new WarningDialogSetting()
         {
-            text = StringConfig.GetString("DialogUnlinkTips"),
-            onConfirm=()=>{
+            warningStr = StringConfig.GetString("DialogUnlinkTips"),
+            onOkClick=()=>{
             if(onConfirm != null)
                        onConfirm();
             }

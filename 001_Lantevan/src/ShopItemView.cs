@@ -67,7 +67,7 @@ public class ShopItemView : UIContainerItem {
     /// <summary>
     /// This is a fixed layout size for the container. It does not depend on the content.
     /// </summary>
-    public override Vector2 size
+    public override Vector2 vectorSize
     {
         get
         {

@@ -67,7 +67,7 @@ public class ShopPackageItemView : UIContainerItem
 
     private int _id;
 
-    public override Vector2 SizeDelta
+    public override Vector2 vectorSize
     {
         get
         {

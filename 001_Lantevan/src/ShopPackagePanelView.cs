@@ -83,8 +83,8 @@ public class ShopPackagePanelView : MonoBehaviour
 
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
-        item.CarDataKey.carKey = carObj.CarKey;
-        item.CarCNName = carObj.CarCNName;
+        item.CarDataKey.carKey = carObj.carId;
+        item.ShortNameString = carObj.ShortNameString;
         item.CarENName = null;
         item.SetAward(Lantevan.JallaBex.Protocol.Common.AwardType.Dollor, p.Dollor);
         item.PackageID = p.GiftID;

@@ -63,27 +63,27 @@ public class SpeedHelper
     public SpeedHelper(CarProfile car, ToolsInfo toolInfo = null)
     {
         this._curCar = car;
-        this._partList = car.CarData.PartTimeBoundary;
-        this._tList = car.CarData.TLeftList;
-        this._tList2 = car.CarData.TCenterList;
-        this._tList3 = car.CarData.TRightList;
-        this._tList4 = car.CarData.TInverseList;
-        this._tList5 = car.CarData.TTailList;
+        this._partList = car.car_battle_data.segmentableJoin;
+        this._tList = car.car_battle_data.engineDeltaTByT1;
+        this._tList2 = car.car_battle_data.engineDeltaTByT2;
+        this._tList3 = car.car_battle_data.engineDeltaTByT3;
+        this._tList4 = car.car_battle_data.engineDeltaTByQuadratic;
+        this._tList5 = car.car_battle_data.engineDeltaTByCubic;
         // Weight is scaled by 0.454 to get the mass, so 3000 gives 1362.
-        this._mass = car.Weight * 0.454f;
-        this._wheelRadius = car.CarData.WheelRadius;
+        this._mass = car.displayWeight * 0.454f;
+        this._wheelRadius = car.car_battle_data.wheelRadius;
         this.RpmIntake = 1000;
         // The RPM limit is the last part boundary. CalculateT indexes boundaries 0 to 3, so the
         // list needs at least four entries.
-        this._RpmLimit = car.CarData.PartTimeBoundary[this._partList.Length - 1];
-        this._slipLowerRpm = car.CarData.SlipLowerRpm;
-        this._slipUpperRpm = car.CarData.SlipUpperRpm;
-        this._slipRpm = car.CarData.SlipRpm;
+        this._RpmLimit = car.car_battle_data.segmentableJoin[this._partList.Length - 1];
+        this._slipLowerRpm = car.car_battle_data.slipLowerRpm;
+        this._slipUpperRpm = car.car_battle_data.slipUpperRpm;
+        this._slipRpm = car.car_battle_data.slipRpm;
         // A car bonus at or above the base switch time makes a shift end on the next step.
-        this._switchTime = car.CarData.SwitchTime - car.SpeedHelperBonus;
+        this._switchTime = car.car_battle_data.switchTime - car.total_gear_change;
         // NitroNum is a 1-based index into the bonus arrays; 0 means the car has no nitro. The
         // tool raises charges to 2 only for cars that have nitro.
-        if (car.NitroNum == 0)
+        if (car.nitro_lv == 0)
         {
             this._nitroKeepingTime = 0f;
             this._nitroPower = 0f;
@@ -91,13 +91,13 @@ public class SpeedHelper
         }
         else
         {
-            this._nitroKeepingTime = car.CarData.NitroWorkingTimeBonus[car.NitroNum - 1];
-            this._nitroPower = car.CarData.NitroPowerBonus[car.NitroNum - 1];
+            this._nitroKeepingTime = car.car_battle_data.nitroWorkingTimeBonus[car.nitro_lv - 1];
+            this._nitroPower = car.car_battle_data.nitroPowerBonus[car.nitro_lv - 1];
             this._nitroNum = ((toolInfo != null && toolInfo.UseNitroForIncreaseTimesOfNitro) ? 2 : 1);
         }
-        this._shiftPoint = car.ShiftPoint;
-        this._RpmTarget = car.TargetShiftRpm;
-        this.dPgears = car.CarData.SpeedTimeBounder;
+        this._shiftPoint = car.car_battle_data.shirt_point;
+        this._RpmTarget = car.car_battle_data.shirt_point;
+        this.dPgears = car.car_battle_data.speedTimeBounder;
         float gripBonus = 0f;
         this._acceleration = 0f;
         if (toolInfo != null)
@@ -106,16 +106,16 @@ public class SpeedHelper
             {
                 // Tool bonuses scale with 1/((1360 - MaxHP)/75)^2. MaxHP 610 gives (750/75)^2 =
                 // 100, so this adds 0.15. The bonus grows fast as MaxHP nears 1360.
-                this._acceleration += 15f / Mathf.Pow((1360f - this._curCar.MaxHP) / 75f, 2f);
+                this._acceleration += 15f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f);
             }
             if (toolInfo.NitroIncreaseTorque)
             {
-                this._acceleration += 24f / Mathf.Pow((1360f - this._curCar.MaxHP) / 75f, 2f);
+                this._acceleration += 24f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f);
             }
             if (toolInfo.NitroStallSpeedFollowsRPMLimit)
             {
                 // Multiplied by mass, so it is a force that raises the grip cap.
-                gripBonus = 20f / Mathf.Pow((1360f - this._curCar.MaxHP) / 75f, 2f) * this._mass;
+                gripBonus = 20f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f) * this._mass;
             }
             if (toolInfo.NitroSpeedUpLimitAdd2)
             {
@@ -125,11 +125,11 @@ public class SpeedHelper
 
         // Set after the tool extension so the first charge gets the longer time.
         this._nitroLeftTime = this._nitroKeepingTime;
-        this._torqueFactor = (car.OrigPower + car.PowerBonus) / car.OrigPower;
+        this._torqueFactor = (car.max_power + car.PowerBonus) / car.max_power;
         this._gamePower = car.GripForce + gripBonus;
         this._RpmA = this.RpmDrop;
         this._RpmD = this.RpmRoadLimit;
-        this._startTipRange = car.CarData.StartTipRange;
+        this._startTipRange = car.car_battle_data.startTipRange;
         this._streetBootSpeed = car.CalculateBootSpeed();
     }
 
@@ -448,7 +448,7 @@ public class SpeedHelper
     {
         get
         {
-            return this._curCar.CarData.GearRatio;
+            return this._curCar.car_battle_data.gearRatio;
         }
     }
 
@@ -469,7 +469,7 @@ public class SpeedHelper
     {
         get
         {
-            return this._curCar.CarData.RpmDrop;
+            return this._curCar.car_battle_data.rpmDrop;
         }
     }
 
@@ -477,7 +477,7 @@ public class SpeedHelper
     {
         get
         {
-            return this._curCar.CarData.RpmRoadLimit;
+            return this._curCar.car_battle_data.rpmRoadLimit;
         }
     }
 
@@ -599,6 +599,17 @@ public class SpeedHelper
     public int GetCurrentGear()
     {
         return this._currentGear;
+    }
+
+    /// <summary>
+    /// False while a shift is running and in top gear.
+    /// </summary>
+    public bool isCurrentCanGearUp
+    {
+        get
+        {
+            return !this._isShifting && this._currentGear < this.MaxGear;
+        }
     }
 
     public int RpmIntake

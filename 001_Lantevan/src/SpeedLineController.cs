@@ -82,7 +82,7 @@ public class SpeedLineController : MonoBehaviour
     }
     public IEnumerator RoutineCreate()
     {
-        while (m_CurrentCar.speedHelper.m_Speed < 20) yield return 0;
+        while (m_CurrentCar.speedHelper.GetSpeed() < 20) yield return 0;
         while (true)
         {
             while (listSpeedLine.Count >= 3) yield return 0;

@@ -84,7 +84,7 @@ public class TakePhotoView : MonoBehaviour
     {
         WarningDialogSetting _setting = new WarningDialogSetting();
         _setting.hideOkButton = true;
-        _setting.description = StringConfig.GetString("DialogPostPhotoFailed") + _reason;
+        _setting.warningStr = StringConfig.GetString("DialogPostPhotoFailed") + _reason;
         WarningDialog _dialog = DialogManager.LoadDialog<WarningDialog>();
         _dialog.Setup(_setting);
         _dialog.Show();

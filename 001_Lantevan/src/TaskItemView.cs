@@ -237,7 +237,7 @@ public class TaskItemView : UIContainerItem {
 		}
 	}
 
-	public override Vector2 size {
+	public override Vector2 vectorSize {
 		get { return new Vector2(260,373); }
 	}
 	

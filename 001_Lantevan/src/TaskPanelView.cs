@@ -149,7 +149,7 @@ public class TaskPanelView : MonoBehaviour {
 	private void OnOldItemMoveOutComplete(List<TaskItemView> taskViews) {
 		TaskItemView taskToRemove = taskViews[0];
 		int taskIndexOnScreen = taskList.container.IndexOf(taskToRemove);
-		float taskWidth = taskToRemove.size.x;
+		float taskWidth = taskToRemove.vectorSize.x;
 		taskList.container.RemoveItem(taskToRemove);
 		TaskItemView taskToAdd = taskViews[1];
 		if (taskToAdd != null) {

@@ -16,7 +16,7 @@ public class TextProclaimView : UIContainerItem
         }
     }
 
-    public override Vector2 Size
+    public override Vector2 vectorSize
     {
         get
         {

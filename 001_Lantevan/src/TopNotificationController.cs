@@ -223,8 +223,8 @@ public class TopNotificationController {
                 LeagueSetting setting = WorldSetting.FindTierSettingByUUID(publishRankDown.tierUUID, out index);
                 if (setting != null) {
                     WorldMapController.UnSelectEvent();
-                    WorldMapController.Select(setting.id, index);
-                    DailyRankController.JoinDailyRank(setting.id, publishRankDown.tierUUID, delegate(string format) { });
+                    WorldMapController.Select(setting.LeagueId, index);
+                    DailyRankController.JoinDailyRank(setting.LeagueId, publishRankDown.tierUUID, delegate(string format) { });
                 }
             }
         }, 1);
@@ -236,7 +236,7 @@ public class TopNotificationController {
             int index = 0;
             LeagueSetting setting = WorldSetting.FindTierSettingByUUID(publishRankDown.tierUUID, out index);
             if (setting != null) {
-                WorldSetting.MarkEventHappenForLeague(setting.id);
+                WorldSetting.MarkEventHappenForLeague(setting.LeagueId);
                 WorldSetting.MarkEventHappenForLeagueTier(publishRankDown.tierUUID);
             }
         }
@@ -259,7 +259,7 @@ public class TopNotificationController {
         Common c = new Common(StringConfig.GetString("NoticeEndRound"), delegate {
             if (SceneController.currentSceneType == SceneController.Type.Garage || SceneController.currentSceneType == SceneController.Type.Online) {
                 WorldMapController.UnSelectEvent();
-                WorldMapController.Select(setting.id, index);
+                WorldMapController.Select(setting.LeagueId, index);
                 EliminationMatchController.JoinEliminationRacing(delegate(string s) { }, false);
             }
         }, 2);
@@ -298,7 +298,7 @@ public class TopNotificationController {
         Common c = new Common(StringConfig.GetString(key), delegate {
             if (SceneController.currentSceneType == SceneController.Type.Garage || SceneController.currentSceneType == SceneController.Type.Online) {
                 WorldMapController.UnSelectEvent();
-                WorldMapController.Select(setting.id, index);
+                WorldMapController.Select(setting.LeagueId, index);
                 EliminationMatchController.JoinEliminationRacing(delegate(string s) { }, false);
             }
         }, 2);

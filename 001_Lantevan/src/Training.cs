@@ -37,9 +37,9 @@ public class Training
         // The gear box level arrives scaled by 1000; 2500 becomes 2.5.
         carProfile.SetAssemblyValueAdd(CarAssembly.GearBox, race.GearBoxLv / 1000f, true);
 
-        carProfile.Body = OperatorUtil.IntToColor(race.BodyColor);
+        carProfile.skin_color = OperatorUtil.IntToColor(race.BodyColor);
         carProfile.Level = race.PlayerLv;
-        carProfile.PaintId = race.PaintId;
+        carProfile.decal_id = race.PaintId;
         carProfile.CalculateScore();
         
         return carProfile;

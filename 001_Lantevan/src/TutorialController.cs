@@ -616,7 +616,7 @@ public class TutorialController
     public static RaceTutorialInfo CheckTutorialRaceInfo()
     {
         // Checked in a fixed priority: friend challenge, world challenge, random race, then
-        // leagues in WorldSetting.IDList order. The first tip not yet done wins, and null means
+        // leagues in WorldSetting.LeagueIds order. The first tip not yet done wins, and null means
         // none is due.
         RaceTutorialInfo tutorial = new RaceTutorialInfo();
         
@@ -642,10 +642,10 @@ public class TutorialController
             return tutorial;
         }
         //*其它赛事*
-        foreach (int id in WorldSetting.IDList)
+        foreach (int id in WorldSetting.LeagueIds)
         {
             LeagueSetting rs = WorldSetting.GetLeague(id);
-            if (rs.type == RacingType.DailyLadder)           // *天梯赛*
+            if (rs.raceType == RacingType.DailyLadder)           // *天梯赛*
             {
                 if (UserProfile.UserLevel >= rs.NeedCarTierLevel
                     && !IsTriggerDone(TriggerTutorial.RankRace))
@@ -655,11 +655,11 @@ public class TutorialController
                     {
                         tutorial.Properties.Add(TriggerTutorial.RaceConditionHalfMile);
                     }
-                    if (!rs.isPro && !IsTriggerDone(TriggerTutorial.RaceConditionPro))
+                    if (!rs.isTipEnable && !IsTriggerDone(TriggerTutorial.RaceConditionPro))
                     {
                         tutorial.Properties.Add(TriggerTutorial.RaceConditionPro);
                     }
-                    if (!rs.isNitroOpen && !IsTriggerDone(TriggerTutorial.RaceConditionNoNitro))
+                    if (!rs.isNitroEnable && !IsTriggerDone(TriggerTutorial.RaceConditionNoNitro))
                     {
                         // This condition checks RaceConditionNoNitro but adds NoNitro to
                         // Properties.
@@ -669,7 +669,7 @@ public class TutorialController
                     return tutorial;
                 }
             }
-            else if (rs.type == RacingType.General)     // *淘汰赛*
+            else if (rs.raceType == RacingType.General)     // *淘汰赛*
             {
                 if (UserProfile.UserLevel >= rs.NeedCarTierLevel
                     && !IsTriggerDone(TriggerTutorial.EliminationRace))
@@ -679,11 +679,11 @@ public class TutorialController
                     {
                         tutorial.Properties.Add(TriggerTutorial.RaceConditionHalfMile);
                     }
-                    if (!rs.isPro && !IsTriggerDone(TriggerTutorial.RaceConditionPro))
+                    if (!rs.isTipEnable && !IsTriggerDone(TriggerTutorial.RaceConditionPro))
                     {
                         tutorial.Properties.Add(TriggerTutorial.RaceConditionPro);
                     }
-                    if (!rs.isNitroOpen && !IsTriggerDone(TriggerTutorial.RaceConditionNoNitro))
+                    if (!rs.isNitroEnable && !IsTriggerDone(TriggerTutorial.RaceConditionNoNitro))
                     {
                         tutorial.Properties.Add(TriggerTutorial.NoNitro);
                     }
@@ -707,7 +707,7 @@ public class TutorialController
 
     public static bool CheckClubTutorial()
     {
-        if (ClubController.IsJoinIntroduction || UserProfile.UserLevel < _needTutorialToClub
+        if (ClubController.IsJoinedClub || UserProfile.UserLevel < _needTutorialToClub
             || IsTriggerDone(TriggerTutorial.Club))
         {
             return false;
@@ -817,7 +817,7 @@ public class TutorialController
         if (EliminationMatchController.matchProgress == EliminationMatchController.Progress.Top16
             && EliminationMatchController.raceResult == MathResult.SUBMITTED
             && !IsTriggerDone(TriggerTutorial.EliminationRaceSubmitted)
-            && WorldMapController.CurrentRS.type == RacingType.General)
+            && WorldMapController.currentLeague.raceType == RacingType.General)
         {
             return true;
         }

@@ -216,8 +216,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 			HideCommonDialog();
 			HideArrow();
 
-			helper.needleAngle = helper.maxNeedleAngle;
-			helper.needleSpeed = helper.maxNeedleSpeed;
+			helper.RpmIntake = helper._shiftPoint;
+			helper._curSpeed = helper.StreetBootSpeed;
 		}
 
 		if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
@@ -307,7 +307,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void OnGearUp (SpeedHelper helper) {
 		// Worked out before the step checks so the CarrerRacing step also stops its gear-up helper
 		// at the top gear.
-		isMaxGear = helper.GetCurrentGear() >= helper.maxGear;
+		isMaxGear = helper.GetCurrentGear() >= helper.MaxGear;
 
 		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
 			RacingObserver.instance.Resume();

@@ -74,11 +74,11 @@ public class VIPPackageController
 					return;
 				}
 
-				setting.dollar = info.PurchaseNum;
-				setting.gold = 0;
+				setting.cashPrice = info.PurchaseNum;
+				setting.goldPrice = 0;
 
-				setting.newDollar = info.PurchaseNum;
-				setting.newGold = 0;;
+				setting.CashPromotionPrice = info.PurchaseNum;
+				setting.GoldPromotionPrice = 0;;
 			}
 			else
 			{
@@ -88,16 +88,16 @@ public class VIPPackageController
 					return;
 				}
 
-				setting.dollar = 0;
-				setting.gold = info.PurchaseNum;
+				setting.cashPrice = 0;
+				setting.goldPrice = info.PurchaseNum;
 
-				setting.newDollar = 0;
-				setting.newGold = info.PurchaseNum;
+				setting.CashPromotionPrice = 0;
+				setting.GoldPromotionPrice = info.PurchaseNum;
 			}
 
 
-			setting.Title = StringConfig.GetString("textSure");
-			setting.yesHandler = () =>
+			setting.tip = StringConfig.GetString("textSure");
+			setting.okEvent = () =>
 			{
 				ConfirmBuy(info);
 			};
@@ -119,12 +119,12 @@ public class VIPPackageController
 
 			WarningDialogSetting setting = new WarningDialogSetting();
 
-			setting.yesHandler = () =>
+			setting.onOkClick = () =>
 			{
 				
 			};
-			setting.Content = StringConfig.GetString("BecameVIPFirst");
-			setting.showNO = true;
+			setting.warningStr = StringConfig.GetString("BecameVIPFirst");
+			setting.showOneOption = false;
 
 			warning.Setup(setting);
 

@@ -15,10 +15,17 @@ public class WarningDialog : IDialog
 	[SerializeField] GameObject dialogTitleViewPrefab;
 	DialogTitleView _dialogTitleView;
 	[SerializeField] Sprite lightBG;
+	public bool maskClickClose;
+	bool blockClickBackground = true;
 
 	void Awake()
 	{
-		mask.touchable.SetDownEvent (() => true);
+		mask.touchable.SetDownEvent (() => {
+			if(maskClickClose){
+				Hide();
+			}
+			return blockClickBackground;
+		});
 	}
 	
 	public void SetOkEvent (System.Action onOkClick)
@@ -49,6 +56,8 @@ public class WarningDialog : IDialog
 	{
 		SetOkEvent(warningDialogSetting.onOkClick);
 		SetNoEvent(warningDialogSetting.onNoClick);
+		blockClickBackground = warningDialogSetting.isBlockClickBackground;
+		buttonOk.gameObject.SetActive(!warningDialogSetting.hideOkButton);
 		warningText.SetTextWithLimitWidth(warningDialogSetting.warningStr, 450);
         // Each line is treated as 30 units tall, so a text 90 units high counts as 3 lines and
         // places the light at y = 18 + 24 = 42.

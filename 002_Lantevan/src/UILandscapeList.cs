@@ -95,7 +95,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 				return 0;
 			}
 			Rect clipRect = rectangle.worldRect;
-			return container[0].localRect.xMin - clipRect.xMin;
+			return container[0].worldRect.xMin - clipRect.xMin;
 		}
 	}
 
@@ -128,7 +128,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 				return 0;
 			}
 			Rect clipRect = rectangle.worldRect;
-			return container[container.itemCount-1].localRect.xMax - clipRect.xMax;
+			return container[container.itemCount-1].worldRect.xMax - clipRect.xMax;
 		}
 	}
 }

@@ -135,17 +135,28 @@ namespace GameServer
 			{
 				PropertyInfo property = type.GetProperty(entry.Name, flags);
 				FieldInfo field = type.GetField(entry.Name, flags);
-				if (property != null && property.CanWrite)
-				{
-					property.SetValue(value, Read(entry.Value, property.PropertyType));
-				}
-				else if (field != null)
-				{
-					field.SetValue(value, Read(entry.Value, field.FieldType));
-				}
-				else
+				if ((property == null || !property.CanWrite) && field == null)
 				{
 					throw new InvalidDataException(type.Name + " has no member " + entry.Name);
+				}
+				try
+				{
+					if (property != null && property.CanWrite)
+					{
+						property.SetValue(value, Read(entry.Value, property.PropertyType));
+					}
+					else
+					{
+						field.SetValue(value, Read(entry.Value, field.FieldType));
+					}
+				}
+				catch (InvalidDataException)
+				{
+					throw;
+				}
+				catch (Exception e)
+				{
+					throw new InvalidDataException(type.Name + "." + entry.Name + ": " + e.Message);
 				}
 			}
 			return value;

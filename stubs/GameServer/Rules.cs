@@ -8,6 +8,7 @@ using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 using Lantevan.Jallabex.Protocol.RaceRandom;
+using Lantevan.Jallabex.Protocol.RaceTraining;
 using Lantevan.jallabex.protocol.Logon;
 using Thrift.Protocol;
 
@@ -42,6 +43,7 @@ namespace GameServer
 			Rule<ReqCustomProperty>(CustomProperty);
 			Rule<RequestUpdateName>(request => { mState.user.nickname = request.Name; return new ResponseStatus(); });
 			Rule<ReqSubmitRandomRace>(SubmitRandomRace);
+			Rule<RequestTraining>(Training);
 			Rule<RequestJoinRacing>(JoinElimination);
 			Rule<RequestSubmitEliminationResult>(SubmitElimination);
 		}
@@ -477,6 +479,40 @@ namespace GameServer
 				answer.NewRandomInfo.RandomAI = request.NextRandomAI;
 			}
 			return answer;
+		}
+
+		/// <summary>
+		/// A passed training race pays its gold award in money and leads to the next race, each
+		/// fourth one to the next level; a failed one is raced again. Either costs its fuel.
+		/// </summary>
+		TBase Training(RequestTraining request)
+		{
+			UserInfo user = mState.user;
+			TrainingLevel level = mState.init.Training;
+			user.oil = Math.Max(0, user.oil - request.FuelCost);
+			PVPAward award = new PVPAward();
+			LvUpResult lvUp = new LvUpResult();
+			lvUp.energy = user.oil;
+			if (request.TrainingOperator == TrainingOperator.Pass)
+			{
+				award.PlayerGold = level.Race.GoldAward;
+				user.dollar += level.Race.GoldAward;
+				level.Race.LvRace++;
+				if (level.Race.LvRace % 4 == 0)
+				{
+					level.TrainingNPC.LvOrder++;
+					ResponseNextTrainignLevel nextLevel = new ResponseNextTrainignLevel();
+					nextLevel.NextLevel = level;
+					nextLevel.Award = award;
+					nextLevel.LvUp = lvUp;
+					return nextLevel;
+				}
+			}
+			ResponseNextTrainingRace nextRace = new ResponseNextTrainingRace();
+			nextRace.NextTrainignJoin = level.Race;
+			nextRace.Award = award;
+			nextRace.LvUp = lvUp;
+			return nextRace;
 		}
 
 		/// <summary>

@@ -48,10 +48,10 @@ namespace JallaBex.Test
                     // Seven entries, each set to level 5.
                     car.InitilizeLevels(new List<byte>() { 5, 5, 5, 5, 5, 5, 5 });
                 }
-                car.decalID = info.decalID;
+                car.decal_id = info.decalID;
                 // Converts 0 to 255 channels into Unity's 0 to 1 range. For example, 255, 128, 0
                 // becomes 1, about 0.5, 0.
-                car.color = new Color(info.color.x / 255f, info.color.y / 255f, info.color.z / 255f);
+                car.skin_color = new Color(info.color.x / 255f, info.color.y / 255f, info.color.z / 255f);
                 // Cars load one after another, and the city scene loads only after all of them.
                 yield return StartCoroutine(LoadCar( car ));
             }
@@ -64,10 +64,10 @@ namespace JallaBex.Test
 
         IEnumerator LoadCar(CarProfile profile)
         {
-            CarAssemblyControl carPrefab = PrefabLoader.LoadCarAssemblyCtrl(profile.prefabName);
+            CarAssemblyControl carPrefab = PrefabLoader.LoadCarAssemblyCtrl(profile.car_battle_data.modelName);
             // Only logs on failure. The next line still dereferences the prefab.
             if (carPrefab == null)
-                Debug.LogError("Can't Load Setting of " + profile.prefabName);
+                Debug.LogError("Can't Load Setting of " + profile.car_battle_data.modelName);
             
             carPrefab.PrepareForLoad(profile, null);
             // Waits a frame at a time until preparation reports done, then quits if any part

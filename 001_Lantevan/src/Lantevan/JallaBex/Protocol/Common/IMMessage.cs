@@ -9,6 +9,7 @@ namespace Lantevan.JallaBex.Protocol.Common
 		private string _sourceID;
 		private string _message;
 		private string _raceID;
+		private int _targetID;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -20,6 +21,8 @@ namespace Lantevan.JallaBex.Protocol.Common
 				message;
 			public bool
 				raceID;
+			public bool
+				targetID;
 		}
 		
 		public IMMessage() {
@@ -76,7 +79,20 @@ namespace Lantevan.JallaBex.Protocol.Common
 				this._raceID = value;
 			}
 		}
-
+		
+		public int TargetID
+		{
+			get
+			{
+				return _targetID;
+			}
+			set
+			{
+				this.__isset.targetID = true;
+				this._targetID = value;
+			}
+		}
+		
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
 			iprot.ReadStructBegin();
@@ -112,6 +128,13 @@ namespace Lantevan.JallaBex.Protocol.Common
 					case 4:
 						if (field.Type == Thrift.Protocol.TType.String) {
 							RaceID = iprot.ReadString();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 5:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							TargetID = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -160,6 +183,14 @@ namespace Lantevan.JallaBex.Protocol.Common
 				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(RaceID);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.targetID) {
+				field.Name = "targetID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 5;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TargetID);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

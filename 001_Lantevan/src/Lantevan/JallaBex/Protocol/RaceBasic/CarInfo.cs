@@ -16,7 +16,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 		private int _skin_id;
 		private int _skin_color;
 		private string _license_name;
-		private string _license_icon;
+		private int _license_icon;
 		private List<int> _colors;
 		private List<short> _skins;
 		public Isset __isset;
@@ -183,7 +183,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 			}
 		}
 		
-		public string license_icon
+		public int license_icon
 		{
 			get
 			{
@@ -354,8 +354,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 						}
 						break;
 					case 11:
-						if (field.Type == Thrift.Protocol.TType.String) {
-							license_icon = iprot.ReadString();
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							license_icon = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -523,12 +523,12 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				oprot.WriteString(license_name);
 				oprot.WriteFieldEnd();
 			}
-			if (license_icon != null && __isset.license_icon) {
+			if (__isset.license_icon) {
 				field.Name = "license_icon";
-				field.Type = Thrift.Protocol.TType.String;
+				field.Type = Thrift.Protocol.TType.I32;
 				field.ID = 11;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteString(license_icon);
+				oprot.WriteI32(license_icon);
 				oprot.WriteFieldEnd();
 			}
 			if (colors != null && __isset.colors) {
