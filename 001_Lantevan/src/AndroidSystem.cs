@@ -86,6 +86,20 @@ public class AndroidSystem
             return system_java.CallStatic<int>("osVersion");
         }
     }
+
+    /// <summary>
+    /// The kind of device as the Java helper reports it; 0 without the helper, as osVersion.
+    /// </summary>
+    public static int deviceType
+    {
+        get
+        {
+            if (system_java == null)
+                return 0;
+
+            return system_java.CallStatic<int>("deviceType");
+        }
+    }
     
     /// <summary>
     /// The wake lock is made lazily on first acquire or release and then reused. FULL_WAKE_LOCK

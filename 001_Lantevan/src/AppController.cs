@@ -51,10 +51,10 @@ public class AppController {
             GaragePageController.ToPageWithoutPushCurrent(GaragePageController.PageType.Upgrade);
             // Pauses the queue, drops pending upgrade popups, and resumes one frame later so the
             // next event does not start in the frame that closed this one.
-            EventQueue.isRunningEvent = false;
+            EventQueue.IsEnable = false;
             EventQueue.Clear(EventQueue.UPGRADE_DONE);
             MainThreadRunner.RunOnNextFrame(() => {
-                EventQueue.isRunningEvent = true;
+                EventQueue.IsEnable = true;
             });
         });
 
@@ -76,8 +76,8 @@ public class AppController {
 
     private static void OnUpgradeDone(UpgradeController.Deliver deliveredData) {
         // Already on the Upgrade page in the Garage, so no popup is queued.
-        if (SceneController.Current == SceneController.Type.Garage
-            && GaragePageController.Current == GaragePageController.PageType.Upgrade) {
+        if (SceneController.currentType == SceneController.Type.Garage
+            && GaragePageController.CurrentPage == GaragePageController.PageType.Upgrade) {
             return;
         }
         EventQueue.PushAction(EventQueue.UPGRADE_DONE, ShowUpgradeDone(deliveredData));
@@ -85,8 +85,8 @@ public class AppController {
 
     private static IEnumerator ShowDeliverDone(DeliverController.Deliver deliveredData) {
         // No popup when the delivered car is the one currently in the garage.
-        if (deliveredData.m_toBeDeliveredCar.CarAssemblyId != GarageController.s_currentCar.CarAssemblyId) {
-            CarDataObject carDataObject = GameConfig.Instance.m_carData.FindByID(deliveredData.m_toBeDeliveredCar.CarAssemblyId);
+        if (deliveredData.m_toBeDeliveredCar.CarAssemblyId != GarageController.MyCarProfile.car_id) {
+            CarDataObject carDataObject = GameConfig.Instance.carOption.FindByID(deliveredData.m_toBeDeliveredCar.CarAssemblyId);
             CarDeliverDoneDialog deliverDialog = DialogManager.LoadCarDeliverDoneDialog(carDataObject);
             while (!deliverDialog.IsHide) yield return 0;
         } 
@@ -94,7 +94,7 @@ public class AppController {
 
     private static void OnDeliverDone(DeliverController.Deliver deliveredData) {
         // The delivery tutorial step handles this itself.
-        if (TutorialController.Current == TutorialController.TutorialStep.BoothDeliverCar) {
+        if (TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar) {
             return;
         }
         // Keeps at most one delivery popup waiting; a newer delivery replaces the older one.

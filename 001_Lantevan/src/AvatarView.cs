@@ -14,6 +14,25 @@ public class AvatarView : BaseMonoBehaviour
 	public bool isGreyScale = false;
 
 	public bool hasFrame = true;
+
+	// Settings callers give the avatar; none changes how it draws.
+	public bool IsVip;
+	public bool IsScaleable;
+	public bool IsRotateable;
+	public bool isTouchable;
+	public bool IsAvatarActionAble;
+	public bool isHead;
+	public bool isLobbyHead;
+	public bool isPlayer;
+	public bool isBattle;
+	public bool isEffect;
+	public bool bAddShaderOuter;
+	public bool showDialog;
+	public bool whetherShowNumber;
+	public bool whetherShowLv;
+	public bool IsShowInfo;
+	public bool IsShowShadow;
+	public string picturl;
 	
 	private int currentAvatarID = 0;
 	
@@ -216,6 +235,7 @@ public class AvatarView : BaseMonoBehaviour
 	
 	public int userId{
 		get { return currentUserID; }
+		set { currentUserID = value; }
 	}
 	
 	public string userName{

@@ -29,17 +29,17 @@ public class AwardView : BaseMonoBehaviour
             switch (value)
             {
                 case AwardType.Dollor:
-                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Award);
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_dollor);
                     startColor = GameConstant.DOLLOR_COLORS[0];
                     endColor = GameConstant.DOLLOR_COLORS[1];
                     break;
                 case AwardType.Gold:
-                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Gold1);
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_gold);
                     startColor = GameConstant.GOLD_COLORS[0];
                     endColor = GameConstant.GOLD_COLORS[1];
                     break;
                 case AwardType.Glory:
-                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.ICO_Glory);
+                    region = CommonAssetManager.LoadImage(R.UICommons_Regions.glory0);
                     startColor = GameConstant.GLORY_COLORS[0];
                     endColor = GameConstant.GLORY_COLORS[1];
                     break;

@@ -9,8 +9,8 @@ public class BannerAdTest : MonoBehaviour
     IEnumerator Start()
     {
         // Reference layout size, set before the loads below.
-        Lantevan.BannerAd.FTAdGlobalSetting.OriginalWidth = 854;
-        Lantevan.BannerAd.FTAdGlobalSetting.OriginalHeight = 480;
+        Lantevan.BannerAd.FTAdGlobalSetting.DesignWidth = 854;
+        Lantevan.BannerAd.FTAdGlobalSetting.DesignHeight = 480;
 
         // Ad list loads first, then settings, and both finish before either ad is shown.
         yield return  FTGameAdLoader.StartLoad(0);

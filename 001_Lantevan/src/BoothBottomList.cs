@@ -24,7 +24,7 @@ public class BoothBottomList : BaseMonoBehaviour
 		}
 		
 		// Opens on the tab of the currently selected car; an unknown ID falls back to tab 0.
-		CarDataObject item = GameConfig.Table.carTable.FindByID(BoothController.s_CurrentCarId);
+		CarDataObject item = GameConfig.Instance.carOption.FindByID(BoothController.s_CurrentCarId);
 		if(item == null)
 		{
 			SelectTab(0);

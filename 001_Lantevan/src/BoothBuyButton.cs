@@ -17,9 +17,9 @@ public class BoothBuyButton : BaseMonoBehaviour
     NativeTextSprite wordYouHave;
 
     [SerializeField]
-    CommonButton buttonDollar;
+    public CommonButton buttonDollar;
     [SerializeField]
-    CommonButton buttonGold;
+    public CommonButton buttonGold;
 
     [SerializeField]
     TextSprite textDollarMoney;

@@ -39,7 +39,7 @@ public class BoothListTab : BaseMonoBehaviour
             }
         };
 
-        CarDataCollection carDataCollection = GameConfig.dataCollection.cars;
+        CarDataCollection carDataCollection = GameConfig.Instance.carOption;
         int colCount = carDataCollection.Count((CarDataCollection.Collection)i);
         bool saleFlag = false;
         bool newFlag = false;

@@ -89,7 +89,7 @@ public class BoothScene : SingletonMonoBehaviour<BoothScene>
 		StopAllCoroutines();
 		GameTimer.instance.Stop(this);
 		
-		ChangeDisplayCarTo(GameConfig.dataCollection.cars.FindByID(carId));
+		ChangeDisplayCarTo(GameConfig.Instance.carOption.FindByID(carId));
 	}
 	
 	
@@ -102,11 +102,11 @@ public class BoothScene : SingletonMonoBehaviour<BoothScene>
 	{
 		displayCar = PrefabLoader.LoadCarAssemblyCtrl(carProfile.car_battle_data.modelName);
 		displayCar.PrepareForLoad(carProfile, null);
-		while (!displayCar.isPrepared)
+		while (!displayCar.IsPrepared)
 		{
 			yield return 0;
 		}
-		if (!displayCar.prepareSucceeded)
+		if (!displayCar.IsPrepared)
 		{
 			yield break;
 		}

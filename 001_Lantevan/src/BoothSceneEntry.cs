@@ -1,4 +1,3 @@
-using Lantevan.Asset.Audio;
 using System;
 using UnityEngine;
 

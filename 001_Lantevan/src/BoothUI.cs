@@ -154,8 +154,8 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 	//Enable or Disable the cost button
 	void OnBuyButtonAble(bool Bool)
 	{
-		m_tBoothBuyButton.m_tButtonGetByDollar.touchableObject.Within = Bool;
-		m_tBoothBuyButton.m_tButtonGetByGold.touchableObject.Within = Bool;
+		m_tBoothBuyButton.buttonDollar.touchable.Within = Bool;
+		m_tBoothBuyButton.buttonGold.touchable.Within = Bool;
 	}
 
 	//倒计时出现
@@ -323,7 +323,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 	void OnCarChanged(int iCarId)
 	{
 		CarProfile abProfile = null;
-		CarDataObject oCarDataObject = GameConfig.s_Instance.dataCarDataTable.FindByID(iCarId);
+		CarDataObject oCarDataObject = GameConfig.Instance.carOption.FindByID(iCarId);
 		if (null == oCarDataObject)
 		{
 			return;
@@ -353,23 +353,23 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 				if (UserProfile.IsTierUnlocked(oCarDataObject.collectionType))
 				{
 					//普通购买模式
-					m_tBoothBuyButton.m_eCurrencyStatus =
+					m_tBoothBuyButton.status =
 						(oCarDataObject.cashCost <= 0) ?
-						BoothBuyButton.CurrencyStatus.SinleCurrency
-						: BoothBuyButton.CurrencyStatus.DoubleCorrency;
+						BoothBuyButton.CurrencyStatus.Gold
+						: BoothBuyButton.CurrencyStatus.DollarAndGold;
 					float fSaveByCash = 1;
 					// Discount factor below 1 means the gold price is reduced; 1 when the car has
 					// no discount entry.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
 					m_tBoothBuyButton.SetCostDollar(oCarDataObject.cashCost * UserProfile.instance.PriceModify, fSaveByCash);
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
-					m_tBoothBuyButton.m_tButtonGetByDollar.touchableObject.SetClickEvent(
+					m_tBoothBuyButton.buttonDollar.touchable.SetClickEvent(
 						delegate
 						{
 							BoothController.OrderCarByDollars();
 						}
 					);
-					m_tBoothBuyButton.m_tButtonGetByGold.touchableObject.SetClickEvent(
+					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
 						delegate
 						{
 							BoothController.OrderCarByGolds();
@@ -388,11 +388,11 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 				else
 				{
 					//VIP车购买模式
-					m_tBoothBuyButton.m_eCurrencyStatus = BoothBuyButton.CurrencyStatus.Gold;
+					m_tBoothBuyButton.status = BoothBuyButton.CurrencyStatus.Gold;
 					// In a locked tier only gold buying is offered.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
-					m_tBoothBuyButton.m_tButtonGetByGold.touchableObject.SetClickEvent(
+					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
 						delegate
 						{
 							BoothController.OrderCarByGolds();
@@ -425,9 +425,9 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 		// car is owned.
 		CarProfile carProfile = new CarProfile(oCarDataObject, null, true);
 		m_tAttriuteWindow.LabelID = carProfile.car_battle_data.carId;
-		m_tAttriuteWindow.collectionType = carProfile.car_battle_data.collectionType;
-		m_tAttriuteWindow.powerTend = carProfile.car_battle_data.powerTend;
-		m_tAttriuteWindow.Grade.collectionType = carProfile.car_battle_data.collectionType + 1;
+		m_tAttriuteWindow.Tier = carProfile.car_battle_data.collectionType;
+		m_tAttriuteWindow.Type = carProfile.car_battle_data.powerTend;
+		m_tAttriuteWindow.Grade.Tier = carProfile.car_battle_data.collectionType + 1;
 		m_tAttriuteWindow.Grade.Level = (int)carProfile.Level;
 		// Each bar is scaled against a fixed maximum; a value of 750 speed fills half the speed
 		// bar.

@@ -5,8 +5,8 @@ public class ButtonWithTremble : BaseMonoBehaviour
 	// Use this for initialization
     void Awake()
     {
-        // The touch area is a 60 by 60 box centred on the button, accepting multiple touches.
-        touchable.multiTouch = true;
+        // The touch area is a 60 by 60 box centred on the button.
+        touchable.touchableBoundsIsCustomed = true;
         touchable.touchableBoundsRect = new Rect(-30f, -30f, 60f, 60f);
         touchable.SetDownEvent(() =>
         {

@@ -28,13 +28,13 @@ public class CameraTravelOnEnd : MonoBehaviour
 
 		iTween.Stop(gameObject);
 
-		transform.position 			 = new Vector3(0, 0, RacingController.center) + cameraPositionOffset;
+		transform.position 			 = new Vector3(0, 0, RacingController.RaceDistance) + cameraPositionOffset;
 		transform.rotation 			 = cameraRotation;
 		camera.fieldOfView 			 = camerFieldOfView;
 
 		// Distance still to go when the fly-by starts; RoutineTimeScale divides by it, so zero
 		// here would give a non-finite ratio.
-		presetCenterZ = RacingController.center - caller.transform.position.z;
+		presetCenterZ = RacingController.RaceDistance - caller.transform.position.z;
 		StartCoroutine(RoutineTimeScale());
 	}
 
@@ -145,10 +145,10 @@ public class CameraTravelOnEnd : MonoBehaviour
 
 	private IEnumerator RoutineTimeScale()
 	{
-		float p = RacingController.center - 1;
+		float p = RacingController.RaceDistance - 1;
 		while(true)
 		{
-			p = RacingController.center - 1;
+			p = RacingController.RaceDistance - 1;
 			float k = Mathf.Abs(p - targetTransform.transform.position.z);
 			// The 0.4 power keeps time near full speed early and drops it sharply close to the
 			// line; with half the distance left, t is about 0.76.
@@ -194,13 +194,13 @@ public class CameraTravelOnEnd : MonoBehaviour
 		Vector3 look = targetTransform.transform.position + new Vector3(0, 0, 1);
 		// Clamps the look target to centre-5..centre+4 so the fixed camera turns only within that
 		// band.
-		if(look.z < RacingController.center - 5)
+		if(look.z < RacingController.RaceDistance - 5)
 		{
-			look.z = RacingController.center - 5;
+			look.z = RacingController.RaceDistance - 5;
 		}
-		if(look.z > RacingController.center + 4)
+		if(look.z > RacingController.RaceDistance + 4)
 		{
-			look.z = RacingController.center + 4;
+			look.z = RacingController.RaceDistance + 4;
 		}
 
 		// Ignores time scale so the pan stays smooth while the game runs in slow motion.

@@ -71,7 +71,7 @@ public class Car : MonoBehaviour
         m_WheelList.Clear();
 
 
-        foreach (GameObject wheel in m_CarAssemblyControl.wheels)
+        foreach (GameObject wheel in m_CarAssemblyControl.WheelObjects)
         {
             // Each wheel object must have a child named "Wheel"; the component goes on that child.
             Wheel w = wheel.transform.Find("Wheel").gameObject.AddComponent<Wheel>();
@@ -85,7 +85,7 @@ public class Car : MonoBehaviour
 	private void PlaySmoke() {
 		// Only the wheel at index 3 gets smoke; wheels must hold at least four entries.
 		for (int i = 3; i < 4; i++) {
-			GameObject wheel = m_CarAssemblyControl.wheels [i];
+			GameObject wheel = m_CarAssemblyControl.WheelObjects [i];
 
 			Vector3 smokePos = wheel.transform.position;
 			smokePos.y = 0.2f;
@@ -137,9 +137,9 @@ public class Car : MonoBehaviour
         // Keeps the car visible for two seconds after the race ends before hiding it.
         yield return new WaitForSeconds(2f);
         gameObject.SetActive(false);
-        if (m_CarAssemblyControl.engineSoundPlayer != null)
+        if (m_CarAssemblyControl.EngineSound != null)
         {
-            m_CarAssemblyControl.engineSoundPlayer.Stop();
+            m_CarAssemblyControl.EngineSound.Stop();
         }
     }
 
@@ -205,12 +205,12 @@ public class Car : MonoBehaviour
             delegateOnNitroUsed();
         }
 
-        m_CarAssemblyControl.nitroFire.StartAnimination(speedHelper.NitroLeftTime);
+        m_CarAssemblyControl.Nitro.StartAnimination(speedHelper.NitroLeftTime);
 
         // Times are stored in race time, the same clock CheckOperator compares against on
         // playback.
         if (isNeeedRecord && m_Replay != null) {
-            m_Replay.AddNitroOperator(RacingObserver.totalTime);
+            m_Replay.AddNitroOperator(RacingObserver.RacingTime);
         }
     }
 
@@ -284,7 +284,7 @@ public class Car : MonoBehaviour
             m_Replay.finalData.FinishedSpeed = performanceData.topSpeed;
 			m_Replay.finalData.TimeTo60 = performanceData._30MIRT;
 			m_Replay.finalData.TimeTo100 = performanceData._60MIRT;
-			m_Replay.finalData.StartR = performanceData.bootSpeed;
+			m_Replay.finalData.StartR = (int)performanceData.bootSpeed;
         }
         if (delegateArrived != null)
         {
@@ -293,14 +293,14 @@ public class Car : MonoBehaviour
 
         m_IsArrived = true;
 
-        if (m_CarAssemblyControl.engineSoundPlayer != null) {
-            m_CarAssemblyControl.engineSoundPlayer.RemoveDelegate();
+        if (m_CarAssemblyControl.EngineSound != null) {
+            m_CarAssemblyControl.EngineSound.RemoveDelegate();
         }
     }
 
     public EngineSoundPlayer engineSoundPlayer {
         get {
-            return m_CarAssemblyControl.engineSoundPlayer;
+            return m_CarAssemblyControl.EngineSound;
         }
     }
 
@@ -341,7 +341,7 @@ public class Car : MonoBehaviour
 			if (onTimeArrived != null) {
 				// Lets playback fire recorded inputs at the exact step time rather than at frame
 				// time.
-				onTimeArrived (RacingObserver.totalTime + distance - leftTime);
+				onTimeArrived (RacingObserver.RacingTime + distance - leftTime);
 			}
 
 			speedHelper.CalculateNextSpeed(FIXED_TIME);
@@ -354,10 +354,10 @@ public class Car : MonoBehaviour
             // _30MIRT is set.
             if (m_PerformanceData._30MIRT <= 0 && speedHelper.GetSpeed() > 26.816666f)
             {
-                m_PerformanceData._30MIRT = RacingObserver.totalTime + distance - leftTime;
+                m_PerformanceData._30MIRT = RacingObserver.RacingTime + distance - leftTime;
             } else if (m_PerformanceData._60MIRT <= 0 && speedHelper.GetSpeed() > 44.694443f)
             {
-                m_PerformanceData._60MIRT = RacingObserver.totalTime + distance - leftTime;
+                m_PerformanceData._60MIRT = RacingObserver.RacingTime + distance - leftTime;
             }
             
 			CheckIsArrived (distance - leftTime);
@@ -368,7 +368,7 @@ public class Car : MonoBehaviour
 		if (leftTime > 0) {
 
 			if (onTimeArrived != null) {
-				onTimeArrived (RacingObserver.totalTime + distance - leftTime);
+				onTimeArrived (RacingObserver.RacingTime + distance - leftTime);
 			}
 
             speedHelper.CalculateNextSpeed(FIXED_TIME);
@@ -387,10 +387,10 @@ public class Car : MonoBehaviour
 	/// </summary>
 	private bool CheckIsArrived(float currentTime) {
 		if (!m_IsArrived) {
-			if (transform.position.z >= RacingController.distance) {
-				float distanceLeft = transform.position.z - RacingController.distance;
+			if (transform.position.z >= RacingController.RaceDistance) {
+				float distanceLeft = transform.position.z - RacingController.RaceDistance;
 				float timeLeft = distanceLeft / speedHelper.GetSpeed ();
-				Arrived (RacingObserver.totalTime + currentTime - timeLeft);
+				Arrived (RacingObserver.RacingTime + currentTime - timeLeft);
 				return true;
 			}
 		}
@@ -404,7 +404,7 @@ public class Car : MonoBehaviour
             return;
         }
 
-        if (RacingObserver.instance.status == RacingStatus.Ready) {
+        if (RacingObserver.Instance.status == RacingStatus.Ready) {
             int boost = speedHelper.RpmIntake;
             int maxEngineSpeed = speedHelper._shiftPoint;
             int transmission = CarCalculateUtil.CalculateStartTipLight(boost, maxEngineSpeed, carProfile.car_battle_data.startTipRange);
@@ -435,10 +435,10 @@ public class Car : MonoBehaviour
 		m1 = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(distanceRotateDegree, 0, 0), Vector3.one);   
 		m2 = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0, -distanceRotateDegree, 0), Vector3.one);
 
-		m_CarAssemblyControl.topPlateMaterial.SetMatrix("_matrixA", m1);   
-		m_CarAssemblyControl.topPlateMaterial.SetMatrix("_matrixB", m2);
-		m_CarAssemblyControl.bottomPlateMaterial.SetMatrix("_matrixA", m1);   
-		m_CarAssemblyControl.bottomPlateMaterial.SetMatrix("_matrixB", m2);
+		m_CarAssemblyControl.PlateMaterial.SetMatrix("_matrixA", m1);   
+		m_CarAssemblyControl.PlateMaterial.SetMatrix("_matrixB", m2);
+		m_CarAssemblyControl.PlateMaterial.SetMatrix("_matrixA", m1);   
+		m_CarAssemblyControl.PlateMaterial.SetMatrix("_matrixB", m2);
 
     	if (m_IsStarted) {
 			// In playback, recorded shifts and nitro fire inside Calulate at the step where they
@@ -471,7 +471,7 @@ public class Car : MonoBehaviour
 
 		// Accelerator revving only changes the engine before the start; during the race
 		// SpeedHelper drives it.
-		if (RacingObserver.instance.status == RacingStatus.Ready || RacingObserver.instance.status == RacingStatus.None) {
+		if (RacingObserver.Instance.status == RacingStatus.Ready || RacingObserver.Instance.status == RacingStatus.NotReady) {
 			if (m_PressAcceleratorCalled) {
 				speedHelper.PressAcceleratorUpdate();
 			}
@@ -515,7 +515,7 @@ public class Car : MonoBehaviour
 
         if (isNeeedRecord && m_Replay != null) {
             // Recorded with one frame added, matching when the deferred shift takes effect.
-            m_Replay.AddShiftOperator(RacingObserver.totalTime + Time.deltaTime);
+            m_Replay.AddShiftOperator(RacingObserver.RacingTime + Time.deltaTime);
         }
 
         speedHelper.GearUp();
@@ -562,14 +562,14 @@ public class Car : MonoBehaviour
     {
         // The car's own start position is set on x, despite the constant's name.
         transform.position = new Vector3(Car.kCarStartPosZ, 0, 0);
-        RacingObserver.instance.ObserveMyCar(this);
+        RacingObserver.Instance.ObserveMyCar(this);
         ObserverCamera.Instance.BindTarget(transform);
     }
 
     public void RegisteAsOpp()
     {
         transform.position = new Vector3(Car.kCarArrivePosZ, 0, 0);
-        RacingObserver.instance.ObserveOppCar(this);
+        RacingObserver.Instance.ObserveOppCar(this);
         ObserverCamera.Instance.BindOpponent(transform);
     }
 }

@@ -53,7 +53,7 @@ public class CarActionBeforeRace : MonoBehaviour {
     {
         // With a CPU opponent the race goes straight to Ready without waiting for another player.
         RacingController.DoneStartAction();
-        if (RacingController.cpuProfile != null)
+        if (RacingController.AIRacingSetting != null)
         {
             RacingController.Ready();
         }

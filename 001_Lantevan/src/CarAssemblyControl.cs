@@ -712,6 +712,17 @@ public class CarAssemblyControl : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The licence plate's material; the racing car turns its text with the distance run.
+	/// </summary>
+	public Material PlateMaterial
+	{
+		get
+		{
+			return _plateReflectMaterial;
+		}
+	}
+
+	/// <summary>
 	/// Recursively assigns the layer to the whole subtree.
 	/// </summary>
 	public static void SetLayer(Transform transform, int layer)

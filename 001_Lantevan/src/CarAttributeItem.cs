@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using Lantevan.Utility;
-using Lantevan.Xml;
-using Lantevan.Span;
 
 /// <summary>
 /// One stat bar: a value bar filled in proportion to the value, plus a trend segment that previews

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Lantevan.Xml;
-using Lantevan.Utility;
-using Lantevan.Span;
 
 /// <summary>
 /// Left side panel holding the four stat bars, brand logo, message and achievement count. It slides

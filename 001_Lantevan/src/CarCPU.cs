@@ -39,7 +39,7 @@ public class CarCPU : MonoBehaviour {
     void Start()
     {
         currentGear = 0;
-        m_AIFactor = RacingController.raceInfo.battleDifficulty;
+        m_AIFactor = RacingController.AIRacingSetting.AISpeedupPercent;
     }
 
     void OnPreBoot(SpeedHelper speedHelper)
@@ -92,7 +92,7 @@ public class CarCPU : MonoBehaviour {
             return;
         }
 
-        if (RacingObserver.instance.status != RacingStatus.Racing) {
+        if (RacingObserver.Instance.status != RacingStatus.Racing) {
             return;
         }
             

@@ -412,6 +412,40 @@ public class CarDataObject : ScriptableObject
         }
     }
 
+    /// <summary>
+    /// Scales of the attribute bars: the power with engine, turbo and intake at the top level and
+    /// their best roll, the stock weight (body upgrades only lighten the car) and the grip with
+    /// the best tyres.
+    /// </summary>
+    public int maxPower
+    {
+        get
+        {
+            int r;
+            float basePower = CalculateBasePower(out r);
+            float baseT = CalculateBaseT(out r);
+            int top = engineLevelMaximum * 6 + 5;
+            float t = engineDeltaTByRpmMinMax[top] + turboDeltaTByRpmMinMax[top] + intakeDeltaTByRpmMinMax[top];
+            return (int)(basePower * (baseT + t) / baseT);
+        }
+    }
+
+    public int maxWeight
+    {
+        get
+        {
+            return (int)weight;
+        }
+    }
+
+    public int maxGrip
+    {
+        get
+        {
+            return handling + tires_grip_array[tires_grip_array.Length - 1];
+        }
+    }
+
     public int maxR
     {
         get

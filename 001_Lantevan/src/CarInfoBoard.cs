@@ -68,7 +68,7 @@ public class CarInfoBoard : BaseMonoBehaviour {
         nameSprite.textMesh.alpha = t;
         this.sprite.rectMesh.alpha = t;
         // The panel fades through its interpolation value rather than through an alpha.
-        mPanel.interpolationValue = t;
+        mPanel.fAlpha = t;
         logoSprite.sprite.rectMesh.alpha = t;
 
         powerDecrease.rectMesh.alpha = t;
@@ -92,30 +92,30 @@ public class CarInfoBoard : BaseMonoBehaviour {
             magneticTool.gameObject.SetActive(false);
             return;
         }
-        powerDecrease.gameObject.SetActive(info.decreasePower);
-        accelerationTool.gameObject.SetActive(info.acceleration);
-        defensiveTool.gameObject.SetActive(info.defense);
-        invincibleTool.gameObject.SetActive(info.invincible);
-        magneticTool.gameObject.SetActive(info.magnetic);
+        powerDecrease.gameObject.SetActive(info.Use_ECU);
+        accelerationTool.gameObject.SetActive(info.Use_NitroCapacity);
+        defensiveTool.gameObject.SetActive(info.Use_Nitro10);
+        invincibleTool.gameObject.SetActive(info.Use_Wheel);
+        magneticTool.gameObject.SetActive(info.Use_Fuel);
         float posTemp = 87f;
         float offSetPosY = 28.5f;
-        if (info.decreasePower) {
+        if (info.Use_ECU) {
             powerDecrease.transform.localPosition = new Vector3(posTemp, -25f, -2f);
             posTemp -= offSetPosY;
         }
-        if (info.acceleration) {
+        if (info.Use_NitroCapacity) {
             accelerationTool.transform.localPosition = new Vector3(posTemp, -25f, -2f);
             posTemp -= offSetPosY;
         }
-        if (info.defense) {
+        if (info.Use_Nitro10) {
             defensiveTool.transform.localPosition = new Vector3(posTemp, -25f, -2f);
             posTemp -= offSetPosY;
         }
-        if (info.invincible) {
+        if (info.Use_Wheel) {
             invincibleTool.transform.localPosition = new Vector3(posTemp, -25f, -2f);
             posTemp -= offSetPosY;
         }
-        if (info.magnetic) {
+        if (info.Use_Fuel) {
             magneticTool.transform.localPosition = new Vector3(posTemp, -25f, -2f);
             posTemp -= offSetPosY;
         }

@@ -21,29 +21,29 @@ public class CarInfoMaker : MonoBehaviour {
     private CarInfoBoard invokedBoardInfo;
 
     void OnLoadDone(RacingLoader.Context context) {
-        CarProfile invokerData = RacingController.invokerData;
+        CarProfile invokerData = RacingController.Profile1;
         CarInfoBoard invokerBoard = CreateCarInfoBoard();
         invokerBoard.invokerName = invokerData.car_battle_data.name;
-        invokerBoard.modelName = invokerData.car_battle_data.modelName;
+        invokerBoard.invokerTypeText = invokerData.car_battle_data.modelName;
         // The panel maximum is one above the starting life, for example initLife 3 gives a maximum
         // of 4.
         invokerBoard.score.maxValue = invokerData.initLife + 1;
-        invokerBoard.score.currentValue = (int)invokerData.hp;
-        invokerBoard.SetToolsInfo(RacingController.invokerToolsInfo);
+        invokerBoard.score.nPeriod = (int)invokerData.hp;
+        invokerBoard.SetToolsInfo(RacingController.Tools1);
         invokerBoard.invokerLogo = invokerData.car_battle_data.brandName;
         invokerBoard.Show(GameConstant.invokerBoardInfoPos + new Vector3(0, 0, 0.8f), true);
         invokerBoardInfo = invokerBoard;
 
-        CarProfile invokedData = RacingController.invokedData;
+        CarProfile invokedData = RacingController.Profile2;
         // With no opponent only the player's board is made, and OnReady then hides just that one.
         if (invokedData == null)
             return;
         CarInfoBoard invokedBoard = CreateCarInfoBoard();
         invokedBoard.invokerName = invokedData.car_battle_data.name;
-        invokedBoard.modelName = invokedData.car_battle_data.modelName;
+        invokedBoard.invokerTypeText = invokedData.car_battle_data.modelName;
         invokedBoard.score.maxValue = invokedData.initLife + 1;
-        invokedBoard.score.currentValue = (int)invokedData.hp;
-        invokedBoard.SetToolsInfo(RacingController.invokedToolsInfo);
+        invokedBoard.score.nPeriod = (int)invokedData.hp;
+        invokedBoard.SetToolsInfo(RacingController.Tools2);
         invokedBoard.invokerLogo = invokedData.car_battle_data.brandName;
         invokedBoard.Show(GameConstant.invokedBoardInfoPos + new Vector3(-1, 0.5f, 1.7f), false);
         invokedBoardInfo = invokedBoard;

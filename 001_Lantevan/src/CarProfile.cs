@@ -716,7 +716,7 @@ public class CarProfile
 	
 	public int GetDisplayWeight(int body_lv)
 	{
-		return car_battle_data.weight-GetBodyWeightAdd(body_lv);
+		return (int)car_battle_data.weight-GetBodyWeightAdd(body_lv);
 	}
 	
 	public int GetDisplayGrip(int body_lv,int tires_lv)
@@ -909,13 +909,13 @@ public class CarProfile
 	}
 
 	/// <summary>
-	/// Power the tuning adds over the stock max_power.
+	/// Power the tuning adds over the stock max_power, by the same rule as the display power.
 	/// </summary>
 	public float PowerBonus
 	{
 		get
 		{
-			return displayPower-max_power;
+			return base_power*total_assembly_t_add/power_multi;
 		}
 	}
 

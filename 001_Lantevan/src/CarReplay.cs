@@ -135,10 +135,10 @@ public class CarReplay {
 			return false;
 		}
 
-        if (carOperatorCount > currentOperatorIndex && RacingObserver.totalTime + Time.deltaTime >= data.Operators[currentOperatorIndex].time / 1000f) {   //Earlier
+        if (carOperatorCount > currentOperatorIndex && RacingObserver.RacingTime + Time.deltaTime >= data.Operators[currentOperatorIndex].time / 1000f) {   //Earlier
             // How far this frame runs past the operator. It splits the frame into time before the
             // operator and time after it.
-            float timeExceed = RacingObserver.totalTime + Time.deltaTime - data.Operators[currentOperatorIndex].time / 1000f;
+            float timeExceed = RacingObserver.RacingTime + Time.deltaTime - data.Operators[currentOperatorIndex].time / 1000f;
 			float deltaTime = Time.deltaTime - timeExceed;
 
             onOperatorApplied(deltaTime, timeExceed, data.Operators[currentOperatorIndex].type);

@@ -31,7 +31,7 @@ public class CarShotManager
         // Layer 17 is the layer the shot is rendered from.
         int currentInSelectLayer = 17;
         RenderUtil.CarShot(garageRenderTexture, currentInSelectLayer);
-        Texture2D garageTexture = StorageManager.SaveTextureToDisk(garageRenderTexture, URLConstant.GarageFolder + floderName + ".jpg", false);
+        Texture2D garageTexture = StorageManager.SaveTextureToDisk(garageRenderTexture, URLConstant.kGarageCarDefaultShotFolder + floderName + ".jpg", false);
         garageRenderTexture.DiscardContents();
         RenderTexture.ReleaseTemporary(garageRenderTexture);
 
@@ -63,7 +63,7 @@ public class CarShotManager
 
         // Booth shots share the garage folder and dictionary, so a later shot of the same car
         // replaces the earlier one.
-        Texture2D texture = StorageManager.SaveTextureToDisk(renderTexture, URLConstant.GarageFolder + floderName + ".jpg", false);
+        Texture2D texture = StorageManager.SaveTextureToDisk(renderTexture, URLConstant.kGarageCarDefaultShotFolder + floderName + ".jpg", false);
 
         renderTexture.DiscardContents();
         RenderTexture.ReleaseTemporary(renderTexture);
@@ -167,7 +167,7 @@ public class CarShotManager
         }
 
         // The url doubles as the cache file name, with ".png" appended.
-        string cacheFile = URLConstant.DefaultHeadFolder + url + ".png";
+        string cacheFile = URLConstant.kCarDefaultShotFolder + url + ".png";
 
         bool exist = StorageManager.ExistFile(cacheFile);
 
@@ -186,7 +186,7 @@ public class CarShotManager
         }
 		else
 		{
-	        WWW www = new WWW(URLConstant.DEFAULT_HEAD_FOLDER_URL + url + ".png");
+	        WWW www = new WWW(URLConstant.kCarDefaultShotFilePath + url + ".png");
 	        yield return www;
 	        if (www.texture != null)
 	        {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Lantevan.Xml;
-using Lantevan.Utility;
-using Lantevan.Span;
 
 /// <summary>
 /// Right side panel showing the upgrade stage as up to five pips, with particle effects placed on a

@@ -56,14 +56,14 @@ public class CarUIBinding : MonoBehaviour
 	// RacingController  delegates
 	void OnStartActionDone()
 	{
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.End)
+		if (TutorialController.Step == TutorialController.TutorialStep.End)
 		{
 			ShowTutorialBootStrap();
 		}
 	}
 	void OnReady()
 	{
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.End)
+		if (TutorialController.Step == TutorialController.TutorialStep.End)
 		{
 			HideTutorialBootStrap();
 		}
@@ -72,7 +72,7 @@ public class CarUIBinding : MonoBehaviour
 	// RacingUIController delegates
 	void OnTipLightUpdate(int lightIndex)
 	{
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.End)
+		if (TutorialController.Step == TutorialController.TutorialStep.End)
 		{
 			// The gear-up hint appears at light index 4 only while the race is running, not during
 			// the countdown.
@@ -89,14 +89,14 @@ public class CarUIBinding : MonoBehaviour
 		// Records whether this gear change reached the top gear. After that, ShowTutorialGearUp
 		// shows nothing.
 		isManualGearUp = (info.GetCurrentGear() >= info.MaxGear);
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.End)
+		if (TutorialController.Step == TutorialController.TutorialStep.End)
 		{
 			HideTutorialGearUp();
 		}
 	}
 	void OnSubmitResult(RacingResult result, RacingResultDelegate resultDelegate)
 	{
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.End)
+		if (TutorialController.Step == TutorialController.TutorialStep.End)
 		{
 			// Both hints are unloaded on submit, whether or not they were shown.
 			TutorialController.UnloadBootStrap();
@@ -114,7 +114,7 @@ public class CarUIBinding : MonoBehaviour
 
 		TutorialBootStrap tutorial = TutorialController.LoadBootStrap();
 		TutorialBootStrapSetting setting = new TutorialBootStrapSetting();
-		setting.titlePos = new Vector2(posX, posY);
+		setting.m_strapType = new Vector2(posX, posY);
 		tutorial.Setup(setting);
 		tutorial.Show();
 	}
@@ -133,7 +133,7 @@ public class CarUIBinding : MonoBehaviour
 
 		TutorialGearUp tutorial = TutorialController.LoadGearUp();
 		TutorialGearUpSetting setting = new TutorialGearUpSetting();
-		setting.titlePos = new Vector2(posX, posY);
+		setting.position = new Vector2(posX, posY);
 		tutorial.Setup(setting);
 		tutorial.Show();
 	}

@@ -47,7 +47,7 @@ public class ChallengeInfoPanelView : MonoBehaviour
 		this.gameObject.SetActive(false);
 	}
 	
-	public ChallengeInfoItemView AddChallengeInfoItem(RaceChallenge.SimpleChallegeBean player, ChallengeInfoItemView.Status status) {
+	public ChallengeInfoItemView AddChallengeInfoItem(Lantevan.Jallabex.Protocol.RaceChallenge.SimpleChallegeBean player, ChallengeInfoItemView.Status status) {
 		var itemObj = Instantiate(PrefabChallengeInfoItem) as GameObject;
 		var challengeInfoItem = itemObj.GetComponent<ChallengeInfoItemView>();
 		challengeInfoItem.transform.parent = this.transform;

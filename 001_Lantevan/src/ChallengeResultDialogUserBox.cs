@@ -29,8 +29,8 @@ public class ChallengeResultDialogUserBox : MonoBehaviour
         _avatar.transform.parent = _avatarPos.transform;
         _avatar.transform.localScale = new Vector3(0.75f, 0.75f, 1f);
         _avatar.transform.localPosition = new Vector3(-178, 0, -1);
-        _avatar.GrayScale = false;
-        _avatar.Meshfilter = true;
+        _avatar.isGreyScale = false;
+        _avatar.ShaderMask = true;
 	}
 	#endregion define enity members
 
@@ -71,12 +71,12 @@ public class ChallengeResultDialogUserBox : MonoBehaviour
 			if (value)
 			{
 				_avatar.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-                _avatar.isVip = false;
+                _avatar.isGreyScale = false;
 			}
 			else
 			{
 				_avatar.sprite.ChangeShaderTo("DragRacing/GreyScale");
-                _avatar.isVip = true;
+                _avatar.isGreyScale = true;
 			}
 		}
 	}

@@ -48,7 +48,7 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
         }
     }
 
-    public int clubLogoResourceNo { set { clubLogo.logoResourceNo = value; } }
+    public int clubLogoResourceNo { set { clubLogo.LogoID = value; } }
     public string clubName { set { ClubName.text = value; } }
     public string clubLeaderUserName { set { clubLeaderName.text = value; } }
     public string clubClubUserName { set { clubMemberCnt.SetClipTextWithLimitWidth(value,150f); } }

@@ -22,7 +22,7 @@ public class ClubEntryPanelView : MonoBehaviour
 				
                 _rankButton.touchable.SetClickEvent(() =>
                 {
-                        RankingController.oldRank = 0;
+                        RankingController.currentTab = (int)RankingController.Category.DrawMulaChampion;
                         GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
                 });
 

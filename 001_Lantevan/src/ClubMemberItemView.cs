@@ -22,14 +22,14 @@ public class ClubMemberItemView : UIContainerItem
 		avatar.transform.parent = transform;
 		avatar.transform.localScale = new Vector3(0.48f, 0.48f, 1f);
 		avatar.transform.localPosition = new Vector3(-83f, 1f, -2f);
-		avatar.bAddShaderColorZGreater = true;
+		avatar.ShaderMask = true;
 		avatar.bAddShaderOuter = true;
 
 		flagView = (Instantiate(prefabFlag) as GameObject).GetComponent<FlagView>();
 		flagView.transform.parent = transform;
 		flagView.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
 		flagView.transform.localPosition = new Vector3(65f, -13f, -1f);
-		flagView.bUseShaderReplace = true;
+		flagView.multiSumCircle = true;
 	}
 
 	public AvatarView GetAvatar

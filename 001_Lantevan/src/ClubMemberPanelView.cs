@@ -56,7 +56,7 @@ public class ClubMemberPanelView : MonoBehaviour
 		clubMemberItem.GetGloryView.gloryID = friendInfo.glory_level;
 		clubMemberItem.score = friendInfo.Name;
 		clubMemberItem.Level = friendInfo.Level;
-		clubMemberItem.FlagView.FlagID = friendInfo.country_code;
+		clubMemberItem.FlagView.FlagName = friendInfo.country_code;
 		clubMemberItem.clubMemberID = friendInfo.UserID;
 
 		clubMemberItem.touchable.SetClickEvent(() =>
@@ -75,13 +75,13 @@ public class ClubMemberPanelView : MonoBehaviour
 				ClubMenuItem clubMenuItem = DialogManager.LoadDialog<ClubMenuItem>();
 				ClubMenuItem.ClubMenuItemSetting setting = new ClubMenuItem.ClubMenuItemSetting();
 				// The menu opens 50 units to the right of the tapped row and one step nearer on z.
-				setting.dialogPosition = clubMemberItem.transform.position + new Vector3(50f, 0f, -1f);
-				setting.onLeftButtonTapped = () =>
+				setting.ClubPosition = clubMemberItem.transform.position + new Vector3(50f, 0f, -1f);
+				setting.LeftEvent = () =>
 				{
 					DialogManager.UnloadDialog<ClubMenuItem>();
 					ProfileViewController.LoadPlayerProfileDialog(friendInfo.UserID, true);
 				};
-				setting.onRightButtonTapped = () =>
+				setting.RightShowEvent = () =>
 				{
 					DialogManager.UnloadDialog<ClubMenuItem>();
 					ClubController.KickMember(friendInfo.UserID);

@@ -72,6 +72,8 @@ public static class CustomizeOrderRecoder
 
     public static string _beOrderedLicense;
     public static string _newLicense;
+    // The plate price the licence page shows, in gold.
+    public static int LicensePrice;
 
     public static string NewLicense{
         get { return _newLicense; }

@@ -75,7 +75,7 @@ public static class DailyRankController {
 
 			if (newPageType == PageType.Empty) {
 				DRNetwork.RequestUnRegTopic(m_nowGroupID);
-				GarageController.m_setCarProfileAfterCancelChange = UserProfile.CurrentCar;
+				GarageController.MyCarProfile = UserProfile.CurrentCar;
 				SceneController.Back(null);
 			}
 		}
@@ -132,7 +132,7 @@ public static class DailyRankController {
 
 			WorldMapController.topplayerRaceSets.Clear();
 
-			GarageController.m_setCarProfileAfterCancelChange = nowCarProfile;
+			GarageController.MyCarProfile = nowCarProfile;
 			m_maxPoint = rspData.m_generateNum;
 			m_nowEndAward = rspData.m_award;
 			
@@ -235,19 +235,19 @@ public static class DailyRankController {
 	private static IEnumerator ShowLeagueAwardDialog(ResponseCollectRacingAward response) {
 		var dialog = DialogManager.LoadDialog<LeagueAwardDialog>();
 		var setting = new LeagueAwardDialogSetting();
-		setting.m_awardType = WorldMapController.EconomyAwardType;
-		setting.m_awardValue = WorldMapController.EconomyAwardType == AwardType.Gold ? response.Award.Gold : response.Award.Cash;
-		setting.m_moleculeCoin = response.Award.Glory;
+		setting.awardType = WorldMapController.EconomyAwardType;
+		setting.awardAmount = WorldMapController.EconomyAwardType == AwardType.Gold ? response.Award.Gold : response.Award.Cash;
+		setting.glory = response.Award.Glory;
 		var carProfile = WorldMapController.selectedCar;
-		setting.m_addGlory = carProfile.car_score;
-		setting.m_battleData = carProfile.car_score;
-		setting.m_nowLeague = m_playerRank;
-		setting.OnCollect = () => {
+		setting.carScore = carProfile.car_score;
+		setting.carScore = carProfile.car_score;
+		setting.rank = m_playerRank;
+		setting.callback = () => {
 
 		};
 		dialog.Setup(setting);
 		dialog.Show();
-		while(!dialog.m_whetherClick) {
+		while(!dialog.IsHide) {
 			yield return 0;
 		}
 	}
@@ -259,10 +259,10 @@ public static class DailyRankController {
 		if (response.Glory > beforeGlory && (response.Glory - 1) / 5 > (beforeGlory - 1) / 5) {
 			var dialog = DialogManager.LoadDialog<GloryUpDialog>();
 			var setting = new GloryUpDialogSetting();
-			setting.m_gloryCount = response.Glory;
+			setting.gloryLevel = response.Glory;
 			dialog.Setup(setting);
 			dialog.Show();
-			while (!dialog.m_whetherClick) {
+			while (!dialog.IsHide) {
 				yield return 0;
 			}
 		}
@@ -352,6 +352,29 @@ public static class DailyRankController {
 				finWhenFinish();
 			}
 		});
+	}
+
+	/// <summary>
+	/// The rules of today's contest, read from its league.
+	/// </summary>
+	public class RankLimit {
+		public string ShortTimeRankingInfo;
+		// Any car may race.
+		public bool Vehicle;
+		public RacingLen Length;
+		// A race takes no fuel.
+		public bool NonOil;
+	}
+
+	public static RankLimit TodayLimit {
+		get {
+			var limit = new RankLimit();
+			limit.ShortTimeRankingInfo = m_nowLeagueSetting.description;
+			limit.Vehicle = m_nowLeagueSetting.info.CarLimit == null || m_nowLeagueSetting.info.CarLimit.Count == 0;
+			limit.Length = m_nowLeagueSetting.mile;
+			limit.NonOil = m_nowLeagueSetting.fuelCost == 0;
+			return limit;
+		}
 	}
 
 	public static string m_groupID {
@@ -484,8 +507,8 @@ public static class DailyRankController {
 	// Go to refit page of garage.
 	public static void ToRefit() {
 		var setting = new GaragePageController.LoadSetting();
-		setting.m_AfterWhoChange = WorldMapController.selectedCar;
-		setting.m_nowPageType = GaragePageController.PageType.Remodel;
+		setting.carProfile = WorldMapController.selectedCar;
+		setting.nextPage = GaragePageController.PageType.Remodel;
 		SceneController.ToScene(SceneController.Type.Garage, setting, true);
 	}
 }

@@ -84,7 +84,7 @@ public class DailyRankPanelView : MonoBehaviour
 	{
 		// Registers OnRankEnd on a static delegate; OnDestroy removes the same method, so a
 		// destroyed panel is never called back.
-		DailyRankController.delegateOnRankEnd = (Action)Delegate.Combine(DailyRankController.delegateOnRankEnd, new Action(OnRankEnd));
+		DailyRankController.delegateOnRankEnd += new Action(OnRankEnd);
 		dailyRankList.mContainer.delegateOnChildRemoved += OnContainerItemRemoved;
 		// When the list starts scrolling, the row that last got a touch-down is sent a release, so
 		// a drag does not end as a click on that row.
@@ -109,18 +109,18 @@ public class DailyRankPanelView : MonoBehaviour
 		});
 		// The countdown runs from the time left until the award date; Show restarts it because the
 		// panel may have been hidden in between.
-		timeCounter.StartTimeCount(DailyRankController.AwardDate - DateTime.Now);
+		timeCounter.StartTimeCount(DailyRankController.m_compareEndTime - DateTime.Now);
 		racingInfoAwardView.AType = WorldMapController.EconomyAwardType;
 		racingGloryAwardView.AType = AwardType.Glory;
 		SetAwardInfo(DailyRankController.GetTopThreeAwards(), DailyRankController.GetTopThreeGloryAwards());
-		SetRankInfo(DailyRankController.RankIndex);
-		// The shown reward count is TotalJoinTimes times the hit-rate factor, cut to an int; for
+		SetRankInfo(DailyRankController.m_playerRank);
+		// The shown reward count is the group size times the hit-rate factor, cut to an int; for
 		// example 7 joins at 0.5 shows 3.
-		missedRewardInfo.text = string.Format(StringConfig.GetString("RewardRankMode"), (int)(DailyRankController.TotalJoinTimes * EconomyData.DailyRankHitRatefactor));
+		missedRewardInfo.text = string.Format(StringConfig.GetString("RewardRankMode"), (int)(DailyRankController.m_playerLearningGlory * EconomyData.DailyRankHitRatefactor));
 		base.transform.localPosition = new Vector3(-26f, -33f, -10f);
 		// An achieved rank skips Join; UpdateAwardView may still switch it to Exit when there is
 		// no reward to collect.
-		if (DailyRankController.IsAchieved)
+		if (DailyRankController.m_isCompareEnd)
 		{
 			CurrentStatus = Status.Achieve;
 			SetAchieveEvent(delegate
@@ -141,7 +141,7 @@ public class DailyRankPanelView : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		DailyRankController.delegateOnRankEnd = (Action)Delegate.Remove(DailyRankController.delegateOnRankEnd, new Action(OnRankEnd));
+		DailyRankController.delegateOnRankEnd -= new Action(OnRankEnd);
 	}
 
 	/// <summary>
@@ -150,7 +150,7 @@ public class DailyRankPanelView : MonoBehaviour
 	/// </summary>
 	private void UpdateAwardView()
 	{
-		if (DailyRankController.RankBean == null)
+		if (DailyRankController.m_endAward == null)
 		{
 			CurrentStatus = Status.Exit;
 			SetExitEvent(delegate
@@ -159,22 +159,22 @@ public class DailyRankPanelView : MonoBehaviour
 			});
 			return;
 		}
-		rewardInfo.AwardType = WorldMapController.EconomyAwardType;
+		rewardInfo.Type = WorldMapController.EconomyAwardType;
 		switch (WorldMapController.EconomyAwardType)
 		{
 		case AwardType.Dollor:
-			rewardInfo.Value = DailyRankController.RankBean.Dollar;
+			rewardInfo.Value = DailyRankController.m_endAward.Cash;
 			break;
 		case AwardType.Gold:
-			rewardInfo.Value = DailyRankController.RankBean.Gold;
+			rewardInfo.Value = DailyRankController.m_endAward.Gold;
 			break;
 		case AwardType.Glory:
-			rewardInfo.Value = (int)DailyRankController.RankBean.Glory;
+			rewardInfo.Value = (int)DailyRankController.m_endAward.Glory;
 			break;
 		}
 		// The sum is taken in long so that large dollar and gold values cannot overflow before the
 		// zero check.
-		if ((long)DailyRankController.RankBean.Dollar + (long)DailyRankController.RankBean.Gold + DailyRankController.RankBean.Glory <= 0)
+		if ((long)DailyRankController.m_endAward.Cash + (long)DailyRankController.m_endAward.Gold + DailyRankController.m_endAward.Glory <= 0)
 		{
 			CurrentStatus = Status.Exit;
 			SetExitEvent(delegate
@@ -196,7 +196,7 @@ public class DailyRankPanelView : MonoBehaviour
 			RemoveDailyRankItems();
 			GenerateRankItems();
 			CurrentStatus = Status.Achieve;
-			SetRankInfo(DailyRankController.RankIndex);
+			SetRankInfo(DailyRankController.m_playerRank);
 			SetAchieveEvent(delegate
 			{
 				DailyRankController.CollectAwards();
@@ -208,7 +208,7 @@ public class DailyRankPanelView : MonoBehaviour
 
 	/// <summary>
 	/// Top ranks are numbered from 0; if a nearby block exists, a divider row comes first and the
-	/// numbering restarts at CurrentRankIndex - 1.
+	/// numbering restarts at m_nearbyPlayerRank - 1.
 	/// </summary>
 	private void GenerateRankItems()
 	{
@@ -225,7 +225,7 @@ public class DailyRankPanelView : MonoBehaviour
 			return;
 		}
 		AddNullItem();
-		num = DailyRankController.CurrentRankIndex - 1;
+		num = DailyRankController.m_nearbyPlayerRank - 1;
 		while (nearbyRankIterator.MoveNext())
 		{
 			AddDailyRankItem(num++, nearbyRankIterator.Current);
@@ -267,7 +267,7 @@ public class DailyRankPanelView : MonoBehaviour
 			divideFrame.gameObject.SetActive(true);
 			divideFrame.transform.parent = dailyRankItemView.transform;
 			divideFrame.transform.localPosition = new Vector3(39f, 0f, 0f);
-			dailyRankItemView.rankFlag = DailyRankController.SelfRankFlag;
+			dailyRankItemView.rankFlag = DailyRankController.m_playerRankFloat;
 			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate()
 			{
 				invokeDailyRankItem = dailyRankItemView;
@@ -304,7 +304,7 @@ public class DailyRankPanelView : MonoBehaviour
 
 	public void SetRankInfo(int rankIndex)
 	{
-		if (DailyRankController.IsRanked)
+		if (DailyRankController.m_canCollectAward)
 		{
 			// An unranked player sees dashes instead of an index, whatever value is passed in.
 			rankValue.text = StringConfig.GetString("Ranking") + rankIndex;
@@ -372,7 +372,7 @@ public class DailyRankPanelView : MonoBehaviour
 	{
 		base.gameObject.SetActive(true);
 		base.transform.localPosition = new Vector3(-26f, -33f, -10f);
-		timeCounter.StartTimeCount(DailyRankController.AwardDate - DateTime.Now);
+		timeCounter.StartTimeCount(DailyRankController.m_compareEndTime - DateTime.Now);
 	}
 
 	public void Hide()
@@ -394,7 +394,7 @@ public class DailyRankPanelView : MonoBehaviour
 
 	private void SetButtonEnabled(bool enabled)
 	{
-		adjustButton.GetComponent<CommonButtonWithDisable>().IsActive = enabled;
+		adjustButton.GetComponent<CommonButtonWithDisable>().Enable = enabled;
 	}
 
 	private void SetLimit(bool limitCarFrame, bool limitGlory, bool limitMile)

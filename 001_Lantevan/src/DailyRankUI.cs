@@ -33,7 +33,7 @@ public class DailyRankUI : MonoBehaviour
 		cardPanel.transform.localPosition = new Vector3(0f, 0f, -1f);
 		// Page changes come through a static delegate; OnDestroy removes this handler and the chat
 		// handler.
-		DailyRankController.delegateOnPageChange = (Action<DailyRankController.PageType, DailyRankController.PageType>)Delegate.Combine(DailyRankController.delegateOnPageChange, new Action<DailyRankController.PageType, DailyRankController.PageType>(OnPageChange));
+		DailyRankController.delegateOnPageChange += new Action<DailyRankController.PageType, DailyRankController.PageType>(OnPageChange);
 		topBar.SetBackEvent(delegate
 		{
 			DailyRankController.Back();
@@ -73,7 +73,7 @@ public class DailyRankUI : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		DailyRankController.delegateOnPageChange = (Action<DailyRankController.PageType, DailyRankController.PageType>)Delegate.Remove(DailyRankController.delegateOnPageChange, new Action<DailyRankController.PageType, DailyRankController.PageType>(OnPageChange));
+		DailyRankController.delegateOnPageChange -= new Action<DailyRankController.PageType, DailyRankController.PageType>(OnPageChange);
 		WorldMapController.delegateOnMessageReceived = (Action<ChatMessage>)Delegate.Remove(WorldMapController.delegateOnMessageReceived, new Action<ChatMessage>(OnMessageReceived));
 	}
 

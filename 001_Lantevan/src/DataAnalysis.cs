@@ -3,7 +3,6 @@ using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.GameData;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.Ui;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -187,7 +186,7 @@ public class DataAnalysis
         Dictionary<string, string> dictionary = CreateUserSegment();
         // Reads the garage's current car, which may differ from the car in the user segment; it
         // must be set before this is called.
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         dictionary.Add("decalID", decalID.ToString());
         dictionary.Add("purchaseType", isFree ? "free" : (isBuyByCash ? "cash" : "gold"));
         dictionary.Add("discount", discount.ToString("E1"));
@@ -197,7 +196,7 @@ public class DataAnalysis
     public static void LogBuyPaint(UnityEngine.Color color, bool isFree, bool isBuyByCash, float discount)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         dictionary.Add("paintColor", color.ToString());
         dictionary.Add("purchaseType", isFree ? "free" : (isBuyByCash ? "cash" : "gold"));
         dictionary.Add("discount", discount.ToString("E1"));
@@ -207,7 +206,7 @@ public class DataAnalysis
     public static void LogBuyPlate()
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         postEvent("BuyPlate", dictionary);
     }
 
@@ -227,18 +226,18 @@ public class DataAnalysis
     public static void LogUpgradeCar(CarAssembly assemblyType, int assemblyLevel)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         dictionary.Add("assembly", assemblyType.ToString());
         dictionary.Add("assemblyLevel", assemblyLevel.ToString());
         // Sum of all assembly levels of the garage car, for example levels 2, 3, 1, 4 give 10.
-        dictionary.Add("totalAssemblyLevel", GetTotalAssemblyLevel(GarageController.currentCar).ToString());
+        dictionary.Add("totalAssemblyLevel", GetTotalAssemblyLevel(GarageController.MyCarProfile).ToString());
         postEvent("UpgradeCar", dictionary);
     }
 
     public static void LogDeliverUpgrade(CarAssembly carAssemblyType, int time)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         dictionary.Add("assembly", carAssemblyType.ToString());
         dictionary.Add("restTime", GetTimeZone(time));
         postEvent("DeliverUpgrade", dictionary);
@@ -255,7 +254,7 @@ public class DataAnalysis
     public static void LogMasterTools(int toolType)
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
-        dictionary.Add("carName", GarageController.currentCar.Name);
+        dictionary.Add("carName", GarageController.MyCarProfile.car_name);
         dictionary.Add("itemType", toolType.ToString());
         postEvent("UseMasterTool", dictionary);
     }
@@ -268,13 +267,13 @@ public class DataAnalysis
     {
         Dictionary<string, string> dictionary = CreateUserSegment();
         string items = string.Empty;
-        items += (toolsInfo.isEngine ? "1" : "0");
-        items += (toolsInfo.isGearbox ? "1" : "0");
-        items += (toolsInfo.isSteering ? "1" : "0");
-        items += (toolsInfo.isTire ? "1" : "0");
-        items += (toolsInfo.isBooster ? "1" : "0");
+        items += (toolsInfo.Use_ECU ? "1" : "0");
+        items += (toolsInfo.Use_NitroCapacity ? "1" : "0");
+        items += (toolsInfo.Use_Fuel ? "1" : "0");
+        items += (toolsInfo.Use_Wheel ? "1" : "0");
+        items += (toolsInfo.Use_Nitro10 ? "1" : "0");
         dictionary.Add("items", items);
-        dictionary.Add("Count", toolsInfo.toolsCount.ToString());
+        dictionary.Add("Count", toolsInfo.Count.ToString());
         postEvent("UseProps", dictionary);
     }
 

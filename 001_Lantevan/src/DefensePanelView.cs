@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Lantevan.Glf.Audio;
 
-using Lantevan.GUI;
 using Lantevan.Jallabex.Protocol.Race;
 
 using Lantevan.Jallabex.Protocol.RaceChallenge;
@@ -98,7 +96,7 @@ public class DefensePanelView : MonoBehaviour
 		item.characterName = challenge.selfChallengeData.Name;
         item.combatId = challenge.Uuid;
 		// The car id must exist in the car config, because the result is used without a check.
-		CarDataObject obj = GameConfig.Instance.cars.FindByID((int)challenge.selfChallengeData.CarType);
+		CarDataObject obj = GameConfig.Instance.carOption.FindByID((int)challenge.selfChallengeData.CarType);
 		item.carRank = obj.collectionType;
 		item.carSprite = obj.modelName;
 		item.SetAcceptEvent(delegate() {

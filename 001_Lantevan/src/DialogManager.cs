@@ -337,7 +337,7 @@ public static class DialogManager
         CarDeliverDoneDialogSetting setting = new CarDeliverDoneDialogSetting();
         // The car is looked up again by id on confirm, so the equip uses the garage's current
         // profile.
-        setting.carId = car.carId;
+        setting.CarId = car.carId;
         //直接装配
         setting.actionOk = () =>
         {
@@ -348,11 +348,11 @@ public static class DialogManager
                 () =>
                 {
                     // The current car switches only after equipping succeeds.
-                    GarageController.CurrentCar = carProfile;
+                    GarageController.MyCarProfile = carProfile;
                 });
         };
         setting.Brand = car.brandName;
-        setting.ShortNameString = car.ShortNameString;
+        setting.CarName = car.ShortNameString;
 
         CarDeliverDoneDialog carDeliverDoneDialog = LoadDialog<CarDeliverDoneDialog>();
         carDeliverDoneDialog.Setup(setting);

@@ -1,7 +1,5 @@
-using Lantevan.Glf.Access;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
-using Lantevan.Utility;
 using System;
 using UnityEngine;
 using RC=ResourceConfigManager;
@@ -72,8 +70,8 @@ public class EliminationBottomView : MonoBehaviour
                 case Status.NotFinished:
                     break;
                 case Status.Finished:        //有奖杯
-                    awardView.Trophy = WorldMapController.EconomyAwardType;
-                    awardView.Coins = EliminationMatchController.max_coin;
+                    awardView.Type = WorldMapController.EconomyAwardType;
+                    awardView.Value = EliminationMatchController.max_coin;
                     // With no coins, Finished falls back to Lose by setting the property again,
                     // which hides the award view and shows the back button after trophy and coins
                     // were assigned.
@@ -103,15 +101,15 @@ public class EliminationBottomView : MonoBehaviour
         });
 
         TouchableObject leftTouch = this.btnLeft.touchable;
-        leftTouch.SetClickEvent(delegate {
+        leftTouch.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
-            // Left button only acts while the match controller is NotFinished; otherwise it just
+            // Left button only acts while this view is NotFinished; otherwise it just
             // logs an error.
-            if (EliminationMatchController.Status.NotFinished != EliminationMatchController.status)
+            if (Status.NotFinished != status)
             {
                 UnityEngine.Debug.LogError("status error");
             }
-            else if (EliminationMatchController.currentRace.racingType == RacingType.SuperLadder)
+            else if (EliminationMatchController.currentLeagueSetting.raceType == RacingType.SuperLadder)
             {
                 // SuperLadder races skip the props page and go to racing after the oil effect's
                 // callback.
@@ -142,8 +140,8 @@ public class EliminationBottomView : MonoBehaviour
         // Award tables are read from index 1 to 3; entry 0 is never used here.
         for (int i = 0; i < 3; i++)
         {
-            awardContent.SetAwardValue(i, WorldMapController.topAwardReward[i + 1]);
-            awardRight.SetAwardValue(i, WorldMapController.topGloryReward[i + 1]);
+            awardContent.SetAwardValue(i, WorldMapController.awardGotTypes[i + 1]);
+            awardRight.SetAwardValue(i, WorldMapController.awardCountTypes[i + 1]);
         }
     }
 

@@ -121,7 +121,7 @@ public static class EliminationMatchController
             if (back == Page.Empty)
             {
                 DRNetwork.RequestUnRegTopic(myTopic);
-                GarageController.loadingGarageSetting = UserProfile.CurrentCar;
+                GarageController.MyCarProfile = UserProfile.CurrentCar;
                 SceneController.Back(null);
             }
         }
@@ -167,7 +167,7 @@ public static class EliminationMatchController
             // myTopic and matchDetail are set before onSucc runs so the callback sees them. The
             // scene change comes last.
             WorldMapController.topplayerRaceSets.Clear();
-            GarageController.loadingGarageSetting = coreCarProfile;
+            GarageController.MyCarProfile = coreCarProfile;
             myTopic = rsp.RacingDetail.topicId;
             currentLeagueSetting = WorldSetting.GetLeague(levelId);
             matchDetail = rsp.RacingDetail;
@@ -352,6 +352,60 @@ public static class EliminationMatchController
         }
     }
 
+    /// <summary>
+    /// The award of the rank the player's progress reaches, indexed as backupPrice: Top1 takes
+    /// rank 1, Top2 rank 2, Top4 rank 3. Any other progress earns none.
+    /// </summary>
+    public static int max_coin
+    {
+        get
+        {
+            switch (currentProgress)
+            {
+                case Progress.Top1:
+                    return WorldMapController.awardGotTypes[1];
+                case Progress.Top2:
+                    return WorldMapController.awardGotTypes[2];
+                case Progress.Top4:
+                    return WorldMapController.awardGotTypes[3];
+                default:
+                    return 0;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Whether the player raced the match of the current round; the match view sets it from the
+    /// tree cells.
+    /// </summary>
+    public static bool isFinishedLastMatch;
+
+    /// <summary>
+    /// The rules of the current league as the match screen shows them.
+    /// </summary>
+    public class MatchInfo
+    {
+        public string matchNumberText;
+        /// <summary>Any car may race.</summary>
+        public bool isForceAway;
+        public RacingLen racingLength;
+        /// <summary>A race takes no fuel.</summary>
+        public bool isForceJoin;
+    }
+
+    public static MatchInfo CurrentMatch
+    {
+        get
+        {
+            MatchInfo match = new MatchInfo();
+            match.matchNumberText = currentLeagueSetting.title;
+            match.isForceAway = currentLeagueSetting.info.CarLimit == null || currentLeagueSetting.info.CarLimit.Count == 0;
+            match.racingLength = currentLeagueSetting.mile;
+            match.isForceJoin = currentLeagueSetting.fuelCost == 0;
+            return match;
+        }
+    }
+
     public static int repairPrice
     {
         get
@@ -441,14 +495,14 @@ public static class EliminationMatchController
         LeagueAwardDialogSetting setting = new LeagueAwardDialogSetting();
         setting.awardType = WorldMapController.EconomyAwardType;
         // The shown amount is gold when the award type is Gold, and money otherwise.
-        setting.awardNum = WorldMapController.EconomyAwardType == AwardType.Gold ? rsp.Award.Gold: rsp.Award.Cash;
+        setting.awardAmount = WorldMapController.EconomyAwardType == AwardType.Gold ? rsp.Award.Gold: rsp.Award.Cash;
         setting.glory = rsp.Award.Glory;
         var coreCarProfile = WorldMapController.selectedCar;
         setting.carGarageLevel = coreCarProfile.Level;
-        setting.glorytitle = coreCarProfile.car_score;
+        setting.carScore = coreCarProfile.car_score;
         // Maps progress to 1, 2, 4 or 8. Top16 also shows as 8.
-        setting.eliminationType = currentProgress == Progress.Top1 ? 1 : currentProgress == Progress.Top2 ? 2 : currentProgress == Progress.Top4 ? 4 : 8;
-        setting.onOk = () => { };
+        setting.rank = currentProgress == Progress.Top1 ? 1 : currentProgress == Progress.Top2 ? 2 : currentProgress == Progress.Top4 ? 4 : 8;
+        setting.callback = () => { };
         awardDialog.Setup(setting);
         awardDialog.Show();
         while (!awardDialog.IsHide)
@@ -468,7 +522,7 @@ public static class EliminationMatchController
 
         var dialog = DialogManager.LoadDialog<GloryUpDialog>();
         GloryUpDialogSetting setting = new GloryUpDialogSetting();
-        setting.progressValue = total;
+        setting.gloryLevel = total;
         dialog.Setup(setting);
         dialog.Show();
         while (!dialog.IsHide)
@@ -831,8 +885,8 @@ WorldMapController.selectedRaceLen, null);
     public static void ToRefit()
     {
         GaragePageController.LoadSetting setting = new GaragePageController.LoadSetting();
-        setting.scrollTo = WorldMapController.selectedCar;
-        setting.pageType = GaragePageController.PageType.Remodel;
+        setting.carProfile = WorldMapController.selectedCar;
+        setting.nextPage = GaragePageController.PageType.Remodel;
         SceneController.ToScene(SceneController.Type.Garage, setting, true);
     }
 

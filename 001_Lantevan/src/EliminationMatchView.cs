@@ -99,10 +99,10 @@ public class EliminationMatchView : MonoBehaviour
 
         // The view builds from the controller's current detail at once, before any update event
         // has arrived.
-        OnDetailUpdate(EliminationMatchController.eliminationRacingDetail);
+        OnDetailUpdate(EliminationMatchController.matchDetail);
 
         // CheckMissed reads the cells, so it has to run after the tree has been built.
-        CheckMissed(EliminationMatchController.userID, EliminationMatchController.racingProgress);
+        CheckMissed(EliminationMatchController.myLevel, EliminationMatchController.currentProgress);
     }
 
     void OnDestroy()
@@ -116,7 +116,7 @@ public class EliminationMatchView : MonoBehaviour
     {
         gameObject.SetActive(true);
         treeStateIcon.SetActive(true);
-        OnDetailUpdate(EliminationMatchController.eliminationRacingDetail);
+        OnDetailUpdate(EliminationMatchController.matchDetail);
     }
 
     public void Hide()
@@ -225,14 +225,14 @@ public class EliminationMatchView : MonoBehaviour
             bool showReplayButton = false;//右下角是否含回放按钮
             if (matcher.status_A == MathResult.WIN)
             {
-                resultView[i].SetStatus(MatcherResultView.Status.LeftWin, matcher.seat_A == winUserID, matcher.seat_A == EliminationMatchController.userID);
+                resultView[i].SetStatus(MatcherResultView.Status.LeftWin, matcher.seat_A == winUserID, matcher.seat_A == EliminationMatchController.myLevel);
                 showReplayButton = true;
 
                 // A click on a cell opens the winner's profile, or the player's own profile when
                 // the winner is the local player.
                 resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
                     {
-                        var leftUser = EliminationMatchController.eliminationRacingDetail.users[matcher.leftUserID];
+                        var leftUser = EliminationMatchController.matchDetail.users[matcher.leftUserID];
                         if (leftUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(leftUser.PlayerID, true);
@@ -245,12 +245,12 @@ public class EliminationMatchView : MonoBehaviour
             }
             else if (matcher.status_B == MathResult.WIN)
             {
-                resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.seat_B == winUserID, matcher.seat_B == EliminationMatchController.userID);
+                resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.seat_B == winUserID, matcher.seat_B == EliminationMatchController.myLevel);
                 showReplayButton = true;
 
                 resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
                     {
-                        var rightUser = EliminationMatchController.eliminationRacingDetail.users[matcher.rightUserID];
+                        var rightUser = EliminationMatchController.matchDetail.users[matcher.rightUserID];
                         if (rightUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(rightUser.PlayerID, true);
@@ -369,7 +369,7 @@ public class EliminationMatchView : MonoBehaviour
         }
         //设置为无动画
         DisplayTreeStateImmediate(treeState);
-        remainTime.StartTimeCountTo(EliminationMatchController.closeTime);
+        remainTime.StartTimeCountTo(EliminationMatchController.beginTime);
     }
 
     private void CreateTransformParents()
@@ -525,15 +525,15 @@ public class EliminationMatchView : MonoBehaviour
 
         if (isLeft)
         {
-            EliminationMatchController.eliminationRacingDetail.top8[level].leftUserID = player.seat;
+            EliminationMatchController.matchDetail.top8[level].leftUserID = player.seat;
         }
         else
         {
-            EliminationMatchController.eliminationRacingDetail.top8[level].rightUserID = player.seat;
+            EliminationMatchController.matchDetail.top8[level].rightUserID = player.seat;
         }
-        bottomUserPlayCells[player.seat].IsTrainee = false;
-        bottomUserPlayCells[player.seat].PlayCell.SetAvatarID((int)player.joinedUser.Model, player.joinedUser.PlayerID, player.joinedUser.UserName);
-        bottomUserPlayCells[player.seat].PlayCell.Achivement = player.joinedUser.Achivement;
+        bottomUserPlayCells[player.seat].UnknowVisible = false;
+        bottomUserPlayCells[player.seat].avatarView.SetAvatarID((int)player.joinedUser.Model, player.joinedUser.PlayerID, player.joinedUser.UserName);
+        bottomUserPlayCells[player.seat].avatarView.frame = player.joinedUser.Achivement;
     }
 
     private void CreateTop8()
@@ -600,13 +600,13 @@ public class EliminationMatchView : MonoBehaviour
 
         if (user == null)
         {
-            playcell.IsTrainee = true;
+            playcell.UnknowVisible = true;
         }
         else
         {
-            playcell.PlayCell.SetAvatarID((int)user.Model, user.PlayerID, user.UserName);
-            playcell.PlayCell.Achivement = user.Achivement;
-            playcell.PlayCell.touchableObject.SetClickEvent(() =>
+            playcell.avatarView.SetAvatarID((int)user.Model, user.PlayerID, user.UserName);
+            playcell.avatarView.frame = user.Achivement;
+            playcell.avatarView.touchable.SetClickEvent(() =>
                 {
                     if (tempUser.PlayerID != UserProfile.userID)
                     {
@@ -619,12 +619,12 @@ public class EliminationMatchView : MonoBehaviour
                 });
             playcell.SetHighLight(tempUser.PlayerID, tempUser.Achivement);
         }
-        // This line sets IsTrainee again from the same null test as above, so it always matches
+        // This line sets UnknowVisible again from the same null test as above, so it always matches
         // whichever branch ran.
-        playcell.IsTrainee = user == null;
+        playcell.UnknowVisible = user == null;
 
         playcell.transform.parent = BottomTransform;
-        playcell.Position = new Vector2(-375.0f + pos * 50, -115.0f);
+        playcell.position2D = new Vector2(-375.0f + pos * 50, -115.0f);
 
         return playcell;
     }
@@ -786,23 +786,23 @@ public class EliminationMatchView : MonoBehaviour
         switch (progress)
         {
             case EliminationMatchController.Progress.Top1:
-                EliminationMatchController.userMissed = true;
+                EliminationMatchController.isFinishedLastMatch = true;
                 break;
             case EliminationMatchController.Progress.Top2:
                 // The userId here is a leaf slot from 0 to 15. Dividing it by the number of slots
                 // per match gives the match cell that the player feeds at this stage.
-                EliminationMatchController.userMissed = Top2PlayCells[userId / 8].submit;
+                EliminationMatchController.isFinishedLastMatch = Top2PlayCells[userId / 8].submit;
                 break;
             case EliminationMatchController.Progress.Top4:
-                EliminationMatchController.userMissed = Top4PlayCells[userId / 4].submit;
+                EliminationMatchController.isFinishedLastMatch = Top4PlayCells[userId / 4].submit;
                 break;
             case EliminationMatchController.Progress.Top8:
-                EliminationMatchController.userMissed = Top8PlayCells[userId / 2].submit;
+                EliminationMatchController.isFinishedLastMatch = Top8PlayCells[userId / 2].submit;
                 break;
             case EliminationMatchController.Progress.Top16:
-                EliminationMatchController.userMissed = bottomUserPlayCells[userId].submit;
+                EliminationMatchController.isFinishedLastMatch = bottomUserPlayCells[userId].submit;
                 break;
-            // Only the stages listed above leave userMissed unchanged.
+            // Only the stages listed above leave isFinishedLastMatch unchanged.
             default://不可能
                 break;
         }

@@ -1,7 +1,5 @@
 using Lantevan.Jallabex.Protocol;
 using Lantevan.Jallabex.Protocol.RaceElimination;
-using Lantevan.Utility;
-using Lantevan.Utility.GridUI;
 using LitJson;
 using System;
 using UnityEngine;
@@ -28,6 +26,11 @@ public class EliminationTreeNode : BaseMonoBehaviour
 	private bool isForceAway = false;
 	private bool isForceJoin = false;
 
+	/// <summary>
+	/// The player in this slot has submitted the race of the current round.
+	/// </summary>
+	[System.NonSerialized] public bool submit;
+
 	private int level = 0;
 	private int index = 0;
 	
@@ -42,7 +45,7 @@ public class EliminationTreeNode : BaseMonoBehaviour
 		mAvatarView.transform.parent = transform;
 		mAvatarView.transform.localScale = new Vector3(0.42f, 0.42f, 1f);
 		mAvatarView.transform.localPosition = new Vector3(0, 0, -2.5f);
-		mAvatarView.frame = false;
+		mAvatarView.hasFrame = false;
 		mAvatarView.isTouchable = true;
 		mAvatarView.gameObject.AddComponent<TouchableObject>();
 
@@ -86,7 +89,7 @@ public class EliminationTreeNode : BaseMonoBehaviour
 		// The eliminated mark is always shown, even when false is assigned.
 		set
 		{
-			avatarView.isEliminated = value;
+			avatarView.isGreyScale = value;
 			EliminatedMark.gameObject.SetActive(true);
 		}
 	}
@@ -131,8 +134,8 @@ public class EliminationTreeNode : BaseMonoBehaviour
 	/// </summary>
 	public void CloneFromAvatar(EliminationTreeNode node)
 	{
-		avatarView.SetAvatarID(node.avatarView.FacebookID, node.avatarView.FacebookName, node.avatarView.HeadID);
-		avatarView.HighRankLv = node.avatarView.HighRankLv;
+		avatarView.SetAvatarID(node.avatarView.avatarID, node.avatarView.userId, node.avatarView.userName);
+		avatarView.frame = node.avatarView.frame;
 
 		SetHighLight(node.Level, node.Index);
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Lantevan.Utility;
 
 /// <summary>
 /// Tournament screen that owns the props panel, top bar, chat panel, match number and restriction

@@ -1,5 +1,3 @@
-using Lantevan.Gui;
-using Lantevan.StringUtil;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -139,7 +137,7 @@ public class EndPageView : MonoBehaviour
         winEffect.Stop();
         loseEffect.Stop();
 		
-		switch (result.Rst)
+		switch (result.StatusResult)
 		{
             // 单人
             case RacingResult.Status.Unknown:
@@ -177,74 +175,74 @@ public class EndPageView : MonoBehaviour
 				break;
 		}
 
-        vsPanel.mine.portrait = mPlayerTexture;
-	    vsPanel.mine.playerName = RacingController.PlayerInfo.ext_Name;
-	    var myInfo = RacingController.PlayerInfo;
+        vsPanel.mine.carImage = mPlayerTexture;
+	    vsPanel.mine.nickname = RacingController.Player1.ext_Name;
+	    var myInfo = RacingController.Player1;
 	    vsPanel.mine.avatarView.SetAvatarID(myInfo.carId, myInfo.colorIdx, myInfo.wheelIdx);
-        vsPanel.mine.avatarView.level = myInfo.ext_Level;
+        vsPanel.mine.avatarView.frame = myInfo.ext_Level;
 
 
-	    var myPerforminfo = result.Performance;
+	    var myPerforminfo = result.SelfPerformance;
 
-	    vsPanel.mine.raceTime = myPerforminfo.FourthMileTime;
-        vsPanel.mine.speed = myPerforminfo.RaceSpeed;
-        vsPanel.mine.tacTime = myPerforminfo.EndAcceleratedTime;
-         vsPanel.mine.blackHolePushTime = myPerforminfo.EndAcceleratedPushDisTime;
+	    vsPanel.mine.raceTime = myPerforminfo.arriveTime;
+        vsPanel.mine.zeroToSixty = myPerforminfo._30MIRT;
+        vsPanel.mine.zeroToOneHundred = myPerforminfo._60MIRT;
+         vsPanel.mine.trapSpeed = myPerforminfo.topSpeed;
         bool isRaceData = false;
-        if (RacingController.RacingType != Lantevan.Jallabex.Protocol.Race.RacingType.Tutorial)
+        if (RacingController.RaceType != Lantevan.Jallabex.Protocol.Race.RacingType.Tutorial)
         {
-            if (RacingController.GameMode == RacingController.GameType.Half)
+            if (RacingController.RaceLen == Lantevan.Jallabex.Protocol.Race.RacingLen.HalfMile)
             {
                 // The time is in seconds and is compared in whole milliseconds. The cast
                 // truncates, so 10.4567 s becomes 10456.
-                vsPanel.mine.isMystrickly = UserProfile.CompareForthMileTime((int)(myPerforminfo.FourthMileTime * 1000f));
-                vsPanel.mine.isMyStrickly2 = UserProfile.CompareForthMileFinishSpeed(myPerforminfo.EndAcceleratedPushDisTime);
+                vsPanel.mine.isTrisRank = UserProfile.CompareForthMileTime((int)(myPerforminfo.arriveTime * 1000f));
+                vsPanel.mine.isFourthRank = UserProfile.CompareForthMileFinishSpeed(myPerforminfo.topSpeed);
                 isRaceData = true;
             }
             else
             {
-                vsPanel.mine.isMystrickly = UserProfile.CompareHalfMileTime((int)(myPerforminfo.FourthMileTime * 1000f));
-                vsPanel.mine.isMyStrickly2 = UserProfile.CompareHalfMileFinishSpeed(myPerforminfo.EndAcceleratedPushDisTime);
+                vsPanel.mine.isTrisRank = UserProfile.CompareHalfMileTime((int)(myPerforminfo.arriveTime * 1000f));
+                vsPanel.mine.isFourthRank = UserProfile.CompareHalfMileFinishSpeed(myPerforminfo.topSpeed);
                 isRaceData = true;
             }
-            vsPanel.mine.isMyStrickly3 = UserProfile.CompareTimeTo60((int)(myPerforminfo.RaceSpeed * 1000f));
-            vsPanel.mine.isMyStrickly4 = UserProfile.CompareTimeTo100((int)(myPerforminfo.EndAcceleratedTime * 1000f));
+            vsPanel.mine.isFullRank = UserProfile.CompareTimeTo60((int)(myPerforminfo._30MIRT * 1000f));
+            vsPanel.mine.isBeatRecords = UserProfile.CompareTimeTo100((int)(myPerforminfo._60MIRT * 1000f));
         }
 
         // The gear result is shown shifted up by one.
-        vsPanel.mine.tPanel.titleValue = result.TimeGear.TimeGearResult + 1;
-        vsPanel.mine.tPanel.starValue = (int)result.TimeGear.Stars;
+        vsPanel.mine.tPanel.nFrameType = result.TimeGear.TimeGearResult + 1;
+        vsPanel.mine.tPanel.nPeriod = (int)result.TimeGear.Stars;
         vsPanel.mine.speedRankLabel = result.TimeGear.MyPosition.SpeedRank;
         vsPanel.mine.ringRankLabel = result.TimeGear.MyPosition.RingRank;
 
 		// With no opponent avatar loaded, the portrait keeps whatever was set before.
 		if (mOpponentTexture != null)
 		{
-			vsPanel.opponent.portrait = mOpponentTexture;
+			vsPanel.opponent.carImage = mOpponentTexture;
 		}
 
-	    var opponentInfo = RacingController.OpponentPlayerInfo;
+	    var opponentInfo = RacingController.Player2;
 	    // Opponent performance, info and gear can each be null, as in solo races, and are filled
 	    // only when present.
-	    if (result.OppPerformace != null)
+	    if (result.PlayerPerformance != null)
 	    {
-	        vsPanel.opponent.raceTime = result.OppPerformace.FourthMileTime;
-            vsPanel.opponent.speed = result.OppPerformace.RaceSpeed;
-            vsPanel.opponent.tacTime = result.OppPerformace.EndAcceleratedTime;
-             vsPanel.opponent.blackHolePushTime = result.OppPerformace.EndAcceleratedPushDisTime;
+	        vsPanel.opponent.raceTime = result.PlayerPerformance.arriveTime;
+            vsPanel.opponent.zeroToSixty = result.PlayerPerformance._30MIRT;
+            vsPanel.opponent.zeroToOneHundred = result.PlayerPerformance._60MIRT;
+             vsPanel.opponent.trapSpeed = result.PlayerPerformance.topSpeed;
         }
 
         if (opponentInfo != null)
 	    {
-            vsPanel.opponent.playerName = opponentInfo.ext_Name;
+            vsPanel.opponent.nickname = opponentInfo.ext_Name;
             vsPanel.opponent.avatarView.SetAvatarID(opponentInfo.carId, opponentInfo.colorIdx, opponentInfo.wheelIdx);
-            vsPanel.opponent.avatarView.level = opponentInfo.ext_Level;
+            vsPanel.opponent.avatarView.frame = opponentInfo.ext_Level;
 	    }
 
         if (result.OppTimeGear != null)
 	    {
-            vsPanel.opponent.tPanel.titleValue = result.OppTimeGear.TimeGearResult + 1;
-            vsPanel.opponent.tPanel.starValue = (int)result.OppTimeGear.Stars;
+            vsPanel.opponent.tPanel.nFrameType = result.OppTimeGear.TimeGearResult + 1;
+            vsPanel.opponent.tPanel.nPeriod = (int)result.OppTimeGear.Stars;
 
             vsPanel.opponent.speedRankLabel = result.OppTimeGear.MyPosition.SpeedRank;
             vsPanel.opponent.ringRankLabel = result.OppTimeGear.MyPosition.RingRank;
@@ -252,13 +250,13 @@ public class EndPageView : MonoBehaviour
 
 
         // BonusData
-        dataPanel.raceBonus.bonusValue = result.RaceBonus;
-        dataPanel.perfectStart.bonusValue = result.StartBonus;
-        dataPanel.perfectShifts.bonusValue = result.PerfectShiftCount;
-        dataPanel.greatShifts.bonusValue = result.GreatShiftCount;
-        dataPanel.goodShifts.bonusValue = result.GoodShiftCount;
+        dataPanel.raceBonus.bonusValue = result.CoinOfWinning;
+        dataPanel.perfectStart.bonusValue = result.CoinOfTip;
+        dataPanel.perfectShifts.bonusValue = result.SelfPerformance.perfectCount;
+        dataPanel.greatShifts.bonusValue = result.SelfPerformance.greatCount;
+        dataPanel.goodShifts.bonusValue = result.SelfPerformance.goodCount;
         dataPanel.decalBonus.bonusValue = result.DecelBonus;
-        dataPanel.totalBonus.bonusValue = result.TotalGainGold;
+        dataPanel.totalBonus.bonusValue = result.SubtotalCoin;
 
         // Share
         ShareBtn.touchable.SetClickEvent(() =>
@@ -268,22 +266,22 @@ public class EndPageView : MonoBehaviour
             // races.
             if (isRaceData)
             {
-                FacebookController.ShareNewRecord(myInfo.ext_Name, result.Performance.FourthMileTime, RacingController.GameMode);
+                FacebookController.ShareNewRecord(myInfo.ext_Name, result.SelfPerformance.arriveTime, RacingController.RaceLen);
                 return;
             }
             if (isWin)
             {
-                FacebookController.ShareWinGame(myInfo.ext_Name, opponentInfo.ext_Name, RacingController.GameMode);
+                FacebookController.ShareWinGame(myInfo.ext_Name, opponentInfo.ext_Name, RacingController.RaceLen);
 
 
                 return;
             }
             if (result.OppTimeGear == null)
             {
-                FacebookController.ShareLoseGame(myInfo.ext_Name, RacingController.GameMode);
+                FacebookController.ShareLoseGame(myInfo.ext_Name, RacingController.RaceLen);
                 return;
             }
-            FacebookController.ShareAloneGame(myInfo.ext_Name, RacingController.GameMode);
+            FacebookController.ShareAloneGame(myInfo.ext_Name, RacingController.RaceLen);
         });
 
 		StartCoroutine(_AniPanels(result));
@@ -362,22 +360,22 @@ public class EndPageView : MonoBehaviour
         yield return StartCoroutine(ShowGloryUp(result));
 
         // 胜利
-        if (result.Rst == RacingResult.Status.Win)
+        if (result.StatusResult == RacingResult.Status.Win)
         {
-            Lantevan.Common.Util.RateController.TryLoad();
+            RateController.TryLoad();
         }
     }
 
     IEnumerator ShowLevelUp(RacingResult result)
     {
-        if (result.MyOldLevel > result.MyLeve)
+        if (result.MyLevel > result.MyOldLevel)
         {
             LevelUpDialog dialog = DialogManager.LoadDialog<LevelUpDialog>();
 
             LevelUpDialogSetting setting = new LevelUpDialogSetting();
-            setting.curLevel = result.MyLeve;
+            setting.curLevel = result.MyLevel;
             setting.perfectLaneValue = result.PerfectStarLane;
-            setting.levelUpCoin = result.LevelUpCoin;
+            setting.levelUpCoin = result.LevelUpBonus;
             setting.levelUpDollor = result.LevelUpDollor;
             setting.GloryLevelUp = result.GloryLevelUp;
             dialog.Setup(setting);
@@ -394,19 +392,19 @@ public class EndPageView : MonoBehaviour
 
     IEnumerator ShowGloryUp(RacingResult result)
     {
-		if(result.RoundGlory < result.MyGlory)
+		if(result.OldUCF < result.NewUCF)
 		{
 			// Glory counts in tiers of five, so the dialog shows only when a tier boundary is
 			// crossed. Integer division does the grouping: RoundGlory 5 to MyGlory 6 gives 5/5=1 >
 			// 4/5=0 and shows it, while 6 to 9 gives 8/5=1 and 5/5=1 and shows nothing.
-			if ((result.MyGlory - 1) / 5 > (result.RoundGlory - 1) / 5)
+			if ((result.NewUCF - 1) / 5 > (result.OldUCF - 1) / 5)
             {
 				GloryUpDialog dialog = DialogManager.LoadDialog<GloryUpDialog>();
 
 				GloryUpDialogSetting setting = new GloryUpDialogSetting();
-				setting.GloryLevel = result.MyGlory;
+				setting.gloryLevel = result.NewUCF;
                 // An empty handler is given so the back button has something to call.
-                setting.OnBackButtonClick = delegate { };
+                setting.callback = delegate { };
 
 				dialog.Setup(setting);
 				dialog.Show();
@@ -456,7 +454,7 @@ public class EndPageView : MonoBehaviour
     {  
         ShareBtn.gameObject.SetActive(true);
         // Buttons stay untouchable while sliding in, so they cannot be clicked in mid-flight.
-        ShareBtn.touchable.touchable = false;
+        ShareBtn.touchable.IsTouchEnable = false;
 
         // MoveFrom starts the button at this off-screen point and ends it at its placed position.
         iTween.MoveFrom(ShareBtn.gameObject, iTween.Hash("islocal", true, "position", new Vector3(515, -189, -1), "time", btnIdleDelayBase, "EaseType", iTween.EaseType.easeOutExpo));
@@ -465,7 +463,7 @@ public class EndPageView : MonoBehaviour
         yield return new WaitForSeconds(btnIdleDelayBase/2);
 
         NextBtn.gameObject.SetActive(true);
-        NextBtn.touchable.touchable = false;
+        NextBtn.touchable.IsTouchEnable = false;
 
         // The completion callback is looked up by name on this object. It is the only place the
         // buttons become touchable again.
@@ -474,8 +472,8 @@ public class EndPageView : MonoBehaviour
 
     void OnAniMoveBtnLeftComplete()
     {
-        ShareBtn.touchable.touchable = true;
-        NextBtn.touchable.touchable = true;
+        ShareBtn.touchable.IsTouchEnable = true;
+        NextBtn.touchable.IsTouchEnable = true;
     }
 
 

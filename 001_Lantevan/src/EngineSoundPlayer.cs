@@ -26,8 +26,8 @@ public class EngineSoundPlayer : MonoBehaviour
 		// Grade indexes speedEventPath, so it must be 0..5. Grades 0–1 share an event, and so do
 		// 2–3. The event is fetched even with audio off, so the pause and fade calls still have an
 		// instance.
-		instance = FMOD_StudioSystem.instance.GetEvent(speedEventPath[this.GetComponent<Car>().CarInfo.Grade]);
-		if (! GlobalAudioSetting.IsAudioEnabled) return;
+		instance = FMOD_StudioSystem.instance.GetEvent(speedEventPath[this.GetComponent<Car>().carProfile.car_battle_data.collectionType]);
+		if (! GlobalAudioSetting.IsMuteSound) return;
 		instance.start();
 		SetEngineSpeed(1000);
 	}
@@ -58,7 +58,7 @@ public class EngineSoundPlayer : MonoBehaviour
 	public void RemoveDelegate()
 	{
 		this.GetComponent<Car>().delegateEngineSpeedUpdated -= OnEngineSpeedUpdate;
-		int fromValue = this.GetComponent<Car>().CarInfo.FormerGearConfig.MaxEngineSpeed;
+		int fromValue = this.GetComponent<Car>().speedHelper.RpmLimit;
 		// Fades down to two thirds of the top engine speed, e.g. 9000 → 6000.
 		float toValue = fromValue * 2.0f / 3.0f;
 		FadeEngineSpeedTo(toValue);
@@ -66,7 +66,7 @@ public class EngineSoundPlayer : MonoBehaviour
 	
 	void OnEngineSpeedUpdate(SpeedHelper speedInfo)
 	{
-		if (! GlobalAudioSetting.IsAudioEnabled) return;
+		if (! GlobalAudioSetting.IsMuteSound) return;
 		SetEngineSpeed(speedInfo.RpmIntake);
 	}
 	
@@ -79,7 +79,7 @@ public class EngineSoundPlayer : MonoBehaviour
 		// Volume fades from half its current level over 2 s, while speed falls over 0.5 s.
 		fromVolume *= 0.5f;
 		
-		int fromSpeed = this.GetComponent<Car>().CarInfo.FormerGearConfig.MaxEngineSpeed;
+		int fromSpeed = this.GetComponent<Car>().speedHelper.RpmLimit;
 		iTween.ValueTo(gameObject, iTween.Hash("delay", 0.0f, 
 												"from", fromSpeed, 
 												"to", toSpeed, 

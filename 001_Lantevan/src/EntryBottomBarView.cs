@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Lantevan;
-using Lantevan.Vector2d.UI;
 using Lantevan.JallaBex.Protocol.Common;
 
 

@@ -64,12 +64,12 @@ public class EntryEventView : MonoBehaviour
             return true;
         } );
 
-        mFacebookBonusButton.touchable.SetClickEvent (delegate {
+        mFacebookBonusButton.touchable.SetClickEvent (delegate() {
             HideList ();
 
             // Set before the dialog opens and before switching to the NotifyDialogs page on the
             // next frame, so the event queue hands control to this dialog.
-            EventQueue.mTakeOverEvent = true;
+            EventQueue.IsEnable = true;
             LoginRewardDialog.ShowDialog ();
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
         } );
@@ -88,10 +88,10 @@ public class EntryEventView : MonoBehaviour
         mTextButton.touchable.SetDownEvent (delegate() {
         } );
 
-        mTextButton.touchable.SetClickEvent (delegate {
+        mTextButton.touchable.SetClickEvent (delegate() {
             HideList ();
 
-            EventQueue.mTakeOverEvent = true;
+            EventQueue.IsEnable = true;
 
             // The dialog runs as a queued coroutine; the queue waits until the routine ends when
             // the dialog closes.
@@ -102,10 +102,10 @@ public class EntryEventView : MonoBehaviour
 
         mRedeemCodeButton.touchable.SetDownEvent (delegate() {});
         
-        mRedeemCodeButton.touchable.SetClickEvent (delegate {
+        mRedeemCodeButton.touchable.SetClickEvent (delegate() {
             HideList ();
             
-            EventQueue.mTakeOverEvent = true;
+            EventQueue.IsEnable = true;
             EventQueue.PushAction (RoutineShowRedeemCode ());
             
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
@@ -175,9 +175,9 @@ public class EntryEventView : MonoBehaviour
     }
 
     public bool showPushClaim {get {return !LogonController.isBindedBefore;}}
-    public bool showTextClaim {get {return (PushClaimController.textClaimedCount != 0);}}
+    public bool showTextClaim {get {return (PushClaimController.TextProclaimCount != 0);}}
     public bool showFacebookBonus {get {return UserProfile.fbBonus > 0;}}
-    public bool showPhotoClaim {get {return (PushClaimController.photoClaimedCount != 0);}}
+    public bool showPhotoClaim {get {return (PushClaimController.SpecialProclaimCount != 0);}}
     /// <summary>
     /// Always false, so the redeem code button is never laid out or shown.
     /// </summary>

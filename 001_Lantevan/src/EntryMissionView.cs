@@ -32,7 +32,7 @@ public class EntryMissionView : BaseMonoBehaviour
         var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(360, 92, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal",true,"position",pos,"time",0.5f));
 
-        var tipNum = TaskController.tipNum;
+        var tipNum = TaskController.completedTaskNum;
 
         // The badge shows only when there are pending items.
         tipPointView.gameObject.SetActive(tipNum != 0);

@@ -14,7 +14,7 @@ public class EntryRankView : BaseMonoBehaviour
             {
                 AudioController.Play("close");
                 // Set before ToPage so the page it opens gets the friend ranking type.
-                RankingController.rankingType = RankingController.RankingType.Friend;
+                RankingController.currentTab = (int)RankingController.Category.FriendWhoCheckedMeMost;
                 GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
             });
         // Begin at the hidden position Hide uses; Show moves it to x 360.

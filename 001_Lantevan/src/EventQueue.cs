@@ -13,6 +13,9 @@ public class EventQueue {
     public static int BossEvent = 10;
     public static int ClubChallengeEvent = 8;
     public static int GarageFootBallAnimation = 7;
+    public static int DELIVER_DONE = 1;
+    public static int UPGRADE_DONE = 2;
+    public static int EVENT_PUSH = 3;
 
     private static Dictionary<int, List<IEnumerator>> _queues = new Dictionary<int, List<IEnumerator>>();
     private static bool _isEnable = true;

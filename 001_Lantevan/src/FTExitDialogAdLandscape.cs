@@ -66,10 +66,10 @@ public class FTExitDialogAdLandscape : MonoBehaviour
         var oldMaxtrix = GUI.matrix;
 
         // Dialog centre in reference coordinates: 854 × 480 gives (427, 240).
-        var x = FTAdGlobalSetting.OriginalWidth/2;
-        var y = FTAdGlobalSetting.OriginalHeight/2;
+        var x = FTAdGlobalSetting.DesignWidth/2;
+        var y = FTAdGlobalSetting.DesignHeight/2;
         // Divides by the ad scale, so all offsets below are in reference layout pixels.
-        GUI.matrix = Matrix4x4.Scale(new Vector3(1/FTAdGlobalSetting.ADScaleX, 1/FTAdGlobalSetting.ADScaleY, 1));
+        GUI.matrix = Matrix4x4.Scale(new Vector3(1/FTAdGlobalSetting.XCoordinateScale, 1/FTAdGlobalSetting.YCoordinateScale, 1));
         GUISupport.DrawTextureMiddle(background, x, y, 1, 1.2f);
 
         DrawTitle(x - 130, y - 190);
@@ -119,14 +119,14 @@ public class FTExitDialogAdLandscape : MonoBehaviour
     void DrawItemWithBanner(float x, float y, BannerAdSource item)
     {
         // The whole banner image is clickable. In the text layout only the Download button is.
-        GUISupport.DrawTextureMiddle(item.ic, x, y);
+        GUISupport.DrawTextureMiddle(item.Texture, x, y);
 
-        var width = item.ic.width;
-        var height = item.ic.height;
+        var width = item.Texture.width;
+        var height = item.Texture.height;
         if (GUI.Button(new Rect(x - width / 2, y - height / 2, width, height),
             GUIContent.none, GUIStyle.none))
         {
-            Application.OpenURL(item.AllUrl);
+            Application.OpenURL(item.Url);
         }
     }
 
@@ -135,8 +135,8 @@ public class FTExitDialogAdLandscape : MonoBehaviour
          // Drawn first, so the icon and labels are drawn over the button.
          DrawDownLoad(x + 100, y + 45, item);
 
-        DrawTextureMiddle(item.ic, x - 200, y);
-        GUI.Label(new Rect(x - 120, y - 45, 400, 50), item.Title, bigWhiteLabel);
+        DrawTextureMiddle(item.Texture, x - 200, y);
+        GUI.Label(new Rect(x - 120, y - 45, 400, 50), item.Description, bigWhiteLabel);
         GUI.Label(new Rect(x - 120, y - 10, 600, 50), item.Description, smallWhiteLabel);
     }
 
@@ -146,7 +146,7 @@ public class FTExitDialogAdLandscape : MonoBehaviour
                 new Rect(x - button.width / 2, y - button.height / 2, button.width, button.height),
                 button, GUIStyle.none))
         {
-            Application.OpenURL(item.AllUrl);
+            Application.OpenURL(item.Url);
         }
         GUI.Label(new Rect(x - 50, y - 10, 200, 200), "Download", smallWhiteLabel);
     }

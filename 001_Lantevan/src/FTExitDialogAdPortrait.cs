@@ -77,9 +77,9 @@ public class FTExitDialogAdPortrait : MonoBehaviour
         // would otherwise leak into later GUI code.
         Matrix4x4 matrix = GUI.matrix;
 
-        float x = FTAdGlobalSetting.width / 2;
-        float y = FTAdGlobalSetting.height / 2;
-        GUI.matrix = Matrix4x4.Scale(new Vector3(FTAdGlobalSetting.widthScale, FTAdGlobalSetting.heighScale, 1));
+        float x = FTAdGlobalSetting.DesignWidth / 2;
+        float y = FTAdGlobalSetting.DesignHeight / 2;
+        GUI.matrix = Matrix4x4.Scale(new Vector3(FTAdGlobalSetting.XCoordinateScale, FTAdGlobalSetting.YCoordinateScale, 1));
 
         GUISupport.DrawTextureMiddle(background, x, y, 1f, 0.8f);
 
@@ -132,15 +132,15 @@ public class FTExitDialogAdPortrait : MonoBehaviour
 
     void DrawItemWithBanner(float x, float y, BannerAdSource ad)
     {
-        float width = ad.banner.width;
-        float height = ad.banner.height;
+        float width = ad.Texture.width;
+        float height = ad.Texture.height;
 
-        GUISupport.DrawTextureMiddleWithSize(ad.banner, x, y, width, height, 0.7f);
+        GUISupport.DrawTextureMiddleWithSize(ad.Texture, x, y, width, height, 0.7f);
         
         // The whole banner area is one invisible button opening the store link.
         if (GUI.Button(new Rect(x - width / 2, y - height / 2, width, height), GUIContent.none, GUIStyle.none))
         {
-            Application.OpenURL(ad.click);
+            Application.OpenURL(ad.Url);
         }
     }
 
@@ -148,16 +148,16 @@ public class FTExitDialogAdPortrait : MonoBehaviour
     {
         DrawDownLoad(x + 100, y + 30, ad);
 
-        DrawTextureMiddle(ad.banner, x - 150, y);
-        GUI.Label(new Rect(x - 100, y - 45, 400, 50), ad.text2, titleStyle);
-        GUI.Label(new Rect(x - 100, y - 10, 300, 50), ad.text1, btnStyle);
+        DrawTextureMiddle(ad.Texture, x - 150, y);
+        GUI.Label(new Rect(x - 100, y - 45, 400, 50), ad.Description, titleStyle);
+        GUI.Label(new Rect(x - 100, y - 10, 300, 50), ad.Description, btnStyle);
     }
 
     void DrawDownLoad(float x, float y, BannerAdSource ad)
     {
         if (GUI.Button(new Rect(x - button.width * 0.8f / 2, y - button.height * 0.8f / 2, button.width * 0.8f, button.height * 0.8f), button, GUIStyle.none))
         {
-            Application.OpenURL(ad.click);
+            Application.OpenURL(ad.Url);
         }
         GUI.Label(new Rect(x - 50, y - 10, 200, 200), "Download", btnStyle);
     }

@@ -186,7 +186,7 @@ public static class FTGameAdLoader
 			Log("Start Download Fullscreen Ad:" + info.packageName);
 			// Entries missing either fullscreen link are skipped. Each image load finishes before
 			// the next starts.
-			if(string.IsNullOrEmpty(info.fullSLink)||string.IsNullOrEmpty(info.fullHLink))
+			if(string.IsNullOrEmpty(info.featureSLink)||string.IsNullOrEmpty(info.featureHLink))
 			{
 				Log(info.packageName + " do not have fullscreenlink");
 				continue;
@@ -231,8 +231,8 @@ public static class FTGameAdLoader
 	private static IEnumerator LoadImagesFromServerOrCache(GameAdBanner info)
 	{
 		Log("Start download Image from server");
-		string cacheFolderDir = GameAdCache.GameAdCacheFolderDir;
-		bool ISPORTRAIT = FTAdGlobalSetting.isVerticalBannerStyle;
+		string cacheFolderDir = GameAdCache.Path;
+		bool ISPORTRAIT = FTAdGlobalSetting.IsPortrait;
 	
 		// The package name becomes part of a file name. A null name passes this check.
 		if(info.packageName != null && info.packageName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)

@@ -94,18 +94,18 @@ public class FTSlideAd : MonoBehaviour
     {
         // Undoes the global width/height scale and applies this card's own scale; dividing x and y
         // by scale keeps the centre at the same screen point.
-        GUI.matrix = Matrix4x4.Scale(new Vector3(1 / FTAdGlobalSetting.widthScale * scale, 1 / FTAdGlobalSetting.heighScale * scale, 1));
+        GUI.matrix = Matrix4x4.Scale(new Vector3(1 / FTAdGlobalSetting.XCoordinateScale * scale, 1 / FTAdGlobalSetting.YCoordinateScale * scale, 1));
         x /= scale;
         y /= scale;
         // Offsets from centre to top-left so the card is centred on the position.
         x -= background.width / 2;
         y -= background.height / 2;
         GUISupport.DrawTexture(background, x, y);
-        GUISupport.DrawTexture(source.banner, x + 8, y + 5);
+        GUISupport.DrawTexture(source.Texture, x + 8, y + 5);
 
         // Text
-        GUI.Label(new Rect(x + 130, y + 20, 400, 100), source.text2, titleStyle);
-        GUI.Label(new Rect(x + 130, y + 50, 400, 100), source.text1, btnStyle);
+        GUI.Label(new Rect(x + 130, y + 20, 400, 100), source.Description, titleStyle);
+        GUI.Label(new Rect(x + 130, y + 50, 400, 100), source.Description, btnStyle);
 
         // Download
         button.OnGUI(downloadNormal, downloadPress, x + 370, y + 65);
@@ -113,24 +113,24 @@ public class FTSlideAd : MonoBehaviour
         // Click
         if (GUI.Button(new Rect(x, y, background.width, background.height), GUIContent.none, GUIStyle.none))
         {
-            Application.OpenURL(source.click);
+            Application.OpenURL(source.Url);
             BannerAnalysisUtil.SubmitClickBanner(source.order);
         }
     }
 
     void DrawSlideAdWithBanner(float x, float y)
     {
-        GUI.matrix = Matrix4x4.Scale(new Vector3(1 / FTAdGlobalSetting.widthScale * scale, 1 / FTAdGlobalSetting.heighScale * scale, 1));
+        GUI.matrix = Matrix4x4.Scale(new Vector3(1 / FTAdGlobalSetting.XCoordinateScale * scale, 1 / FTAdGlobalSetting.YCoordinateScale * scale, 1));
         x /= scale;
         y /= scale;
-        x -= source.banner.width / 2;
-        y -= source.banner.height / 2;
-        GUISupport.DrawTexture(source.banner, x, y);
+        x -= source.Texture.width / 2;
+        y -= source.Texture.height / 2;
+        GUISupport.DrawTexture(source.Texture, x, y);
 
         // Click
-        if (GUI.Button(new Rect(x, y, source.banner.width, source.banner.height), GUIContent.none, GUIStyle.none))
+        if (GUI.Button(new Rect(x, y, source.Texture.width, source.Texture.height), GUIContent.none, GUIStyle.none))
         {
-            Application.OpenURL(source.click);
+            Application.OpenURL(source.Url);
             BannerAnalysisUtil.SubmitClickBanner(source.order);
         }
     }

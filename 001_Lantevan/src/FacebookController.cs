@@ -314,7 +314,7 @@ public class FacebookController
         var successedAction = successAction;
         LoginFacebook(() =>
             {
-                FB.Feed("", URLConstant.FacebookImg, "JallaBexRacingOnline", title, description, string.Empty, string.Empty,
+                FB.Feed("", URLConstant.userGuideCover, "JallaBexRacingOnline", title, description, string.Empty, string.Empty,
                         string.Empty, string.Empty, string.Empty, null, (result) =>
                             {
                                 if (string.IsNullOrEmpty(result.Error))

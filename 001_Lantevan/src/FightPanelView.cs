@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Lantevan.Glf.Audio;
 
-using Lantevan.GUI;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceChallenge;
 

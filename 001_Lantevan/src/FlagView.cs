@@ -4,6 +4,9 @@ using UnityEngine;
 public class FlagView : BaseMonoBehaviour
 {
     public bool multiSumCircle;
+    // Settings callers give the flag; none changes how it draws.
+    public bool isBehaviro;
+    public bool autoSelectedCountry;
 
     void Awake()
     {

@@ -69,6 +69,26 @@ public class FriendGarageBtns : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// A friend's garage offers removing the friend; any other offers adding.
+	/// </summary>
+	public bool isFriend
+	{
+		set
+		{
+			visibleDeleteButton = value;
+			visibleAddButton = !value;
+		}
+	}
+
+	public bool appreciateButtonIsEnable
+	{
+		set
+		{
+			_appreciate.IsTouchEnable = value;
+		}
+	}
+	
 	public void AnimAddButtonToDelete()
 	{
 		// Slides the delete button back to x 552 and hides it right away, so the slide itself is

@@ -54,13 +54,13 @@ public class FriendPanelView : MonoBehaviour {
     public void Show()
     {
         gameObject.SetActive(true);
-        if(!SocialController.IsFriendListLoaded)
+        if(!SocialController.IsRequestFriendsList)
             SocialController.RequestFirendList(()=>{
                 Refresh();
             });
         friendsList.transform.localPosition = new Vector3(0, 0, -10);
         friendsList.mContainer.UpdateChildrensTouchClipBounds();
-        SetFriendCount(SocialController.FriendCount, UserProfile.maxFriendsCount);
+        SetFriendCount(SocialController.FriendsCount, UserProfile.maxFriendsCount);
 
         // DontRequireReceiver lets children without ChangeShaderTo ignore the broadcast.
         friendsList.BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -93,7 +93,7 @@ public class FriendPanelView : MonoBehaviour {
         frinedView.NameLabel.SetName(clientInfo.Name, clientInfo.UserID);
         frinedView.OnlineStatus = clientInfo.OnlineStatus;
         frinedView.Avatar.SetAvatarID((int)clientInfo.AvatarID, clientInfo.UserID, clientInfo.Custom);
-        frinedView.Avatar.UserID = clientInfo.UserID;
+        frinedView.Avatar.userId = clientInfo.UserID;
         frinedView.Level = clientInfo.Level;
         frinedView.ScoreLabel.Value = clientInfo.Score;
         frinedView.SetTalkEvent(()=>{

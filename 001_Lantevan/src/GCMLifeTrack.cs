@@ -11,11 +11,11 @@ public class GCMLifeTrack : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        GCMReceiver.InitGCM("YOUR_GCM_SENDER_ID", "com.lantevan.unityandroidsystem.UnityAndroidSystem", OffLineNotificationController.gameName);
+        GCMReceiver.InitGCM("YOUR_GCM_SENDER_ID", "com.lantevan.unityandroidsystem.UnityAndroidSystem", OffLineNotificationController.IsPushAd);
         GCMReceiver.RegisterGCM();
-        GCMReceiver.Callback = (string s) => {  };
-        GCMReceiver.GetCodeCallback = (c) => { this.code = c; };
-        LogonController.RegisterGCMEvent = () =>
+        GCMReceiver.MassageCallback = (string s) => {  };
+        GCMReceiver.RegistrationCallback = (c) => { this.code = c; };
+        LogonController.onLogonSuccess = () =>
         {
             RegisterGCMCode();
         };

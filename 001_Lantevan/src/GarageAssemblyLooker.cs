@@ -40,7 +40,7 @@ public class GarageAssemblyLooker : MonoBehaviour
 
     public static void UpdateTargetInfo(CarAssemblyControl control)
     {
-        viewTargetInfo = control.viewCenter;
+        viewTargetInfo = control.FrontPoint;
     }
 
     private void Awake()

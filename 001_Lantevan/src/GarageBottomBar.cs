@@ -48,13 +48,13 @@ public class GarageBottomBar : BaseMonoBehaviour
 		// Keys are placed 135 apart from x -365, so the seventh sits at 445. Each key is 0.1
 		// nearer in z than the one before (-2.0 up to -1.4). index++ runs after x has used the
 		// current value.
-		CreateItem(CarAssembly.Body, R.Garage_Regions.Body, R.Garage_Regions.BodyPress, 0).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
-		CreateItem(CarAssembly.Engine, R.Garage_Regions.Engine, R.Garage_Regions.EnginePress, 1).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
-		CreateItem(CarAssembly.Turbo, R.Garage_Regions.Turbo, R.Garage_Regions.TurboPress, 2).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
-		CreateItem(CarAssembly.Intake, R.Garage_Regions.Intake, R.Garage_Regions.IntakePress, 3).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
-		CreateItem(CarAssembly.Nitro, R.Garage_Regions.Nitro, R.Garage_Regions.NitroPress, 4).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++   * 0.1f);
-		CreateItem(CarAssembly.GearBox, R.Garage_Regions.GearBox, R.Garage_Regions.GearBoxPress, 5).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++   * 0.1f);
-		CreateItem(CarAssembly.Tires, R.Garage_Regions.Tire, R.Garage_Regions.TirePress, 6).transform.localPosition = new Vector3(startX + width * index, 48, -2f +  index++  * 0.1f);
+		CreateItem(CarAssembly.Body, R.Garage_Regions.garage_body, R.Garage_Regions.garage_body_press, 0).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
+		CreateItem(CarAssembly.Engine, R.Garage_Regions.garage_engine, R.Garage_Regions.garage_engine_press, 1).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
+		CreateItem(CarAssembly.Turbo, R.Garage_Regions.garage_turbo, R.Garage_Regions.garage_turbo_press, 2).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
+		CreateItem(CarAssembly.Intake, R.Garage_Regions.garage_intake, R.Garage_Regions.garage_intake_press, 3).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++  * 0.1f);
+		CreateItem(CarAssembly.Nitro, R.Garage_Regions.garage_nitrous, R.Garage_Regions.garage_nitrous_press, 4).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++   * 0.1f);
+		CreateItem(CarAssembly.GearBox, R.Garage_Regions.garage_gearbox, R.Garage_Regions.garage_gearbox_press, 5).transform.localPosition = new Vector3(startX + width * index, 48, -2f + index++   * 0.1f);
+		CreateItem(CarAssembly.Tires, R.Garage_Regions.garage_tire, R.Garage_Regions.garage_tire_press, 6).transform.localPosition = new Vector3(startX + width * index, 48, -2f +  index++  * 0.1f);
 		
 		// Runs after the keys are created, so they also get the GameUI layer.
 		OperatorUtil.SetLayer(transform, LayerMask.NameToLayer("GameUI"));
@@ -97,14 +97,14 @@ public class GarageBottomBar : BaseMonoBehaviour
 		var press = GarageAssetManager.LoadImage(pressImage);
 		softkey.Initialize(normal, press);
 		softkey.transform.parent = transform;
-		softkey.softKey = StringConfig.GetString(partDesc[index]);
+		softkey.text = StringConfig.GetString(partDesc[index]);
 		// index and assembly are captured per key, so each handler looks up its own description.
 		softkey.delegateOnStatus += delegate(bool isChoose)
 		{
 			if(isChoose)
 				{
 					Select(assembly);
-					_descriptionBar.desciption = StringConfig.GetString(partDetail[index]);
+					_descriptionBar.Description = StringConfig.GetString(partDetail[index]);
 				}
 		};
 		_softKeys.Add(assembly, softkey);

@@ -285,15 +285,15 @@ public static class GarageController
 	{
 		// Balances are checked again because they may have changed while the price dialog was
 		// open; if they fall short, nothing is sent and no message is shown.
-		if (CustomizeOrderRecoder.NeedGold > UserProfile.Gold || CustomizeOrderRecoder.NeedDollar > UserProfile.Dollar)return;
+		if (CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold || CustomizeOrderRecoder.ReqDollarPrice > UserProfile.Dollar)return;
 
 		RequestDesignCar request = new RequestDesignCar ();
-		request.ChangeValue = OperatorUtil.ColorToInt (CustomizeOrderRecoder.ColorSelected);
-		request.DecalIndex = (short)CustomizeOrderRecoder.NeedDecal;
-		request.GoldCost = CustomizeOrderRecoder.GoldCost;
-		request.DollarCost = CustomizeOrderRecoder.DollarCost;
-		request.DecalType = CustomizeOrderRecoder.DecalTypeSelected;
-		request.ColorType = CustomizeOrderRecoder.ColorTypeSelected;
+		request.ChangeValue = OperatorUtil.ColorToInt (CustomizeOrderRecoder.NewColor);
+		request.DecalIndex = (short)CustomizeOrderRecoder.NewDecal;
+		request.GoldCost = CustomizeOrderRecoder.ReqGoldPrice;
+		request.DollarCost = CustomizeOrderRecoder.ReqDollarPrice;
+		request.DecalType = CustomizeOrderRecoder.CoinTypeSecond;
+		request.ColorType = CustomizeOrderRecoder.CoinType;
 		request.Uid = CurrentCarProfile.car_profile_id;
 		request.Version = UserProfile.CarDesignVersion;
 
@@ -316,16 +316,16 @@ public static class GarageController
 			// reads see the state it leaves behind.
 			CustomizeOrderRecoder.DoneColorAndDecal();
 			
-			CurrentCarProfile.AddColorToOwned (CustomizeOrderRecoder.ColorSelected);
-			CurrentCarProfile.AddDecalToOwned (CustomizeOrderRecoder.NeedDecal);
+			CurrentCarProfile.AddColorToOwned (CustomizeOrderRecoder.NewColor);
+			CurrentCarProfile.AddDecalToOwned (CustomizeOrderRecoder.NewDecal);
 
 			if(delegateOnConfirmDesign!=null)
-				delegateOnConfirmDesign(CustomizeOrderRecoder.ColorSelected,CustomizeOrderRecoder.NeedDecal);
+				delegateOnConfirmDesign(CustomizeOrderRecoder.NewColor,CustomizeOrderRecoder.NewDecal);
 		
 		});
 
 		// A negative decal index means no decal was picked, so no purchase is logged.
-		int decalIndex = CustomizeOrderRecoder.NeedDecal;
+		int decalIndex = CustomizeOrderRecoder.NewDecal;
 		if(decalIndex >= 0)
 		{
 			// These ownership checks run right after the request is sent, before the reply adds
@@ -334,19 +334,19 @@ public static class GarageController
 
 			if(!contains)
 			{
-				DiscountDecalItem item = DiscountController.FindDecalItem( CustomizeOrderRecoder.NeedDecal );
+				DiscountDecalItem item = DiscountController.FindDecalItem( CustomizeOrderRecoder.NewDecal );
 				double discount = item == null ? 1f : item.Percent;
-				DataAnalysis.LogBuyDecal(decalIndex, CustomizeOrderRecoder.GoldCost==0, 
-					CustomizeOrderRecoder.DollarCost==PurchaseType.Dollar, discount);
+				DataAnalysis.LogBuyDecal(decalIndex, CustomizeOrderRecoder.ExchangeCoinSecond==0, 
+					CustomizeOrderRecoder.CoinTypeSecond==PurchaseType.Dollar, discount);
 			}
 		}
 
-		Color selectedColor = CustomizeOrderRecoder.ColorSelected;
+		Color selectedColor = CustomizeOrderRecoder.NewColor;
 		bool containsColor = CurrentCarProfile.ContainsColor(selectedColor);
 		if(!containsColor)
 		{
-			DataAnalysis.LogBuyPaint(selectedColor, CustomizeOrderRecoder.DecalTypeSelected==0, 
-				CustomizeOrderRecoder.ColorTypeSelected==PurchaseType.Dollar, 1);
+			DataAnalysis.LogBuyPaint(selectedColor, CustomizeOrderRecoder.ExchangeCoin==0, 
+				CustomizeOrderRecoder.CoinType==PurchaseType.Dollar, 1);
 		}
 	}
 
@@ -355,15 +355,15 @@ public static class GarageController
 	/// </summary>
 	static public void ConfirmDesign()
 	{
-		if (CustomizeOrderRecoder.NeedGold > UserProfile.Gold || CustomizeOrderRecoder.NeedDollar > UserProfile.Dollar) {
+		if (CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold || CustomizeOrderRecoder.ReqDollarPrice > UserProfile.Dollar) {
 			NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.NeedGold > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
+			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
 			noEnoughDialog.Show ();
 			return;
 		}
 		
 		// When nothing costs anything, the design is saved at once with no price dialog.
-		if(CustomizeOrderRecoder.NeedDollar == 0 && CustomizeOrderRecoder.NeedGold == 0)//nothing to buy
+		if(CustomizeOrderRecoder.ReqDollarPrice == 0 && CustomizeOrderRecoder.ReqGoldPrice == 0)//nothing to buy
 		{
 			OnConfirmDesign();
 			return;
@@ -374,10 +374,10 @@ public static class GarageController
 		PriceDialogSetting setting = new PriceDialogSetting ();
 		// The price shown is divided by SellDecalBonus, so a bonus of 0.5 shows double; this
 		// assumes the bonus is non-zero.
-		setting.cashPrice = (int)(CustomizeOrderRecoder.NeedDollar / UserProfile.instance.PriceModify);
-		setting.goldPrice = (int)(CustomizeOrderRecoder.NeedGold / UserProfile.instance.PriceModify);
-		setting.GoldPromotionPrice = CustomizeOrderRecoder.NeedGold;
-		setting.CashPromotionPrice = CustomizeOrderRecoder.NeedDollar;
+		setting.cashPrice = (int)(CustomizeOrderRecoder.ReqDollarPrice / UserProfile.instance.PriceModify);
+		setting.goldPrice = (int)(CustomizeOrderRecoder.ReqGoldPrice / UserProfile.instance.PriceModify);
+		setting.GoldPromotionPrice = CustomizeOrderRecoder.ReqGoldPrice;
+		setting.CashPromotionPrice = CustomizeOrderRecoder.ReqDollarPrice;
 		setting.tip = StringConfig.GetString ("TextBuyDecalBonus");
 		setting.okEvent = OnConfirmDesign;		
 		setting.title = "titleBuyCustomizations";
@@ -393,9 +393,9 @@ public static class GarageController
 	/// </summary>
 	public static void SavePlate()
 	{
-		if (CustomizeOrderRecoder.NeedGold > UserProfile.Gold || CustomizeOrderRecoder.NeedDollar > UserProfile.Dollar) {
+		if (CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold || CustomizeOrderRecoder.ReqDollarPrice > UserProfile.Dollar) {
 			NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.NeedGold > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
+			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
 			noEnoughDialog.Show ();
 			return;
 		}
@@ -405,7 +405,7 @@ public static class GarageController
 		PriceDialogSetting setting = new PriceDialogSetting();
 		setting.tip = StringConfig.GetString ("textBuyPlate");
 		setting.title = "titleCustomPlate";
-		setting.goldPrice = CustomizeOrderRecoder.MaxGold;
+		setting.goldPrice = CustomizeOrderRecoder.LicensePrice;
 		setting.okEvent = OnConfirmSavePlate;
 		
 		dialog.Setup(setting);
@@ -419,7 +419,7 @@ public static class GarageController
 		DRNetwork.RequestDesignPlate( PurchaseType.Gold, 
 		                             EconomyData.BuyLicenseCost, 
 		                             CurrentCarProfile.car_profile_id, 
-		                             CustomizeOrderRecoder.LicenseString, 
+		                             CustomizeOrderRecoder.NewLicense, 
 		                             (ResponseModifyPlate response)=>{
 			DialogManager.HideNetworking();
 			UserProfile.Gold = response.Gold;
@@ -486,7 +486,7 @@ public static class GarageController
 		get {
 			// In the FriendHome scene every cost, level and upgrade in this class refers to the
 			// friend's car.
-			if(SceneController.CurrentType == SceneController.Type.FriendHome)
+			if(SceneController.currentType == SceneController.Type.FriendHome)
 			{
 				return _friendProfile;
 			}

@@ -53,9 +53,9 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		cbtnSave.touchable.SetClickEvent (delegate() {
 			//订单录入
 			// 保存一份车牌号	
-			CustomizeOrderRecoder.licensePrice = EconomyData.License;
+			CustomizeOrderRecoder.LicensePrice = EconomyData.License;
 			// Stores the raw text; input is already cut to 8 characters by OnTextFilter.
-			CustomizeOrderRecoder.licenseText = uiPlate.mText;
+			CustomizeOrderRecoder.NewLicense = uiPlate.mText;
 			GarageController.SavePlate();
 
 		});

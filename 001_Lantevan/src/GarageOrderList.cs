@@ -112,13 +112,13 @@ public class GarageOrderList : MonoBehaviour
         item.transform.localPosition = new Vector3(0f, 0f, 0f);
         item.transform.localScale = new Vector3(1f, 1f, 1f);
 
-		item.iconSprite = GarageAssetManager.LoadImage ("color_label");
+		item.iconRegion = GarageAssetManager.LoadImage ("color_label");
 		item.SetCloseEvent (delegate() {
 			CustomizeOrderRecoder.RestoreColor();
 			cdBox.SelectedFrameGoBack();
 			// Closing restores the recorded color and shows it as owned and free. With nothing to
 			// save, the status becomes Equiped.
-			SetColorItem(CustomizeOrderRecoder.itemColor,true,PurchaseType.Dollar,0);
+			SetColorItem(CustomizeOrderRecoder.NewColor,true,PurchaseType.Dollar,0);
 		});
 		ColorItem =item;
 	}
@@ -168,7 +168,7 @@ public class GarageOrderList : MonoBehaviour
 		}
 
         // Order matters: "nothing to save" wins over owned, owned over free, free over paid.
-        if (CustomizeOrderRecoder.isNeedToSaveColor == false)
+        if (CustomizeOrderRecoder.IsColorModified == false)
         {
             ColorItem.item_status = DesignOrderItem.Status.Equiped;
         }
@@ -216,7 +216,7 @@ public class GarageOrderList : MonoBehaviour
 		}
 		//这里重置贴花的状态
 		goOriginalPrice.SetActive (false);
-		if (!CustomizeOrderRecoder.isNeedToSaveDecal) { //如果不需要保存，显示已经装备
+		if (!CustomizeOrderRecoder.IsDecalModified) { //如果不需要保存，显示已经装备
 			DecalItem.item_status = DesignOrderItem.Status.Equiped;
 		} else if (equiped) {	//如果已经拥有则第二级
 			DecalItem.item_status = DesignOrderItem.Status.Owned;
@@ -237,19 +237,19 @@ public class GarageOrderList : MonoBehaviour
 		// A negative id means no decal: a no-decal icon and an award value of 0.
 		if (decalIdCached < 0) {	//也需要处理有没有贴花
 			DecalItem.SetIconToNoDecal ();
-			avColorAward.avType = AwardType.Dollor;
-			avColorAward.awValue = 0;
+			avColorAward.Type = AwardType.Dollor;
+			avColorAward.Value = 0;
 		}else{
 							//需要处理贴花图
 			DecalManager.LoadDecalUIAsync(decalIdCached ,delegate(TextureRegion iconRegion) {
-				DecalItem.iconSprite = iconRegion;
+				DecalItem.iconRegion = iconRegion;
 			});
 			
 			DecalItem.itemPurchaseType = purchaseType;
 			DecalItem.itemSaleRate = sale;
 			DecalItem.itemPurchasePrice = Mathf.CeilToInt((float)(price*UserProfile.instance.PriceModify));
-			avColorAward.avType = AwardType.Dollor;
-			avColorAward.awValue = CarvalPointsNeeded;
+			avColorAward.Type = AwardType.Dollor;
+			avColorAward.Value = CarvalPointsNeeded;
 		}
 
 		if (decalItemAdded == false) {	//保证只添加一次
@@ -293,7 +293,7 @@ public class GarageOrderList : MonoBehaviour
 		DecalDesignBox.DecalItemSetting decalSetting = new DecalDesignBox.DecalItemSetting();
         for (int i = 0; i < liColor.Count; i++)
         {
-			if(liColor[i].itemColor == CustomizeOrderRecoder.itemColor){
+			if(liColor[i].c == CustomizeOrderRecoder.NewColor){
 				colorSetting = liColor[i];
 				break;
 			}
@@ -302,15 +302,15 @@ public class GarageOrderList : MonoBehaviour
 
         for (int i = 0; i < liDecal.Count; i++)
         {
-            if (liDecal[i].itemDecalId == CustomizeOrderRecoder.itemDecalId)
+            if (liDecal[i].DecalID == CustomizeOrderRecoder.NewDecal)
             {
 				decalSetting = liDecal[i];
                 break;
             }
 
         }
-		SetColorItem(colorSetting.itemColor, colorSetting.itemIsPurchased, colorSetting.itemPurchaseType, colorSetting.itemPurchasePrice);
-		SetDecalItem(decalSetting.itemDecalId, decalSetting.itemIsPurchased, decalSetting.itemPurchaseType, decalSetting.itemPurchasePrice,decalSetting.itemSale,decalSetting.CarbonPointsNeeded,decalSetting.Denominator);
+		SetColorItem(colorSetting.c, colorSetting.checkmarkStatus, colorSetting.PriceType, colorSetting.ExchangeDiamond);
+		SetDecalItem(decalSetting.DecalID, decalSetting.OwnedStatus, decalSetting.PriceType, decalSetting.ExchangeDiamond,decalSetting.DiscountRate,decalSetting.HotIndex,decalSetting.RarityIndex);
 
 	}
 
@@ -395,7 +395,7 @@ public class GarageOrderList : MonoBehaviour
 			CustomizeOrderRecoder.RestoreDecal();
 			ddBox.SelectedFrameGoBack();
 			
-			SetDecalItem(CustomizeOrderRecoder.itemDecalId,true,PurchaseType.Dollar,0,1.0f,0,0);
+			SetDecalItem(CustomizeOrderRecoder.NewDecal,true,PurchaseType.Dollar,0,1.0f,0,0);
 		});
 	}
 	/// <summary>

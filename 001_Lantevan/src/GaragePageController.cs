@@ -107,10 +107,10 @@ public static class GaragePageController
             if (transferData != null)
             {
                 LoadSetting setting = transferData as LoadSetting;
-                GarageController._displayCarProfile = setting.carProfile;
+                GarageController.MyCarProfile = setting.carProfile;
                 if (setting.nextPage == PageType.DesignColorAndDecal)
                 {
-                    CarProfile profile = GarageController.ourCar;
+                    CarProfile profile = GarageController.MyCarProfile;
                     // Opening straight into color/decal records the current look first, so leaving
                     // it later can restore that look.
                     CustomizeOrderRecoder.RecordOlderStatus(profile.skin_color, profile.decal_id);
@@ -126,7 +126,7 @@ public static class GaragePageController
             if (transferData != null)
             {
                 LoadSetting setting = transferData as LoadSetting;
-                GarageController._friendCarProfile = setting.carProfile;
+                GarageController.FriendProfile = setting.carProfile;
                 OtherGarageController.InitFrom(setting.otherGarage);
             }
         }
@@ -219,12 +219,12 @@ public static class GaragePageController
         }
         if (old == PageType.Remodel && next == PageType.DesignColorAndDecal)
         {
-            CarProfile profile = GarageController.ourCar;
+            CarProfile profile = GarageController.MyCarProfile;
             CustomizeOrderRecoder.RecordOlderStatus(profile.skin_color, profile.decal_id);
         }
         if (old == PageType.Remodel && next == PageType.DesignLicense)
         {
-            CustomizeOrderRecoder.RecordLicenseStatus(GarageController.ourCar.license);
+            CustomizeOrderRecoder.RecordLicenseStatus(GarageController.MyCarProfile.owner_name);
         }
         if (old == PageType.DesignLicense && next == PageType.Remodel)
         {

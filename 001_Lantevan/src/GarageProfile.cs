@@ -10,6 +10,14 @@ public class GarageProfile
 {
 	static List<CarProfile>[] mCars;
 
+	/// <summary>
+	/// Tier indexes for GetCars: the starter cars sit in the first tier.
+	/// </summary>
+	public static class GarageID
+	{
+		public const int Default = 0;
+	}
+
 	static GarageProfile()
 	{
 		mCars = new List<CarProfile>[6];
@@ -149,7 +157,7 @@ public class GarageProfile
 		}
 		startIndex = Mathf.Max (startIndex, deliverIndex);
 
-		CarDataCollection collection = GameConfig.Data.Cars;
+		CarDataCollection collection = GameConfig.Instance.carOption;
 		// Returns the first car in that tier or above that is neither owned nor on delivery; null
 		// if none.
 		for (int i=startIndex; i<6; i++)

@@ -23,7 +23,7 @@ public class GarageScene : MonoBehaviour
         RenderSettings.ambientLight = new Color(0.3372549f, 0.3372549f, 0.3372549f, 1f);
         
         GarageController.delegateOnMyCarChanged += OnDisplayCarChange;
-        if (SceneController.current == SceneController.Type.FriendHome)
+        if (SceneController.currentType == SceneController.Type.FriendHome)
         {
             // Only FriendHome listens for friend car changes. The flag makes OnDestroy unsubscribe
             // only what was subscribed.
@@ -59,7 +59,7 @@ public class GarageScene : MonoBehaviour
     {
         // Short wait after the scene change before building the car.
         yield return new WaitForSeconds(0.1f);
-        yield return ChangeDisplayCarTo(GarageController.ourCar, () =>
+        yield return ChangeDisplayCarTo(GarageController.MyCarProfile, () =>
         {
         });
         DialogManager.UnloadDialog<SceneLoadingDialog>();
@@ -68,7 +68,7 @@ public class GarageScene : MonoBehaviour
         {
             // DoneLoading waits until the bootstrap screen is ready to go, so the first page does
             // not appear under it.
-            while (loading.waitToDestroy)
+            while (loading.Tracked)
             {
                 yield return 0;
             }
@@ -85,7 +85,7 @@ public class GarageScene : MonoBehaviour
     void OnUpgradeDone(UpgradeController.Deliver deliver)
     {
         CarProfile profile = GarageProfile.FindCarByUUID(deliver.carUUID);
-        if (profile != GarageController.ourCar) // recevied upgrade end deliver but not current shownCar.
+        if (profile != GarageController.MyCarProfile) // recevied upgrade end deliver but not current shownCar.
         {
             return;
         }
@@ -133,7 +133,7 @@ public class GarageScene : MonoBehaviour
     IEnumerator _PlayUpgradeEffectAndShake(System.Action callback)
     {
         EffectManager.PlayEffectAndAutoDestroy(EffectManager.EffectType.Upgrade_Body_Big, displayCar.transform.position + new Vector3(0f, 0.5f, 0f));
-        Shake(displayCar.carBody);
+        Shake(displayCar.MainBody);
 
         yield return new WaitForSeconds(1f);
         _isPlayUpgrade = false;
@@ -191,10 +191,10 @@ public class GarageScene : MonoBehaviour
         this.displayCar.gameObject.AddComponent<GarageDisplayCarBinding>().BindTo(car);
         GarageAssemblyLooker.UpdateTargetInfo(this.displayCar);
 
-        if (SceneController.current == SceneController.Type.Garage)
+        if (SceneController.currentType == SceneController.Type.Garage)
         {
             // Garage shots always use our car's render type, even when another car is shown.
-            CarShotManager.ShotInGarage(GarageController.ourCar.garageRenderType);
+            CarShotManager.ShotInGarage(GarageController.MyCarProfile.garageRenderType);
         }
         
         if (completedCallback != null)

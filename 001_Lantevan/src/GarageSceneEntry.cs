@@ -1,5 +1,3 @@
-using Lantevan.Asset;
-using Lantevan.Asset.Audio;
 using System;
 using UnityEngine;
 
@@ -27,7 +25,7 @@ public class GarageSceneEntry : MonoBehaviour
             // Back on the entry page opens settings instead of leaving; any other page steps back.
             m_buttonBackCallback = () =>
             {
-                if (GaragePageController.CurPage == GaragePageController.PageType.Entry)
+                if (GaragePageController.CurrentPage == GaragePageController.PageType.Entry)
                 {
                     GaragePageController.ToPage(GaragePageController.PageType.Setting, false);
                 }
@@ -53,14 +51,14 @@ public class GarageSceneEntry : MonoBehaviour
 
         // Subscribed on a static event; the matching unsubscribe in OnDestroy keeps the destroyed
         // entry from being called.
-        ADController.featureAdShowAction += OnFeatureAdShow;
-        m_notificationWay.enabled = GaragePageController.NeedShowing;
+        ADController.onChartboostInterstitialDismiss += OnFeatureAdShow;
+        m_notificationWay.enabled = GaragePageController.isGarageScene;
     }
 
     private void OnDestroy()
     {
         BackController.Pop(10);
-        ADController.featureAdShowAction -= OnFeatureAdShow;
+        ADController.onChartboostInterstitialDismiss -= OnFeatureAdShow;
     }
 
     void OnFeatureAdShow()

@@ -114,17 +114,17 @@ public class GarageUI : MonoBehaviour
 		// and price are written only for items the player doesn't own yet.
 		attributeWindow.OnCreate ();
 		designView_.delegateOnColorSelected += delegate(int obj0, ColorDesignBox.ColorItemSetting obj1) {
-			GarageController.myCarProfile.colorCode = obj1.color;
-			CustomizeOrderRecoder._color = obj1.color;
-			if(obj1.hasThis==false){
-				CustomizeOrderRecoder._colorCost = obj1.costType;
-				CustomizeOrderRecoder._colorPrice = obj1.price;}
+			GarageController.MyCarProfile.colorCode = obj1.c;
+			CustomizeOrderRecoder.NewColor = obj1.c;
+			if(obj1.checkmarkStatus==false){
+				CustomizeOrderRecoder.CoinType = obj1.PriceType;
+				CustomizeOrderRecoder.ExchangeCoin = obj1.ExchangeDiamond;}
 		};
 		designView_.delegateOnDecalSelected += delegate(int obj0, DecalDesignBox.DecalItemSetting obj1) {
-			CustomizeOrderRecoder._decal = obj1.decalID;
-			if(obj1.hasThis==false){
-				CustomizeOrderRecoder._decalCost = obj1.costType;
-				CustomizeOrderRecoder._decalPrice = obj1.price;}
+			CustomizeOrderRecoder.NewDecal = obj1.DecalID;
+			if(obj1.OwnedStatus==false){
+				CustomizeOrderRecoder.CoinTypeSecond = obj1.PriceType;
+				CustomizeOrderRecoder.ExchangeCoinSecond = obj1.ExchangeDiamond;}
 		};
 		friendGarageButtons.SetAppreciateEvent(  appreciateAction_ ?? ( appreciateAction_ = () => {
 		 	OtherGarageController.PraiseCar ();
@@ -171,10 +171,10 @@ public class GarageUI : MonoBehaviour
 		OtherGarageController.delegateOnPraiseCountUpdate -= OnPraiseCountUpdate;
 	}
 	void Start(){
-		OnDisplayCarChange (GarageController.myCarProfile);
+		OnDisplayCarChange (GarageController.MyCarProfile);
 	}
 	void OnPraiseCountUpdate(int count){
-		friendGarageButtons.praiseCount = count;
+		friendGarageButtons.number = count;
 	}
 	void OnToolLevelSelect (int value)
 	{
@@ -188,9 +188,9 @@ public class GarageUI : MonoBehaviour
 	/// </summary>
 	void OnAssemblySelected (CarAssembly assembly)
 	{
-		CarProfile cp = GarageController.myCarProfile;
-		int newLevel = GarageController.myAssemblyLevel;
-		carStageWindow_.carLevel = newLevel;
+		CarProfile cp = GarageController.MyCarProfile;
+		int newLevel = GarageController.CurrentAssemblyLevel;
+		carStageWindow_.stage = newLevel;
 		// An upgrade that finished while another assembly or page was showing is celebrated here,
 		// once, and its flag is then cleared.
 		if(pendingUpgradeEffects_[assembly]){
@@ -222,16 +222,16 @@ public class GarageUI : MonoBehaviour
 			carStageWindow_.StopDeliverEffect();
 			
 		} else {
-			upgradeButton_.currencyType = PurchaseType.Dollar;
-			upgradeButton_.upgradeCost = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
+			upgradeButton_.UpgradeType = PurchaseType.Dollar;
+			upgradeButton_.UpgradePrice = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
 			AnimTimeCounterToUpgradeBtn();
 			carStageWindow_.StopDeliverEffect();
 		}
 	}
 	void UpdateAttributeValue ()
 	{
-		CarProfile cp = GarageController.myCarProfile;
-		CarAssembly value = GarageController.myCarSelectedAssembly;
+		CarProfile cp = GarageController.MyCarProfile;
+		CarAssembly value = GarageController.CurrentAssembly;
 		
 		{
 			// The second argument is the full scale of each bar. For example, power 750 fills half
@@ -246,8 +246,8 @@ public class GarageUI : MonoBehaviour
 	}
 	void UpdateAttributeTrending ()
 	{
-		CarProfile cp = GarageController.myCarProfile;
-		CarAssembly value = GarageController.myCarSelectedAssembly;
+		CarProfile cp = GarageController.MyCarProfile;
+		CarAssembly value = GarageController.CurrentAssembly;
 
 		// Grip and weight give a single next-level gain, so it is passed as both min and max.
 		// Power and gear give a range, whose ends are rounded to whole numbers.
@@ -267,8 +267,8 @@ public class GarageUI : MonoBehaviour
 	}
 	void UpdateFriendInfoPanel ()
 	{
-		CarProfile cp = GarageController.myCarProfile;
-		CarAssembly value = GarageController.myCarSelectedAssembly;
+		CarProfile cp = GarageController.MyCarProfile;
+		CarAssembly value = GarageController.CurrentAssembly;
 
 		friendGaragePanelView.powerGauge.SetValue (cp.displayPower, 1500);
 		friendGaragePanelView.weightGauge.SetValue (cp.displayWeight, 50000);
@@ -281,7 +281,7 @@ public class GarageUI : MonoBehaviour
 		friendGaragePanelView.maxWeight = cp.car_battle_data.maxWeight;
 		friendGaragePanelView.maxPower = cp.car_battle_data.maxPower;
 		UserInfo friend = OtherGarageController.userInfo;
-		friendGarageButtons.praiseCount = cp.car_score;
+		friendGarageButtons.number = (int)cp.car_score;
 	}
 
 	void AnimUpgradeBtnToTimeCounter(){
@@ -380,25 +380,25 @@ public class GarageUI : MonoBehaviour
 	void OnUpgradeDone(UpgradeController.Deliver _deliver){
 		CarProfile cp = GarageProfile.FindCarByUUID (_deliver.carUUID);
 		CarAssembly assembly = _deliver.assembly;
-		if (cp != GarageController.myCarProfile) {
+		if (cp != GarageController.MyCarProfile) {
 			return;
 		}
-		if (GaragePageController.Current != GaragePageController.PageType.Upgrade) {
+		if (GaragePageController.CurrentPage != GaragePageController.PageType.Upgrade) {
 			pendingUpgradeEffects_[assembly] = true;
 		 	return;
 		}
 
-		if(assembly == GarageController.myCarSelectedAssembly){
+		if(assembly == GarageController.CurrentAssembly){
 			int newLevel = cp.GetLevel(assembly);
-			carStageWindow_.carLevel = newLevel;
+			carStageWindow_.stage = newLevel;
 
 			UpdateAttributeValue();
 			UpdateAttributeTrending();
 			
 			if (!cp.isReachedMax (assembly)) {
 				AnimTimeCounterToUpgradeBtn ();
-				upgradeButton_.currencyType = PurchaseType.Dollar;
-				upgradeButton_.upgradeCost = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
+				upgradeButton_.UpgradeType = PurchaseType.Dollar;
+				upgradeButton_.UpgradePrice = cp.car_battle_data.GetAssemblyUpgradeCostByDollor(assembly,cp.GetLevel(assembly));
 			} else {
 				AnimTimeCounterToMax();
 			}	
@@ -420,7 +420,7 @@ public class GarageUI : MonoBehaviour
 	/// </summary>
 	IEnumerator RoutinePopDialogs(){
 		yield return EventQueue.PopAndExecute();
-		if (GaragePageController.Current == GaragePageController.PageType.NotifyDialogs) {
+		if (GaragePageController.CurrentPage == GaragePageController.PageType.NotifyDialogs) {
 			GaragePageController.Back ();
 		}
 	}
@@ -532,7 +532,7 @@ public class GarageUI : MonoBehaviour
 			// Entry panels appear only when no events are queued or on a fresh login. Otherwise
 			// the page is redirected to NotifyDialogs on the next frame, and RoutinePopDialogs
 			// comes back here afterwards.
-			if(EventQueue.IsEmpty || EventQueue.BrandNewJustLogin){
+			if(EventQueue.IsEmpty || UserProfile.firstLogin){
 				entryBottomBarView_.Show();
 				userProfileView_.ShowUser();
 				userProfileView_.Show();
@@ -551,8 +551,8 @@ public class GarageUI : MonoBehaviour
 			upgradeButton_.Show ();
 			// The bottom bar reopens on myCarSelectedAssembly when coming from Master, and on
 			// myCurrentSelectedAssembly otherwise.
-			if(current==GaragePageController.PageType.Master){bottomBar.Show(GarageController.myCarSelectedAssembly);}
-			else {bottomBar.Show(GarageController.myCurrentSelectedAssembly);}
+			if(current==GaragePageController.PageType.Master){bottomBar.Show(GarageController.CurrentAssembly);}
+			else {bottomBar.Show(GarageController.CurrentAssembly);}
 			attributeWindow.Show ();
 			carStageWindow_.Show();
 			break;
@@ -640,48 +640,48 @@ public class GarageUI : MonoBehaviour
 	}
 	List<ColorDesignBox.ColorItemSetting> GenerateDesignColorSettingList ()
 	{
-		CarProfile cp = GarageController.myCarProfile;
+		CarProfile cp = GarageController.MyCarProfile;
 		List<ColorDesignBox.ColorItemSetting> colorsetting = new List<ColorDesignBox.ColorItemSetting>();
 		CarDataObject.ColorInfo[] colorsInfo = cp.car_battle_data.avaliableColors;
 		for(int i=0;i<colorsInfo.Length;i++){
 			ColorDesignBox.ColorItemSetting s = new ColorDesignBox.ColorItemSetting();
-			s.color = colorsInfo[i].color;
-			s.hasThis = cp.ContainsColor(colorsInfo[i].color);
+			s.c = colorsInfo[i].color;
+			s.checkmarkStatus = cp.ContainsColor(colorsInfo[i].color);
 			// A color is priced in dollars when isCostDollar is set, and in gold otherwise.
-			s.costType = (colorsInfo[i].isCostDollar==true)?(PurchaseType.Dollar):(PurchaseType.Gold);
-			s.price = colorsInfo[i].price;
+			s.PriceType = (colorsInfo[i].isCostDollar==true)?(PurchaseType.Dollar):(PurchaseType.Gold);
+			s.ExchangeDiamond = colorsInfo[i].price;
 			colorsetting.Add(s);
 		}
 		return colorsetting;
 	}
 	List<DecalDesignBox.DecalItemSetting> GenerateDesignDecalSettingList ()
 	{
-		CarProfile cp = GarageController.myCarProfile;
+		CarProfile cp = GarageController.MyCarProfile;
 		List<DecalDesignBox.DecalItemSetting> decalsetting = new List<DecalDesignBox.DecalItemSetting>();
 		CarDataObject.DecalInfo[] colorsInfo = cp.car_battle_data.avaliableDecals;
 		for(int i=0;i<colorsInfo.Length;i++){
 			DecalDesignBox.DecalItemSetting s = new DecalDesignBox.DecalItemSetting();
-			s.decalID = colorsInfo[i].decalID;
-			s.hasThis = cp.ContainsDecal(colorsInfo[i].decalID);
-			s.costType = (colorsInfo[i].isCostDollar==true)?(PurchaseType.Dollar):(PurchaseType.Gold);
-			s.price = colorsInfo[i].price;
-			s.bonus = colorsInfo[i].bonus;
-			s.discountTime =(int)DiscountController.GetRemainTimeOfDecal(s.decalID).TotalSeconds;
+			s.DecalID = colorsInfo[i].decalID;
+			s.OwnedStatus = cp.ContainsDecal(colorsInfo[i].decalID);
+			s.PriceType = (colorsInfo[i].isCostDollar==true)?(PurchaseType.Dollar):(PurchaseType.Gold);
+			s.ExchangeDiamond = colorsInfo[i].price;
+			s.HotIndex = colorsInfo[i].bonus;
+			s.RarityIndex =(int)DiscountController.GetRemainTimeOfDecal(s.DecalID).TotalSeconds;
 			decalsetting.Add(s);
-			DiscountDecalItem d = DiscountController.FindDecalItem(s.decalID);
+			DiscountDecalItem d = DiscountController.FindDecalItem(s.DecalID);
 			// With no discount entry for a decal, discount is set to 1.
 			if(d!=null){
-				s.discount = d.Percent;
+				s.DiscountRate = d.Percent;
 			}else{
-				s.discount =1;
+				s.DiscountRate =1;
 			}
 		}
 		// A fixed entry with decalID -1, marked as owned and priced 0, is put at index 0. Every
 		// real decal therefore sits one place after its index in decalInfo.
 		DecalDesignBox.DecalItemSetting n = new DecalDesignBox.DecalItemSetting();
-		n.decalID = -1;
-		n.hasThis=true;
-		n.price=0;
+		n.DecalID = -1;
+		n.OwnedStatus=true;
+		n.ExchangeDiamond=0;
 		decalsetting.Insert(0,n);
 		
 		return decalsetting;

@@ -19,7 +19,7 @@ public class GarageUserProfileBinding : BaseMonoBehaviour
         touchable.SetClickEvent(() =>
             {
                 AudioController.Play("close");
-                if (SceneController.type == SceneController.Type.Garage)
+                if (SceneController.currentType == SceneController.Type.Garage)
                 {
                     GaragePageController.ToPage(GaragePageController.PageType.ProfileView, false, null);
                 }

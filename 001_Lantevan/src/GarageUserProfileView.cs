@@ -49,8 +49,8 @@ public class GarageUserProfileView : MonoBehaviour
         imageHead.transform.parent = this.transform;
         imageHead.transform.localScale = new Vector3(0.47f, 0.455f, 1);
         imageHead.transform.localPosition = new Vector3(-60.5f,6.5f,-1);
-        imageHead.HasIconRing = false;
-        imageHead.IgnoreGreyState = true;
+        imageHead.hasFrame = false;
+        imageHead.isGreyScale = false;
         // Sets the default layout values before Start uses them.
         IsCar = false;
     }

@@ -48,8 +48,8 @@ public class GloryUpDialog : IDialog
 
 	public void Setup(GloryUpDialogSetting e)
 	{
-		glory = e.currentGlory;
-		SetOKEvent(e.okCallback);
+		glory = e.gloryLevel;
+		SetOKEvent(e.callback);
 
 		// The badge starts at 4x scale and hidden; RoutineAniGloryBar shrinks it to 1x so it looks
 		// like a stamp landing.
@@ -60,11 +60,11 @@ public class GloryUpDialog : IDialog
 
 		// With addGlory of zero or less, the reward row is hidden and the button shows the plain
 		// OK label.
-		m_gloryReward.SetActive(e.addGlory > 0);
-		m_gloryRewardAwardView.awardType = e.type;
-		m_gloryRewardAwardView.value = e.addGlory;
+		m_gloryReward.SetActive(e.awardAmount > 0);
+		m_gloryRewardAwardView.Type = e.awardType;
+		m_gloryRewardAwardView.Value = e.awardAmount;
 
-		if(e.addGlory > 0)
+		if(e.awardAmount > 0)
 			m_okText.text = StringConfig.GetString("LabelREWARD");
 		else
 			m_okText.text = StringConfig.GetString("LabelOK2");

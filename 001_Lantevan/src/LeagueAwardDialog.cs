@@ -53,9 +53,9 @@ public class LeagueAwardDialog : IDialog
 	public void Setup(LeagueAwardDialogSetting e)
 	{
 		rank = e.rank;
-		SetAward(e.awardType1, e.awardValue1, e.awardValue2);
-		SetCarInfo(e.brand, e.carInfo);
-		SetRewardEvent(e.rewardCallback);
+		SetAward(e.awardType, e.awardAmount, e.glory);
+		SetCarInfo(e.title, e.description);
+		SetRewardEvent(e.callback);
 
 		m_dialog2.transform.localScale = new Vector3(4f,4f,1f);
 		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, -200f, 0f));
@@ -133,16 +133,16 @@ public class LeagueAwardDialog : IDialog
 
 	private void SetAward(Lantevan.JallaBex.Protocol.Common.AwardType type, int currency, int glory)
 	{
-		m_awardView1.awardType = type;
+		m_awardView1.Type = type;
 		// The final values are stored and both views start at zero; AniRollNumber counts them up
 		// after the dialog lands.
 		m_currency = currency;
-		m_awardView1.value = 0;
+		m_awardView1.Value = 0;
 
 		// The second view always shows glory, whatever type e.awardType1 gives the first.
-		m_awardView2.awardType = AwardType.Glory;
+		m_awardView2.Type = AwardType.Glory;
 		m_glory = glory;
-		m_awardView2.value = 0;
+		m_awardView2.Value = 0;
 	}
 
 	private void SetCarInfo(string brand, string carInfo)
@@ -200,12 +200,12 @@ public class LeagueAwardDialog : IDialog
 
 	private void OnCurrencyUpdate(int v)
 	{
-		m_awardView1.value = v;
+		m_awardView1.Value = v;
 	}
 
 	private void OnGloryUpdate(int v)
 	{
-		m_awardView2.value = v;
+		m_awardView2.Value = v;
 	}
 
 	private void AniRankBar()

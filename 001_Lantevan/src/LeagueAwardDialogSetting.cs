@@ -12,6 +12,12 @@ public class LeagueAwardDialogSetting
 
 	public int awardAmount;
 
+	public int glory;
+
+	public int carGarageLevel;
+
+	public float carScore;
+
 	public int leagueLevel;
 
 	public string title;

@@ -138,7 +138,7 @@ public class LeagueSetting
 		set { mSelectedTierIndex = Math.Max(0, Math.Min(TIER_COUNT - 1, value)); }
 	}
 
-	public LeagueTierSetting selectedTier
+	public LeagueTierSetting currentTier
 	{
 		get { return mTiers[mSelectedTierIndex]; }
 	}
@@ -163,7 +163,7 @@ public class LeagueSetting
 		{
 			for (int i = 0; i < TIER_COUNT; i++)
 			{
-				if (mTiers[i].hasElimination && mTiers[i].status == RaceStatus.Exit) return true;
+				if (mTiers[i].hasElimination && mTiers[i].raceStatus == RaceStatus.Exit) return true;
 			}
 			return false;
 		}

@@ -55,7 +55,7 @@ public class LeagueTierSetting
 		get { return hasElimination ? mDetail.RaceUUID : null; }
 	}
 
-	public RaceStatus status
+	public RaceStatus raceStatus
 	{
 		get { return mDetail == null ? RaceStatus.Waiting : mDetail.Status; }
 	}
@@ -70,17 +70,17 @@ public class LeagueTierSetting
 	/// </summary>
 	public bool isHurry
 	{
-		get { return hasElimination && status == RaceStatus.Waiting && EliminationMatchController.isRaceUnSubmited(raceUUID); }
+		get { return hasElimination && raceStatus == RaceStatus.Waiting && EliminationMatchController.isRaceUnSubmited(raceUUID); }
 	}
 
-	/// <summary>The player's place in a ladder race, and how many race in it.</summary>
-	public int rank
+	/// <summary>The player's place and score in a ladder race.</summary>
+	public int rankIndex
 	{
 		get { return mDetail == null ? 0 : mDetail.Rank; }
 	}
 
-	public int rankCount
+	public int rankScore
 	{
-		get { return mDetail == null ? 0 : mDetail.RankCount; }
+		get { return mDetail == null ? 0 : mDetail.Score; }
 	}
 }

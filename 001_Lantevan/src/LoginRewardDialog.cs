@@ -85,19 +85,19 @@ public class LoginRewardDialog : IDialog
 	LoginRewardItem CreateItem(int i)
 	{
 		LoginRewardItem item = (Instantiate(PrefabItem) as GameObject).GetComponent<LoginRewardItem>();
-		item.Icon = images[i];
+		item.iconImage = images[i];
         // Even slots start as Cash and odd slots as Gold; the values are placeholders until
         // SetItemReward runs.
         if (i % 2 == 0)
         {
-            item.Type = LoginRewardItem.RewardType.Cash;
+            item.type = LoginRewardItem.RewardType.Cash;
         }
         else
         {
-            item.Type = LoginRewardItem.RewardType.Gold;
+            item.type = LoginRewardItem.RewardType.Gold;
         }
-		item.Value = 1000;
-		item.Get = false;
+		item.amount = 1000;
+		item.isActived = false;
 		item.transform.parent = _items.transform;
 		// Slots are 105 units apart starting at x = -355, so slot 5 sits at x = 170.
 		item.transform.localPosition = new Vector3(-355 + 105 * i, 15f, -2f);
@@ -110,7 +110,7 @@ public class LoginRewardDialog : IDialog
     /// </summary>
     public void SetItemReward(int i, int num)
     {
-        _rewardItems[i].Value = num;
+        _rewardItems[i].amount = num;
     }
 
     /// <summary>
@@ -145,16 +145,16 @@ public class LoginRewardDialog : IDialog
 		{
 			if (i < day)
 			{
-				_rewardItems[i].Get = true;
-                _rewardItems[i].IsCompleted = true;
+				_rewardItems[i].isActived = true;
+                _rewardItems[i].isCompleted = true;
             }
 			else if (i == day)
 			{
-				_rewardItems[i].Get = getReward;
+				_rewardItems[i].isActived = getReward;
 			}
 			else if (i > day)
 			{
-				_rewardItems[i].Get = false;
+				_rewardItems[i].isActived = false;
 			}
 		}
 
@@ -201,7 +201,7 @@ public class LoginRewardDialog : IDialog
 
 	public static void ShowDialog()
 	{
-		EventQueue.PushAction(EventQueue.Network, ShowLoginReward(UserProfile.Day));
+		EventQueue.PushAction(EventQueue.Normal, ShowLoginReward(UserProfile.Day));
     }
 
     static IEnumerator ShowGetGloryDialog(ResponseCollectLoginReward response)
@@ -364,7 +364,7 @@ public class LoginRewardDialog : IDialog
 	static void PushCarArrivedDialog(CarDataObject car)
 	{
 		// Clears queued car events so only this delivery dialog is pending.
-		EventQueue.Clear(EventQueue.Car);
-		EventQueue.PushAction(EventQueue.Car, ShowDeliverDone(car));
+		EventQueue.Clear(EventQueue.DELIVER_DONE);
+		EventQueue.PushAction(EventQueue.DELIVER_DONE, ShowDeliverDone(car));
 	}
 }

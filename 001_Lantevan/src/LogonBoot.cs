@@ -78,13 +78,13 @@ public class LogonBoot : MonoBehaviour
     void CheckVersion(System.Action versionIsOkCallback)
     {
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeCheckVersion");
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeCheckVersion");
 
         DRNetwork.CheckVersion((data) =>
         {
             if (data == null)
             {
-                m_bootstrapLoding.meassge = StringConfig.GetString("LodeCheckVersionFailed");
+                m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeCheckVersionFailed");
                 ShowCheckVersionFailedDialog(versionIsOkCallback);
             }
             else
@@ -107,7 +107,7 @@ public class LogonBoot : MonoBehaviour
                     {
                         // Stored before the continuation runs, so the later asset version check
                         // compares against this value.
-                        DynamicResources.lastAssetVersion = data.assetVersion;
+                        DynamicResources.MinimumAssetVersion = data.assetVersion;
                         versionIsOkCallback();
                     }
                 }
@@ -146,8 +146,8 @@ public class LogonBoot : MonoBehaviour
         bool finish = false;
         string assetName = string.Empty;
         int assetSize = 0;
-        m_bootstrapLoding.isLoading = true;
-        m_bootstrapLoding.play = 0.0f;
+        m_bootstrapLoding.ShowLoadingProgress = true;
+        m_bootstrapLoding.Progress = 0.0f;
         bool gameConfigFinish = false;
         bool localizeFinish = false;
         // Records which assets arrived, so only GameConfig or Localize is reloaded after the
@@ -170,16 +170,16 @@ public class LogonBoot : MonoBehaviour
             // Below 1 MB loaded, progress is shown in KB so the label does not read 0MB.
             if (KBToMB(loadedSize) > 0)
             {
-                m_bootstrapLoding.meassge = StringConfig.GetString("LodeDownload") + " " + assetName + " \n " + KBToMB(loadedSize) + "MB/" + KBToMB(assetSize) + "MB";
+                m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeDownload") + " " + assetName + " \n " + KBToMB(loadedSize) + "MB/" + KBToMB(assetSize) + "MB";
             }
             else
             {
-                m_bootstrapLoding.meassge = StringConfig.GetString("LodeDownload") + " " + assetName + " \n " + (int)loadedSize + "KB/" + assetSize + "KB";
+                m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeDownload") + " " + assetName + " \n " + (int)loadedSize + "KB/" + assetSize + "KB";
             }
 
             // Fraction of the current asset. With assetSize 0 the float division gives NaN or
             // infinity, not an exception.
-            m_bootstrapLoding.play = loadedSize * 1.0f / assetSize;
+            m_bootstrapLoding.Progress = loadedSize * 1.0f / assetSize;
         }, () =>
         {
             // The version is saved only after every asset completes, so an interrupted download is
@@ -201,7 +201,7 @@ public class LogonBoot : MonoBehaviour
         {
             yield return StringConfig.Load();
         }
-        m_bootstrapLoding.isLoading = false;
+        m_bootstrapLoding.ShowLoadingProgress = false;
     }
 
 
@@ -282,7 +282,7 @@ public class LogonBoot : MonoBehaviour
     {
         m_bootstrapLoding = DialogManager.LoadDialog<BootstrapLoading>();
         m_bootstrapLoding.Show();
-        m_bootstrapLoding.isLoading = false;
+        m_bootstrapLoding.ShowLoadingProgress = false;
     }
 
     IEnumerator Start()
@@ -293,33 +293,33 @@ public class LogonBoot : MonoBehaviour
         DialogManager.UnloadDialog<SceneLoadingDialog>();
         yield return DRNetwork.DisConnect(()=> { });
 
-        FTCountlyUtil.DeviceInformation.DID = LogonController.SDKID;
+        FTCountlyUtil.DeviceInformation.DID = LogonController.uuid;
 
         // Strings must load first, since every loading message and dialog below reads from
         // StringConfig.
         yield return StringConfig.Load();
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeLoadConfig");
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeLoadConfig");
         yield return GameConfig.LoadConfig();
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeCheckNetwork");
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeCheckNetwork");
         yield return StartCoroutine(CheckNetwork());
 
         yield return StartCoroutine(RoutineKeepCheckVersion());
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeConnectToServer");
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeConnectToServer");
         yield return StartCoroutine(ConnectServer());
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeLogon");
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeLogon");
         yield return LogonController.Logon(()=> { });
 
         // Runs after logon, presumably so CheckAssetVersion sees the value set during the version
         // check.
         yield return DynamicResources.CheckAssetVersion(() => { });
 
-        m_bootstrapLoding.meassge = StringConfig.GetString("LodeGetGameData");
-        m_bootstrapLoding.play = 0;
-        m_bootstrapLoding.isLoading = true;
+        m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeGetGameData");
+        m_bootstrapLoding.Progress = 0;
+        m_bootstrapLoding.ShowLoadingProgress = true;
 
         yield return LogonController.InitilizeGameData();
 
@@ -330,23 +330,23 @@ public class LogonBoot : MonoBehaviour
         {
             DataAnalysis.LogNewUser();
 
-            m_bootstrapLoding.meassge = StringConfig.GetString("LodeDownloadAssets");
+            m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeDownloadAssets");
             yield return StartCoroutine(DownLoadAsset());
 
-            m_bootstrapLoding.meassge = StringConfig.GetString("LodeLoadCommonAssets");
+            m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeLoadCommonAssets");
             yield return SceneController.LoadCommonAssets();
-            m_bootstrapLoding.isLoading = true;
+            m_bootstrapLoding.ShowLoadingProgress = true;
             TutorialController.LoadToTutorialRacing();
 
         }
         else
         {
-            m_bootstrapLoding.meassge = StringConfig.GetString("LodeLoadCommonAssets");
+            m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeLoadCommonAssets");
             yield return SceneController.LoadCommonAssets();
-            m_bootstrapLoding.meassge = StringConfig.GetString("LodeDownloadAssets");
+            m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeDownloadAssets");
             yield return StartCoroutine(DownLoadAsset());
-            m_bootstrapLoding.isLoading = true;
-            m_bootstrapLoding.meassge = StringConfig.GetString("LodeLoading");
+            m_bootstrapLoding.ShowLoadingProgress = true;
+            m_bootstrapLoding.LoginInfoText = StringConfig.GetString("LodeLoading");
             OnGetServerDataDone();
             yield break;
 
@@ -366,8 +366,8 @@ public class LogonBoot : MonoBehaviour
     /// </summary>
     static void OnGetServerDataDone()
     {
-        ADController.logonSceneCount++;
-        RateController.logonSceneCount++;
+        ADController.CountDownForEachInterstitial++;
+        RateController.CarLoadTimes++;
 
         if (UserProfile.firstLogin)
         {
@@ -395,7 +395,7 @@ public class LogonBoot : MonoBehaviour
         {
             // Cached purchases are consumed only for returning players.
             DRIAPHelper.ConsumeCachedItems();
-            switch (TutorialController.step)
+            switch (TutorialController.Step)
             {
                 case TutorialController.TutorialStep.CarrerEntry:
                     TutorialController.LoadToWorldMap();
@@ -412,8 +412,8 @@ public class LogonBoot : MonoBehaviour
                     break;
                 default:
                     GaragePageController.LoadSetting loadGarageSetting = new GaragePageController.LoadSetting();
-                    loadGarageSetting.page = GaragePageController.PageType.Entry;
-                    loadGarageSetting.type = UserProfile.selectedGarageType;
+                    loadGarageSetting.nextPage = GaragePageController.PageType.Entry;
+                    loadGarageSetting.carProfile = UserProfile.CurrentCar;
                     // Clears scene history so the garage becomes the root scene.
                     SceneController.Reset();
                     SceneController.ToScene(SceneController.Type.Garage, loadGarageSetting, false);

@@ -75,6 +75,17 @@ public class LogonController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The account has been bound to Facebook or Google+.
+	/// </summary>
+	public static bool isBindedBefore
+	{
+		get
+		{
+			return isBoundToFacebook || isBoundToGooglePlus;
+		}
+	}
+
 	static IEnumerator RoutineLogon(Action onSuccess, Action<string> onFailed = null)
 	{
 		int result;
@@ -341,7 +352,7 @@ public class LogonController : MonoBehaviour
 	
 	static void OnPlusConnected()
 	{
-		if (string.IsNullOrEmpty(PlusPlugin.googleID))
+		if (string.IsNullOrEmpty(PlusPlugin.personId))
 		{
 			Debug.LogError("Google+ id is null");
 			OnPlusConnectedFailed();
@@ -350,12 +361,12 @@ public class LogonController : MonoBehaviour
 		
 		// Binding
 		DialogManager.ShowNetworking();
-		DRNetwork.RequestBinding(uuid, BindType.GooglePlus, PlusPlugin.googleID, (response) => {
+		DRNetwork.RequestBinding(uuid, BindType.GooglePlus, PlusPlugin.personId, (response) => {
 			DialogManager.HideNetworking();
 			
 			if (uuid == response.accountID)
 			{
-				googlePlusCode = PlusPlugin.googleID;
+				googlePlusCode = PlusPlugin.personId;
 				ReqLoginGooglePlusAction();
 				TopNotificationController.PushToast(StringConfig.GetString("DialogGoogleLinkSuccessful"));
 				if (onGooglePlusBindSuccess != null)
@@ -445,7 +456,7 @@ public class LogonController : MonoBehaviour
 			});
 			
 			SocialController.RequestFirendList(() => {
-				DebugUtils.Log(DebugUtils.Type.Logon, "RequestFirendList success.Count:" + SocialController.friends.Count);
+				DebugUtils.Log(DebugUtils.Type.Logon, "RequestFirendList success.Count:" + SocialController.FriendsCount);
 			});
 
 			RackspaceHelper.LoadConfigFromServer(() => {
@@ -518,18 +529,18 @@ public class LogonController : MonoBehaviour
 		{
 			// Ranking pages are queued only once the tutorial is over; a friend who watched takes
 			// priority over the draw.
-			if (TutorialController.step == TutorialController.TutorialStep.End)
+			if (TutorialController.Step == TutorialController.TutorialStep.End)
 			{
 				if (initData.HasUserSort)
 				{
-					RankingController.currentCategory = (int)RankingController.Category.FriendWhoCheckedMeMost;
-					RankingController.currentSubCategory = 0;
+					RankingController.currentTab = (int)RankingController.Category.FriendWhoCheckedMeMost;
+					RankingController.currentPlayerTab = 0;
 					EventQueue.PushAction(RoutineShowRanking());
 				}
 				else if (initData.HasGuildSort)
 				{
-					RankingController.currentCategory = (int)RankingController.Category.DrawMulaChampion;
-					RankingController.drawSubCategory = 1;
+					RankingController.currentTab = (int)RankingController.Category.DrawMulaChampion;
+					RankingController.currentClubTab = 1;
 					EventQueue.PushAction(RoutineShowRanking());
 				}
 			}
@@ -540,13 +551,13 @@ public class LogonController : MonoBehaviour
 	{
 		GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false);
 		// Login dialogs are held back for a single frame while the ranking page opens.
-		EventQueue.isShowLoginDialog = false;
+		EventQueue.IsEnable = false;
 		MainThreadRunner.RunOnNextFrame(() => {
-			EventQueue.isShowLoginDialog = true;
+			EventQueue.IsEnable = true;
 		});
 
 		// The queued event lasts until the player leaves the ClubRank page.
-		while (GaragePageController.currentPage == GaragePageController.PageType.ClubRank)
+		while (GaragePageController.CurrentPage == GaragePageController.PageType.ClubRank)
 		{
 			yield return 0;
 		}

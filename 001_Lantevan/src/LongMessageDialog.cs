@@ -60,8 +60,8 @@ public class LongMessageDialog : IDialog
 
         _describe.SetRichTextWidthLimitWidth(setting.Describe, 480);
 
-        _okButton.label.text = setting.OkButtonLabel;
-        _noButton.label.text = setting.NoButtonLabel;
+        _okButton.NTS_Label.text = setting.OkButtonLabel;
+        _noButton.NTS_Label.text = setting.NoButtonLabel;
         _titleView.SetTitle(setting.TitleKey);
 
         SetOkEvent(setting.OkEvent);

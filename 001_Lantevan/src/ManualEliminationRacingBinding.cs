@@ -28,8 +28,8 @@ public class ManualEliminationRacingBinding : MonoBehaviour
         if (!RacingController.IsFinalOn)
         {
 			// A non-win in the Top16 round ends the race locally without submitting it.
-			if (EliminationMatchController.CurrentProgress == EliminationMatchController.Progress.Top16
-				&& result.status != RacingResult.Status.Win)
+			if (EliminationMatchController.currentProgress == EliminationMatchController.Progress.Top16
+				&& result.StatusResult != RacingResult.Status.Win)
 			{
 				Debug.LogError("Elimination Lose");
 				RacingController.NotifyFinalEnd(result);

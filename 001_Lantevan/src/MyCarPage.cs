@@ -89,7 +89,7 @@ public class MyCarPage : MonoBehaviour
     void UpdateItems()
     {
         // Items are keyed by car ID, so calling this again only refreshes existing tiles.
-        CarDataCollection.CarDataObjectList carList = GameConfig.configCar.Cars.GetCarList((CarDataCollection.Collection)T);
+        CarDataCollection.CarDataObjectList carList = GameConfig.Instance.carOption.GetCarList((CarDataCollection.Collection)T);
         for (int i = 0; i < carList.Count; i++)
         {
             CarDataObject data = carList.FindByIndex(i);

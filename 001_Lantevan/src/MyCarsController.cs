@@ -28,7 +28,7 @@ public class MyCarsController
         CarProfile tempProfile = GarageProfile.FindCar(carId);
         UserProfile.EquipCar(tempProfile, delegate()
         {
-            GarageController.SelectedCarProfile = tempProfile;
+            GarageController.MyCarProfile = tempProfile;
             GaragePageController.Back();
         });
     }
@@ -69,7 +69,7 @@ public class MyCarsController
         setting.warningStr = StringConfig.GetString("textGoToCar");
         setting.onOkClick = delegate()
         {
-			BoothController.PreSelectCarID = cache.ID;
+			BoothController.PreSelectCarID = cache.carId;
 			SceneController.ToScene(SceneController.Type.Booth, null, true);
         };
         dialog.Setup(setting);

@@ -25,7 +25,7 @@ public class NetworkingDialog : IDialog
 		StartCoroutine( RoutineLoopRotate() );
 		// Back handling is unlocked while the spinner is up and relocked on hide only once the
 		// tutorial has ended.
-		BackController.IsLock = false;
+		BackController.isEnable = false;
 	}
 
 	IEnumerator RoutineLoopRotate()
@@ -43,6 +43,6 @@ public class NetworkingDialog : IDialog
 	{
 		iTween.Stop ( rotate_sprite.gameObject );
 		if ( TutorialController.Step == TutorialController.TutorialStep.End )
-			BackController.IsLock = true;
+			BackController.isEnable = true;
 	}
 }

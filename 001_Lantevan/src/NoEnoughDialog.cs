@@ -63,7 +63,7 @@ public class NoEnoughDialog : IDialog
 			Hide();
 			// Inside the shop scene this only switches pages; elsewhere the shop loads at Entry
 			// and then moves to Currency.
-			if ( SceneController.CurrentSceneType == SceneController.Type.Shop )
+			if ( SceneController.currentType == SceneController.Type.Shop )
 				ShopController.ToPage(ShopController.Page.Currency);
 			else
 				ShopController.Load(() =>

@@ -57,14 +57,14 @@ public class NoEnoughFuelDialog : IDialog
 		});
         // Subscribed for the dialog's whole lifetime and removed in OnDestroy, so video approval
         // reaches videoEndEvent even while hidden.
-        ADController.VideoApprovedEvent += OnVideoApproved;
+        ADController.onApplovinRewardedInterstitialDisplay += OnVideoApproved;
 		// The station graphic only displays fuel and must not react to taps.
 		stationView.touchable.IsTouchEnable = false;
 	}
 
     void OnDestroy()
     {
-        ADController.VideoApprovedEvent -= OnVideoApproved;
+        ADController.onApplovinRewardedInterstitialDisplay -= OnVideoApproved;
     }
 
     void OnVideoApproved()
@@ -186,9 +186,9 @@ public class NoEnoughFuelDialog : IDialog
 		coinText.textMesh.botColor = color2;
 		coinText.textMesh.ApplyGradient();
 
-        // The video button is available only when ads are enabled and the player lacks unlimited
+        // The video button is available only when a video ad is ready and the player lacks unlimited
         // gas.
-        ShowVideo = ADController.enable && !UserProfile.HaveUnlimitedGas;
+        ShowVideo = ADController.isVideoReady && !UserProfile.HaveUnlimitedGas;
 		// Refilling is offered only while the tank is below max; with a full tank the button greys
 		// out.
 		ShowWatch = UserProfile.FuelCount < UserProfile.MaxFuelTank;

@@ -44,7 +44,7 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
 
         FitCameraViewportRect();
 
-        BlackFade.color                                 =  Color.black;
+        BlackFade.FadeColor                             =  Color.black;
         motionBlur.enabled                              = true;
         motionBlur.blurAmount                           = 0;
     }
@@ -93,7 +93,7 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
 
     private void OnLoadFinished(RacingLoader.Context context)
     {
-        myCar = context.gec;
+        myCar = context.myCar;
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -138,7 +138,7 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
 
         cameraJitter.StartJitter();
 
-        if(RacingController.data != null)
+        if(RacingController.Profile1 != null)
         {
             RacingController.Ready();
         }
@@ -215,7 +215,7 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
             return;
         }
 
-        float axisBase      = RacingController.center - targetTransform.position.z;
+        float axisBase      = RacingController.RaceDistance - targetTransform.position.z;
         float uniformSpeed  = myCar.speedHelper.GetSpeed();
         float acceleration  = myCar.speedHelper.Acceleration;
         // Solves d = v*t + a*t*t/2 for the time left to reach the centre; zero acceleration makes

@@ -33,7 +33,7 @@ public class OffLineNotificationController
             // stay in step.
             PlayerPrefs.SetInt("OffLinePushNotification", value ? 1 : 0);
             FTPushAd.UserEnable = value;
-            GCMReceiver.canReceivePushNotification = value;
+            GCMReceiver.EnablePush = value;
         }
     }
 

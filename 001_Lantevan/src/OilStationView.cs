@@ -182,8 +182,8 @@ public class OilStationView : BaseMonoBehaviour
 	/// </summary>
 	public void AniOilPoint(Action callback)
 	{
-		BackController.blockAndroidBackButton = false;
-		BackController.forceOnlyBackToHomeBtn = false;
+		BackController.isEnable = false;
+		BackController.isForceEnable = false;
 		if (oilPoint >= 1 && oilPoint <= spGasList.Count)
 		{
             isDragging = true;
@@ -204,8 +204,8 @@ public class OilStationView : BaseMonoBehaviour
 				callback();
 			}
             isDragging = false;
-            BackController.forceOnlyBackToHomeBtn = true;
-            BackController.blockAndroidBackButton = true;
+            BackController.isForceEnable = true;
+            BackController.isEnable = true;
 		}
 	}
 

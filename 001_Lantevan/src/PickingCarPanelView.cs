@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lantevan.Glf.Graphic;
 using UnityEngine;
 
 /// <summary>

@@ -108,6 +108,11 @@ public class PlayerProfileDialog : IDialog
 
 	private int garageIndexValue;
 
+	// Told to the dialog by its callers; it has no view for them.
+	public int blackMarketLevel;
+
+	public bool isKing;
+
 	public PlayerProfileDialog()
 	{
 	}
@@ -186,8 +191,8 @@ public class PlayerProfileDialog : IDialog
 		avatarViewInstance.transform.parent = containerNode.transform;
 		avatarViewInstance.transform.localScale = new Vector3(1.3f, 1.3f, 1f);
 		avatarViewInstance.transform.localPosition = new Vector3(-260f, 40f, -2f);
-		avatarViewInstance.hasIdentityView = false;
-		avatarViewInstance.useMask = true;
+		avatarViewInstance.hasFrame = false;
+		avatarViewInstance.ShaderMask = true;
 		flagView = ((GameObject)UnityEngine.Object.Instantiate(flagViewPrefab)).GetComponent<FlagView>();
 		flagView.transform.parent = base.transform;
 		flagView.transform.localScale = new Vector3(0.85f, 0.85f, 1f);
@@ -208,7 +213,7 @@ public class PlayerProfileDialog : IDialog
 
 	public void SetClubInfo(int clubId, string clubName)
 	{
-		clubLogoView.clubRank = clubId;
+		clubLogoView.LogoID = clubId;
 		clubInfo.SetClipTextWithLimitWidth(clubName, 175f);
 	}
 
@@ -296,7 +301,7 @@ public class PlayerProfileDialog : IDialog
 	private ProfileRecorder CreateRecorder(string name)
 	{
 		ProfileRecorder component = ((GameObject)UnityEngine.Object.Instantiate(profileRecorderPrefab)).GetComponent<ProfileRecorder>();
-		component.title = name;
+		component.Name = name;
 		component.transform.parent = listController.transform;
 		component.transform.localPosition = new Vector3(0f, 0f, 9f);
 		// Each recorder is also registered with the list container, which is what lays it out and
@@ -399,26 +404,26 @@ public class PlayerProfileDialog : IDialog
 			// still picked by the comparison below.
 			if (value > 1000f)
 			{
-				halfMile.time = "-";
+				halfMile.recordValue = "-";
 			}
 			else
 			{
-				halfMile.time = value + "s";
+				halfMile.recordValue = value + "s";
 			}
 			// Yellow marks the viewer's own garage. Otherwise the stored best is in milliseconds
 			// and is divided by 1000 to compare in seconds, e.g. 12500 becomes 12.5; a strictly
 			// lower time is green, and a tie or anything slower is red.
 			if (garageIndex == UserProfile.userID)
 			{
-				halfMile.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				halfMile.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value < UserProfile.instance.bestHalfMileTime / 1000f)
 			{
-				halfMile.recorderColor = Color.green;
+				halfMile.valueColor = Color.green;
 			}
 			else
 			{
-				halfMile.recorderColor = Color.red;
+				halfMile.valueColor = Color.red;
 			}
 		}
 	}
@@ -429,25 +434,25 @@ public class PlayerProfileDialog : IDialog
 		{
 			if (value > 1000f)
 			{
-				quaterMile.time = "-";
+				quaterMile.recordValue = "-";
 			}
 			else
 			{
-				quaterMile.time = value + "s";
+				quaterMile.recordValue = value + "s";
 			}
 			// Same rule as above: yellow for the viewer's own garage, otherwise green only when
 			// strictly faster than the viewer's best converted from milliseconds, red on a tie.
 			if (garageIndex == UserProfile.userID)
 			{
-				quaterMile.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				quaterMile.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value < UserProfile.instance.bestQuarterMileTime / 1000f)
 			{
-				quaterMile.recorderColor = Color.green;
+				quaterMile.valueColor = Color.green;
 			}
 			else
 			{
-				quaterMile.recorderColor = Color.red;
+				quaterMile.valueColor = Color.red;
 			}
 		}
 	}
@@ -458,23 +463,23 @@ public class PlayerProfileDialog : IDialog
 		{
 			if (value > 1000f)
 			{
-				timeTo60.time = "-";
+				timeTo60.recordValue = "-";
 			}
 			else
 			{
-				timeTo60.time = value + "s";
+				timeTo60.recordValue = value + "s";
 			}
 			if (garageIndex == UserProfile.userID)
 			{
-				timeTo60.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				timeTo60.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value < UserProfile.instance.bestTimeTo60 / 1000f)
 			{
-				timeTo60.recorderColor = Color.green;
+				timeTo60.valueColor = Color.green;
 			}
 			else
 			{
-				timeTo60.recorderColor = Color.red;
+				timeTo60.valueColor = Color.red;
 			}
 		}
 	}
@@ -485,23 +490,23 @@ public class PlayerProfileDialog : IDialog
 		{
 			if (value > 1000f)
 			{
-				timeTo100.time = "-";
+				timeTo100.recordValue = "-";
 			}
 			else
 			{
-				timeTo100.time = value + "s";
+				timeTo100.recordValue = value + "s";
 			}
 			if (garageIndex == UserProfile.userID)
 			{
-				timeTo100.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				timeTo100.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value < UserProfile.instance.bestTimeTo100 / 1000f)
 			{
-				timeTo100.recorderColor = Color.green;
+				timeTo100.valueColor = Color.green;
 			}
 			else
 			{
-				timeTo100.recorderColor = Color.red;
+				timeTo100.valueColor = Color.red;
 			}
 		}
 	}
@@ -512,18 +517,18 @@ public class PlayerProfileDialog : IDialog
 		{
 			// The fraction is truncated, not rounded: 0.456 shows as "45%". Here higher is better,
 			// so only a strictly greater ratio is green.
-			winRatio.time = (int)(value * 100f) + "%";
+			winRatio.recordValue = (int)(value * 100f) + "%";
 			if (garageIndex == UserProfile.userID)
 			{
-				winRatio.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				winRatio.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value > UserProfile.winRate)
 			{
-				winRatio.recorderColor = Color.green;
+				winRatio.valueColor = Color.green;
 			}
 			else
 			{
-				winRatio.recorderColor = Color.red;
+				winRatio.valueColor = Color.red;
 			}
 		}
 	}
@@ -532,18 +537,18 @@ public class PlayerProfileDialog : IDialog
 	{
 		set
 		{
-			totalRaceRan.time = value + string.Empty;
+			totalRaceRan.recordValue = value + string.Empty;
 			if (garageIndex == UserProfile.userID)
 			{
-				totalRaceRan.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				totalRaceRan.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value > UserProfile.instance.totalRaceRan)
 			{
-				totalRaceRan.recorderColor = Color.green;
+				totalRaceRan.valueColor = Color.green;
 			}
 			else
 			{
-				totalRaceRan.recorderColor = Color.red;
+				totalRaceRan.valueColor = Color.red;
 			}
 		}
 	}
@@ -552,18 +557,18 @@ public class PlayerProfileDialog : IDialog
 	{
 		set
 		{
-			championWin.time = value + string.Empty;
+			championWin.recordValue = value + string.Empty;
 			if (garageIndex == UserProfile.userID)
 			{
-				championWin.recorderColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
+				championWin.valueColor = new Color(0.99607843f, 0.9137255f, 0.20784314f);
 			}
 			else if (value > UserProfile.instance.championRan)
 			{
-				championWin.recorderColor = Color.green;
+				championWin.valueColor = Color.green;
 			}
 			else
 			{
-				championWin.recorderColor = Color.red;
+				championWin.valueColor = Color.red;
 			}
 		}
 	}
@@ -650,7 +655,7 @@ public class PlayerProfileDialog : IDialog
 				value = "unknown";
 			}
 			countryCodeName.text = value.ToUpper();
-			flagView.code = value;
+			flagView.FlagName = value;
 		}
 	}
 

@@ -1,4 +1,3 @@
-using Lantevan.Utility.Pool;
 using UnityEngine;
 
 public class PrefabLoader

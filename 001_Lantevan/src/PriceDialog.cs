@@ -42,8 +42,8 @@ public class PriceDialog : IDialog
 	void Awake()
 	{
 		mask_rect.touchable.SetDownEvent(() => true);
-		btn_ok.textView.text = StringConfig.GetString("LabelOK");
-		btn_no.textView.text = StringConfig.GetString("LabelNoThanks");
+		btn_ok.NTS_Label.text = StringConfig.GetString("LabelOK");
+		btn_no.NTS_Label.text = StringConfig.GetString("LabelNoThanks");
 		// Requires a child named "Title" under costRoot; Find returns null otherwise and this line
 		// throws.
 		costRoot.transform.Find("Title").GetComponent<NativeTextSprite>().text =  StringConfig.GetString("LabelCost")+":";

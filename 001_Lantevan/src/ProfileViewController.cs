@@ -15,17 +15,17 @@ public class ProfileViewController
         // and closing goes back a page; otherwise closing just hides it.
         return DialogManager.LoadDialogAsync<PlayerProfileDialog>(delegate (PlayerProfileDialog dialog)
         {
-            dialog.userId = UserProfile.userID;
-            dialog.avatarSprite.SetAvatarID(UserProfile.avatarID, UserProfile.userID, UserProfile.customAvatarVersion);
-            dialog.avatarSprite.vipLevel = UserProfile.vipLevel;
-            dialog.playerName = UserProfile.nickname;
-            dialog.carLevel = UserProfile.UserLevel;
-            dialog.carExperience = UserProfile.Exp;
-            dialog.SetFriendsInfo(SocialController.friendsCount, UserProfile.maxFriendsCount);
-            dialog.SetCarsInfo(GarageProfile.carsCount, GameConfig.constants.cars.Count());
-            dialog.hasClubInfo = true;
-            dialog.noTouch = false;
-            dialog.isSelf = selfSame;
+            dialog.garageIndex = UserProfile.userID;
+            dialog.avatarView.SetAvatarID(UserProfile.avatarID, UserProfile.userID, UserProfile.customAvatarVersion);
+            dialog.avatarView.frame = UserProfile.vipLevel;
+            dialog.profilePath = UserProfile.nickname;
+            dialog.level = UserProfile.UserLevel;
+            dialog.rankIndex = UserProfile.Exp;
+            dialog.SetFriendsInfo(SocialController.FriendsCount, UserProfile.maxFriendsCount);
+            dialog.SetCarsInfo(GarageProfile.CollectedNum, GameConfig.Instance.carOption.Count());
+            dialog.hasClub = true;
+            dialog.visitButtonEnabled = false;
+            dialog.isGarage = selfSame;
             dialog.SetAvatarClickEvent(delegate
                  {
                      if (selfSame)
@@ -46,32 +46,32 @@ public class ProfileViewController
                 }
             });
             // Race counters are shown divided by 1000, so a win count of 2500 displays as 2.5.
-            dialog.raceWin = UserProfile.raceRecord.winCount / 1000f;
-            dialog.raceWinStreakMax = UserProfile.raceRecord.streakWinMax / 1000f;
-            dialog.raceWinStreak = UserProfile.raceRecord.streakWin / 1000f;
-            dialog.raceTotal = UserProfile.raceRecord.totalCount / 1000f;
+            dialog.quarterTime = UserProfile.raceRecord.winCount / 1000f;
+            dialog.halfTime = UserProfile.raceRecord.streakWinMax / 1000f;
+            dialog.to60Time = UserProfile.raceRecord.streakWin / 1000f;
+            dialog.to100Time = UserProfile.raceRecord.totalCount / 1000f;
             dialog.winRate = UserProfile.winRate;
-            dialog.winTotal = UserProfile.raceRecord.raceCount;
-            dialog.winPositive = UserProfile.raceRecord.winPositiveCount;
-            dialog.aiRace.level = UserProfile.CurrentCar.car_battle_data.branding;
+            dialog.totalRaceRatio = UserProfile.raceRecord.raceCount;
+            dialog.championRatio = UserProfile.raceRecord.winPositiveCount;
+            dialog.brandLogo.brandName = UserProfile.CurrentCar.car_battle_data.brandName;
             dialog.blackMarketLevel = UserProfile.CurrentCar.car_battle_data.realismValue;
             // Club info is set only while in a club; otherwise just the not-in-club flag.
             if (ClubController.IsJoinedClub)
             {
-                dialog.SetClubInfo(ClubController.ClubInfo.UserGuildData.Level, ClubController.ClubInfo.UserGuildData.Rank);
+                dialog.SetClubInfo(ClubController.ClubInfo.UserGuildData.Level, ClubController.ClubInfo.UserGuildData.Rank.ToString());
             }
             else
             {
-                dialog.isInClub = ClubController.IsJoinedClub;
+                dialog.hasClub = ClubController.IsJoinedClub;
             }
             dialog.SetGloryInfo(UserProfile.clubScore, UserProfile.clubRank);
-            dialog.vipTime.isVip = UserProfile.IsVip;
+            dialog.vip.IsVip = UserProfile.IsVip;
             if (UserProfile.IsVip)
             {
                 // The VIP level is passed as the remaining-days value here.
-                dialog.vipTime.remainDays = UserProfile.vipLevel;
+                dialog.vip.VipDays = UserProfile.vipLevel;
             }
-            dialog.isVip = UserProfile.IsVip;
+            dialog.vipAvailable = UserProfile.IsVip;
             dialog.isKing = UserProfile.isKing;
             dialog.Show();
             // The countdown starts after Show, and only for VIP players.
@@ -112,26 +112,26 @@ public class ProfileViewController
 
         return DialogManager.LoadDialogAsync<PlayerProfileDialog>(delegate (PlayerProfileDialog dialog)
         {
-            dialog.userId = friendInfo.UserID;
-            dialog.avatarSprite.SetAvatarID((int)friendInfo.AvatarID, friendInfo.UserID, friendInfo.Custom);
-            dialog.avatarSprite.vipLevel = friendInfo.vip_level;
-            dialog.playerName = friendInfo.Name;
-            dialog.carLevel = friendInfo.Level;
-            dialog.carExperience = friendInfo.garage_experience;
+            dialog.garageIndex = friendInfo.UserID;
+            dialog.avatarView.SetAvatarID((int)friendInfo.AvatarID, friendInfo.UserID, friendInfo.Custom);
+            dialog.avatarView.frame = friendInfo.vip_level;
+            dialog.profilePath = friendInfo.Name;
+            dialog.level = friendInfo.Level;
+            dialog.rankIndex = friendInfo.garage_experience;
             dialog.SetFriendsInfo(friendInfo.friends_count, friendInfo.friends_count_max);
             CarDataObject car = GameConfig.FindCarByID(friendInfo.CarID);
-            dialog.hasClubInfo = false;
+            dialog.hasClub = false;
             // noTouch gets the touchable argument unchanged.
-            dialog.noTouch = touchable;
+            dialog.visitButtonEnabled = touchable;
             dialog.SetCloseEvent(delegate
             {
                 dialog.Hide();
             });
 
-            dialog.raceWinStreakMax = friendInfo.race_record.streakWinMax / 1000f;
-            dialog.raceWin = friendInfo.race_record.winCount / 1000f;
-            dialog.raceWinStreak = friendInfo.race_record.streakWin / 1000f;
-            dialog.raceTotal = friendInfo.race_record.totalCount / 1000f;
+            dialog.halfTime = friendInfo.race_record.streakWinMax / 1000f;
+            dialog.quarterTime = friendInfo.race_record.winCount / 1000f;
+            dialog.to60Time = friendInfo.race_record.streakWin / 1000f;
+            dialog.to100Time = friendInfo.race_record.totalCount / 1000f;
             // A player with no races shows a win rate of 1; otherwise wins over races, e.g. 3 of 4
             // gives 0.75.
             if (friendInfo.race_record.raceCount == 0)
@@ -142,16 +142,16 @@ public class ProfileViewController
             {
                 dialog.winRate = friendInfo.race_record.raceWinCount * 1f / friendInfo.race_record.raceCount;
             }
-            dialog.winTotal = friendInfo.race_record.raceCount;
-            dialog.winPositive = friendInfo.race_record.winPositiveCount;
+            dialog.totalRaceRatio = friendInfo.race_record.raceCount;
+            dialog.championRatio = friendInfo.race_record.winPositiveCount;
 
-            dialog.aiRace.level = car.branding;
+            dialog.brandLogo.brandName = car.brandName;
             dialog.blackMarketLevel = car.realismValue;
 
-            dialog.SetCarsInfo(friendInfo.cars_count, GameConfig.constants.cars.Count());
-            dialog.SetClubInfo(friendInfo.club_prestige, friendInfo.club_rank);
+            dialog.SetCarsInfo(friendInfo.cars_count, GameConfig.Instance.carOption.Count());
+            dialog.SetClubInfo(friendInfo.club_prestige, friendInfo.club_rank.ToString());
             // A negative club prestige marks a player with no club.
-            dialog.isInClub = friendInfo.club_prestige >= 0;
+            dialog.hasClub = friendInfo.club_prestige >= 0;
             dialog.SetGloryInfo(friendInfo.Score, friendInfo.glory_rank);
             dialog.SetVisitEvent(delegate
             {
@@ -159,12 +159,12 @@ public class ProfileViewController
                 SceneController.ToOtherGarage(friendInfo.UserID);
                 ProfileViewController.UnloadMyProfileView();
             });
-            dialog.vipTime.isVip = friendInfo.vip_level > 0;
+            dialog.vip.IsVip = friendInfo.vip_level > 0;
             if (friendInfo.vip_level > 0)
             {
-                dialog.vipTime.remainDays = friendInfo.vip_level;
+                dialog.vip.VipDays = friendInfo.vip_level;
             }
-            dialog.isVip = friendInfo.vip_level > 0;
+            dialog.vipAvailable = friendInfo.vip_level > 0;
             dialog.isKing = friendInfo.is_king;
             dialog.Show();
             if (friendInfo.vip_level > 0)

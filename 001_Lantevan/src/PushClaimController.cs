@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lantevan.JallaBex;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
-using Lantevan.gl;
 using UnityEngine;
 
 /// <summary>
@@ -146,7 +145,7 @@ public class PushClaimController
     {
         // Nothing pops up until the tutorial has ended. Setup still stores the data, so a later
         // Pop call can show it.
-        if (TutorialController.step!=TutorialController.TutorialStep.End)
+        if (TutorialController.Step!=TutorialController.TutorialStep.End)
             return;
         
         if (inform!=null && inform.informDic!=null)
@@ -460,9 +459,9 @@ public class PushClaimController
 
             // Queued pop-ups are held back while the scene changes and are turned on again one
             // frame later.
-            EventQueue.EventEnable=false;
+            EventQueue.IsEnable=false;
             MainThreadRunner.RunOnNextFrame(()=>{
-                EventQueue.EventEnable=true;
+                EventQueue.IsEnable=true;
             });
         });
         item.LoadImage(newCar.iconUrl);
@@ -487,9 +486,9 @@ public class PushClaimController
             GaragePageController.Clear();
             SceneController.ToScene(SceneController.Type.Booth);
 
-            EventQueue.EventEnable=false;
+            EventQueue.IsEnable=false;
             MainThreadRunner.RunOnNextFrame(()=>{
-                EventQueue.EventEnable=true;
+                EventQueue.IsEnable=true;
             });
         });
         item.LoadImage(discountCar.iconUrl);
@@ -520,10 +519,10 @@ public class PushClaimController
             DataAnalysis.LogIntoGiftPage("PushGiftPackage");
             // Queued events stay off until the shop has finished loading, and the loadFinished
             // callback turns them back on.
-            EventQueue.EventEnable=false;
+            EventQueue.IsEnable=false;
             Action loadFinished=null;
             loadFinished=()=>{
-                EventQueue.EventEnable=true;
+                EventQueue.IsEnable=true;
             };
             ShopController.Load(loadFinished,ShopController.Page.Entry,ShopController.Page.Package);
         });

@@ -169,7 +169,7 @@ public class PushDialog : IDialog
 		int focusIndex = m_uiLandscapeListPagingController.closeIndex;
 		for(int i=0;i < m_pagePoints.Count;++i)
 		{
-			m_pagePoints[i].focus = focusIndex == i;
+			m_pagePoints[i].pageLight = focusIndex == i;
 		}
 		// An empty carousel shows no arrows whatever the focus index is.
 		if(m_uiLandscapeListPagingController.mContainer.itemCount > 0)
@@ -239,7 +239,7 @@ public class PushDialog : IDialog
 	{
 		for(int i=0;i < m_pagePoints.Count;++i)
 		{
-			m_pagePoints[i].focus = 0 == i;
+			m_pagePoints[i].pageLight = 0 == i;
 		}
 		HideArrow(m_leftArrowSprite);
 		if(m_pagePoints.Count > 0)

@@ -146,8 +146,8 @@ public class PushGiftDialog : IDialog
 
 	void SetAward(AwardType awardType,int awardNum)
 	{
-		m_awardView.awardType = awardType;
-		m_awardView.awardNum = awardNum;
+		m_awardView.Type = awardType;
+		m_awardView.Value = awardNum;
 		// A count of zero or less hides the award view; type and count are still stored.
 		m_awardView.gameObject.SetActive(awardNum > 0);
 	}

@@ -154,8 +154,8 @@ public class PushGiftItemView : UIContainerItem
 
     public void SetAward(AwardType type, int amount)
     {
-        _awardView.awardType = type;
-        _awardView.amount = amount;
+        _awardView.Type = type;
+        _awardView.Value = amount;
         // An amount of zero or less hides the award view.
         _awardView.gameObject.SetActive(amount > 0);
     }

@@ -190,6 +190,33 @@ public class RacingController
 	}
 	
 	/// <summary>
+	/// True when the race plays back a recorded run of the player's car.
+	/// </summary>
+	public static bool isRaceBack
+	{
+		get
+		{
+			return setting.Replay1 != null;
+		}
+	}
+	
+	/// <summary>
+	/// Nitro stays off in the tutorial race.
+	/// </summary>
+	public static bool mEnableNitro
+	{
+		get
+		{
+			return !setting.IsTutorialRacing;
+		}
+	}
+	
+	// Elimination race: quit when the player left the race, IsFinalOn when the final is already
+	// decided; either way the result is not submitted.
+	public static bool quit;
+	public static bool IsFinalOn;
+	
+	/// <summary>
 	/// The start event fires at once, and the end event fires after time under the "usingNitro"
 	/// key. angle is decremented before it is passed on, so the default 1 sends 0, meaning no next
 	/// nitro.

@@ -1,4 +1,3 @@
-using Lantevan.Glf.Graphic;
 using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 

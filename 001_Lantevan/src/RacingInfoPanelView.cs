@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lantevan.Glf.Graphic;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
 using UnityEngine;
@@ -47,7 +46,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         WorldMapController.delegateOnTierSelected += SelectT;
         hgn.delegateOnItemSelected += OnCarSelected;
         InitTabBar();
-        hgm.touchable.SetClickEvent(delegate {
+        hgm.touchable.SetClickEvent(delegate() {
             // The start button races at once when the current tier's hasElimination flag is set, otherwise it
             // opens car picking first.
             if (WorldMapController.CurrentRS.currentTier.hasElimination) {
@@ -56,13 +55,13 @@ public class RacingInfoPanelView : BaseMonoBehaviour
                 ToCarListPanel();
             }
         });
-        ࣉ.touchable.SetClickEvent(delegate {
+        ࣉ.touchable.SetClickEvent(delegate() {
             WorldMapController.ToRace();
         });
         hgs.touchable.SetDownEvent(delegate() {
             return true;
         });
-        ࠨ.touchable.SetClickEvent(delegate {
+        ࠨ.touchable.SetClickEvent(delegate() {
             // The shop opens on a random car from the collection the current tier names.
             BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT((CarDataCollection.Collection)WorldMapController.CurrentRS.NeedCarTierLevel).carId;
             SceneController.ToScene(SceneController.Type.Booth, null, true);

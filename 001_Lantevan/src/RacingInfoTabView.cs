@@ -1,4 +1,3 @@
-using Lantevan.Glf.Graphic;
 using UnityEngine;
 
 public class RacingInfoTabView : BaseMonoBehaviour

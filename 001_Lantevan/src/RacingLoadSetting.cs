@@ -140,8 +140,8 @@ public class RacingLoadSetting
 			// override them.
 			if (value != null)
 			{
-				profile1 = new CarProfile(value.Car, true);
-				tools1 = new ToolsInfo(value.Car);
+				profile1 = new CarProfile(value.finalData, true);
+				tools1 = new ToolsInfo(value.finalData);
 			}
 		}
 	}
@@ -154,8 +154,8 @@ public class RacingLoadSetting
 			replay2 = value; 
 			if (value != null)
 			{
-				profile2 = new CarProfile(value.Car, true);
-				tools2 = new ToolsInfo(value.Car);
+				profile2 = new CarProfile(value.finalData, true);
+				tools2 = new ToolsInfo(value.finalData);
 			}
 		}
 	}

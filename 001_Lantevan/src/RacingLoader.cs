@@ -58,8 +58,8 @@ public static class RacingLoader
 		// The player car fully loads before the opponent starts, so the opponent snapshot can hide
 		// an already loaded player car.
 		yield return MainThreadRunner.RunCoroutine(RoutineLoadMyCar(context,
-		                                                            RacingController.myCarProfile,
-		                                                            RacingController.toolsInfo));
+		                                                            RacingController.Profile1,
+		                                                            RacingController.Tools1));
 
 		// A failed player load leaves myCar null and skips its snapshot.
 		if (context.myCar != null)
@@ -73,13 +73,13 @@ public static class RacingLoader
 
 		// Without an opponent profile the player car itself is bound as the observer's opponent,
 		// which also requires myCar to be non-null.
-		if (RacingController.oppCarProfile != null)
+		if (RacingController.Profile2 != null)
 		{
 			yield return MainThreadRunner.RunCoroutine(RoutineLoadOppCar(
 				context,
-				RacingController.aiSetting,
-				RacingController.oppCarProfile,
-				RacingController.oppToolsInfo
+				RacingController.AIRacingSetting,
+				RacingController.Profile2,
+				RacingController.Tools2
 				));
 
 			if (context.oppCar != null)
@@ -141,18 +141,18 @@ public static class RacingLoader
 			
 			// With view data the car shows those values and does not save assembly data; otherwise
 			// it uses and saves its own.
-			if (RacingController.opponentCarViewData != null)
+			if (RacingController.Replay1 != null)
 			{
 				
-				myCar.opponentCarViewData = RacingController.opponentCarViewData;
-				myCar.useTempData = true;
-				myCar.needSaveCarAssemblyData = false;
+				myCar.carReplay = RacingController.Replay1;
+				myCar.isReplay = true;
+				myCar.isNeeedRecord = false;
 			}
 			else
 			{
-				myCar.opponentCarViewData = null;
-				myCar.useTempData = false;
-				myCar.needSaveCarAssemblyData = true;
+				myCar.carReplay = null;
+				myCar.isReplay = false;
+				myCar.isNeeedRecord = true;
 			}
 
 			context.myCar = myCar;
@@ -178,20 +178,20 @@ public static class RacingLoader
 			
 			// View data is used only for a non-AI opponent that has it; the car CPU is added only
 			// when an AI setting exists.
-			if (RacingController.aiSetting == null && RacingController.oppCarViewData != null)
+			if (RacingController.AIRacingSetting == null && RacingController.Replay2 != null)
 			{
-				oppCar.opponentCarViewData = RacingController.oppCarViewData;
-				oppCar.useTempData = true;
-				oppCar.needSaveCarAssemblyData = false;
+				oppCar.carReplay = RacingController.Replay2;
+				oppCar.isReplay = true;
+				oppCar.isNeeedRecord = false;
 			}
 			else
 			{
-				oppCar.opponentCarViewData = null;
-				oppCar.useTempData = false;
-				oppCar.needSaveCarAssemblyData = true;
+				oppCar.carReplay = null;
+				oppCar.isReplay = false;
+				oppCar.isNeeedRecord = true;
 				
 				// only a race against the AI gets a car CPU
-				if (RacingController.aiSetting != null)
+				if (RacingController.AIRacingSetting != null)
 				{
 					oppCar.gameObject.AddComponent<CarCPU>();
 				}
@@ -224,7 +224,7 @@ public static class RacingLoader
 		                                               {
 		});
 
-		if (carAssemblyControl.ready)
+		if (carAssemblyControl.IsPrepared)
 		{
 			yield return MainThreadRunner.RunCoroutine(RoutineLoadCarAssembly(carProfile, toolsInfo, carAssemblyControl,
 			                                                                  () =>
@@ -248,7 +248,7 @@ public static class RacingLoader
 		int piLevelE = carProfile.GetLevel(CarAssembly.Intake);
 
 		// Track scenes get track materials; every other scene type gets the night-scene set.
-		if (SceneController.type == SceneController.Type.RaceTrack)
+		if (SceneController.currentType == SceneController.Type.RaceTrack)
 		{
 			carAssemblyCtrl.LoadMaterialsInTrack();
 		}

@@ -80,27 +80,27 @@ public class RacingObserver : MonoBehaviour
 		// For each side, replay data takes priority over live car data.
 		if (RacingController.Replay1 != null)
 		{
-			result.Performance1 = RacingPerformanceData.FromReplayData(RacingController.Replay1.Car);
+			result.SelfPerformance = RacingPerformanceData.FromReplayData(RacingController.Replay1.finalData);
 		}	
 		else if (myCar != null)
 		{
-			result.Performance1 = myCar.PerformanceData;
+			result.SelfPerformance = myCar.performanceData;
 		}
 		
 		if (RacingController.Replay2 != null)
 		{
-			result.Performance2 = RacingPerformanceData.FromReplayData(RacingController.Replay2.Car);
+			result.PlayerPerformance = RacingPerformanceData.FromReplayData(RacingController.Replay2.finalData);
 		}	
 		else if (oppCar != null)
 		{
-			result.Performance2 = oppCar.PerformanceData;
+			result.PlayerPerformance = oppCar.performanceData;
 		}
 		
 		// Requires ObserveMyCar to have been called.
-		result.ISRacingEnd = myCar.IsRacingEnded;
+		result.ISRacingEnd = myCar.isCarArrived;
 		
-		result.Profile1 = RacingController.Profile1;
-		result.Profile2 = RacingController.Profile2;
+		result.SelfCar = RacingController.Profile1;
+		result.OppCar = RacingController.Profile2;
 	}
 
 	
@@ -173,7 +173,7 @@ public class RacingObserver : MonoBehaviour
 		
 	void CheckIsAllArrived()
 	{
-		if (myCar!= null && myCar.IsArrived)
+		if (myCar!= null && myCar.isCarArrived)
 		{
 			// Ends the race only once my car is 10 m past the finish, e.g. z > 412.25 on a quarter
 			// mile. OnProcessResult then sets End, which stops these checks.

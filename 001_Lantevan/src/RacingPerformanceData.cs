@@ -14,6 +14,17 @@ public class RacingPerformanceData
     private float _accelerate;
     private int _slip;
     private float _earlyPenalty;
+    // Live figures of one run: arrival, top speed, launch speed, times to 30 and 60 mph, and the
+    // count of shifts by grade.
+    public float arriveTime;
+    public int topSpeed;
+    public float bootSpeed;
+    public float _30MIRT;
+    public float _60MIRT;
+    public int perfectCount;
+    public int greatCount;
+    public int goodCount;
+    public int missCount;
     public RacingPerformanceData()
     {
     }
@@ -129,6 +140,15 @@ public class RacingPerformanceData
         _accelerate = 0;
         _earlyPenalty = 0;
         _shiftPerect = 0;
+        arriveTime = 0;
+        topSpeed = 0;
+        bootSpeed = 0;
+        _30MIRT = 0;
+        _60MIRT = 0;
+        perfectCount = 0;
+        greatCount = 0;
+        goodCount = 0;
+        missCount = 0;
     }
     /// <summary>
     /// The replay stores the miss time in milliseconds and Clutch holds seconds, so 2350 becomes

@@ -65,6 +65,26 @@ public class RacingResult
     public CarProfile SelfCar;
     public CarProfile OppCar;
     public bool isPlayerOnLeft;
+
+    // Whether the player's car had crossed the line when the result was taken.
+    public bool ISRacingEnd;
+    public bool IsWin;
+
+    // The server's award after the race, shown on the result page.
+    public int MyDrivingUpExp;
+    public int MyCoinUpDelta;
+    public bool IsNewVictoryRecord;
+    public int NewWinningSeq;
+    public int RecentWinningSeqLast;
+    public float NewRecordMeetTime;
+    public int NewRecordWinningSeq;
+    public int MyOldLevel;
+    public int MyLevel;
+    public int MyNewDefiniteMeetTimeExp;
+    public int MyNewAdditionalLeagueScore;
+    public int LevelUpDollor;
+    public int PerfectStarLane;
+    public int DecelBonus;
     private int _oldGrade;
     private int _newGrade;
     public int EPower

@@ -27,35 +27,35 @@ public class RacingSceneInit : MonoBehaviour
             };
         }
         BackController.PushBackEvent(RacingSceneInit.cacheAction, 10);
-        if (RacingController.Type == RacingType.General)
+        if (RacingController.RaceType == RacingType.General)
         {
             base.gameObject.AddComponent<EliminationRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.Trainning)
+        else if (RacingController.RaceType == RacingType.Trainning)
         {
             base.gameObject.AddComponent<TrainingRacingBinding>();
-            if (TutorialController.sStep == TutorialController.TutorialStep.CarrerRacing)
+            if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing)
             {
                 base.gameObject.AddComponent<TutorialRacingBinding>();
             }
         }
-        else if (RacingController.Type == RacingType.DailyLadder)
+        else if (RacingController.RaceType == RacingType.DailyLadder)
         {
             base.gameObject.AddComponent<LadderRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.Challenging)
+        else if (RacingController.RaceType == RacingType.Challenging)
         {
             base.gameObject.AddComponent<ChallengeRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.Tutorial)
+        else if (RacingController.RaceType == RacingType.Tutorial)
         {
             base.gameObject.AddComponent<TutorialRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.RandomRace)
+        else if (RacingController.RaceType == RacingType.RandomRace)
         {
             base.gameObject.AddComponent<RandomRacingBinding>();
         }
-        else if (RacingController.Type == RacingType.SuperLadder)
+        else if (RacingController.RaceType == RacingType.SuperLadder)
         {
             base.gameObject.AddComponent<ManualEliminationRacingBinding>();
         }

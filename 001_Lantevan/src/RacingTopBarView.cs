@@ -58,12 +58,12 @@ public class RacingTopBarView : MonoBehaviour
 	{
 		// Reveals the bar in proportion to distance run; e.g. 201 of 402 gives a width of 0.5.
 		// totalDistance must not be zero.
-		timeSprite.rectMesh.uv = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
+		timeSprite.rectMesh.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
 	}
 	
 	void UpdateOppRunMeters(float percentage)
 	{
-		timeSprite2.rectMesh.uv = new Rect(0, 0, percentage / RacingController.totalDistance, 1);
+		timeSprite2.rectMesh.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
 	}
 
 	void UpdateRunTime(float time)
@@ -100,7 +100,7 @@ public class RacingTopBarView : MonoBehaviour
 	{
 		if (!stopTime)
 		{
-			UpdateRunTime(RacingObserver.timePassed);
+			UpdateRunTime(RacingObserver.RacingTime);
 		}
 	}
 }

@@ -18,30 +18,30 @@ public class RacingUIView : MonoBehaviour {
 
 	void Awake(){
 		touchableObject.SetDownEvent(() => {return true;});
-		touchableObject.IsTouchEnable = RacingController.enableTouchView;
+		touchableObject.IsTouchEnable = RacingController.isRaceBack;
 		// A press while Initializing calls Ready(). If the status is then Ready, the same press
 		// also presses the accelerator, so one tap can do both.
 		bootStrapView.delegateOnPress += () => {
-			if(RacingObserver.instance.status == RacingStatus.Initializing){
+			if(RacingObserver.Instance.status == RacingStatus.NotReady){
 				RacingController.Ready();
 			}
-			if(RacingObserver.instance.status == RacingStatus.Ready){
+			if(RacingObserver.Instance.status == RacingStatus.Ready){
 				mCar.PressAcc();
 			}
 		};
 		bootStrapView.delegateOnCancel += () => {
-			if(RacingObserver.instance.status == RacingStatus.Ready){
+			if(RacingObserver.Instance.status == RacingStatus.Ready){
 				mCar.ReleaseAcc();
 			}
 		};
 
 		gearUpView.delegateOnGearUp += () => {
-			if(RacingObserver.instance.status == RacingStatus.Racing){
+			if(RacingObserver.Instance.status == RacingStatus.Racing){
 				mCar.GearUp();
 			}
 		};
 		nitroView.touchable.SetClickEvent(() => {
-			if(RacingObserver.instance.status == RacingStatus.Racing){
+			if(RacingObserver.Instance.status == RacingStatus.Racing){
 				// Level and end time are read after UseNitro, so the button and the controller
 				// both get the values that call leaves.
 				if(mCar.speedHelper.IsNitroAvailable){
@@ -52,7 +52,7 @@ public class RacingUIView : MonoBehaviour {
 			}
 		});
 		// Read once, when Awake runs.
-		tachoView.powerPointerView.effectiveSpeed = RacingController.mRacingData.carInformation.effectiveSpeed;
+		tachoView.powerPointerView.effectiveSpeed = RacingController.Profile1.car_battle_data.shirt_point;
 		RacingLoader.delegateOnLoadFinished += OnLoadingFinished;
 		RacingController.delegateOnReset += OnReset;
 		RacingController.delegateOnEnd += OnEnd;
@@ -89,11 +89,11 @@ public class RacingUIView : MonoBehaviour {
 	}
 
 	void OnLoadingFinished(RacingLoader.Context context){
-		mCar = context.mineCar;
-		racingTopBarView.mineMeters = RacingController.mSingleRaceInfo.roadLength;
+		mCar = context.myCar;
+		racingTopBarView.mineMeters = RacingController.RaceDistance;
 
-		if(RacingController.mOppSingleRaceInfo != null)
-			racingTopBarView.oppMeters = RacingController.mOppSingleRaceInfo.roadLength;
+		if(RacingController.Profile2 != null)
+			racingTopBarView.oppMeters = RacingController.RaceDistance;
 
 		// Gear image index is the zero-based gear plus one, with 0 before the start. For example,
 		// gear 2 shows image 3. gearNumberImages needs an entry up to the highest gear plus one.
@@ -104,7 +104,7 @@ public class RacingUIView : MonoBehaviour {
 
 		// With the touch view on, the start button is hidden and the blinking RecUI is shown
 		// instead.
-		if(RacingController.enableTouchView){
+		if(RacingController.isRaceBack){
 			bootStrapView.gameObject.SetActive(false);
 			recUI.Show();
 		}else{
@@ -113,8 +113,8 @@ public class RacingUIView : MonoBehaviour {
 		tachoView.canUseNitro = RacingController.mEnableNitro && mCar.speedHelper.IsNitroAvailable;
 		// Gauges are cleared after every load so values from a previous run don't show.
 		OnReset();
-		BackController.beMenu = true;
-		BackController.canPause = true;
+		BackController.isEnable = true;
+		BackController.isEnable = true;
 	}
 
 
@@ -128,7 +128,7 @@ public class RacingUIView : MonoBehaviour {
 
 	void OnSpeedUpdate(SpeedHelper speedHelper){
 		float accHigh = 0;
-		if(!speedHelper.IsIntake && RacingObserver.instance.status == RacingStatus.Racing){
+		if(!speedHelper.IsIntake && RacingObserver.Instance.status == RacingStatus.Racing){
 			// With the engine off while racing, the pointer jitters by a random amount between
 			// -100 and +100.
 			accHigh = Random.value * 200 - 100;
@@ -151,7 +151,7 @@ public class RacingUIView : MonoBehaviour {
 
 	void OnGearUp(SpeedHelper speedHelper){
 		// During the tutorial race step every shift is shown as Perfect.
-		if(TutorialController.currentStep == TutorialController.TutorialStep.Racing){
+		if(TutorialController.Step == TutorialController.TutorialStep.Racing){
 			performanceView.performance = GearPerformance.Perfect;
 		}else{
 			performanceView.performance = speedHelper.Performance;

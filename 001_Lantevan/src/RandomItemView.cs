@@ -80,8 +80,8 @@ public class RandomItemView : MonoBehaviour
 		_avatar.transform.parent = transform;
 		_avatar.transform.localScale = new Vector3(0.7f, 0.7f, 1);
 		_avatar.transform.localPosition = new Vector3(-60.5f, 20f, -2f);
-		_avatar.autoScale = true;
-		_avatar.clickable = true;
+		_avatar.IsScaleable = true;
+		_avatar.isTouchable = true;
 		_flag=((GameObject)Instantiate(_flagPreafab)).GetComponent<FlagView>();
 		_flag.transform.parent=transform;
 		_flag.transform.localScale = new Vector3(0.8f, 0.8f, 1);

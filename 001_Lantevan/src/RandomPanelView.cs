@@ -101,7 +101,7 @@ public class RandomPanelView : MonoBehaviour
 		base.gameObject.SetActive(true);
 		randomList.mContainer.UpdateChildrensTouchClipBounds();
 		// Fetches only until the first load; later shows keep the items built in Awake.
-		if (!SocialController.randomUsersLoaded)
+		if (!SocialController.IsRequestRandomUser)
 		{
 			Refresh();
 		}

@@ -1,4 +1,3 @@
-using Lantevan.Asset.Audio;
 using Lantevan.JallaBex.Protocol.Client;
 using System;
 using UnityEngine;

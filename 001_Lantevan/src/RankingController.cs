@@ -32,6 +32,15 @@ public class RankingController
 	
 	private static SceneController.AssetsObject assets = 
 		new SceneController.AssetsObject ("UI_RankingNew.unity3d");
+	/// <summary>
+	/// The values of currentTab: the club rankings and the player rankings.
+	/// </summary>
+	public enum Category
+	{
+		DrawMulaChampion = 0,
+		FriendWhoCheckedMeMost = 1,
+	}
+
 	public static int currentTab = 1;
 	public static int currentClubTab = 0;
 	public static int currentPlayerTab = 1;
@@ -50,7 +59,7 @@ public class RankingController
 	/// </summary>
 	public static RankingView Load ()
 	{
-        BackController.canBack = false;
+        BackController.isEnable = false;
 
 		assets.onLoad = (AssetBundle a) => {
 			return StorageManager.LoadAssetBundle ("UI_Ranking.unity3d", (b) => {
@@ -74,12 +83,12 @@ public class RankingController
 						assets.Unload(false);
 						Resources.UnloadUnusedAssets();
 
-                        BackController.canBack = true;
+                        BackController.isEnable = true;
 					});
 				}
 				else
 				{
-                    BackController.canBack = true;
+                    BackController.isEnable = true;
 				}			
 			});
 		};

@@ -67,7 +67,7 @@ public class RankingPlayerItem : UIContainerItem
         _avatar.transform.parent = transform;
         _avatar.transform.localScale = new Vector3(0.45f,0.45f,1);
         _avatar.transform.localPosition = new Vector3(-240,0,-3);
-        _avatar.isVip = true;
+        _avatar.IsVip = true;
         _avatar.showDialog = true;
 
         _flag = (Instantiate(_flagPrefab) as GameObject).GetComponent<FlagView>();
@@ -239,7 +239,7 @@ public class RankingPlayerItem : UIContainerItem
 
 	public void SetClubInfo(int iconId, string name)
     {
-        _clubIcon.iconId = iconId;
+        _clubIcon.LogoID = iconId;
         _clubNameSprite.text = name;
     }
 

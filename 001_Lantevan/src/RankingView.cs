@@ -1,4 +1,3 @@
-using LanteVan.Framework;
 using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 public class RankingView : MonoBehaviour
@@ -92,12 +91,12 @@ public class RankingView : MonoBehaviour
             if (i == 0)
             {
                 m_Tabs[0].SetImageRegion(i == index ? m_TopRegion : m_TopNormalRegion);
-                m_Tabs[i].touchable.touchable = i != index; ;
+                m_Tabs[i].touchable.IsTouchEnable = i != index; ;
             }
             else
             {
                 m_Tabs[i].SetImageRegion(i == index ? m_SecondRegion : m_SecondNormalRegion);
-                m_Tabs[i].touchable.touchable = i != index; ;
+                m_Tabs[i].touchable.IsTouchEnable = i != index; ;
             }
 
         }

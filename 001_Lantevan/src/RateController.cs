@@ -27,7 +27,7 @@ public class RateController {
     {
         if (RateReminded)
             return;
-        if (TutorialController.step!=TutorialController.TutorialStep.End)
+        if (TutorialController.Step!=TutorialController.TutorialStep.End)
             return;
         // After "maybe later" the count goes back to 0, so the prompt waits for at least one more
         // Setup.

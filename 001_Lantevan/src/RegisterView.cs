@@ -1,6 +1,5 @@
 using System;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.Storyteller;
 using UnityEngine;
 using Random = System.Random;
 

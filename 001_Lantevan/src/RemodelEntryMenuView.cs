@@ -38,7 +38,7 @@ public class RemodelEntryMenuView : MonoBehaviour
         GaragePageController.delegateOnPageChange += OnPageChanged;
 
         mHelpIcon.transform.localPosition = new Vector3 (360, 46, -6);
-        mHelpIcon.PressEffect = true;
+        mHelpIcon.touchableBoundsIsCustomed = true;
         mHelpIcon.touchableBoundsRect = new Rect (-30, -30, 60, 60);
         mHelpIcon.SetDownEvent (delegate() 
         {
@@ -140,7 +140,7 @@ public class RemodelEntryMenuView : MonoBehaviour
             "oncomplete", "OnShowComplete")
         );
         // The premium marker is refreshed on every show, because its condition may have changed.
-        labelGradualPremiumItem.PremiumShown = DiscountController.isPremiumShow;
+        labelGradualPremiumItem.PremiumShown = DiscountController.HasDecalSale;
     }
 
     void OnShowComplete ()

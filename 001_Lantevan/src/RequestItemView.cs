@@ -96,7 +96,7 @@ public class RequestItemView : UIContainerItem
         nationalFlag.transform.parent = transform;
         nationalFlag.transform.localScale = new Vector3(1, 1, 1);
         nationalFlag.transform.localPosition = new Vector3(10, 3.5f, -1);
-        nationalFlag.round = true;
+        nationalFlag.multiSumCircle = true;
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ public class RequestItemView : UIContainerItem
 		{
 			set
 			{
-				clubLogo.id = value;
+				clubLogo.LogoID = value;
 				// The shader is swapped after every id change.
 				clubLogo.sprite.ChangeShaderTo("Lantevan2D/TransColorZGreater");
 			}

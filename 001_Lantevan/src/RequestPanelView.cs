@@ -91,7 +91,7 @@ public class RequestPanelView : MonoBehaviour
 	{
 		base.gameObject.SetActive(true);
 		requestList.mContainer.UpdateChildrensTouchClipBounds();
-		if (!SocialController.pendingFriendsLoaded)
+		if (!SocialController.IsReceivedRequestList)
 		{
 			SocialController.RequestPendingFriends(delegate(List<FriendInfo> requests)
 			{

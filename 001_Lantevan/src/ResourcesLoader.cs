@@ -1,5 +1,3 @@
-using Lantevan.Confs;
-using Lantevan.Utility.Pool;
 using System;
 using System.Threading;
 using UnityEngine;

@@ -656,8 +656,8 @@ public static class SceneController
             GaragePageController.LoadSetting setting = new GaragePageController.LoadSetting();
             CarProfile carProfile = new CarProfile(response.Sprofile, true);
             setting.carProfile = carProfile;
-            setting.pageType = GaragePageController.PageType.Friend;
-            setting.publicInfo = response;
+            setting.nextPage = GaragePageController.PageType.Friend;
+            setting.otherGarage = response;
             DialogManager.HideNetworking();
             SceneController.ToScene(SceneController.Type.FriendHome, setting);
         });

@@ -20,7 +20,7 @@ public class SearchFriendView : BaseMonoBehaviour
 			// Press feedback: scaled up to 1.2 on down, restored to one on up.
 			searchTouch.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
 		});
-		searchTouch.SetClickEvent(delegate
+		searchTouch.SetClickEvent(delegate()
 		{
 			int result;
 			// Empty text, non-digits or values outside the int range fail here and show the

@@ -28,25 +28,25 @@ public class SettingController
     public static void RegisterAndShow(SettingPanelView settingViewInstance)
     {
         var settingView = settingViewInstance;
-        settingView.notificationStatu = OffLineNotificationController.Enable;
+        settingView.notificationStatu = OffLineNotificationController.IsPushAd;
         settingView.SetPushEvent(() =>
         {
             // Toggle the stored setting first, then redraw the button from it so the two stay in
             // step.
-            OffLineNotificationController.Enable = !OffLineNotificationController.Enable;
-            settingView.notificationStatu = OffLineNotificationController.Enable;
+            OffLineNotificationController.IsPushAd = !OffLineNotificationController.IsPushAd;
+            settingView.notificationStatu = OffLineNotificationController.IsPushAd;
         });
         settingView.SetCloseEvent(() => { GaragePageController.Back(); });
 
-        settingView.musicStatu = !GlobalAudioSetting.MusicMute;
+        settingView.musicStatu = GlobalAudioSetting.IsMuteMusic;
         // The view flips its own music and sound icons after this runs, so these handlers only
         // change the stored mute flag.
-        settingView.SetMusicEvent(() => { GlobalAudioSetting.MusicMute = !GlobalAudioSetting.MusicMute; });
-        settingView.soundStatu = !GlobalAudioSetting.SoundMute;
-        settingView.SetSoundEvent(() => { GlobalAudioSetting.SoundMute = !GlobalAudioSetting.SoundMute; });
+        settingView.SetMusicEvent(() => { GlobalAudioSetting.IsMuteMusic = !GlobalAudioSetting.IsMuteMusic; });
+        settingView.soundStatu = GlobalAudioSetting.IsMuteSound;
+        settingView.SetSoundEvent(() => { GlobalAudioSetting.IsMuteSound = !GlobalAudioSetting.IsMuteSound; });
         settingView.SetFacebookEvent(() =>
         {
-            if (!LogonController.FaceBookLinked)
+            if (!LogonController.isBoundToFacebook)
             {
                 BindToFacebook(() =>
                 {
@@ -69,7 +69,7 @@ public class SettingController
         });
         settingView.SetGooglePlusEvent(() =>
         {
-            if (!LogonController.GoogleLinked)
+            if (!LogonController.isBoundToGooglePlus)
             {
                 BindToGooglePlus(() =>
                 {
@@ -116,7 +116,7 @@ public class SettingController
         settingView.SetLikeUsEvent(
             () =>
             {
-                FacebookController.Like(URLConstant.FaceBookPageID, URLConstant.FaceBookPageUrl, () =>
+                FacebookController.Like(URLConstant.FaceBookPageID, URLConstant.facebookURL, () =>
                 {
                     settingView.liked = true;
                     settingView.SetLikeUsAward(AwardType.Gold, 0);
@@ -135,9 +135,9 @@ public class SettingController
         settingView.followed = UserProfile.hasFollowed;
         settingView.liked = UserProfile.likeFlag;
         settingView.facebookStatu =
-            LogonController.FaceBookLinked ? SettingPanelView.ButtonStatus.UnBinding : SettingPanelView.ButtonStatus.Binding;
+            LogonController.isBoundToFacebook ? SettingPanelView.ButtonStatus.UnBinding : SettingPanelView.ButtonStatus.Binding;
         settingView.googlePlusStatu =
-            LogonController.GoogleLinked ? SettingPanelView.ButtonStatus.UnBinding : SettingPanelView.ButtonStatus.Binding;
+            LogonController.isBoundToGooglePlus ? SettingPanelView.ButtonStatus.UnBinding : SettingPanelView.ButtonStatus.Binding;
         settingView.SetQuitEvent(() => { Application.Quit(); });
         settingView.Show();
     }
@@ -153,7 +153,7 @@ public class SettingController
                       "\r\nmemory_size  " + SystemInfo.systemMemorySize +
                       "\r\ncountry " + PlatformUtil.Country +
                       "\r\nlanguage " + Application.systemLanguage +
-                      "\r\nguid " + LogonController.Guid +
+                      "\r\nguid " + LogonController.uuid +
                       "\r\n***********************PLEASE DO NOT DELETE ABOVE****************************\r\n\r\n\r\n\r\n";
 
         // EscapeURL encodes spaces as '+', which mail clients show literally in a mailto body, so
@@ -187,7 +187,7 @@ public class SettingController
     public static void ShowSetting()
     {
         // Back handling is off while the dialog loads, and comes back on once the view is built.
-        BackController.inited = false;
+        BackController.isEnable = false;
         _assets.onLoad =
             assetBundle =>
                 DialogManager.LoadDialogAsync<SettingPanelView>(
@@ -197,7 +197,7 @@ public class SettingController
                         // Unload(false) frees the bundle but keeps the objects already built from
                         // it.
                         _assets.Unload(false);
-                        BackController.inited = true;
+                        BackController.isEnable = true;
                     });
         _assets.LoadAsync();
     }

@@ -202,9 +202,9 @@ public class SettingPanelView : IDialog {
     /// moved left to make room for it.
     /// </summary>
     public  void SetFacebookAward(AwardType type,int amount){
-        m_FacebookAward.isExpansion=true;
-        m_FacebookAward.award=type;
-        m_FacebookAward.awardCount=amount;
+        m_FacebookAward.isAdd=true;
+        m_FacebookAward.Type=type;
+        m_FacebookAward.Value=amount;
         m_FacebookAward.gameObject.SetActive(amount>0);
         
         if(amount>0){
@@ -222,9 +222,9 @@ public class SettingPanelView : IDialog {
 
     public void SetGooglePlusAward(AwardType type, int amount)
     {
-        m_GooglePlusAward.isExpansion = true;
-        m_GooglePlusAward.award = type;
-        m_GooglePlusAward.awardCount = amount;
+        m_GooglePlusAward.isAdd = true;
+        m_GooglePlusAward.Type = type;
+        m_GooglePlusAward.Value = amount;
         m_GooglePlusAward.gameObject.SetActive(amount > 0);
         if (amount > 0)
         {
@@ -239,9 +239,9 @@ public class SettingPanelView : IDialog {
     }
 
     public void SetLikeUsAward(AwardType type,int  amount){
-        m_LikeUsAward.isExpansion=true;
-        m_LikeUsAward.award=type;
-        m_LikeUsAward.awardCount=amount;
+        m_LikeUsAward.isAdd=true;
+        m_LikeUsAward.Type=type;
+        m_LikeUsAward.Value=amount;
         m_LikeUsAward.gameObject.SetActive(amount>0);
         
         if(amount>0){
@@ -260,9 +260,9 @@ public class SettingPanelView : IDialog {
 
     public void SetFollowUsAward(AwardType type, int amount)
     {
-        m_FollowUsAward.isExpansion = true;
-        m_FollowUsAward.award = type;
-        m_FollowUsAward.awardCount = amount;
+        m_FollowUsAward.isAdd = true;
+        m_FollowUsAward.Type = type;
+        m_FollowUsAward.Value = amount;
         m_FollowUsAward.gameObject.SetActive(amount > 0);
 
         if (amount > 0)
@@ -320,19 +320,19 @@ public class SettingPanelView : IDialog {
             switch(value){
                 case ButtonStatus.Binding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogin");
-                    m_FBButton.touchable.touchable = true;
+                    m_FBButton.touchable.IsTouchEnable = true;
                     // DontRequireReceiver lets children without ChangeShaderTo ignore the message
                     // and not log an error.
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogout");
-                    m_FBButton.touchable.touchable = true;
+                    m_FBButton.touchable.IsTouchEnable = true;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_FBBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_FBButton.touchable.touchable = false;
+                    m_FBButton.touchable.IsTouchEnable = false;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
                     break;
             }
@@ -347,17 +347,17 @@ public class SettingPanelView : IDialog {
             {
                 case ButtonStatus.Binding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogin");
-                    m_GPButton.touchable.touchable = true;
+                    m_GPButton.touchable.IsTouchEnable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogout");
-                    m_GPButton.touchable.touchable = true;
+                    m_GPButton.touchable.IsTouchEnable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_GPBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_GPButton.touchable.touchable = false;
+                    m_GPButton.touchable.IsTouchEnable = false;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
                     break;
             }

@@ -25,7 +25,7 @@ public class ShopEntryPanelView : MonoBehaviour {
 	{
 		// The Package entry (index 1) is greyed out while the tutorial has not reached End,
 		// because of the inverted isEnabled setter.
-		_entryItemViews[1].isEnabled = !(TutorialController.tutorialStep == TutorialController.TutorialStep.End);
+		_entryItemViews[1].isEnabled = !(TutorialController.Step == TutorialController.TutorialStep.End);
 	}
 
 	private void CreateShopEntryItem(int i)

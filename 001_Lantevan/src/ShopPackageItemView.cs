@@ -158,7 +158,7 @@ public class ShopPackageItemView : UIContainerItem
 	public void SetAward(AwardType type, int count)
 	{
 		_award.Type = type;
-		_award.Count = count;
+		_award.Value = count;
 		_award.gameObject.SetActive(count > 0);
 	}
 

@@ -32,11 +32,11 @@ public class ShopPackagePanelView : MonoBehaviour
             }
         };
         
-        if (GiftPackageController.CarPackageData != null)
+        if (GiftPackageController.packages != null)
         {
             // Expired packages are purged first so only live packages get items.
             GiftPackageController.RemoveAllTimeOverPackages();
-            var packages = GiftPackageController.CarPackageData.GiftPackages;
+            var packages = GiftPackageController.packages.GiftPackages;
             for (int i = 0; i < packages.Count; i++)
             {
                 AddItem(packages[i]);
@@ -84,7 +84,7 @@ public class ShopPackagePanelView : MonoBehaviour
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
         item.CarDataKey.carKey = carObj.carId;
-        item.ShortNameString = carObj.ShortNameString;
+        item.CarCNName = carObj.ShortNameString;
         item.CarENName = null;
         item.SetAward(Lantevan.JallaBex.Protocol.Common.AwardType.Dollor, p.Dollor);
         item.PackageID = p.GiftID;

@@ -49,7 +49,7 @@ public class ShopUI : MonoBehaviour
     void Awake()
     {
         ShopController.delegateOnPageChange += OnPageChange;
-        _back.hotkey = "back";
+        _back.ClickSound = "back";
         _back.touchable.SetClickEvent(() =>
         {
             ShopController.Back();

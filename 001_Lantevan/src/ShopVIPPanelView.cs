@@ -36,9 +36,9 @@ public class ShopVIPPanelView : MonoBehaviour
         // Children are built while the panel starts hidden; Show activates it.
         gameObject.SetActive(false);
 
-        // The index sets position, status and image, so vipImages needs at least VipPackageCount
+        // The index sets position, status and image, so vipImages needs at least Count
         // entries.
-        for (int i = 0; i < VIPPackageController.VipPackageCount; i++)
+        for (int i = 0; i < VIPPackageController.Count; i++)
         {
             var package = VIPPackageController.GetPackage(i);
             CreateShopVIPItem(package, i);

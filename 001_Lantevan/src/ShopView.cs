@@ -21,7 +21,7 @@ public class ShopView : BaseMonoBehaviour {
     void Awake () {
         // Only Dollar and Gold packs get a view; other types are skipped. Views are keyed by item
         // Id, so a repeated Id makes Dictionary.Add throw.
-        List<IAPItem> types = ShopController.IAPItems;
+        List<IAPItem> types = ShopController.iapItems;
         for(int i = 0; i < types.Count; i ++)
         {
             IAPItem item = types[i];
@@ -37,7 +37,7 @@ public class ShopView : BaseMonoBehaviour {
         // state instead of staying pressed while the list scrolls.
         listController.delegateOnMoveStart += (touch) => {
             if(pressedItem != null)
-                pressedItem.Touchable.NotifyUp(touch);
+                pressedItem.touchableObject.NotifyUp(touch);
         };
         // The shop starts hidden even though its items are already built; Show makes it visible.
         this.gameObject.SetActive(false);
@@ -69,15 +69,15 @@ public class ShopView : BaseMonoBehaviour {
             {
                 // Outside Test mode the bonus is a flat 1 and no tag shows. In Test mode the bonus
                 // is Multiplier - 1, so Multiplier 1.5 gives 0.5.
-                item.Bonus = 1;
-                item.Tag = ShopItemView.TagStatus.Null;
+                item.bonus = 1;
+                item.tagStatus = ShopItemView.TagStatus.Null;
             }
             else
             {
                 // Recommended wins over Selected when both are set.
-                item.Tag = clientItem.IsRecommended ? ShopItemView.TagStatus.Recommend :
-                    (clientItem.IsSelected ? ShopItemView.TagStatus.Selected : ShopItemView.TagStatus.Normal);
-                item.Bonus = (float)(clientItem.Multiplier-1);
+                item.tagStatus = clientItem.IsRecommended ? ShopItemView.TagStatus.Hot :
+                    (clientItem.IsSelected ? ShopItemView.TagStatus.BestValue : ShopItemView.TagStatus.Null);
+                item.bonus = (float)(clientItem.Multiplier-1);
             }
         }
     }
@@ -88,42 +88,42 @@ public class ShopView : BaseMonoBehaviour {
         ShopItemView goldView = ((GameObject)Instantiate(shopItemPrefab)).GetComponent<ShopItemView>();
         goldView.transform.parent = listController.transform;
         goldView.transform.localPosition = new Vector3(0, 0, -1);
-        goldView.Currency = PurchaseType.Gold;
+        goldView.Type = PurchaseType.Gold;
         // The cast truncates, so BaseAmount 99 with Multiplier 1.5 gives 148.5, shown as 148.
-        goldView.Amount = (int)(clientItem.BaseAmount * clientItem.Multiplier);
-        goldView.Price = (float)(clientItem.Price);
+        goldView.CurrencyValue = (int)(clientItem.BaseAmount * clientItem.Multiplier);
+        goldView.RealCostValue = (float)(clientItem.Price);
         // Icons repeat every four Ids, so Id 5 uses icon 1. The array needs at least four entries.
-        goldView.Icon = goldIcons[clientItem.Id % 4];
+        goldView.shopItemRegion = goldIcons[clientItem.Id % 4];
         listController.container.AddItem(goldView);
-        goldView.Touchable.SetDownEvent(()=>{
+        goldView.touchableObject.SetDownEvent(()=>{
             goldView.Down();
             // Remembered so the drag handler in Awake can release this item.
             pressedItem = goldView;
             return false;
         });
-        goldView.Touchable.SetUpEvent(()=>{
+        goldView.touchableObject.SetUpEvent(()=>{
             goldView.Up();
             pressedItem = null;
         });
-        goldView.Touchable.SetClickEvent(()=>{
+        goldView.touchableObject.SetClickEvent(()=>{
             AudioController.PlayButtonClick();
             ShopController.Pay(clientItem.Id);
         });
 
         if(!UserProfile.Test)
         {
-            goldView.Bonus = 1;
-            goldView.Tag = ShopItemView.TagStatus.Null;
+            goldView.bonus = 1;
+            goldView.tagStatus = ShopItemView.TagStatus.Null;
         }
         else
         {
-            goldView.Tag = clientItem.IsRecommended ? ShopItemView.TagStatus.Recommend :
-                (clientItem.IsSelected ? ShopItemView.TagStatus.Selected : ShopItemView.TagStatus.Normal);
-            goldView.Bonus = (float)(clientItem.Multiplier-1);
+            goldView.tagStatus = clientItem.IsRecommended ? ShopItemView.TagStatus.Hot :
+                (clientItem.IsSelected ? ShopItemView.TagStatus.BestValue : ShopItemView.TagStatus.Null);
+            goldView.bonus = (float)(clientItem.Multiplier-1);
         }
         // The gold title key is Id + 1, so Id 0 reads "ShopGold1". Cash titles instead use Id % 4
         // + 1.
-        goldView.Title = StringConfig.GetString(goldNameKeyPrefix + (clientItem.Id + 1));
+        goldView.discountText = StringConfig.GetString(goldNameKeyPrefix + (clientItem.Id + 1));
         return goldView;
     }
 
@@ -133,38 +133,38 @@ public class ShopView : BaseMonoBehaviour {
         ShopItemView dollorView = ((GameObject)Instantiate(shopItemPrefab)).GetComponent<ShopItemView>();
         dollorView.transform.parent = listController.transform;
         dollorView.transform.localPosition = new Vector3(0, 0, -1);
-        dollorView.Currency = PurchaseType.Dollar;
-        dollorView.Amount = (int)(clientItem.BaseAmount * clientItem.Multiplier);
-        dollorView.Price = (float)(clientItem.Price);
-        dollorView.Icon = dollarIcons[clientItem.Id % 4];
+        dollorView.Type = PurchaseType.Dollar;
+        dollorView.CurrencyValue = (int)(clientItem.BaseAmount * clientItem.Multiplier);
+        dollorView.RealCostValue = (float)(clientItem.Price);
+        dollorView.shopItemRegion = dollarIcons[clientItem.Id % 4];
         listController.container.AddItem(dollorView);
-        dollorView.Touchable.SetDownEvent(()=>{
+        dollorView.touchableObject.SetDownEvent(()=>{
             dollorView.Down();
             pressedItem = dollorView;
             return false;
         });
-        dollorView.Touchable.SetUpEvent(()=>{
+        dollorView.touchableObject.SetUpEvent(()=>{
             dollorView.Up();
             pressedItem = null;
         });
-        dollorView.Touchable.SetClickEvent(()=>{
+        dollorView.touchableObject.SetClickEvent(()=>{
             AudioController.PlayButtonClick();
             ShopController.Pay(clientItem.Id);
         });
 
         if(!UserProfile.Test)
         {
-            dollorView.Bonus = 1;
-            dollorView.Tag = ShopItemView.TagStatus.Null;
+            dollorView.bonus = 1;
+            dollorView.tagStatus = ShopItemView.TagStatus.Null;
         }
         else
         {
-            dollorView.Tag = clientItem.IsRecommended ? ShopItemView.TagStatus.Recommend :
-                (clientItem.IsSelected ? ShopItemView.TagStatus.Selected : ShopItemView.TagStatus.Normal);
-            dollorView.Bonus = (float)(clientItem.Multiplier-1);
+            dollorView.tagStatus = clientItem.IsRecommended ? ShopItemView.TagStatus.Hot :
+                (clientItem.IsSelected ? ShopItemView.TagStatus.BestValue : ShopItemView.TagStatus.Null);
+            dollorView.bonus = (float)(clientItem.Multiplier-1);
         }
         // Cash titles repeat every four Ids, like the icons. Id 6 reads "ShopCash3".
-        dollorView.Title = StringConfig.GetString(cashNameKeyPrefix + (clientItem.Id % 4 + 1));
+        dollorView.discountText = StringConfig.GetString(cashNameKeyPrefix + (clientItem.Id % 4 + 1));
         return dollorView;
     }
 

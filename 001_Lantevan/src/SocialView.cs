@@ -141,7 +141,7 @@ public class SocialView : BaseMonoBehaviour
 
 		BlackFade.FadeTo (0.5f, 0.8f);
 
-		BackController.IsDefaultCask = true;
+		BackController.isEnable = true;
 	}
 
     private void OnShowEnd()

@@ -93,7 +93,7 @@ public class SpeedHelper
         {
             this._nitroKeepingTime = car.car_battle_data.nitroWorkingTimeBonus[car.nitro_lv - 1];
             this._nitroPower = car.car_battle_data.nitroPowerBonus[car.nitro_lv - 1];
-            this._nitroNum = ((toolInfo != null && toolInfo.UseNitroForIncreaseTimesOfNitro) ? 2 : 1);
+            this._nitroNum = ((toolInfo != null && toolInfo.Use_Nitro10) ? 2 : 1);
         }
         this._shiftPoint = car.car_battle_data.shirt_point;
         this._RpmTarget = car.car_battle_data.shirt_point;
@@ -102,22 +102,22 @@ public class SpeedHelper
         this._acceleration = 0f;
         if (toolInfo != null)
         {
-            if (toolInfo.DoubleTapMissGainOC)
+            if (toolInfo.Use_ECU)
             {
                 // Tool bonuses scale with 1/((1360 - MaxHP)/75)^2. MaxHP 610 gives (750/75)^2 =
                 // 100, so this adds 0.15. The bonus grows fast as MaxHP nears 1360.
                 this._acceleration += 15f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f);
             }
-            if (toolInfo.NitroIncreaseTorque)
+            if (toolInfo.Use_Fuel)
             {
                 this._acceleration += 24f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f);
             }
-            if (toolInfo.NitroStallSpeedFollowsRPMLimit)
+            if (toolInfo.Use_Wheel)
             {
                 // Multiplied by mass, so it is a force that raises the grip cap.
                 gripBonus = 20f / Mathf.Pow((1360f - this._curCar.displayPower) / 75f, 2f) * this._mass;
             }
-            if (toolInfo.NitroSpeedUpLimitAdd2)
+            if (toolInfo.Use_NitroCapacity)
             {
                 this._nitroKeepingTime += 0.6f;
             }

@@ -52,7 +52,7 @@ public class SpeedLineController : MonoBehaviour
     }
     void OnLoadDone(RacingLoader.Context context)
     {
-        m_CurrentCar = context.gec;
+        m_CurrentCar = context.myCar;
     }
     SpeedLine CreateSpeedLine()
     {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Runtime.InteropServices;
-using Lantevan.Asset.Audio;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
@@ -319,12 +318,12 @@ public static class StorageManager
     #region Car Shot
     public static void LoadCarShot(string name, Action<Texture2D> callback)
     {
-        LoadTextureFromDisk(URLConstant.CAR_SHOT_PATTERN + name, callback);
+        LoadTextureFromDisk(URLConstant.kGarageCarDefaultShotFolder + name, callback);
     }
 
     public static bool HasCarShot(string carName)
     {
-        return File.Exists(GetFullPath(URLConstant.CAR_SHOT_PATTERN + carName));
+        return File.Exists(GetFullPath(URLConstant.kGarageCarDefaultShotFolder + carName));
     }
     #endregion
 

@@ -17,6 +17,9 @@ public class TPanelView : MonoBehaviour
 	private int frameType;
 	private int time;
 
+	// The top of the range nPeriod counts in; the panel shows only the count.
+	public int maxValue;
+
 	public int nFrameType
 	{
 		get

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Lantevan.Util.iOSPlugin;
 
 public class TakePhotoView : MonoBehaviour
 {
@@ -126,7 +125,7 @@ public class TakePhotoView : MonoBehaviour
 	//打开拍照界面
     public void Show()
     {
-        fieldOfView = GarageLooker.lookFov;
+        fieldOfView = GarageLooker.FOV_NORMAL;
 		//关气泡对话框
         dialog.SetActive(false);
 		
@@ -156,7 +155,7 @@ public class TakePhotoView : MonoBehaviour
         TouchManager.IsTouchManaged = false;
         HideDialog();
 
-        GarageLooker.lookFov = fieldOfView;
+        GarageLooker.FOV_NORMAL = fieldOfView;
         // Drops the screenshot region before UnloadUnusedAssets so it can be released.
         photoSprite.SetImageRegionToNull();
 
@@ -209,7 +208,7 @@ public class TakePhotoView : MonoBehaviour
 			//计算两次触控的距离
             lastSpan = (TouchWrapper.GetTouchPositionByIndex(0) - TouchWrapper.GetTouchPositionByIndex(1)).magnitude;
 			//FOV
-            previousFieldOfView = GarageLooker.lookFov;
+            previousFieldOfView = GarageLooker.FOV_NORMAL;
         }
     }
 
@@ -227,7 +226,7 @@ public class TakePhotoView : MonoBehaviour
                 _resultFov = 120;
             if (_resultFov< 30)
                 _resultFov = 30;
-            GarageLooker.lookFov = _resultFov;
+            GarageLooker.FOV_NORMAL = _resultFov;
         }
     }
 }

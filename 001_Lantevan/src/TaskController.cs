@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lantevan.AssetBundles;
 using Lantevan.Jallabex;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol.RaceBasic;
@@ -160,7 +159,7 @@ public class TaskController  {
 		if ((curGlory - 1) / 5 <= (oldGlory - 1) / 5) return;
 		GloryUpDialog dialog = DialogManager.LoadDialog<GloryUpDialog>();
 		GloryUpDialogSetting setting = new GloryUpDialogSetting();
-		setting.glory = curGlory;
+		setting.gloryLevel = curGlory;
 		dialog.Setup(setting);  
 		dialog.Show();
 	}
@@ -204,7 +203,7 @@ public class TaskController  {
 	/// reused on later loads.
 	/// </summary>
 	public static void Load() {
-		BackController.canBackToLastAfterClose = false;
+		BackController.isEnable = false;
 		QueryAllTasks(() => {
 			string name = "UI_Task.unity3d";
 			if (onLoadTaskAssetbundle == null) {
@@ -216,10 +215,10 @@ public class TaskController  {
 							_panelObject.GetComponent<TaskPanelView>().Show();
 							_showStarAfterRaceWin = false;
 							AssetBundleManager.Unload(assetBundle, false);
-							BackController.canBackToLastAfterClose = true;
+							BackController.isEnable = true;
 						});
 					} else {
-						BackController.canBackToLastAfterClose = true;
+						BackController.isEnable = true;
 					}
 				};
 			}

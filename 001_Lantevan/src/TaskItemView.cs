@@ -15,7 +15,7 @@ public class TaskItemView : UIContainerItem {
 	[SerializeField] private Sprite _progressbar;
 	[SerializeField] private NativeTextSprite[] _labelTaskMoney;
 	[SerializeField] private GameObject[] _taskReward;
-	[SerializeField] private Lantevan.Jallabex.CommonButton _buttonReceive;
+	[SerializeField] private CommonButton _buttonReceive;
 	[SerializeField] private TextureRegion _dailyRegion;
 	[SerializeField] private TextureRegion _mainRegion;
 	[SerializeField] private TextureRegion _randomRegion;

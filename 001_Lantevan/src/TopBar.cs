@@ -133,7 +133,7 @@ public class TopBar : BaseMonoBehaviour
 		{
 			return;
 		}
-		if (SceneController.Current == SceneController.Type.Shop)
+		if (SceneController.currentType == SceneController.Type.Shop)
 		{
 			ShopController.ToPage(ShopController.Page.Currency);
 		}

@@ -178,7 +178,7 @@ public class TopNotificationController {
             return;
         // Tapping does nothing outside the garage, but the banner still closes.
         FriendMessage r = new FriendMessage(friendInfo.Name, content, delegate {
-            if (SceneController.currentSceneType == SceneController.Type.Garage) {
+            if (SceneController.currentType == SceneController.Type.Garage) {
                 ChatController.ChatTo(friendInfo.UserID);
                 GaragePageController.ToPage(GaragePageController.PageType.Chat, false, null);
             }
@@ -193,7 +193,7 @@ public class TopNotificationController {
         if (challengeActionInChallengeMode == null)
             challengeActionInChallengeMode = delegate {
 
-                if (SceneController.currentSceneType == SceneController.Type.Garage) {
+                if (SceneController.currentType == SceneController.Type.Garage) {
                     ChallangePanelView.challengeType = 0;
                 }
             };
@@ -216,7 +216,7 @@ public class TopNotificationController {
         }
 
         Common c = new Common(StringConfig.GetString("NoticeRanking"), delegate {
-            if (SceneController.currentSceneType == SceneController.Type.Garage || SceneController.currentSceneType == SceneController.Type.Online) {
+            if (SceneController.currentType == SceneController.Type.Garage || SceneController.currentType == SceneController.Type.Online) {
                 int index = 0;
                 // The tier is looked up again when tapped rather than when queued, so a tier that
                 // disappears in the meantime makes the tap do nothing.
@@ -257,7 +257,7 @@ public class TopNotificationController {
 
         // setting and index are captured at queue time and used when the banner is tapped.
         Common c = new Common(StringConfig.GetString("NoticeEndRound"), delegate {
-            if (SceneController.currentSceneType == SceneController.Type.Garage || SceneController.currentSceneType == SceneController.Type.Online) {
+            if (SceneController.currentType == SceneController.Type.Garage || SceneController.currentType == SceneController.Type.Online) {
                 WorldMapController.UnSelectEvent();
                 WorldMapController.Select(setting.LeagueId, index);
                 EliminationMatchController.JoinEliminationRacing(delegate(string s) { }, false);
@@ -296,7 +296,7 @@ public class TopNotificationController {
         else
             key = "NoticeMissRound";
         Common c = new Common(StringConfig.GetString(key), delegate {
-            if (SceneController.currentSceneType == SceneController.Type.Garage || SceneController.currentSceneType == SceneController.Type.Online) {
+            if (SceneController.currentType == SceneController.Type.Garage || SceneController.currentType == SceneController.Type.Online) {
                 WorldMapController.UnSelectEvent();
                 WorldMapController.Select(setting.LeagueId, index);
                 EliminationMatchController.JoinEliminationRacing(delegate(string s) { }, false);
@@ -313,12 +313,12 @@ public class TopNotificationController {
         if (gotoTaskView == null)
             gotoTaskView = delegate {
 
-                if (SceneController.currentSceneType == SceneController.Type.Garage) {
+                if (SceneController.currentType == SceneController.Type.Garage) {
 
                     GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);
-                } else if (SceneController.currentSceneType == SceneController.Type.DailyRank) {
+                } else if (SceneController.currentType == SceneController.Type.DailyRank) {
                     DailyRankController.ToPage(DailyRankController.PageType.Task);
-                } else if (SceneController.currentSceneType == SceneController.Type.Training) {
+                } else if (SceneController.currentType == SceneController.Type.Training) {
                     TrainingController.ToPage(TrainingController.Page.Task);
                 }
 

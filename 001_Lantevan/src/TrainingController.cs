@@ -135,7 +135,7 @@ public class TrainingController
         RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.Trainning, false, RacingLen.ForthMile, new AISetting());
 
         racingLoadSetting.Player = PlayerInfo.FromCurrentUserProfile();
-        racingLoadSetting.PlayerCar = GarageController.CurrentCar;
+        racingLoadSetting.PlayerCar = GarageController.MyCarProfile;
 
         // Fixed opponent: car with ID 1, red, level 3.
         racingLoadSetting.EnemyCar = new CarProfile(GameConfig.FindCarByID(1), null, true);
@@ -198,7 +198,7 @@ public class TrainingController
 
         // Runs before the server answers, based on the count before this win.
         if (UserProfile.CompletedTrainingNum + 1 == LevelCount * 4)
-            TutorialController.IsForceFirstShowTips = true;
+            TutorialController.isGotoCareerEnd = true;
     }
 
     public static void FailedTraining(int userId, int token, float ingameTime, TrainingPerformance performance, int fuelCost, System.Action<PVPAward, LvUpResult> callback)

@@ -22,8 +22,8 @@ public class TrainingRacingBinding : MonoBehaviour
         // Copies the server award into the result shown to the player; called before
         // NotifyFinalEnd so the result screen sees these values.
         racingResult.MyDrivingUpExp = award.PlayerExp;
-        racingResult.MyMoneyUpDelta = award.PlayerGold;
-        racingResult.MyCharacterUpExp = award.CdExp;
+        racingResult.Coin = award.PlayerGold;
+        racingResult.Exp = award.CdExp;
         racingResult.MyCoinUpDelta = award.CdGold;
         // 经验或金币变化时使用
         racingResult.IsNewVictoryRecord = award.NewRecord;
@@ -34,8 +34,8 @@ public class TrainingRacingBinding : MonoBehaviour
         racingResult.NewRecordMeetTime = UserProfile.instance.bestQuarterMileTime;
         racingResult.NewRecordWinningSeq = UserProfile.raceRecord.streakWinMax;
 		
-		racingResult.NewLoweLv = lvUpResult.PrevLv;
-		racingResult.NewCurLv = lvUpResult.CurLv;
+		racingResult.MyOldLevel = lvUpResult.PrevLv;
+		racingResult.MyLevel = lvUpResult.CurLv;
 		racingResult.MyNewDefiniteMeetTimeExp = lvUpResult.NextLvExp;
 		racingResult.MyNewAdditionalLeagueScore = lvUpResult.PerfExp;
     }
@@ -53,7 +53,7 @@ public class TrainingRacingBinding : MonoBehaviour
         }
         // Only Win and Lose go to the server; other statuses get no server call and no
         // NotifyFinalEnd.
-        if (racingResult.RaceStatus == RacingResult.Status.Win)//胜利
+        if (racingResult.StatusResult == RacingResult.Status.Win)//胜利
         {
             // IsWin is set only on a win; on a loss it keeps its earlier value.
             racingResult.IsWin = true;
@@ -66,10 +66,10 @@ public class TrainingRacingBinding : MonoBehaviour
 													// character exp is added on top.
 													UserProfile.Exp = lvUpResult.CurExp;
 													UserProfile.UserLevel = lvUpResult.CurLv;
-													UserProfile.AddExp(racingResult.MyCharacterUpExp);
+													UserProfile.AddExp(racingResult.Exp);
                                                 });
         }
-        else if (racingResult.RaceStatus == RacingResult.Status.Lose)//失败
+        else if (racingResult.StatusResult == RacingResult.Status.Lose)//失败
         {
             TrainingController.FailedTraining(racingResult.EntryInfo.UserId, racingResult.EntryInfo.Token, racingResult.RaceData.RaceTime, tp, racingResult.EntryInfo.FuelCost, (award,lvUpResult) =>
                                                   {
@@ -77,7 +77,7 @@ public class TrainingRacingBinding : MonoBehaviour
                                                       RacingController.NotifyFinalEnd(racingResult);
 													  UserProfile.Exp = lvUpResult.CurExp;
 													  UserProfile.UserLevel = lvUpResult.CurLv;
-													  UserProfile.AddExp(racingResult.MyCharacterUpExp);
+													  UserProfile.AddExp(racingResult.Exp);
                                                   });
         }
     }

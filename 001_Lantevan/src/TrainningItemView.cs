@@ -116,8 +116,8 @@ public class TrainningItemView : MonoBehaviour
             gripBar.SetValue(t.targetCar.gs, 50000);
             gearboxBar.SetValue(t.targetCar.TransLevel, 500);
 
-            priceInfo.rank = t.targetCar.cfg.RaceCarGrageID + 1;
-            priceInfo.brand =  ((int)(t.targetCar.Brand));    
+            priceInfo.nFrameType = t.targetCar.cfg.RaceCarGrageID + 1;
+            priceInfo.nPeriod =  ((int)(t.targetCar.Brand));    
         }
 
         Color color1 = Color.white, color2 = Color.white;
@@ -156,8 +156,8 @@ public class TrainningItemView : MonoBehaviour
         gripBar.StartChageValueTo(t.targetCar.gs, 50000);
         gearboxBar.StartChageValueTo(t.targetCar.TransLevel, 500);
 
-        priceInfo.rank = t.targetCar.cfg.RaceCarGrageID + 1;
-        priceInfo.brand = ((int)(t.targetCar.Brand));    
+        priceInfo.nFrameType = t.targetCar.cfg.RaceCarGrageID + 1;
+        priceInfo.nPeriod = ((int)(t.targetCar.Brand));    
 
         Color color1 = Color.white, color2 = Color.white;
 
@@ -279,7 +279,7 @@ public class TrainningItemView : MonoBehaviour
         weightBar.alpha = value;
         labelPrice.textMesh.alpha = value;
         labelCarName.textMesh.alpha = value;
-        priceInfo.alpha = value;
+        priceInfo.fAlpha = value;
         pointCar.rectMesh.alpha = value;
         brandLogo.GetComponent<RectMesh>().alpha = value;
     }

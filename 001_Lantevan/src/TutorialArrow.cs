@@ -12,8 +12,8 @@ public class TutorialArrow : MonoBehaviour
     public void Setup(TutorialArrowSetting setting)
     {
         // z is fixed at -170 so the arrow is placed in front of the other UI.
-        transform.localPosition = new Vector3(setting.LocalPosition.x, setting.LocalPosition.y, -170f);
-        arrow.localEulerAngles = setting.EulerAngles;
+        transform.localPosition = new Vector3(setting.arrowPos.x, setting.arrowPos.y, -170f);
+        arrow.localEulerAngles = setting.arrowAngle;
         arrow.localPosition = setting.StartPosition;
 
         startPos = setting.StartPosition;

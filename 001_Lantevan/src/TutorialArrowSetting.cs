@@ -10,4 +10,9 @@ public class TutorialArrowSetting
 	public Vector3 arrowAngle;
 	public Vector3 cameraPos;
 	public Vector3 cameraAngle;
+	/// <summary>
+	/// The arrow bobs between these two local positions.
+	/// </summary>
+	public Vector3 StartPosition;
+	public Vector3 EndPosition;
 }

@@ -52,7 +52,7 @@ public class TutorialBootDialog : MonoBehaviour {
 	}
 	
 	public void Setup(TutorialBootDialogSetting setting){
-		SetOkEvent(setting.okEvent);
+		SetOkEvent(setting.m_onTutorialAccept);
 	}
 	
 	/// <summary>

@@ -10,12 +10,12 @@ public class TutorialBootStrap : BaseMonoBehaviour {
 	/// Z of -170 places the icon just behind the boot dialog at -180.
 	/// </summary>
 	public void Setup(TutorialBootStrapSetting setting){
-		transform.localPosition = new Vector3(setting.pos.x,setting.pos.y,-170);
+		transform.localPosition = new Vector3(setting.m_strapType.x,setting.m_strapType.y,-170);
 		sprite.rectMesh.alpha = 0;
 		// Without a touch event the icon is display-only and does not take taps.
-		if(setting.touchEvent != null){
+		if(setting.m_onExitTutorial != null){
 			touchable.IsTouchEnable = true;
-			SetTouchEvent(setting.touchEvent);
+			SetTouchEvent(setting.m_onExitTutorial);
 		}else{
 			touchable.IsTouchEnable = false;
 		}

@@ -37,35 +37,35 @@ public class TutorialBoothBinding : MonoBehaviour {
 	/// mask.
 	/// </summary>
 	void OnLoadDone(){
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothEntry){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothEntry){
 			ShowBuyCarDialog();
-		}else if(TutorialController.currentStep == TutorialController.TutorialStep.BoothDeliverCar){
+		}else if(TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar){
 			ShowMask();
 		}
 		
 		//Hide
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothEntry || 
-			TutorialController.currentStep == TutorialController.TutorialStep.BoothBuyCar || 
-			TutorialController.currentStep == TutorialController.TutorialStep.BoothDeliverCar) {
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothEntry || 
+			TutorialController.Step == TutorialController.TutorialStep.BoothBuyCar || 
+			TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar) {
 			BoothBottomList boothBottomList = GetComponentInChildren<BoothBottomList>();
 			// Tab 0 stays usable and every other tab is locked while the player is inside the
 			// first booth steps.
-			for(int i=1; i<boothBottomList.tcount; ++i){
-				boothBottomList.GetTab(i).isTouchable = false;
+			for(int i=1; i<boothBottomList.tabCount; ++i){
+				boothBottomList.GetTab(i).touchesEnabled = false;
 			}
 			TopBar topBar = GetComponentInChildren<TopBar>();
 			topBar.isTouchable = false;
 			topBar.isNotAllowJTChange = true;
 			BoothController.isSwipeNotAllowed = true;
-			BackController.isBackTempNotAllowed = false;
+			BackController.isEnable = false;
 		}
 		
 		// isHitTrigger is a one-shot flag. It is cleared before the dialog is shown so the dialog
 		// appears only once.
-		if(TutorialController.currentStep == TutorialController.TutorialStep.End && TutorialController.isHitTrigger){
-			TutorialController.isHitTrigger = false;
+		if(TutorialController.Step == TutorialController.TutorialStep.End && TutorialController.isDealerShopTutorialShowing){
+			TutorialController.isDealerShopTutorialShowing = false;
 			ShowBuyNewTierDialog();
-			BackController.isBackTempNotAllowed = false;
+			BackController.isEnable = false;
 		}
 	}
 	
@@ -74,13 +74,13 @@ public class TutorialBoothBinding : MonoBehaviour {
 		TutorialGuideDialogSetting tutSetting = new TutorialGuideDialogSetting();
 		// Advances from BoothEntry to BoothBuyCar before the mask is shown, so OnCarChanged and
 		// OnCarOrdered react.
-		tutSetting.okEvent = ()=>{
+		tutSetting.okAction = ()=>{
 			TutorialController.NextStep();
 			ShowBuyCarMask();
 		};
-		tutSetting.npc0NameTopText = "BBD";
-		tutSetting.npc0NameBottomText = "BUY A CAR";
-		tutSetting.tips = StringConfig.GetString("tutorialChooseCar");
+		tutSetting.npcName = "BBD";
+		tutSetting.titleTip = "BUY A CAR";
+		tutSetting.message = StringConfig.GetString("tutorialChooseCar");
 		guideDialog.Setup(tutSetting);
 		guideDialog.Show(true);
 		
@@ -89,7 +89,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	
 	void ShowBuyCarMask(){
 		var mask = TutorialController.LoadMask();
-		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 200f/255f);
+		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 200f/255f);
 		
 		// FitPosition adapts the screen-bottom point to the aspect ratio. Adding 240+341 moves the
 		// mask up by 581 from that point.
@@ -103,14 +103,14 @@ public class TutorialBoothBinding : MonoBehaviour {
 	void ShowChooseCarTip(){
 		var commonDialog = TutorialController.LoadCommonDialog();
 		var commonDialogSetting = new TutorialCommonDialogSetting();
-		commonDialogSetting.minSize = new Vector2(0,-110);
-		commonDialogSetting.scollOffset = new Vector2(-105,-40.5f);
-		commonDialogSetting.arrowPos = new Vector3(0,0,0);
-		commonDialogSetting.tips = StringConfig.GetString("tutorialChooseCar1");
+		commonDialogSetting.position = new Vector2(0,-110);
+		commonDialogSetting.bgPivot = new Vector2(-105,-40.5f);
+		commonDialogSetting.localAngleEuler = new Vector3(0,0,0);
+		commonDialogSetting.content = StringConfig.GetString("tutorialChooseCar1");
 		commonDialogSetting.withCorner = true;
 		commonDialogSetting.withShare = false;
 		commonDialogSetting.isArrowLeft = true;
-		commonDialogSetting.anchorPt = new Vector2(0,242);
+		commonDialogSetting.parentPosition = new Vector2(0,242);
 		commonDialog.Setup(commonDialogSetting);
 		commonDialog.Show();
 		
@@ -118,10 +118,10 @@ public class TutorialBoothBinding : MonoBehaviour {
 		var arrow = TutorialController.LoadArrow();
 		// The arrow's Y follows the adapted bottom edge, 122 above it, so it stays over the car
 		// list on any screen.
-		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.anchorPt = new Vector2(-185,v.y+122f);
-		arrowSetting.angle = new Vector3(0,0,270);
-		arrowSetting.offset = new Vector3(0,30f,0);
-		arrowSetting.initStartPos = new Vector3(0,0,0);
+		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.arrowPos = new Vector2(-185,v.y+122f);
+		arrowSetting.arrowAngle = new Vector3(0,0,270);
+		arrowSetting.EndPosition = new Vector3(0,30f,0);
+		arrowSetting.StartPosition = new Vector3(0,0,0);
 		
 		arrow.Setup(arrowSetting);
 		
@@ -133,7 +133,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	/// freely.
 	/// </summary>
 	void OnCarChanged(int carIdx){
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothBuyCar){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothBuyCar){
 			HideCommonDialog();
 			HideArrow();
 			
@@ -146,7 +146,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	/// animation ends.
 	/// </summary>
 	void OnCarOrdered(int carIdx){
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothBuyCar){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothBuyCar){
 			TutorialController.NextStep();
 			ShowMask();
 		}
@@ -155,10 +155,10 @@ public class TutorialBoothBinding : MonoBehaviour {
 	void ShowDeliverCarTip(){
 		var commonDialog = TutorialController.LoadCommonDialog();
 		var commonDialogSetting = new TutorialCommonDialogSetting();
-		commonDialogSetting.minSize = new Vector2(100,-60);
-		commonDialogSetting.scollOffset = new Vector2(0,0f);
-		commonDialogSetting.arrowPos = new Vector3(0,0,90f);
-		commonDialogSetting.tips = StringConfig.GetString("tutorialDeliverCar");
+		commonDialogSetting.position = new Vector2(100,-60);
+		commonDialogSetting.bgPivot = new Vector2(0,0f);
+		commonDialogSetting.localAngleEuler = new Vector3(0,0,90f);
+		commonDialogSetting.content = StringConfig.GetString("tutorialDeliverCar");
 		commonDialogSetting.withCorner = false;
 		commonDialogSetting.withShare = true;
 		commonDialog.Setup(commonDialogSetting);
@@ -167,21 +167,21 @@ public class TutorialBoothBinding : MonoBehaviour {
 		var mask = TutorialController.LoadMask();
 		// The mask cut-out is the deliver button area, 167x55. Its Y of -101 is written as
 		// -161+60.
-		mask.rect = new Rect(241.5f, -161f+60f, 167, 55);
-		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
+		mask.HighLightedRect = new Rect(241.5f, -161f+60f, 167, 55);
+		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
 		
 		var highLight = TutorialController.LoadHighLight();
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
-		tutorialHighLightSetting.pos = new Vector2(325f, -27f);
+		tutorialHighLightSetting.position = new Vector2(325f, -27f);
 		tutorialHighLightSetting.size = new Vector2(169f, 160);
-		tutorialHighLightSetting.duration = 1f;//s
+		tutorialHighLightSetting.intensity = 1f;//s
 		highLight.Setup(tutorialHighLightSetting);
 		
 		var arrow = TutorialController.LoadArrow();
-		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.anchorPt = new Vector2(323.5f, -135f);
-		arrowSetting.angle = new Vector3(0,0,90);
-		arrowSetting.offset = new Vector3(0,-30f,0);
-		arrowSetting.initStartPos = new Vector3(0,0,0);
+		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.arrowPos = new Vector2(323.5f, -135f);
+		arrowSetting.arrowAngle = new Vector3(0,0,90);
+		arrowSetting.EndPosition = new Vector3(0,-30f,0);
+		arrowSetting.StartPosition = new Vector3(0,0,0);
 		
 		arrow.Setup(arrowSetting);
 		
@@ -203,9 +203,9 @@ public class TutorialBoothBinding : MonoBehaviour {
 		
 		// Delivery counts in any of the first three booth steps, so a player who goes ahead still
 		// reaches the garage.
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothDeliverCar ||
-		  	TutorialController.currentStep == TutorialController.TutorialStep.BoothEntry ||
-			TutorialController.currentStep == TutorialController.TutorialStep.BoothBuyCar){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar ||
+		  	TutorialController.Step == TutorialController.TutorialStep.BoothEntry ||
+			TutorialController.Step == TutorialController.TutorialStep.BoothBuyCar){
 		
 			// The tutorial UI is torn down and the garage loaded only after the equip callback
 			// runs.
@@ -231,7 +231,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	/// the common dialog.
 	/// </summary>
 	void OnTutorialCommonDialogVisible(bool isVisible){
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothDeliverCar){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar){
 			var commonDialog = TutorialController.LoadCommonDialog();
 			var mask = TutorialController.LoadMask();
 			var highLight = TutorialController.LoadHighLight();
@@ -255,13 +255,13 @@ public class TutorialBoothBinding : MonoBehaviour {
 		var guideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting tutSetting = new TutorialGuideDialogSetting();
 		// Re-enables back navigation once the player accepts the tier dialog.
-		tutSetting.okEvent = ()=>{
-			BackController.isBackTempNotAllowed = true;
-			BackController.isBackTempAllowed = true;
+		tutSetting.okAction = ()=>{
+			BackController.isEnable = true;
+			BackController.isEnable = true;
 		};
-		tutSetting.npc0NameTopText = "BBD";
-		tutSetting.npc0NameBottomText = "BUY A CAR";
-		tutSetting.tips = StringConfig.GetString("tutorialChooseTopCar");
+		tutSetting.npcName = "BBD";
+		tutSetting.titleTip = "BUY A CAR";
+		tutSetting.message = StringConfig.GetString("tutorialChooseTopCar");
 		guideDialog.Setup(tutSetting);
 		guideDialog.Show(true);
 		AudioController.PlayNpc(15);
@@ -269,17 +269,17 @@ public class TutorialBoothBinding : MonoBehaviour {
 	
 	void ShowMask(){
 		var mask = TutorialController.LoadMask();
-		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
 		mask.transform.localPosition = new Vector3(0, 0, -150f);
 		
 		// An empty rect means no cut-out, so the mask dims the whole screen.
-		mask.rect = new Rect(0, 0, 0,0);
+		mask.HighLightedRect = new Rect(0, 0, 0,0);
 	}
 	
 	void OnAniDoneForTutorial(int tabIdx){
 		// The deliver tip waits until tab 0 has finished its animation, so it lines up with the
 		// laid-out buttons.
-		if(TutorialController.currentStep == TutorialController.TutorialStep.BoothDeliverCar && tabIdx == 0){
+		if(TutorialController.Step == TutorialController.TutorialStep.BoothDeliverCar && tabIdx == 0){
 			ShowDeliverCarTip();
 		}
 	}

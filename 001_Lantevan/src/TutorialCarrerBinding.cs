@@ -19,15 +19,15 @@ public class TutorialCarrerBinding : MonoBehaviour {
 	/// applies.
 	/// </summary>
 	void OnLoadDone(){
-		if(TutorialController.currentStep == TutorialController.TutorialStep.CarrerGo){
+		if(TutorialController.Step == TutorialController.TutorialStep.CarrerGo){
 			StartCoroutine(RoutineShowOilTip());
-			BackController.isBackTempNotAllowed = false;
-		}else if(TutorialController.currentStep == TutorialController.TutorialStep.UpgradeEntry){
+			BackController.isEnable = false;
+		}else if(TutorialController.Step == TutorialController.TutorialStep.UpgradeEntry){
 			ShowNeedToUpgradeDialog();
-			BackController.isBackTempNotAllowed = false;
+			BackController.isEnable = false;
 		}else if(TutorialController.CheckCareerEndTutorial()){
 			ShowCareerEndDialog();
-			BackController.isBackTempNotAllowed = false;
+			BackController.isEnable = false;
 		}
 	}
 	
@@ -39,18 +39,18 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0f, 240f, 0f));
 		
 		var mask = TutorialController.LoadMask();
-		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
 		
 		var commonDialog = TutorialController.LoadCommonDialog1();
 		var commonDialogSetting = new TutorialCommonDialogSetting();
-		commonDialogSetting.minSize = new Vector2(53,160);
-		commonDialogSetting.scollOffset = new Vector2(-100,40.5f);
-		commonDialogSetting.arrowPos = new Vector3(0,0,180f);
-		commonDialogSetting.tips = StringConfig.GetString("tutorialTank");
+		commonDialogSetting.position = new Vector2(53,160);
+		commonDialogSetting.bgPivot = new Vector2(-100,40.5f);
+		commonDialogSetting.localAngleEuler = new Vector3(0,0,180f);
+		commonDialogSetting.content = StringConfig.GetString("tutorialTank");
 		commonDialogSetting.withCorner = true;
 		commonDialogSetting.withShare = true;
 		commonDialogSetting.isArrowLeft = true;
-		commonDialogSetting.anchorPt = new Vector2(0,-237.5f);
+		commonDialogSetting.parentPosition = new Vector2(0,-237.5f);
 		commonDialog.Setup(commonDialogSetting);
 		commonDialog.Show();
 		
@@ -58,16 +58,16 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
 		// Y follows the adapted top edge, 17 below it, so the gauge highlight fits any aspect
 		// ratio.
-		tutorialHighLightSetting.pos = new Vector2(3f, v.y - 17f);
+		tutorialHighLightSetting.position = new Vector2(3f, v.y - 17f);
 		tutorialHighLightSetting.size = new Vector2(120,20);
-		tutorialHighLightSetting.duration = 1f;//s
+		tutorialHighLightSetting.intensity = 1f;//s
 		highLight.Setup(tutorialHighLightSetting);
 		
 		var arrow = TutorialController.LoadArrow();
-		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.anchorPt = new Vector2(-103f, v.y - 22.5f);
-		arrowSetting.angle = new Vector3(0,0,0);
-		arrowSetting.offset = new Vector3(-30f,0,0);
-		arrowSetting.initStartPos = new Vector3(0,0,0);
+		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.arrowPos = new Vector2(-103f, v.y - 22.5f);
+		arrowSetting.arrowAngle = new Vector3(0,0,0);
+		arrowSetting.EndPosition = new Vector3(-30f,0,0);
+		arrowSetting.StartPosition = new Vector3(0,0,0);
 		
 		arrow.Setup(arrowSetting);
 		arrow.Show();
@@ -84,39 +84,39 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		var mask = TutorialController.LoadMask();
 		// The cut-out is centred at 42 above the adapted bottom edge, with half of its 42.5 height
 		// subtracted to get the rect's Y.
-		mask.rect = new Rect(212.5f, v.y + 42f - 42.5f/2f, 175, 42.5f);
-		mask.rRect.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
+		mask.HighLightedRect = new Rect(212.5f, v.y + 42f - 42.5f/2f, 175, 42.5f);
+		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
 		// A tap on the cut-out clears every overlay and advances the step.
-		mask.okEvent = ()=>{
+		mask.okAction = ()=>{
 			TutorialController.UnloadAll();
 			TutorialController.NextStep();
 		};
 		
 		var commonDialog = TutorialController.LoadCommonDialog();
 		var commonDialogSetting = new TutorialCommonDialogSetting();
-		commonDialogSetting.minSize = new Vector2(296f,-120f);
-		commonDialogSetting.scollOffset = new Vector2(-60,-40.5f);
-		commonDialogSetting.arrowPos = new Vector3(0,0,0);
-		commonDialogSetting.tips = StringConfig.GetString("tutorialClickRace");
+		commonDialogSetting.position = new Vector2(296f,-120f);
+		commonDialogSetting.bgPivot = new Vector2(-60,-40.5f);
+		commonDialogSetting.localAngleEuler = new Vector3(0,0,0);
+		commonDialogSetting.content = StringConfig.GetString("tutorialClickRace");
 		commonDialogSetting.withCorner = false;
 		commonDialogSetting.withShare = false;
 		commonDialogSetting.isArrowLeft = true;
-		commonDialogSetting.anchorPt = new Vector2(0,236.5f);
+		commonDialogSetting.parentPosition = new Vector2(0,236.5f);
 		commonDialog.Setup(commonDialogSetting);
 		commonDialog.Show();
 		
 		var highLight = TutorialController.LoadHighLight();
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
-		tutorialHighLightSetting.pos = new Vector2(300f, v.y + 42f);
+		tutorialHighLightSetting.position = new Vector2(300f, v.y + 42f);
 		tutorialHighLightSetting.size = new Vector2(224,53f);
-		tutorialHighLightSetting.duration = 1f;//s		
+		tutorialHighLightSetting.intensity = 1f;//s		
 		highLight.Setup(tutorialHighLightSetting);
 		
 		var arrow = TutorialController.LoadArrow();
-		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.anchorPt = new Vector2(155f, v.y + 40f);
-		arrowSetting.angle = new Vector3(0,0,0);
-		arrowSetting.offset = new Vector3(-30f,0,0);
-		arrowSetting.initStartPos = new Vector3(0,0,0);
+		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();arrowSetting.arrowPos = new Vector2(155f, v.y + 40f);
+		arrowSetting.arrowAngle = new Vector3(0,0,0);
+		arrowSetting.EndPosition = new Vector3(-30f,0,0);
+		arrowSetting.StartPosition = new Vector3(0,0,0);
 		
 		arrow.Setup(arrowSetting);
 		arrow.Show();
@@ -127,18 +127,18 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		TutorialGuideDialogSetting tutSetting = new TutorialGuideDialogSetting();
 		// Moves to the next step before the scene change, so the garage loads in the upgrade
 		// state.
-		tutSetting.okEvent = ()=>{
+		tutSetting.okAction = ()=>{
 			TutorialController.NextStep();
 			
 			GaragePageController.LoadSetting setting = new GaragePageController.LoadSetting();
 			
-			setting.entryPageType = GaragePageController.PageType.Entry;
-			setting.carType = UserProfile.CurrentCar;
+			setting.nextPage = GaragePageController.PageType.Entry;
+			setting.carProfile = UserProfile.CurrentCar;
 			SceneController.ToScene(SceneController.Type.Garage, setting, false);
 		};
-		tutSetting.npc0NameTopText = "BBD";
-		tutSetting.npc0NameBottomText = "UPGRADE";
-		tutSetting.tips = StringConfig.GetString("tutorialToUpgrade");
+		tutSetting.npcName = "BBD";
+		tutSetting.titleTip = "UPGRADE";
+		tutSetting.message = StringConfig.GetString("tutorialToUpgrade");
 		guideDialog.Setup(tutSetting);
 		guideDialog.Show(true);
 		
@@ -150,12 +150,12 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		TutorialGuideDialogSetting tutSetting = new TutorialGuideDialogSetting();
 		// Marks CareerEnd as done, so CheckCareerEndTutorial is expected not to show this dialog
 		// again.
-		tutSetting.okEvent = ()=>{
+		tutSetting.okAction = ()=>{
 			TutorialController.UnloadAll();
 			TutorialController.MarkDone(TutorialController.TriggerTutorial.CareerEnd);
-			BackController.isBackTempNotAllowed = true;
+			BackController.isEnable = true;
 		};
-		tutSetting.tips = StringConfig.GetString("TextCareer120");
+		tutSetting.message = StringConfig.GetString("TextCareer120");
 		guideDialog.Setup(tutSetting);
 		guideDialog.Show(true);
 	}

@@ -158,4 +158,22 @@ public class TutorialCommonDialogSetting
     public bool showBtnText = true;
 
     public Vector2 bgPivot = Vector2.zero;
+
+    public Vector3 localAngleEuler;
+
+    public bool isShowDonkeyContent;
+
+    public bool isShowArrow;
+
+    public Vector2 arrowOffset;
+
+    public bool chatBubbleLeftRight;
+
+    public bool withCorner;
+
+    public bool withShare;
+
+    public bool isArrowLeft;
+
+    public bool anchorToBottom;
 }

@@ -132,6 +132,10 @@ public class TutorialController
 
     public static bool isGotoCareerEnd = false;
 
+    // Set when the garage sends the player to the dealership for the T2 tip; the booth shows the
+    // buy-a-top-car dialog once and clears it.
+    public static bool isDealerShopTutorialShowing = false;
+
     public static void LoadStepFromServer(Action callback)
     {
         // Any reply that is not exactly 4 bytes, including null, resets progress to Null rather
@@ -251,9 +255,9 @@ public class TutorialController
         SaveStepToServer(() => { });
 
         GaragePageController.LoadSetting setting = new GaragePageController.LoadSetting();
-        setting.pageType = GaragePageController.PageType.Entry;
-        GarageProfile garageProfile = UserProfile.InstanceGarageProfile;
-        setting.garage = garageProfile;
+        setting.nextPage = GaragePageController.PageType.Entry;
+        CarProfile garageProfile = UserProfile.CurrentCar;
+        setting.carProfile = garageProfile;
         SceneController.ToScene(SceneController.Type.Garage, setting);
     }
 
@@ -621,14 +625,14 @@ public class TutorialController
         RaceTutorialInfo tutorial = new RaceTutorialInfo();
         
         //*好友赛未解锁*
-        if (WorldEventUnlockCondition.IsFriendsRaceShow
+        if (WorldEventUnlockCondition.IsFriendEventActive
             && !IsTriggerDone(TriggerTutorial.ChallengeRaceFriend))
         {
             tutorial.kind = TriggerTutorial.ChallengeRaceFriend;
             return tutorial;
         }
         //*世界竞速未解锁*
-        if (WorldEventUnlockCondition.IsWorldRaceShow
+        if (WorldEventUnlockCondition.IsWorldEventActive
             && !IsTriggerDone(TriggerTutorial.ChallengeRaceWorld))
         {
             tutorial.kind = TriggerTutorial.ChallengeRaceWorld;
@@ -697,7 +701,7 @@ public class TutorialController
 
     public static bool CheckFriendsTutorial()
     {
-        if (SocialController.FriendsState > 0 || UserProfile.UserLevel < _needTutorialToFriends
+        if (SocialController.FriendsCount > 0 || UserProfile.UserLevel < _needTutorialToFriends
             || IsTriggerDone(TriggerTutorial.Friends))
         {
             return false;
@@ -737,7 +741,7 @@ public class TutorialController
     {
         // For levelIndex n, this looks at cars at index n-1, uses threshold index n-2, and maps to
         // enum value n+2 (n = 2 gives T2).
-        List<GarageSlotData> dataList = GarageProfile.GetCars(levelIndex-1);
+        List<CarProfile> dataList = GarageProfile.GetCars(levelIndex-1);
         if (dataList.Count > 0 || UserProfile.UserLevel < _needLevelTutorial[levelIndex-2]
             || IsTriggerDone((TriggerTutorial)(levelIndex + 2)))
         {
@@ -789,7 +793,7 @@ public class TutorialController
     public static bool CheckRandomRaceTutorial()
     {
         RaceTutorialInfo tutorial = CheckTutorialRaceInfo();
-        RandomNPC npc = RandomRaceController.UserRaceNPCResponse;
+        RandomNPC npc = RandomRaceController.selfRandomInfo;
         // The random race tip also needs an opponent response to already exist.
         if (tutorial != null && tutorial.kind == TriggerTutorial.RandomRace
             && npc != null)
@@ -814,10 +818,10 @@ public class TutorialController
     public static bool CheckEliminationRaceSubmittedTutorial()
     {
         // Shown only for the General league type, at Top16 with the result SUBMITTED.
-        if (EliminationMatchController.matchProgress == EliminationMatchController.Progress.Top16
-            && EliminationMatchController.raceResult == MathResult.SUBMITTED
+        if (EliminationMatchController.currentProgress == EliminationMatchController.Progress.Top16
+            && EliminationMatchController.myResult == MathResult.SUBMITTED
             && !IsTriggerDone(TriggerTutorial.EliminationRaceSubmitted)
-            && WorldMapController.currentLeague.raceType == RacingType.General)
+            && WorldMapController.CurrentRS.raceType == RacingType.General)
         {
             return true;
         }
@@ -826,7 +830,7 @@ public class TutorialController
     //本届淘汰赛未出战直接战败
     public static bool CheckEliminationRaceMissedTutorial()
     {
-        if (EliminationMatchController.raceResult == MathResult.LOST
+        if (EliminationMatchController.myResult == MathResult.LOST
             && !EliminationMatchController.isFinishedLastMatch
             && !IsTriggerDone(TriggerTutorial.EliminationRaceMissed))
         {

@@ -9,14 +9,14 @@ public class TutorialEliminationBinding : MonoBehaviour
 {
 	private void Awake()
 	{
-		EliminationMatchController.delegateOnLoadDone = (Action)Delegate.Combine(EliminationMatchController.delegateOnLoadDone, new Action(OnLoadDone));
+		EliminationMatchController.delegateOnLoadDone += new Action(OnLoadDone);
 	}
 
 	private void OnDestroy()
 	{
 		// Removing a fresh delegate built from the same method drops the one added in Awake, so a
 		// destroyed binding is never called on a later load.
-		EliminationMatchController.delegateOnLoadDone = (Action)Delegate.Remove(EliminationMatchController.delegateOnLoadDone, new Action(OnLoadDone));
+		EliminationMatchController.delegateOnLoadDone -= new Action(OnLoadDone);
 	}
 
 	private void OnLoadDone()
@@ -26,12 +26,12 @@ public class TutorialEliminationBinding : MonoBehaviour
 			ShowSubmittedDialog();
 			// Back stays disabled until the dialog's onClose re-enables it, so leaving the screen
 			// cannot skip MarkDone.
-			BackController.isBackEnabled = false;
+			BackController.isEnable = false;
 		}
 		else if (TutorialController.CheckEliminationRaceMissedTutorial())
 		{
 			ShowMissedDialog();
-			BackController.isBackEnabled = false;
+			BackController.isEnable = false;
 		}
 	}
 
@@ -40,21 +40,21 @@ public class TutorialEliminationBinding : MonoBehaviour
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting setting = new TutorialGuideDialogSetting
 		{
-			onClose = delegate
+			okAction = delegate
 			{
 				// Unloading before marking done clears the dialog, highlight and arrow together.
 				TutorialController.UnloadAll();
 				TutorialController.MarkDone(TutorialController.TriggerTutorial.EliminationRaceSubmitted);
-				BackController.isBackEnabled = true;
+				BackController.isEnable = true;
 			},
 			message = StringConfig.GetString("tutorialNextRound"),
-			scale = new Vector3(0.8f, 0.8f, 1f),
-			backgroundAlpha = 0.39215687f,
-			hasExtraInfo = true,
-			extraInfo = EliminationMatchController.currentRoundInfo
+			dialogScale = new Vector3(0.8f, 0.8f, 1f),
+			maskAlpha = 0.39215687f,
+			showTimeCount = true,
+			countTimeFrom = EliminationMatchController.beginTime
 		};
 		tutorialGuideDialog.Setup(setting);
-		tutorialGuideDialog.Show(show: true);
+		tutorialGuideDialog.Show(showOkButton: true);
 		ShowHighLightAndArrow();
 	}
 
@@ -63,18 +63,18 @@ public class TutorialEliminationBinding : MonoBehaviour
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting setting = new TutorialGuideDialogSetting
 		{
-			onClose = delegate
+			okAction = delegate
 			{
 				TutorialController.UnloadAll();
 				TutorialController.MarkDone(TutorialController.TriggerTutorial.EliminationRaceMissed);
-				BackController.isBackEnabled = true;
+				BackController.isEnable = true;
 			},
 			message = StringConfig.GetString("tutorialMissRound"),
-			scale = new Vector3(0.8f, 0.8f, 1f),
-			backgroundAlpha = 0.39215687f
+			dialogScale = new Vector3(0.8f, 0.8f, 1f),
+			maskAlpha = 0.39215687f
 		};
 		tutorialGuideDialog.Setup(setting);
-		tutorialGuideDialog.Show(show: true);
+		tutorialGuideDialog.Show(showOkButton: true);
 		ShowHighLightAndArrow();
 	}
 
@@ -91,7 +91,7 @@ public class TutorialEliminationBinding : MonoBehaviour
 		{
 			position = new Vector2(x, 47f + y),
 			size = new Vector2(220f, 90f),
-			alpha = 1f
+			intensity = 1f
 		};
 		tutorialHighLight.Setup(setting);
 		// Both overlays are placed at z -180 after Setup, at the same x, with the arrow 123 units
@@ -100,10 +100,10 @@ public class TutorialEliminationBinding : MonoBehaviour
 		TutorialArrow tutorialArrow = TutorialController.LoadArrow();
 		TutorialArrowSetting setting2 = new TutorialArrowSetting
 		{
-			position = new Vector2(x, 170f + y),
-			rotation = new Vector3(0f, 0f, 270f),
-			moveFrom = new Vector3(0f, 0f, 0f),
-			moveTo = new Vector3(0f, -30f, 0f)
+			arrowPos = new Vector2(x, 170f + y),
+			arrowAngle = new Vector3(0f, 0f, 270f),
+			StartPosition = new Vector3(0f, 0f, 0f),
+			EndPosition = new Vector3(0f, -30f, 0f)
 		};
 		tutorialArrow.Setup(setting2);
 		tutorialArrow.Show();

@@ -4,7 +4,7 @@ using System.Collections;
 
 /// <summary>
 /// Drives the garage part of the first-run walkthrough. It reacts to garage page, load, upgrade and
-/// animation events and branches each time on TutorialController.currentStep, so one instance
+/// animation events and branches each time on TutorialController.Step, so one instance
 /// serves every step.
 /// </summary>
 public class TutorialGarageBinding : MonoBehaviour {
@@ -29,24 +29,24 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The event queue is held off from the moment the page is created. Otherwise queued popups
         // could run before OnLoadDone pushes the tutorial dialog. OnLoadDone turns the queue back
         // on in the same branches.
-        if (TutorialController.currentStep == TutorialController.TutorialStep.EditProfile) {
-            EventQueue.isEnabled = false;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
-            EventQueue.isEnabled = false;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.End) {
+        if (TutorialController.Step == TutorialController.TutorialStep.EditProfile) {
+            EventQueue.IsEnable = false;
+        } else if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
+            EventQueue.IsEnable = false;
+        } else if (TutorialController.Step == TutorialController.TutorialStep.End) {
             // Only one reminder is picked per visit, in this priority: friends first, then club,
             // then the lowest pending tier.
             if (TutorialController.CheckFriendsTutorial()) {
-                EventQueue.isEnabled = false;
+                EventQueue.IsEnable = false;
             } else if (TutorialController.CheckClubTutorial()) {
-                EventQueue.isEnabled = false;
+                EventQueue.IsEnable = false;
             } else {
                 // This tier check must stay in step with the one in OnLoadDone. It covers tiers 2
                 // to 6 and takes the first pending one. If the two loops differed, the queue could
                 // stay disabled with no dialog pushed to enable it again.
                 for (int i = 2; i <= 6; i++) {
                     if (TutorialController.CheckTierTutorial(i)) {
-                        EventQueue.isEnabled = false;
+                        EventQueue.IsEnable = false;
                         break;
                     }
                 }
@@ -69,41 +69,41 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void OnLoadDone() {
-        if (TutorialController.currentStep == TutorialController.TutorialStep.EditProfile) {
-            EventQueue.isEnabled = true;
+        if (TutorialController.Step == TutorialController.TutorialStep.EditProfile) {
+            EventQueue.IsEnable = true;
             // The queue is turned back on only so this dialog can run through it. The dialog's own
             // callback disables the queue again once its mask is shown.
             EventQueue.PushAction(ShowCarArrivedDialog());
             // The back button stays disabled while a guided step is running, so the player cannot
             // leave the garage in the middle of it. It is enabled again only by the callbacks that
             // finish a step.
-            BackController.isEnabled = false;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
-            BackController.isEnabled = false;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.UpgradeDeliver) {
+            BackController.isEnable = false;
+        } else if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
+            BackController.isEnable = false;
+        } else if (TutorialController.Step == TutorialController.TutorialStep.UpgradeDeliver) {
             // During delivery the tips are shown by ShowDeliverUpgradeTip. Turning off the sync
             // stops common-dialog visibility events from hiding or showing them again.
             m_syncDeliverTipsVisible = false;
-            BackController.isEnabled = false;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.End) {
+            BackController.isEnable = false;
+        } else if (TutorialController.Step == TutorialController.TutorialStep.End) {
 
             if (TutorialController.CheckFriendsTutorial()) {
-                EventQueue.isEnabled = true;
+                EventQueue.IsEnable = true;
                 EventQueue.PushAction(ShowFriendsDialog());
-                BackController.isEnabled = false;
+                BackController.isEnable = false;
             } else if (TutorialController.CheckClubTutorial()) {
-                EventQueue.isEnabled = true;
+                EventQueue.IsEnable = true;
                 EventQueue.PushAction(ShowClubDialog());
-                BackController.isEnabled = false;
+                BackController.isEnable = false;
             } else {
                 // The scan order means a lower tier always takes priority. Only one dialog is
                 // pushed, because of the break.
                 for (int i = 2; i <= 6; i++) {
                     if (TutorialController.CheckTierTutorial(i)) {
-                        EventQueue.isEnabled = true;
+                        EventQueue.IsEnable = true;
 
                         EventQueue.PushAction(ShowTierDialog(i));
-                        BackController.isEnabled = false;
+                        BackController.isEnable = false;
                         break;
                     }
                 }
@@ -113,7 +113,7 @@ public class TutorialGarageBinding : MonoBehaviour {
 
     private void OnPageChange(GaragePageController.PageType a, GaragePageController.PageType b) {
 
-        if (TutorialController.currentStep == TutorialController.TutorialStep.EditProfile) {
+        if (TutorialController.Step == TutorialController.TutorialStep.EditProfile) {
             // During profile editing, leaving the entry page clears the mask and the bubble. The
             // next tip is then driven by OnAniDoneForTutorial, not by the page change.
             if (a == GaragePageController.PageType.Entry) {
@@ -123,34 +123,34 @@ public class TutorialGarageBinding : MonoBehaviour {
             // The early return keeps the EditProfile step from falling into the other step checks
             // below.
             return;
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.GoWorldMap) {
+        } else if (TutorialController.Step == TutorialController.TutorialStep.GoWorldMap) {
             if (b == GaragePageController.PageType.Entry) {
                 // Holding the queue stops other popups from covering the go-race dialog. The queue
                 // is turned back on in the go-race mask click.
-                EventQueue.isEnabled = false;
+                EventQueue.IsEnable = false;
                 ShowGoRaceDialog();
             } else if (b == GaragePageController.PageType.ProfileView) {
                 TutorialController.UnloadMask();
                 TutorialController.UnloadArrow();
                 TutorialController.UnloadHighLight();
             }
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
+        } else if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
             if (b == GaragePageController.PageType.Entry) {
                 ShowMask();
             } else if (b == GaragePageController.PageType.Remodel) {
                 ShowMask();
             }
         }
-        else if (TutorialController.currentStep == TutorialController.TutorialStep.AccountBinding) {
+        else if (TutorialController.Step == TutorialController.TutorialStep.AccountBinding) {
             if (b == GaragePageController.PageType.Entry) {
-                EventQueue.isEnabled = false;
+                EventQueue.IsEnable = false;
                 ShowBindingDialog();
             }
         }
     }
 
     private void OnUpgradeBegin(CarProfile a, CarAssembly b) {
-        if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
+        if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
             HideCommonDialog();
             ShowDeliverUpgradeDialog();
             // The step moves to UpgradeDeliver here, before the upgrade finishes. OnUpgradeDone
@@ -160,7 +160,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     }
 
     private void OnUpgradeDone(UpgradeController.Deliver a) {
-        if (TutorialController.currentStep == TutorialController.TutorialStep.UpgradeDeliver) {
+        if (TutorialController.Step == TutorialController.TutorialStep.UpgradeDeliver) {
             // The step is advanced before the overlays are unloaded. This makes later visibility
             // events fail the UpgradeDeliver check in OnTutorialCommonDialogVisible, so nothing is
             // shown again.
@@ -178,7 +178,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     IEnumerator ShowNeedToUpgradeDialog() {
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
+        guideDialogSetting.okAction = () => {
             ShowClickUpgrade1Tip();
         };
         guideDialogSetting.npcName = "BBD";
@@ -186,11 +186,11 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.message = StringConfig.GetString("tutorialToUpgrade");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial10);
+        AudioController.PlayNpc(10);
 
         // The coroutine waits for the dialog's move to finish so the event queue does not start
         // the next action while it is still animating.
-        while (!guideDialog.isMoveDone)
+        while (!guideDialog.IsClose)
             yield return null;
     }
 
@@ -201,24 +201,24 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // The rect is the clickable hole in the mask. The highlight at x = -212 is the centre of
         // this 140-wide rect, which starts at -282.
-        mask.rect = new Rect(-282f, pos.y + 47 - 50, 140, 100);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-282f, pos.y + 47 - 50, 140, 100);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
         };
 
         var highLight = TutorialController.LoadHighLight();
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(-212, pos.y + 47);
         highLightSetting.size = new Vector2(140, 100);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-210, pos.y + 170);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(-210, pos.y + 170);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
 
         arrow.Show();
@@ -231,24 +231,24 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // The hole is the first-upgrade rect moved right by 27.5 and widened to 169, so its centre
         // is at -170, where the highlight sits.
-        mask.rect = new Rect(-282f + 27.5f, pos.y + 47 - 50, 169, 100);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-282f + 27.5f, pos.y + 47 - 50, 169, 100);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
         };
 
         var highLight = TutorialController.LoadHighLight();
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(-170, pos.y + 47);
         highLightSetting.size = new Vector2(169, 100);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-165, pos.y + 170);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(-165, pos.y + 170);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
@@ -257,22 +257,22 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // This rect covers the screen width (854 wide, starting at -427) and a 98-high strip from
         // the bottom edge at -240.
-        mask.rect = new Rect(-427, -240, 854, 98);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-427, -240, 854, 98);
+        mask.okAction = () => {
         };
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(0, -105);
-        commonDialogSetting.bubbleOffset = new Vector2(0, -30);
+        commonDialogSetting.position = new Vector2(0, -105);
+        commonDialogSetting.bgPivot = new Vector2(0, -30);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 0);
-        commonDialogSetting.tutorialMessage = "Choose an assembly to upgrade!";
+        commonDialogSetting.content = "Choose an assembly to upgrade!";
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
     }
 
     private void OnAssemblySelected(CarAssembly a) {
-        if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
+        if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
             // The flag makes the body tip show only on the first assembly selection during the
             // Upgrade step. Later selections do not stack new overlays. The flag is never reset in
             // this class.
@@ -288,50 +288,50 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         TutorialController.UnloadHighLight();
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(316f - 79.5f, -112, 177, 104);
+        mask.HighLightedRect = new Rect(316f - 79.5f, -112, 177, 104);
         // Alpha is 0, so this mask is see-through and only its click rect matters. The 255 RGB
         // values have no visible effect.
-        mask.meshWrapper.Color = new Color(255f, 255f, 255f, 0f);
-        mask.ClickDone = () => {
+        mask.MaskRectangle.rectMesh.color = new Color(255f, 255f, 255f, 0f);
+        mask.okAction = () => {
         };
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
         // The bubble is anchored to the bottom, so bottomPositionFix decides the final height
         // together with this offset.
-        commonDialogSetting.localPositionFix = new Vector2(-110 - 176, -92.5f);
-        commonDialogSetting.bubbleOffset = new Vector2(-100, -40.5f);
+        commonDialogSetting.position = new Vector2(-110 - 176, -92.5f);
+        commonDialogSetting.bgPivot = new Vector2(-100, -40.5f);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 0);
-        commonDialogSetting.tutorialMessage = StringConfig.GetString("tutorialFirstUpgrade");
+        commonDialogSetting.content = StringConfig.GetString("tutorialFirstUpgrade");
         commonDialogSetting.chatBubbleLeftRight = true;
-        commonDialogSetting.ShowNpcName = false;
+        commonDialogSetting.showBtnText = false;
         commonDialogSetting.anchorToBottom = true;
-        commonDialogSetting.bottomPositionFix = new Vector2(0, 240.5f);
+        commonDialogSetting.parentPosition = new Vector2(0, 240.5f);
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(85 + 110, -83.5f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 0);
-        arrowSetting.moveToPosition = new Vector3(-30, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(85 + 110, -83.5f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 0);
+        arrowSetting.StartPosition = new Vector3(-30, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
 
     private void ShowClickUpgrade3Tip() {
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-427f, -240, 854f, 300);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-427f, -240, 854f, 300);
+        mask.okAction = () => {
         };
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(290, 20);
-        commonDialogSetting.bubbleOffset = new Vector2(30, -19);
+        commonDialogSetting.position = new Vector2(290, 20);
+        commonDialogSetting.bgPivot = new Vector2(30, -19);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 0);
-        commonDialogSetting.tutorialMessage = "Upgrade it right now!";
+        commonDialogSetting.content = "Upgrade it right now!";
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
     }
@@ -339,7 +339,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowDeliverUpgradeDialog() {
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
+        guideDialogSetting.okAction = () => {
             ShowDeliverUpgradeTip();
             // After the deliver tip appears, visibility events no longer bring the common dialog
             // back. Only the arrow, mask and highlight follow the page.
@@ -350,14 +350,14 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.message = StringConfig.GetString("tutorialDeliverUpgrade");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial11);
+        AudioController.PlayNpc(11);
     }
 
     private void ShowDeliverUpgradeTip() {
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(316 - 74.5f, -114.5f, 167, 55);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(316 - 74.5f, -114.5f, 167, 55);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
 
         };
         // Here the mask and highlight are shown explicitly. This step does not rely on a
@@ -369,16 +369,16 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The highlight's Y of -39.5 and height of 160 are wider than the mask's 55-high hole.
         highLightSetting.position = new Vector2(325, 115.5f - 155);
         highLightSetting.size = new Vector2(169, 160);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
         highLight.Show();
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(85 + 110, -86.5f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 0);
-        arrowSetting.moveToPosition = new Vector3(-30, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(85 + 110, -86.5f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 0);
+        arrowSetting.StartPosition = new Vector3(-30, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
@@ -388,13 +388,13 @@ public class TutorialGarageBinding : MonoBehaviour {
         var guideDialogSetting = new TutorialGuideDialogSetting();
         // Dismissing the binding dialog finishes that step. It clears the overlays, turns input
         // back on and moves to the next step before popping the claim controller.
-        guideDialogSetting.showMaskDone = () => {
+        guideDialogSetting.okAction = () => {
             TutorialController.UnloadMask();
             TutorialController.UnloadCommonDialog();
             TutorialController.UnloadGuideDialog();
-            EventQueue.isEnabled = true;
+            EventQueue.IsEnable = true;
             TutorialController.NextStep();
-            BackController.isEnabled = true;
+            BackController.isEnable = true;
 
             PushClaimController.Pop();
         };
@@ -403,12 +403,12 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.message = StringConfig.GetString("tutorialFacebook");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial12);
+        AudioController.PlayNpc(12);
     }
     private void ShowGoRaceDialog() {
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
+        guideDialogSetting.okAction = () => {
             ShowGoRaceTip();
         };
         guideDialogSetting.npcName = "BBD";
@@ -416,7 +416,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.message = StringConfig.GetString("tutorialSeason");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial7);
+        AudioController.PlayNpc(7);
     }
     private void ShowGoRaceTip() {
         var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, -240, 0));
@@ -427,34 +427,34 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // Clicking the race button ends the go-race step. It removes every overlay, advances the
         // step and turns the queue back on.
-        mask.ClickDone = () => {
+        mask.okAction = () => {
             TutorialController.UnloadMask();
             TutorialController.UnloadCommonDialog();
             TutorialController.UnloadArrow();
             TutorialController.UnloadGuideDialog();
             TutorialController.UnloadHighLight();
             TutorialController.NextStep();
-            EventQueue.isEnabled = true;
+            EventQueue.IsEnable = true;
         };
         // The mask rect starts at 295 and is 130 wide, so its centre is at 360, where the
         // highlight and arrow sit. Its Y spans 50 on either side of the centre.
-        mask.rect = new Rect(295, pos.y - 50, 130, 100);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.HighLightedRect = new Rect(295, pos.y - 50, 130, 100);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
 
         var highLight = TutorialController.LoadHighLight();
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(360, pos.y);
         highLightSetting.size = new Vector2(130, 100);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
 
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(360, pos.y + 123);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(360, pos.y + 123);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
@@ -462,25 +462,25 @@ public class TutorialGarageBinding : MonoBehaviour {
     IEnumerator ShowCarArrivedDialog() {
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
+        guideDialogSetting.okAction = () => {
             // isMade pushes the mask 65 further toward the camera, to -215 instead of -150. The
             // mask disables the queue here, so the queue holds until the profile flow ends.
             ShowMask(isMade: true);
-            EventQueue.isEnabled = false;
+            EventQueue.IsEnable = false;
         };
         guideDialogSetting.npcName = "BBD";
         guideDialogSetting.titleTip = "CAR ARRIVED";
         guideDialogSetting.message = StringConfig.GetString("tutorialArrived");
         guideDialog.Setup(guideDialogSetting);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial5);
+        AudioController.PlayNpc(5);
 
         guideDialog.Show(false);
         // The second line is timed for the end of the first voice clip. The dialog is opened with
         // Show(false) and only the message change moves it.
         yield return new WaitForSeconds(2.8f);
         guideDialog.ChangeMessageTo(StringConfig.GetString("tutorialNmae"), true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial6);
-        while (!guideDialog.isMoveDone) {
+        AudioController.PlayNpc(6);
+        while (!guideDialog.IsClose) {
             yield return null;
         }
     }
@@ -490,9 +490,9 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // The hole is centred on the fitted profile-button point: 185 by 62, hence the offsets of
         // -92.5 and -31.
-        mask.rect = new Rect(pos.x - 92.5f, pos.y - 31, 185, 62);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(pos.x - 92.5f, pos.y - 31, 185, 62);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
             ShowMask(isMade: true, noDown: true);
         };
 
@@ -500,36 +500,36 @@ public class TutorialGarageBinding : MonoBehaviour {
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(pos.x, pos.y);
         highLightSetting.size = new Vector2(185, 62);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
         highLight.Show();
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(-270, pos.y - 80);
-        commonDialogSetting.bubbleOffset = new Vector2(-100, 40.5f);
+        commonDialogSetting.position = new Vector2(-270, pos.y - 80);
+        commonDialogSetting.bgPivot = new Vector2(-100, 40.5f);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 180);
-        commonDialogSetting.tutorialMessage = StringConfig.GetString("tutorialDetails");
+        commonDialogSetting.content = StringConfig.GetString("tutorialDetails");
         commonDialogSetting.chatBubbleLeftRight = true;
-        commonDialogSetting.ShowNpcName = true;
+        commonDialogSetting.showBtnText = true;
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-183.5f, pos.y - 6.5f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 180);
-        arrowSetting.moveToPosition = new Vector3(30, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(-183.5f, pos.y - 6.5f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 180);
+        arrowSetting.StartPosition = new Vector3(30, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
 
     private void ShowClickAvatarTip() {
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-335, -65, 150, 150);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-335, -65, 150, 150);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
             ShowMask(isMade: false, noDown: true);
         };
         // The Z values stack the layers: mask at -215, highlight at -216, bubble and arrow at
@@ -540,29 +540,29 @@ public class TutorialGarageBinding : MonoBehaviour {
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(-260, 10);
         highLightSetting.size = new Vector2(150, 150);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
         highLight.Show();
         highLight.transform.localPosition = new Vector3(-260, 10, -150 - 1f - 65);
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(-202, -65 - 48.5f);
-        commonDialogSetting.bubbleOffset = new Vector2(-100, 40.5f);
+        commonDialogSetting.position = new Vector2(-202, -65 - 48.5f);
+        commonDialogSetting.bgPivot = new Vector2(-100, 40.5f);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 180);
-        commonDialogSetting.tutorialMessage = StringConfig.GetString("tutorialClick");
+        commonDialogSetting.content = StringConfig.GetString("tutorialClick");
         commonDialogSetting.chatBubbleLeftRight = true;
-        commonDialogSetting.ShowNpcName = true;
+        commonDialogSetting.showBtnText = true;
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
         commoneDialog.transform.localPosition = new Vector3(-202, -113.5f, -150f - 2f - 65);
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-142.5f, 10);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 180);
-        arrowSetting.moveToPosition = new Vector3(30, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(-142.5f, 10);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 180);
+        arrowSetting.StartPosition = new Vector3(30, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
         arrow.transform.localPosition = new Vector3(-142.5f, 10, -150f - 2f - 65);
@@ -573,21 +573,21 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // The hole is 230 by 40 and starts at (-115, 115.5), so its centre is (0, 135.5), where
         // the highlight sits.
-        mask.rect = new Rect(-230f / 2, 231f / 2, 230, 40);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-230f / 2, 231f / 2, 230, 40);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
             ShowSelectYourAvatarTip();
         };
         mask.transform.localPosition = new Vector3(0f, 0f, -150f);
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(20, 65.5f);
-        commonDialogSetting.bubbleOffset = new Vector2(-100, 40.5f);
+        commonDialogSetting.position = new Vector2(20, 65.5f);
+        commonDialogSetting.bgPivot = new Vector2(-100, 40.5f);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 180);
-        commonDialogSetting.tutorialMessage = StringConfig.GetString("tutorialEnterName");
+        commonDialogSetting.content = StringConfig.GetString("tutorialEnterName");
         commonDialogSetting.chatBubbleLeftRight = true;
-        commonDialogSetting.ShowNpcName = true;
+        commonDialogSetting.showBtnText = true;
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
 
@@ -595,29 +595,29 @@ public class TutorialGarageBinding : MonoBehaviour {
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(0, 135.5f);
         highLightSetting.size = new Vector2(230, 40);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
 
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(80 + 60 + 15, 140 - 5);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 180);
-        arrowSetting.moveToPosition = new Vector3(30, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(80 + 60 + 15, 140 - 5);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 180);
+        arrowSetting.StartPosition = new Vector3(30, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
 
     private void ShowSelectYourAvatarTip() {
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-427, -117.5f, 854, 200);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.HighLightedRect = new Rect(-427, -117.5f, 854, 200);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
 
 
         // Tapping the avatar area ends profile editing. The step is advanced before the save tip
         // is shown, and only the second arrow is unloaded.
-        mask.ClickDone = () => {
+        mask.okAction = () => {
             ShowSaveTip();
             HideCommonDialog();
             TutorialController.UnloadArrow1();
@@ -627,20 +627,20 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(140, -105);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 0);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(50, 0, 0);
+        arrowSetting.arrowPos = new Vector2(140, -105);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 0);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(50, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
 
         // There are two arrows, pointing left and right, to show the avatar choices on both sides.
         var arrow1 = TutorialController.LoadArrow1();
         var arrowSetting1 = new TutorialArrowSetting();
-        arrowSetting1.position = new Vector2(-140, -105);
-        arrowSetting1.localAngleEuler = new Vector3(0, 0, 180);
-        arrowSetting1.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting1.moveDelta = new Vector3(-50, 0, 0);
+        arrowSetting1.arrowPos = new Vector2(-140, -105);
+        arrowSetting1.arrowAngle = new Vector3(0, 0, 180);
+        arrowSetting1.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting1.EndPosition = new Vector3(-50, 0, 0);
         arrow1.Setup(arrowSetting1);
         arrow1.Show();
 
@@ -648,12 +648,12 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         var commoneDialog = TutorialController.LoadCommonDialog();
         var commonDialogSetting = new TutorialCommonDialogSetting();
-        commonDialogSetting.localPositionFix = new Vector2(35, -170.5f);
-        commonDialogSetting.bubbleOffset = new Vector2(-100, 40.5f);
+        commonDialogSetting.position = new Vector2(35, -170.5f);
+        commonDialogSetting.bgPivot = new Vector2(-100, 40.5f);
         commonDialogSetting.localAngleEuler = new Vector3(0, 0, 180);
-        commonDialogSetting.tutorialMessage = StringConfig.GetString("tutorialAvatar");
+        commonDialogSetting.content = StringConfig.GetString("tutorialAvatar");
         commonDialogSetting.chatBubbleLeftRight = true;
-        commonDialogSetting.ShowNpcName = true;
+        commonDialogSetting.showBtnText = true;
         commoneDialog.Setup(commonDialogSetting);
         commoneDialog.Show();
 
@@ -661,24 +661,24 @@ public class TutorialGarageBinding : MonoBehaviour {
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(0, -17.5f);
         highLightSetting.size = new Vector2(854, 200);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
     }
 
     private void ShowSaveTip() {
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-427, -230, 854, 400);
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-427, -230, 854, 400);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.okAction = () => {
         };
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
         // The arrow sits 167 in from the right edge at 427, which puts it at x = 260.
-        arrowSetting.position = new Vector2(427 - 167, -180);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 180);
-        arrowSetting.moveToPosition = new Vector3(50, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(427 - 167, -180);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 180);
+        arrowSetting.StartPosition = new Vector3(50, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
 
@@ -686,7 +686,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         var highLightSetting = new TutorialHighLightSetting();
         highLightSetting.position = new Vector2(0, -30);
         highLightSetting.size = new Vector2(854, 400);
-        highLightSetting.lightTime = 1f;
+        highLightSetting.intensity = 1f;
         highLight.Setup(highLightSetting);
     }
 
@@ -703,8 +703,8 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void OnTutorialCommonDialogVisible(bool isVisible) {
         // Overlays follow the garage's dialog visibility only during Upgrade, or during
         // UpgradeDeliver while sync has not been turned off.
-        if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade ||
-            (TutorialController.currentStep == TutorialController.TutorialStep.UpgradeDeliver &&
+        if (TutorialController.Step == TutorialController.TutorialStep.Upgrade ||
+            (TutorialController.Step == TutorialController.TutorialStep.UpgradeDeliver &&
                 m_syncDeliverTipsVisible)) {
             var commoneDialog = TutorialController.LoadCommonDialog();
             var arrow = TutorialController.LoadArrow();
@@ -730,13 +730,13 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
-            EventQueue.isEnabled = false;
+        guideDialogSetting.okAction = () => {
+            EventQueue.IsEnable = false;
             // This preselects the second page of the social view, counting from zero, before the
             // player is sent there.
             SocialView.m_focusPage = 1;
-            BackController.isEnabled = false;
-            BackController.isBackToLastPage = false;
+            BackController.isEnable = false;
+            BackController.isEnable = false;
 
             // The friends reminder is marked done as soon as it is shown, so it will not trigger
             // again even if the follow-up tips are skipped.
@@ -745,9 +745,9 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.message = StringConfig.GetString("tutorialFriend");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial13);
+        AudioController.PlayNpc(13);
 
-        while (!guideDialog.isMoveDone)
+        while (!guideDialog.IsClose)
             yield return null;
     }
 
@@ -756,19 +756,19 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
-            EventQueue.isEnabled = false;
-            BackController.isEnabled = false;
-            BackController.isBackToLastPage = false;
+        guideDialogSetting.okAction = () => {
+            EventQueue.IsEnable = false;
+            BackController.isEnable = false;
+            BackController.isEnable = false;
 
             TutorialController.MarkDone(TutorialController.TriggerTutorial.Club);
         };
         guideDialogSetting.message = StringConfig.GetString("tutorialClub");
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial16);
+        AudioController.PlayNpc(16);
 
-        while (!guideDialog.isMoveDone)
+        while (!guideDialog.IsClose)
             yield return null;
     }
 
@@ -779,17 +779,17 @@ public class TutorialGarageBinding : MonoBehaviour {
         var mask = TutorialController.LoadMask();
         // A 1000-unit rect covers the whole screen. The arrow is only a hint, and any tap clears
         // the overlays.
-        mask.rect = new Rect(-500, -500, 1000, 1000);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-500, -500, 1000, 1000);
+        mask.okAction = () => {
             TutorialController.UnloadAll();
         };
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(260 - 183.5f, pos.y + 170f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(260 - 183.5f, pos.y + 170f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
 
@@ -802,24 +802,24 @@ public class TutorialGarageBinding : MonoBehaviour {
         var pos = SingletonMonoBehaviour<Camera2D>.Instance.FitPosition(new Vector3(0, 240, 0));
 
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-500, -500, 1000, 1000);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-500, -500, 1000, 1000);
+        mask.okAction = () => {
             // This is the last friends tip, so it gives back the queue, the back button and
             // back-to-last-page, and clears the friends flag.
             TutorialController.UnloadAll();
-            EventQueue.isEnabled = true;
-            BackController.isEnabled = true;
-            BackController.isBackToLastPage = true;
+            EventQueue.IsEnable = true;
+            BackController.isEnable = true;
+            BackController.isEnable = true;
 
             m_isTaggedFreindsRemind = false;
         };
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-195f, pos.y - 325f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 90);
-        arrowSetting.moveToPosition = new Vector3(0, -30, 0);
-        arrowSetting.moveDelta = new Vector3(0, 0, 0);
+        arrowSetting.arrowPos = new Vector2(-195f, pos.y - 325f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 90);
+        arrowSetting.StartPosition = new Vector3(0, -30, 0);
+        arrowSetting.EndPosition = new Vector3(0, 0, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
@@ -832,8 +832,8 @@ public class TutorialGarageBinding : MonoBehaviour {
 
         var guideDialog = TutorialController.LoadGuideDialog();
         var guideDialogSetting = new TutorialGuideDialogSetting();
-        guideDialogSetting.showMaskDone = () => {
-            EventQueue.isEnabled = false;
+        guideDialogSetting.okAction = () => {
+            EventQueue.IsEnable = false;
             isWaiting = false;
 
             // Only tier 2 goes on to a follow-up tip, the dealership arrow. Every other tier tears
@@ -844,11 +844,11 @@ public class TutorialGarageBinding : MonoBehaviour {
                 // the order of that enum. For example, tier 3 marks value 5. Reordering the enum
                 // would mark the wrong trigger.
                 TutorialController.MarkDone((TutorialController.TriggerTutorial)(idx + 2));
-                EventQueue.isEnabled = true;
-                BackController.isEnabled = true;
+                EventQueue.IsEnable = true;
+                BackController.isEnable = true;
             } else {
-                BackController.isEnabled = false;
-                BackController.isBackToLastPage = false;
+                BackController.isEnable = false;
+                BackController.isEnable = false;
                 TutorialController.MarkDone(TutorialController.TriggerTutorial.T2);
             }
 
@@ -859,7 +859,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         guideDialogSetting.tierIconStatus = (TutorialGuideDialog.TierIconStatus)(idx - 1);
         guideDialog.Setup(guideDialogSetting);
         guideDialog.Show(true);
-        AudioController.PlayNpc(AudioController.TutorialNPCSound.Tutorial14);
+        AudioController.PlayNpc(14);
 
         // The coroutine ends only once the dialog's mask-done callback has run. The event queue
         // therefore holds later actions until the player has dismissed this dialog.
@@ -872,23 +872,23 @@ public class TutorialGarageBinding : MonoBehaviour {
         Debug.LogWarning("ShowClickClubTip - Begin");
 
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-500, -500, 1000, 1000);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-500, -500, 1000, 1000);
+        mask.okAction = () => {
             TutorialController.UnloadAll();
 
-            EventQueue.isEnabled = true;
-            BackController.isEnabled = true;
-            BackController.isBackToLastPage = true;
+            EventQueue.IsEnable = true;
+            BackController.isEnable = true;
+            BackController.isEnable = true;
 
             m_isTaggedClubRemind = false;
         };
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(-66.5f, pos.y + 170f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(-66.5f, pos.y + 170f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
 
@@ -900,11 +900,11 @@ public class TutorialGarageBinding : MonoBehaviour {
         Debug.LogWarning("ShowClickDealershipTip - Begin");
 
         var mask = TutorialController.LoadMask();
-        mask.rect = new Rect(-500, -500, 1000, 1000);
-        mask.ClickDone = () => {
+        mask.HighLightedRect = new Rect(-500, -500, 1000, 1000);
+        mask.okAction = () => {
             TutorialController.UnloadAll();
 
-            EventQueue.isEnabled = true;
+            EventQueue.IsEnable = true;
 
             // This flag and the randomly chosen T2 car are set for the dealership screen to pick
             // up once the player goes there.
@@ -912,16 +912,16 @@ public class TutorialGarageBinding : MonoBehaviour {
 
             // The flag is cleared only after the click, so another animation event of type 3
             // before the click shows the tip again.
-            BoothController.PreSelectCarID = GameConfig.Instance.carData.RandomInT(CarDataCollection.Collection.T2).id;
+            BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT(CarDataCollection.Collection.T2).carId;
             m_isTaggedToDealerShopTip = false;
         };
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(219.5f, pos.y + 170f);
-        arrowSetting.localAngleEuler = new Vector3(0, 0, 270);
-        arrowSetting.moveToPosition = new Vector3(0, 0, 0);
-        arrowSetting.moveDelta = new Vector3(0, -30, 0);
+        arrowSetting.arrowPos = new Vector2(219.5f, pos.y + 170f);
+        arrowSetting.arrowAngle = new Vector3(0, 0, 270);
+        arrowSetting.StartPosition = new Vector3(0, 0, 0);
+        arrowSetting.EndPosition = new Vector3(0, -30, 0);
         arrow.Setup(arrowSetting);
         arrow.Show();
 
@@ -931,14 +931,14 @@ public class TutorialGarageBinding : MonoBehaviour {
 
     private void ShowMask(bool isMade = false, bool noDown = true) {
         var mask = TutorialController.LoadMask();
-        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
         if (!isMade) {
             mask.transform.localPosition = new Vector3(0f, 0f, -150f);
         } else {
             mask.transform.localPosition = new Vector3(0f, 0f, -150f + -65f);
         }
         // The zero-size rect leaves no hole, so the mask blocks every input while it is shown.
-        mask.rect = new Rect(0f, 0f, 0f, 0f);
+        mask.HighLightedRect = new Rect(0f, 0f, 0f, 0f);
         // noDown defaults to true, so the highlight, bubble and arrow are hidden unless a caller
         // passes false.
         if (noDown) {
@@ -954,7 +954,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     /// tips in Upgrade and in End.
     /// </summary>
     private void OnAniDoneForTutorial(int type) {
-        if (TutorialController.currentStep == TutorialController.TutorialStep.EditProfile) {
+        if (TutorialController.Step == TutorialController.TutorialStep.EditProfile) {
             if (type == 0) {
                 ShowModifyProfileTip();
             } else if (type == 1) {
@@ -962,13 +962,13 @@ public class TutorialGarageBinding : MonoBehaviour {
             } else if (type == 2) {
                 ShowEnterNameTip();
             }
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.Upgrade) {
+        } else if (TutorialController.Step == TutorialController.TutorialStep.Upgrade) {
             if (type == 3) {
                 ShowClickUpgrade1Tip();
             } else if (type == 4) {
                 ShowClickUpgrade2Tip();
             }
-        } else if (TutorialController.currentStep == TutorialController.TutorialStep.End) {
+        } else if (TutorialController.Step == TutorialController.TutorialStep.End) {
             if (type == 3) {
                 // The reminder flags are checked in this order: friends, then dealership, then
                 // club. Only one flag is set per visit.

@@ -7,6 +7,10 @@ public class TutorialGuideDialogSetting
 
 	public string okText;
 
+	public string npcName;
+
+	public string titleTip;
+
 	public string message;
 
 	public string messageWithNoOk;

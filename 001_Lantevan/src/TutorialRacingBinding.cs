@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Hooks racing and racing-UI events to drive the tutorial flow; each handler checks
-/// TutorialController.currentStep, so nothing happens once the step is past the racing steps.
+/// TutorialController.Step, so nothing happens once the step is past the racing steps.
 /// </summary>
 public class TutorialRacingBinding : MonoBehaviour {
 	
@@ -33,7 +33,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		RacingUIController.delegateOnNitroUsed += OnNitroUsed;
 
 		// Tutorial models are only spawned while the tutorial is unfinished.
-		if (TutorialController.currentStep == TutorialController.TutorialStep.End) return;
+		if (TutorialController.Step == TutorialController.TutorialStep.End) return;
 
 		var you = Instantiate(Resources.Load("Tutorial/You")) as GameObject;
 		var opponent = Instantiate(Resources.Load("Tutorial/Opponent")) as GameObject;
@@ -60,30 +60,30 @@ public class TutorialRacingBinding : MonoBehaviour {
 	}
 
 	private void OnLoadDone () {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			RacingUIController.disableUI();
 			ShowWelcomeDialog();
 			// Pauses the race until the welcome dialog exits; its exit callback resumes.
-			RacingObserver.instance.Pause();
+			RacingObserver.Instance.Pause();
 
 			// Lets the player leave the race again during the tutorial.
-			BackController.lockBacking = false;
+			BackController.isEnable = false;
 		}
-		if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			PlayComeOn();
 
-			BackController.lockBacking = false;
+			BackController.isEnable = false;
 		}
 
 
 	}
 
 	private void OnStartActionDone () {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			RacingUIController.disableUI();
 			StartCoroutine(RoutineShowYourCarTip());
 		}
-		else if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		else if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			ShowTutorialBootStrap();
 		}
 	}
@@ -91,12 +91,12 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowWelcomeDialog () {
 		TutorialGuideDialog dialog = TutorialController.LoadGuideDialog();
 		dialog.Setup(new TutorialGuideDialogSetting {
-			delegateOnExit = () => {
-				RacingObserver.instance.Resume();
+			okAction = () => {
+				RacingObserver.Instance.Resume();
 			},
-			npc = "BBD",
-			state = "WELCOME",
-			content = StringConfig.GetString("tutorialWelcome")
+			npcName = "BBD",
+			titleTip = "WELCOME",
+			message = StringConfig.GetString("tutorialWelcome")
 		});
 		dialog.Show(true);
 
@@ -111,20 +111,20 @@ public class TutorialRacingBinding : MonoBehaviour {
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
 			content = StringConfig.GetString("tutorialYourCar"),
-			offset = new Vector2(40, 90),
-			donkeyOffset = new Vector2(-110, -40.5f),
-			rotation = Vector3.zero,
-			isShowDonkey = true,
+			position = new Vector2(40, 90),
+			bgPivot = new Vector2(-110, -40.5f),
+			localAngleEuler = Vector3.zero,
+			isGarrow = true,
 			isShowDonkeyContent = false
 		});
 		dialog.Show();
 
 		TutorialArrow arrow = TutorialController.LoadArrow();
 		arrow.Setup(new TutorialArrowSetting {
-			offset = new Vector2(-130, 95),
-			rotation = new Vector3(0, 0, 270),
-			position = new Vector3(0, 0, 0),
-			positionDelta = new Vector3(0, -30, 0)
+			arrowPos = new Vector2(-130, 95),
+			arrowAngle = new Vector3(0, 0, 270),
+			StartPosition = new Vector3(0, 0, 0),
+			EndPosition = new Vector3(0, -30, 0)
 		});
 		arrow.Show();
 
@@ -137,11 +137,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void ShowBootTip () {
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(170, -70),
-			donkeyOffset = new Vector2(0, 0),
-			rotation = new Vector3(0, 0, 90),
+			position = new Vector2(170, -70),
+			bgPivot = new Vector2(0, 0),
+			localAngleEuler = new Vector3(0, 0, 90),
 			content = StringConfig.GetString("tutorialBoot"),
-			isShowDonkey = false,
+			isGarrow = false,
 			isShowDonkeyContent = true,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 250)
@@ -157,11 +157,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// Both tutorial steps swap the boot helper for the keep-green tip once the start is ready.
 	/// </summary>
 	private void OnReady () {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			HideTutorialBootStrap();
 			ShowKeepGreenTip();
 		}
-		if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			HideTutorialBootStrap();
 			ShowKeepGreenTip();
 		}
@@ -170,11 +170,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void ShowKeepGreenTip () {
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(170, -110),
-			donkeyOffset = new Vector2(-57, -40.5f),
-			rotation = new Vector3(0, 0, 0),
+			position = new Vector2(170, -110),
+			bgPivot = new Vector2(-57, -40.5f),
+			localAngleEuler = new Vector3(0, 0, 0),
 			content = StringConfig.GetString("tutorialKeepGreen"),
-			isShowDonkey = true,
+			isGarrow = true,
 			isShowDonkeyContent = false,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 235)
@@ -188,10 +188,10 @@ public class TutorialRacingBinding : MonoBehaviour {
 
 		TutorialArrow arrow = TutorialController.LoadArrow();
 		arrow.Setup(new TutorialArrowSetting {
-			offset = new Vector2(162.5f, donkeyPosition.y + 67.5f),
-			rotation = new Vector3(0, 0, 180),
-			position = new Vector3(30, 0, 0),
-			positionDelta = new Vector3(0, 0, 0)
+			arrowPos = new Vector2(162.5f, donkeyPosition.y + 67.5f),
+			arrowAngle = new Vector3(0, 0, 180),
+			StartPosition = new Vector3(30, 0, 0),
+			EndPosition = new Vector3(0, 0, 0)
 		});
 		arrow.Show();
 	}
@@ -211,7 +211,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// angle and speed.
 	/// </summary>
 	private void OnBoot (SpeedHelper helper) {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			RacingUIController.disableUI();
 			HideCommonDialog();
 			HideArrow();
@@ -220,7 +220,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 			helper._curSpeed = helper.StreetBootSpeed;
 		}
 
-		if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			HideCommonDialog();
 			HideArrow();
 		}
@@ -231,11 +231,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 		// unloaded in OnGearUp.
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog1();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(25.5f, -121),
-			donkeyOffset = new Vector2(0, 0),
-			rotation = new Vector3(0, 0, 0),
+			position = new Vector2(25.5f, -121),
+			bgPivot = new Vector2(0, 0),
+			localAngleEuler = new Vector3(0, 0, 0),
 			content = StringConfig.GetString("tutorialShiftGreen"),
-			isShowDonkey = false,
+			isGarrow = false,
 			isShowDonkeyContent = false,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 238.5f)
@@ -246,11 +246,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void ShowShiftUpTip1 () {
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(295, -123.5f),
-			donkeyOffset = new Vector2(-107.5f, -40.5f),
-			rotation = new Vector3(0, 0, 0),
+			position = new Vector2(295, -123.5f),
+			bgPivot = new Vector2(-107.5f, -40.5f),
+			localAngleEuler = new Vector3(0, 0, 0),
 			content = StringConfig.GetString("tutorialClickShift"),
-			isShowDonkey = true,
+			isGarrow = true,
 			isShowDonkeyContent = false,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 238.5f)
@@ -261,11 +261,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void ShowShiftUpTip2 () {
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(295, -123.5f),
-			donkeyOffset = new Vector2(-107.5f, -40.5f),
-			rotation = new Vector3(0, 0, 0),
+			position = new Vector2(295, -123.5f),
+			bgPivot = new Vector2(-107.5f, -40.5f),
+			localAngleEuler = new Vector3(0, 0, 0),
 			content = StringConfig.GetString("tutorialShiftUp"),
-			isShowDonkey = true,
+			isGarrow = true,
 			isShowDonkeyContent = false,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 238.5f)
@@ -278,9 +278,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// shift.
 	/// </summary>
 	private void OnTipLightUpdate (int number) {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
-			if (number == 4 && RacingObserver.instance.status == RacingStatus.Racing) {
-				RacingObserver.instance.Pause();
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
+			if (number == 4 && RacingObserver.Instance.status == RacingStatus.Racing) {
+				RacingObserver.Instance.Pause();
 				RacingUIController.enableUIWithoutNitro();
 
 				// The first prompt shows two tips, later prompts only the short one.
@@ -295,8 +295,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 				shiftUpSkipAniTimes++;
 			}
 		}
-		else if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
-			if (number == 4 && RacingObserver.instance.status == RacingStatus.Racing) {
+		else if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
+			if (number == 4 && RacingObserver.Instance.status == RacingStatus.Racing) {
 				ShowTutorialGearUp();
 				shiftUpSkipAniTimes++;
 			}
@@ -309,8 +309,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 		// at the top gear.
 		isMaxGear = helper.GetCurrentGear() >= helper.MaxGear;
 
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
-			RacingObserver.instance.Resume();
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
+			RacingObserver.Instance.Resume();
 
 			RacingUIController.disableUI();
 			HideCommonDialog();
@@ -324,7 +324,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 				StartCoroutine(ShowNitroTip());
 			}
 		}
-		else if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		else if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			HideTutorialGearUp();
 		}
 	}
@@ -334,16 +334,16 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// </summary>
 	IEnumerator ShowNitroTip () {
 		yield return new WaitForSeconds(1);
-		RacingObserver.instance.Pause();
+		RacingObserver.Instance.Pause();
 		RacingUIController.enableUIWithoutGear();
 
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		dialog.Setup(new TutorialCommonDialogSetting {
-			offset = new Vector2(-265, -130),
-			donkeyOffset = new Vector2(50, -40.5f),
-			rotation = new Vector3(0, 0, 0),
+			position = new Vector2(-265, -130),
+			bgPivot = new Vector2(50, -40.5f),
+			localAngleEuler = new Vector3(0, 0, 0),
 			content = StringConfig.GetString("tutorialNitro"),
-			isShowDonkey = false,
+			isGarrow = false,
 			isShowDonkeyContent = false,
 			isShowArrow = true,
 			arrowOffset = new Vector2(0, 238.5f)
@@ -353,8 +353,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 	}
 
 	private void OnNitroUsed () {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
-			RacingObserver.instance.Resume();
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
+			RacingObserver.Instance.Resume();
 
 			RacingUIController.disableUI();
 			HideCommonDialog();
@@ -377,8 +377,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 			(id, error) => {},
 			(progress) => {
 				// Multiplying by 1.0f forces float division; e.g. 512 of 2048 gives 0.25.
-				dialog.downloadingDialog.progress = progress * 1.0f / DynamicResources.totalSize;
-				dialog.downloadingDialog.SetLoadingSize(progress, DynamicResources.totalSize);
+				dialog.downloadingDialog.progress = progress * 1.0f / DynamicResources.DownloadMb;
+				dialog.downloadingDialog.SetLoadingSize(progress, DynamicResources.DownloadMb);
 			},
 			() => {
 				// The asset version is saved before onDone, so completion is recorded even if what
@@ -410,10 +410,10 @@ public class TutorialRacingBinding : MonoBehaviour {
 
 		TutorialGuideDialog guideDialog = TutorialController.LoadGuideDialog();
 		guideDialog.Setup(new TutorialGuideDialogSetting {
-			delegateOnExit = OnShowRaceEndDialogExit,
-			npc = "BBD",
-			state = "CONGRATULATION",
-			content = StringConfig.GetString("tutorialAwesome")
+			okAction = OnShowRaceEndDialogExit,
+			npcName = "BBD",
+			titleTip = "CONGRATULATION",
+			message = StringConfig.GetString("tutorialAwesome")
 		});
 		AudioController.PlayNpc(2);
 		guideDialog.Show(false);
@@ -426,7 +426,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	}
 	
 	private void OnProcessResult (RacingResult result, RacingResultDelegate resultDelegate) {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			// Adds an empty handler to onNext; the tutorial goes on from the dialog exit.
 			resultDelegate.onNext += () => {
 			};
@@ -439,7 +439,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	/// new assets and strings.
 	/// </summary>
 	private void OnShowRaceEndDialogExit () {
-		if (DynamicResources.canDownload) {
+		if (DynamicResources.IsNeedUpdate) {
 			DownloadDialog downloadDialog = null;
 			// Declared first so the completion lambda can hide the dialog that this call returns.
 			downloadDialog = ShowDownloadDialog(() => {
@@ -460,14 +460,14 @@ public class TutorialRacingBinding : MonoBehaviour {
 
 
 	private void OnSubmitResult (RacingResult result, RacingResultDelegate resultDelegate) {
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
 			// Ends the race straight away in the Racing step.
 			RacingController.NotifyFinalEnd(result);
 		}
 
 		// Finishing the career race moves the tutorial to the next step and logs the first race as
 		// complete.
-		if (TutorialController.currentStep == TutorialController.TutorialStep.CarrerRacing) {
+		if (TutorialController.Step == TutorialController.TutorialStep.CarrerRacing) {
 			TutorialController.UnloadAll();
 			TutorialController.NextStep();
 			DataAnalysis.LogCompleteFirstRace();
@@ -483,12 +483,12 @@ public class TutorialRacingBinding : MonoBehaviour {
 		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialBootStrap bootStrap = TutorialController.LoadBootStrap();
 		TutorialBootStrapSetting setting = new TutorialBootStrapSetting {
-			offsetPos = new Vector2(352.2301f, donkeyPos.y + 170)
+			m_strapType = new Vector2(352.2301f, donkeyPos.y + 170)
 		};
 		// Only the Racing step opens the boot dialog from the bag; in CarrerRacing the helper
 		// shows without that callback.
-		if (TutorialController.currentStep == TutorialController.TutorialStep.Racing) {
-			setting.delegateOnOpenBag = () => {
+		if (TutorialController.Step == TutorialController.TutorialStep.Racing) {
+			setting.m_onExitTutorial = () => {
 				ShowTutorialBootDialog();
 			};
 		}
@@ -499,7 +499,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	private void ShowTutorialBootDialog () {
 		TutorialBootDialog bootDialog = TutorialController.LoadBootDialog();
 		bootDialog.Setup(new TutorialBootDialogSetting {
-			delegateOnNext = () => {
+			m_onTutorialAccept = () => {
 				ShowTutorialBootStrapAgain();
 			}
 		});
@@ -513,7 +513,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialBootStrap bootStrap = TutorialController.LoadBootStrap();
 		bootStrap.Setup(new TutorialBootStrapSetting {
-			offsetPos = new Vector2(352.2301f, donkeyPos.y + 170)
+			m_strapType = new Vector2(352.2301f, donkeyPos.y + 170)
 		});
 		bootStrap.Show();
 	}
@@ -532,7 +532,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		var donkeyPos = Camera2D.Instance.FitPosition(new Vector3(0, -240, 0));
 		TutorialGearUp gearUp = TutorialController.LoadGearUp();
 		gearUp.Setup(new TutorialGearUpSetting {
-			offsetPos = new Vector2(215.9092f, donkeyPos.y + 33.87436f)
+			position = new Vector2(215.9092f, donkeyPos.y + 33.87436f)
 		});
 		gearUp.Show();
 	}

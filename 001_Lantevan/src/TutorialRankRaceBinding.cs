@@ -16,7 +16,7 @@ public class TutorialRankRaceBinding : MonoBehaviour {
 		if (currentType == DailyRankController.PageType.Props) {
 			if (TutorialController.CheckPropTutorial()) {
 				ShowPropDialog();
-				BackController.lockBacking = false;
+				BackController.isEnable = false;
 			}
 		}
 	}
@@ -24,13 +24,13 @@ public class TutorialRankRaceBinding : MonoBehaviour {
 	private void ShowPropDialog () {
 		TutorialGuideDialog dialog = TutorialController.LoadGuideDialog();
 		dialog.Setup(new TutorialGuideDialogSetting {
-			delegateOnExit = () => {
+			okAction = () => {
 				// Marked done only when the dialog is closed, and back is locked again at that
 				// point.
 				TutorialController.MarkDone(TutorialController.TriggerTutorial.Prop);
-				BackController.lockBacking = true;
+				BackController.isEnable = true;
 			},
-			content = StringConfig.GetString("tutorialItems")
+			message = StringConfig.GetString("tutorialItems")
 		});
 		dialog.Show(true);
 		AudioController.PlayNpc(18);

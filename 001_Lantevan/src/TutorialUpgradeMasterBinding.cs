@@ -68,7 +68,7 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 		}
 
 		// Moves the highlight to the row of the current assembly; the gearbox row sits lower.
-		if (GarageController.currentCarAssembly == CarAssembly.GearBox) {
+		if (GarageController.CurrentAssembly == CarAssembly.GearBox) {
 			attribremoveHighLight.transform.localPosition = new Vector3(-333.5f, -89, 0);
 		} else {
 			attribremoveHighLight.transform.localPosition = new Vector3(-333.5f, 22, 0);

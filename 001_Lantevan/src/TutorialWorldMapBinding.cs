@@ -40,45 +40,45 @@ public class TutorialWorldMapBinding : MonoBehaviour
         WorldMapController.isMouseEnable = true;
         WorldMapController.isNextRaceClickEnable = true;
 
-        if (TutorialController.CurrentStep == TutorialController.TutorialStep.CarrerEntry)
+        if (TutorialController.Step == TutorialController.TutorialStep.CarrerEntry)
         {
             ShowIntroduceDialog();
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (TutorialController.CheckRankRaceTutorial())
         {
             ShowNewRaceDialog(TutorialController.TriggerTutorial.RankRace);
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (TutorialController.CheckChallengeRaceFriendTutorial())
         {
             ShowNewRaceDialog(TutorialController.TriggerTutorial.ChallengeRaceFriend);
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (TutorialController.CheckChallengeRaceWorldTutorial())
         {
             ShowNewRaceDialog(TutorialController.TriggerTutorial.ChallengeRaceWorld);
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (TutorialController.CheckEliminationRaceTutorial())
         {
             ShowNewRaceDialog(TutorialController.TriggerTutorial.EliminationRace);
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (TutorialController.CheckRandomRaceTutorial())
         {
             ShowNewRaceDialog(TutorialController.TriggerTutorial.RandomRace);
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
         }
     }
 
@@ -91,14 +91,14 @@ public class TutorialWorldMapBinding : MonoBehaviour
         if (!leagueSetting.isTipEnable && TutorialController.CheckNoTipTutorial())
         {
             ShowNoTipDialog();
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
             return;
         }
 
         if (!leagueSetting.isNitroEnable && TutorialController.CheckNoNitroTutorial())
         {
             ShowNoNitroDialog();
-            BackController.enableBackEvent = false;
+            BackController.isEnable = false;
         }
     }
 
@@ -111,14 +111,14 @@ public class TutorialWorldMapBinding : MonoBehaviour
 
         var dialog = TutorialController.LoadGuideDialog();
         var dialogSetting = new TutorialGuideDialogSetting();
-        dialogSetting.touchEventHandle = () =>
+        dialogSetting.okAction = () =>
             {
                 ShowCareerRacingTip();
             };
-        dialogSetting.characterName = "BBD";
-        dialogSetting.location = "WORLD MAP";
-        dialogSetting.contentText = StringConfig.GetString("tutorialCareer");
-        dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.CareerRace;
+        dialogSetting.npcName = "BBD";
+        dialogSetting.titleTip = "WORLD MAP";
+        dialogSetting.message = StringConfig.GetString("tutorialCareer");
+        dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.CareerRace;
         dialog.Setup(dialogSetting);
         dialog.Show(true);
 
@@ -138,11 +138,11 @@ public class TutorialWorldMapBinding : MonoBehaviour
         var mask = TutorialController.LoadMask();
         // Rect takes its lower-left corner, so half the width and height is subtracted from the
         // centre used by the highlight below.
-        mask.touchArea = new Rect(button.x + 0.9f - 143f * basePanelScaleY / 2f, button.y + 12.89f * basePanelScaleY - 45f * basePanelScaleY / 2f, 143f * basePanelScaleY, 45f * basePanelScaleY);
-        mask.fadeLayer.meshWrapper.Color = new Color(0f, 0f, 0f, 0.39215687f);
+        mask.HighLightedRect = new Rect(button.x + 0.9f - 143f * basePanelScaleY / 2f, button.y + 12.89f * basePanelScaleY - 45f * basePanelScaleY / 2f, 143f * basePanelScaleY, 45f * basePanelScaleY);
+        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 0.39215687f);
         // Left empty so that clicks outside the hole do nothing; the step only advances through
         // the button itself.
-        mask.onMaskClickEvent = () =>
+        mask.okAction = () =>
         {
 
         };
@@ -151,15 +151,15 @@ public class TutorialWorldMapBinding : MonoBehaviour
         var highlightSetting = new TutorialHighLightSetting();
         highlightSetting.position = new Vector2(button.x + 0.9f, button.y + 12.89f * basePanelScaleY);
         highlightSetting.size = new Vector2(143f * basePanelScaleY, 45f * basePanelScaleY);
-        highlightSetting.scale = 1f;
+        highlightSetting.intensity = 1f;
         highlight.Setup(highlightSetting);
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(button.x, button.y + 100f);
-        arrowSetting.rotation = new Vector3(0f, 0f, 270f);
-        arrowSetting.targetPosition = new Vector3(0f, 0f, 0f);
-        arrowSetting.localOffset = new Vector3(0f, -30f, 0f);
+        arrowSetting.arrowPos = new Vector2(button.x, button.y + 100f);
+        arrowSetting.arrowAngle = new Vector3(0f, 0f, 270f);
+        arrowSetting.StartPosition = new Vector3(0f, 0f, 0f);
+        arrowSetting.EndPosition = new Vector3(0f, -30f, 0f);
         arrow.Setup(arrowSetting);
         arrow.Show();
     }
@@ -170,7 +170,7 @@ public class TutorialWorldMapBinding : MonoBehaviour
     /// </summary>
     void OnClickCareerRacing()
     {
-        if (TutorialController.CurrentStep == TutorialController.TutorialStep.CarrerEntry)
+        if (TutorialController.Step == TutorialController.TutorialStep.CarrerEntry)
         {
             TutorialController.UnloadMask();
             TutorialController.UnloadGuideDialog();
@@ -184,16 +184,16 @@ public class TutorialWorldMapBinding : MonoBehaviour
     {
         var dialog = TutorialController.LoadGuideDialog();
         var dialogSetting = new TutorialGuideDialogSetting();
-        dialogSetting.touchEventHandle = () =>
+        dialogSetting.okAction = () =>
             {
                 TutorialController.UnloadAll();
                 TutorialController.MarkDone(TutorialController.TriggerTutorial.NoTip);
-                BackController.enableBackEvent = true;
+                BackController.isEnable = true;
             };
-        dialogSetting.characterName = "BBD";
-        dialogSetting.location = "WORLD MAP";
-        dialogSetting.contentText = StringConfig.GetString("tutorialNoTips");
-        dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.NoTip;
+        dialogSetting.npcName = "BBD";
+        dialogSetting.titleTip = "WORLD MAP";
+        dialogSetting.message = StringConfig.GetString("tutorialNoTips");
+        dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.NoTip;
         dialog.Setup(dialogSetting);
         dialog.Show(true);
 
@@ -203,16 +203,16 @@ public class TutorialWorldMapBinding : MonoBehaviour
     {
         var dialog = TutorialController.LoadGuideDialog();
         var dialogSetting = new TutorialGuideDialogSetting();
-        dialogSetting.touchEventHandle = () =>
+        dialogSetting.okAction = () =>
             {
                 TutorialController.UnloadAll();
                 TutorialController.MarkDone(TutorialController.TriggerTutorial.NoNitro);
-                BackController.enableBackEvent = true;
+                BackController.isEnable = true;
             };
-        dialogSetting.characterName = "BBD";
-        dialogSetting.location = "WORLD MAP";
-        dialogSetting.contentText = StringConfig.GetString("tutorialNoNitrous");
-        dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.NoNitro;
+        dialogSetting.npcName = "BBD";
+        dialogSetting.titleTip = "WORLD MAP";
+        dialogSetting.message = StringConfig.GetString("tutorialNoNitrous");
+        dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.NoNitro;
         dialog.Setup(dialogSetting);
         dialog.Show(true);
 
@@ -229,52 +229,52 @@ public class TutorialWorldMapBinding : MonoBehaviour
         var dialogSetting = new TutorialGuideDialogSetting();
         if (trigger == TutorialController.TriggerTutorial.RankRace)
         {
-            dialogSetting.contentText = StringConfig.GetString("tutorialRankingMode");
-            dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.RankRace;
+            dialogSetting.message = StringConfig.GetString("tutorialRankingMode");
+            dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.RankRace;
 
             AudioController.PlayNpc(17);
         }
         else if(trigger == TutorialController.TriggerTutorial.ChallengeRaceFriend)
         {
-            dialogSetting.contentText = StringConfig.GetString("tutorialFriendMode");
-            dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.ChallegenFriendRace;
+            dialogSetting.message = StringConfig.GetString("tutorialFriendMode");
+            dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.ChallegenFriendRace;
 
             AudioController.PlayNpc(19);
         }
         else if (trigger == TutorialController.TriggerTutorial.ChallengeRaceWorld)
         {
-            dialogSetting.contentText = StringConfig.GetString("tutorialStrangerMode");
-            dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.ChallengeWorldRace;
+            dialogSetting.message = StringConfig.GetString("tutorialStrangerMode");
+            dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.ChallengeWorldRace;
 
             AudioController.PlayNpc(20);
         }
         else if (trigger == TutorialController.TriggerTutorial.EliminationRace)
         {
-            dialogSetting.contentText = StringConfig.GetString("tutorialKnockoutMode");
-            dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.EliminationRace;
+            dialogSetting.message = StringConfig.GetString("tutorialKnockoutMode");
+            dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.EliminationRace;
 
             AudioController.PlayNpc(21);
         }
         else if (trigger == TutorialController.TriggerTutorial.RandomRace)
         {
-            dialogSetting.contentText = StringConfig.GetString("tutorialNpc");
-            dialogSetting.iconStatus = TutorialGuideDialog.RaceIconStatus.RandomRace;
+            dialogSetting.message = StringConfig.GetString("tutorialNpc");
+            dialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.RandomRace;
 
             AudioController.PlayNpc(22);
         }
         else
         {
             // An unknown trigger gets an empty dialog without an icon or voice line.
-            dialogSetting.contentText = string.Empty;
+            dialogSetting.message = string.Empty;
         }
-        dialogSetting.touchEventHandle = () =>
+        dialogSetting.okAction = () =>
             {
                 ShowNewRaceTip(trigger);
                 TutorialController.MarkDone(trigger);
-                BackController.enableBackEvent = true;
+                BackController.isEnable = true;
             };
-        dialogSetting.characterName = "BBD";
-        dialogSetting.location = "WORLD MAP";
+        dialogSetting.npcName = "BBD";
+        dialogSetting.titleTip = "WORLD MAP";
         dialog.Setup(dialogSetting);
         dialog.Show(true);
     }
@@ -283,8 +283,8 @@ public class TutorialWorldMapBinding : MonoBehaviour
     {
         var mask = TutorialController.LoadMask();
         // A 1000 x 1000 area centred on the origin, so any tap dismisses the arrow and mask.
-        mask.touchArea = new Rect(-500f, -500f, 1000f, 1000f);
-        mask.onMaskClickEvent = () =>
+        mask.HighLightedRect = new Rect(-500f, -500f, 1000f, 1000f);
+        mask.okAction = () =>
         {
             TutorialController.UnloadMask();
             TutorialController.UnloadArrow();
@@ -292,10 +292,10 @@ public class TutorialWorldMapBinding : MonoBehaviour
 
         var arrow = TutorialController.LoadArrow();
         var arrowSetting = new TutorialArrowSetting();
-        arrowSetting.position = new Vector2(25f, 80f);
-        arrowSetting.rotation = new Vector3(0f, 0f, 270f);
-        arrowSetting.targetPosition = new Vector3(0f, 30f, 0f);
-        arrowSetting.localOffset = new Vector3(0f, 0f, 0f);
+        arrowSetting.arrowPos = new Vector2(25f, 80f);
+        arrowSetting.arrowAngle = new Vector3(0f, 0f, 270f);
+        arrowSetting.StartPosition = new Vector3(0f, 30f, 0f);
+        arrowSetting.EndPosition = new Vector3(0f, 0f, 0f);
         arrow.Setup(arrowSetting);
 
         // The arrow is reparented onto the race button so it follows it. If that button is

@@ -16,14 +16,28 @@ public static class URLConstant
   /// data folder.
   /// </summary>
   public static string kCarDefaultShotFilePath = string.Concat("file://", Application.dataPath, "/../VirtualServer/CarDefaultShot/");
+  public static string RateUsURL;
 
   /// <summary>
-  /// Only the Facebook URL and guide cover come from the server; the other values keep their
-  /// defaults.
+  /// The page's name: the last part of the Facebook URL.
+  /// </summary>
+  public static string FaceBookPageID
+  {
+    get
+    {
+      string url = facebookURL.TrimEnd('/');
+      return url.Substring(url.LastIndexOf('/') + 1);
+    }
+  }
+
+  /// <summary>
+  /// Only the Facebook URL, the rating URL and the guide cover come from the server; the other
+  /// values keep their defaults.
   /// </summary>
   public static void Init(ServerGameData gameData)
   {
     facebookURL = gameData.SpreadData.FacebookUrl;
     userGuideCover = gameData.SpreadData.UserGuideCover;
+    RateUsURL = gameData.SpreadData.RateUrl;
   }
 }

@@ -63,13 +63,13 @@ public static class UnreadMessageController
 		get { return Math.Max(0, SocialController.FriendRequestCount - sSeenFriendRequests); }
 	}
 
-	public static int UnreadCount
+	public static int UnreadMessageCount
 	{
 		get { return UnreadChatCount + UnreadFriendRequestCount; }
 	}
 
-	public static bool HasUnread
+	public static bool HasUnreadMessage
 	{
-		get { return UnreadCount > 0; }
+		get { return UnreadMessageCount > 0; }
 	}
 }

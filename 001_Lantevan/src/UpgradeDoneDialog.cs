@@ -188,7 +188,7 @@ public class UpgradeDoneDialog : IDialog
 	{
 		gameObject.SetActive(true);
 		iTween.Stop(upgradeDoneDialogSprite.gameObject);
-		mask.rectMesh.color = new UnityEngine.color(0, 0, 0, 0);
+		mask.rectMesh.color = new UnityEngine.Color(0, 0, 0, 0);
 		
 		// The title starts off to the left at x = -660 and slides in to x = -260.
 		titleSprite.transform.localPosition = new UnityEngine.Vector3(-660, 205, -1);

@@ -3,7 +3,7 @@ using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>
 /// Garage panel for picking the upgrade technician tier; tiers are the indices 0, 1 and 2 shared
-/// with GarageController.SelectedMaster.
+/// with GarageController.CurrentMasterIndex.
 /// </summary>
 public class UpgradeMasterView : MonoBehaviour 
 {
@@ -94,7 +94,7 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 _selectedItem = _itemLow;
 
-		 GarageController.SelectedMaster = 0;
+		 GarageController.CurrentMasterIndex = 0;
 
 		 _selectedItem.Selected = true;
 
@@ -112,7 +112,7 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 _selectedItem = _itemMiddle;
 
-		 GarageController.SelectedMaster = 1;
+		 GarageController.CurrentMasterIndex = 1;
 
 		 _selectedItem.Selected = true;
 
@@ -131,7 +131,7 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 _selectedItem = _itemHigh;
 
-		 GarageController.SelectedMaster = 2;
+		 GarageController.CurrentMasterIndex = 2;
 
 		 _selectedItem.Selected = true;
 
@@ -174,21 +174,21 @@ public class UpgradeMasterView : MonoBehaviour
 		 iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(106.5f, 0, -2f), "islocal", true, "time", .5f));
 
 		 // Restores the last chosen tier; a SelectedMaster outside 0 to 2 leaves nothing selected.
-		 if (GarageController.SelectedMaster == 0)
+		 if (GarageController.CurrentMasterIndex == 0)
 		 {
 			 SelectLow();
 		 }
-		 else if (GarageController.SelectedMaster == 1)
+		 else if (GarageController.CurrentMasterIndex == 1)
 		 {
 			 SelectMiddle();
 		 }
-		 else if (GarageController.SelectedMaster == 2)
+		 else if (GarageController.CurrentMasterIndex == 2)
 		 {
 			 SelectHigh();
 		 }
 
 		 // Prices come from the owner's gold and the current car assembly, for tiers 1 and 2 only.
-		 UpdateMasterPrice(GarageController.CurrentCarOwnerData.Gold, GarageController.CurrentAssemblyData);
+		 UpdateMasterPrice(GarageController.CurrentCarOwnerData.Gold, GarageController.CurrentAssembly);
 	 }
 
      void UpdateMasterPrice(int gold, Lantevan.Jallabex.Protocol.RaceBasic.CarAssembly assembly)

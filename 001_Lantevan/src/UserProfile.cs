@@ -67,6 +67,20 @@ public class UserProfile
 	public static int tokens;
 	public static int LadderLevel;
 	public static int LadderScore;
+	public static int LadderInfo;
+	public static int Season;
+
+	/// <summary>
+	/// The car and hearts the daily-rank answers last sent back.
+	/// </summary>
+	public static CarInfo m_nowCarProfile;
+	public static int m_heartInfo;
+
+	/// <summary>
+	/// The phone carrier named on price dialogs, with its logo; none on this build.
+	/// </summary>
+	public static string VisibleCarrierName;
+	public static string VisibleCarrierPath;
 
 	public static bool HasReceivedLoginReward;
 	public static int Day;
@@ -205,6 +219,16 @@ public class UserProfile
 			_dollar = value;
 			if (delegateDollorUpdated != null) delegateDollorUpdated(value);
 		}
+	}
+
+	public static TextureRegion DollarCurrencyRegion
+	{
+		get { return CommonAssetManager.LoadImage(R.UICommons_Regions.icon_dollor); }
+	}
+
+	public static TextureRegion GoldCurrencyRegion
+	{
+		get { return CommonAssetManager.LoadImage(R.UICommons_Regions.icon_gold); }
 	}
 	#endregion
 

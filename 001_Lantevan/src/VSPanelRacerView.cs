@@ -46,6 +46,9 @@ public class VSPanelRacerView : MonoBehaviour
 
     private float duration = 0.2f;
     private float moveDuration = 0.6f;
+    // The racer's speed and ring positions from the race result; the panel has no label for them.
+    public int speedRankLabel;
+    public int ringRankLabel;
 
     #endregion
 
@@ -77,8 +80,8 @@ public class VSPanelRacerView : MonoBehaviour
         tAvatarView.transform.parent = avatarPos.transform;
         tAvatarView.transform.localScale = new Vector3(0.42f, 0.42f, 1);
         tAvatarView.transform.localPosition = new Vector3(-70f, 106.3f, -3f);
-        tAvatarView.hasCrown = false;
-        tAvatarView.shouldSetAvatarMask = true;
+        tAvatarView.hasFrame = false;
+        tAvatarView.ShaderMask = true;
     }
 
     public TextureRegion carImage

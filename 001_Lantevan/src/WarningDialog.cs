@@ -76,8 +76,8 @@ public class WarningDialog : IDialog
 			buttonNo.gameObject.SetActive(true);
 			buttonOk.transform.localPosition = new Vector3(123, -82, -1);
 		}
-		buttonOk.m_ButtonLabel.text = StringConfig.GetString(warningDialogSetting.okStringID);
-		buttonNo.m_ButtonLabel.text = StringConfig.GetString(warningDialogSetting.noStringID);
+		buttonOk.NTS_Label.text = StringConfig.GetString(warningDialogSetting.okStringID);
+		buttonNo.NTS_Label.text = StringConfig.GetString(warningDialogSetting.noStringID);
 		if(warningDialogSetting.titleName != null)
 		{
 			if(_dialogTitleView == null)

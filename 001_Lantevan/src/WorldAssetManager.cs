@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Lantevan.Asset.Audio;
 
 /// <summary>
 /// 世界资源管理器

@@ -367,7 +367,7 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 
 			if (value)
 			{
-				_AvatarView.IsPurpleColor = true;
+				_AvatarView.isGreyScale = true;
 				// Every renderer below this marker switches shader. Children without
 				// ChangeShaderTo are skipped without error.
 				BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
@@ -377,7 +377,7 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 			}
 			else
 			{
-				_AvatarView.IsPurpleColor = false;
+				_AvatarView.isGreyScale = false;
 				BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
 
 				text_EventName.textMesh.color = Color.white;

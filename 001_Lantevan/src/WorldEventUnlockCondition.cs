@@ -64,8 +64,19 @@ public class WorldEventUnlockCondition
 	{
 		get
 		{
-			// Friend events unlock as soon as at least one friend battle exists.
-			return SocialController.FriendBattleNum > 0;
+			// Friend events unlock as soon as the player has a friend.
+			return SocialController.FriendsCount > 0;
+		}
+	}
+
+	/// <summary>
+	/// The random race shows once the server has given the player a random opponent.
+	/// </summary>
+	public static bool IsRandomRaceShow
+	{
+		get
+		{
+			return RandomRaceController.selfRandomInfo != null;
 		}
 	}
 }

@@ -130,14 +130,14 @@ public static class WorldMapController
 	}
 
 	#region selection
-	public static LeagueSetting currentLeague
+	public static LeagueSetting CurrentRS
 	{
 		get { return sCurrentLeague; }
 	}
 
 	public static LeagueTierSetting currentTier
 	{
-		get { return sCurrentLeague == null ? null : sCurrentLeague.selectedTier; }
+		get { return sCurrentLeague == null ? null : sCurrentLeague.currentTier; }
 	}
 
 	public static SelectInfo selectInfo
@@ -163,7 +163,7 @@ public static class WorldMapController
 		if (sCurrentLeague == null) return;
 		sCurrentLeague.selectedTierIndex = tierIndex;
 		UpdateSelectInfo();
-		if (delegateOnTierSelected != null) delegateOnTierSelected(sCurrentLeague.selectedTier);
+		if (delegateOnTierSelected != null) delegateOnTierSelected(sCurrentLeague.currentTier);
 	}
 
 	public static void UnSelectEvent()
@@ -179,7 +179,7 @@ public static class WorldMapController
 	/// </summary>
 	static void UpdateSelectInfo()
 	{
-		LeagueTierSetting tier = sCurrentLeague.selectedTier;
+		LeagueTierSetting tier = sCurrentLeague.currentTier;
 		sSelectInfo = new SelectInfo();
 		sSelectInfo.leagueLevelId = sCurrentLeague.LeagueId;
 		sSelectInfo.levelIndex = tier.tierIndex;
@@ -253,12 +253,12 @@ public static class WorldMapController
 		get { return sCurrentLeague == null ? RacingLen.ForthMile : sCurrentLeague.mile; }
 	}
 
-	public static Dictionary<int, int> topAwardReward
+	public static Dictionary<int, int> awardGotTypes
 	{
 		get { return currentTier.m_topAwardReward; }
 	}
 
-	public static Dictionary<int, int> topGloryReward
+	public static Dictionary<int, int> awardCountTypes
 	{
 		get { return currentTier.m_topGloryReward; }
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Lantevan.UI;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Lantevan.Asset.Audio;
 
 public class WorldSceneEntry : MonoBehaviour
 {

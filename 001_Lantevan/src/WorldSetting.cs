@@ -83,10 +83,10 @@ public class WorldSetting
 		{
 			OffLineNotificationController.Add(new OffLineNotificationController.Notification()
 				{
-					en = "EliminationWillBeEndSoon!",
-					zh = "EliminationWillBeEndSoon!",
-					zh_TW = "EliminationWillBeEndSoon!",
-					time = leastTime - System.TimeSpan.FromMinutes(2)
+					ContentText = "EliminationWillBeEndSoon!",
+					TickerText = "EliminationWillBeEndSoon!",
+					ID = "EliminationWillBeEndSoon!",
+					DateTime = leastTime - System.TimeSpan.FromMinutes(2)
 				});
 		}
 	}

@@ -78,7 +78,7 @@ namespace GameServer
 					connection.attach(client);
 				}
 			}
-			catch (SocketException)
+			catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
 			{
 				// The listener was stopped.
 			}

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text.Json;
+using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 
 namespace GameServer
@@ -22,6 +23,8 @@ namespace GameServer
 		// The other players this server knows: opponents, friends to add, senders of pushes.
 		public List<FriendInfo> players = new List<FriendInfo>();
 		public Dictionary<string, List<byte>> properties = new Dictionary<string, List<byte>>();
+		// What the shop sells for real money.
+		public List<IAPItem> iapItems = new List<IAPItem>();
 		public int deliverSeconds = 60;
 		public int upgradeSeconds = 30;
 		// A won random race pays this much money, a lost one a third of it.

@@ -14,6 +14,10 @@ using Thrift.Protocol;
 
 namespace GameServer
 {
+	/// <summary>
+	/// A rule per request the jobs send, each answering from the player's state and changing it as
+	/// the request implies; any other request gets the empty answer of its type.
+	/// </summary>
 	public class Rules
 	{
 		PlayerState mState;
@@ -21,6 +25,7 @@ namespace GameServer
 		// Pushes a rule starts; the service sends them after its answer.
 		List<KeyValuePair<ServiceIDs, TBase>> mPushes = new List<KeyValuePair<ServiceIDs, TBase>>();
 		EliminationRacingDetail mElimination;
+		int mRandomRaces;
 
 		public Rules(PlayerState state)
 		{
@@ -38,10 +43,14 @@ namespace GameServer
 			Rule<ReqCollectTaskAward>(CollectTaskAward);
 			Rule<RequestFriend>(Friend);
 			Rule<RequestApproveFriend>(ApproveFriend);
+			Rule<RequestQueryUser>(request => { ResponseFriend answer = new ResponseFriend(); answer.friend_info = mState.FindPlayer(request.UserID); return answer; });
+			Rule<IMMessage>(Chat);
 			Rule<ReqRefreshOpps>(request => { RspRefreshOpps answer = new RspRefreshOpps(); answer.opps = mState.players; return answer; });
 			Rule<RequestVerifyIAP>(VerifyPurchase);
 			Rule<ReqCustomProperty>(CustomProperty);
 			Rule<RequestUpdateName>(request => { mState.user.nickname = request.Name; return new ResponseStatus(); });
+			Rule<RefreshIAPItems>(request => { RspRefreshIAPItems answer = new RspRefreshIAPItems(); answer.iapItems = mState.iapItems; return answer; });
+			Rule<ReqInitRandomRace>(request => RandomRace(request.RandomAI));
 			Rule<ReqSubmitRandomRace>(SubmitRandomRace);
 			Rule<RequestTraining>(Training);
 			Rule<RequestJoinRacing>(JoinElimination);
@@ -84,6 +93,18 @@ namespace GameServer
 		{
 			Type type = request.GetType();
 			string name = type.Name;
+			if (type == typeof(ReqRSToken))
+			{
+				return new RspToken();
+			}
+			if (type == typeof(RequestReplay))
+			{
+				return new CarReplayData();
+			}
+			if (type == typeof(RequestCreateGuild))
+			{
+				return new ResponseGuildInfo();
+			}
 			if (name.StartsWith("Request"))
 			{
 				name = "Response" + name.Substring(7);
@@ -427,6 +448,19 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// A club or race chat line goes to everyone on its topic, the player too; a private one to
+		/// its receiver, who is never connected here.
+		/// </summary>
+		TBase Chat(IMMessage message)
+		{
+			if (message.MessageType != IMMessageType.CommonMessage)
+			{
+				Push(ServiceIDs.IMMessage, message);
+			}
+			return new ResponseStatus();
+		}
+
+		/// <summary>
 		/// Billing answers unpaid: no purchase is ever verified.
 		/// </summary>
 		TBase VerifyPurchase(RequestVerifyIAP request)
@@ -449,9 +483,13 @@ namespace GameServer
 			{
 				mState.properties[request.key] = request.value;
 			}
+			// A key never stored is answered without a value.
 			List<byte> value;
 			RspCustomProperty answer = new RspCustomProperty();
-			answer.value = mState.properties.TryGetValue(request.key, out value) ? value : new List<byte>();
+			if (mState.properties.TryGetValue(request.key, out value))
+			{
+				answer.value = value;
+			}
 			return answer;
 		}
 
@@ -475,9 +513,23 @@ namespace GameServer
 			answer.LvUpResult.oldGloryGrade = user.gloryLevel;
 			if (request.NextRandomAI != null)
 			{
-				answer.NewRandomInfo = new RspInitRandomRace();
-				answer.NewRandomInfo.RandomAI = request.NextRandomAI;
+				answer.NewRandomInfo = RandomRace(request.NextRandomAI);
 			}
+			return answer;
+		}
+
+		/// <summary>
+		/// The next random race is against the car the game drew, driven by the known players in
+		/// turn.
+		/// </summary>
+		RspInitRandomRace RandomRace(RandomAIData opponent)
+		{
+			FriendInfo driver = mState.players[mRandomRaces++ % mState.players.Count];
+			RspInitRandomRace answer = new RspInitRandomRace();
+			answer.RandomAI = opponent;
+			answer.SelfRandomInfo = new RandomNPC();
+			answer.SelfRandomInfo.GameAvatarID = driver.AvatarID.ToString();
+			answer.SelfRandomInfo.Level = driver.Level;
 			return answer;
 		}
 

@@ -46,7 +46,7 @@ namespace GameServer
 						ThreadPool.QueueUserWorkItem(state => Handle(context));
 					}
 				}
-				catch (HttpListenerException)
+				catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
 				{
 					// The listener was stopped.
 				}

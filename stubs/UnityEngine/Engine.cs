@@ -13,6 +13,7 @@ namespace UnityEngine
 		static readonly List<AsyncOperation> sPendingLoads = new List<AsyncOperation>();
 		static readonly Stopwatch sClock = Stopwatch.StartNew();
 		static bool sQuit;
+		static string sLoadedScene;
 
 		// Game time a frame advances by, in seconds.
 		public static float frameStep = 1f / 30f;
@@ -25,6 +26,12 @@ namespace UnityEngine
 		public static bool quitRequested
 		{
 			get { return sQuit; }
+		}
+
+		// Name of the scene last loaded other than additively.
+		public static string loadedScene
+		{
+			get { return sLoadedScene; }
 		}
 
 		public static void RegisterScene(string sceneName, params Type[] entryTypes)
@@ -94,6 +101,7 @@ namespace UnityEngine
 			Time.Reset();
 			frameStep = 1f / 30f;
 			sQuit = false;
+			sLoadedScene = null;
 		}
 
 		internal static float realtime
@@ -149,6 +157,7 @@ namespace UnityEngine
 					}
 				}
 				Time.LevelLoaded();
+				sLoadedScene = sceneName;
 			}
 			foreach (Type entry in entries)
 			{

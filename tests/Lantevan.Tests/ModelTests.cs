@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.GameData;
+using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
 using Xunit;
@@ -100,5 +102,53 @@ public class ModelTests
 		Assert.InRange(deliver.LeftTime, 89000, 90000);
 		Assert.Equal(90, deliver.price);
 		Assert.Null(UpgradeController.FindDeliver("car-1", CarAssembly.Turbo));
+	}
+
+	[Fact]
+	public void Selecting_a_league_tier_reads_its_race_and_top_three_awards()
+	{
+		RacingTierDetail detail = new RacingTierDetail();
+		detail.RaceUUID = "race-1";
+		detail.Status = RaceStatus.Exit;
+		RacingInfo info = new RacingInfo();
+		info.RacingInfoID = 7;
+		info.Type = RacingType.General;
+		info.AwardType = AwardType.Dollor;
+		info.TMap = new Dictionary<byte, RacingTierDetail> { { 2, detail } };
+		info.RankAward = new Dictionary<byte, Dictionary<int, int>> { { 2, new Dictionary<int, int> { { 1, 500 }, { 2, 200 } } } };
+		WorldMapController.Reset();
+		WorldSetting.AddLeague(new LeagueSetting(info));
+		LeagueSetting told = null;
+		Action<LeagueSetting> listener = league => told = league;
+		WorldMapController.delegateOnLeagueSelected += listener;
+		WorldMapController.Select(7, 2);
+		WorldMapController.Select(8, 0);
+		WorldMapController.delegateOnLeagueSelected -= listener;
+		Assert.Same(WorldSetting.GetLeague(7), told);
+		Assert.True(told.isDefeated);
+		Assert.Equal("race-1", WorldMapController.selectInfo.selectedRaceInfo.raceUUID);
+		Assert.Equal(AwardType.Dollor, WorldMapController.EconomyAwardType);
+		Assert.Equal(new[] { 500, 200, 0 }, new[] { WorldMapController.awardGotTypes[1], WorldMapController.awardGotTypes[2], WorldMapController.awardGotTypes[3] });
+	}
+
+	[Fact]
+	public void Only_the_member_marked_king_leads_the_club()
+	{
+		UserProfile.userID = 11;
+		FriendInfo me = new FriendInfo();
+		me.UserID = 11;
+		FriendInfo king = new FriendInfo();
+		king.UserID = 12;
+		king.is_king = true;
+		ResponseInit init = new ResponseInit();
+		init.GuildInfo = new ResponseGuildInfo();
+		init.GuildInfo.UserGuildData = new GuildInfo();
+		init.GuildInfo.UserClubMembers = new List<FriendInfo> { me, king };
+		ClubController.Init(init);
+		Assert.False(ClubController.IsClubLeader);
+		ClubController.KickMember(12);
+		Assert.Equal(2, ClubController.MemberCount);
+		me.is_king = true;
+		Assert.True(ClubController.IsClubLeader);
 	}
 }

@@ -159,6 +159,8 @@ namespace R
 		public static string garage_exhaust_press = "garage_exhaust_press";
 		public static string garage_gearbox = "garage_gearbox";
 		public static string garage_gearbox_press = "garage_gearbox_press";
+		public static string garage_intake = "garage_intake";
+		public static string garage_intake_press = "garage_intake_press";
 		public static string garage_mycar = "garage_mycar";
 		public static string garage_mycar_press = "garage_mycar_press";
 		public static string garage_nitrous = "garage_nitrous";
@@ -171,6 +173,8 @@ namespace R
 		public static string iconAppreciateBig = "iconAppreciateBig";
 		public static string iconAppreciateSmall = "iconAppreciateSmall";
 		public static string masterToolsBtn = "masterToolsBtn";
+		public static string newgaragepremiumdown = "newgaragepremiumdown";
+		public static string newgaragepremiumup = "newgaragepremiumup";
 		public static string saleSymbol = "saleSymbol";
 		public static string ui_Decal_None = "ui_Decal_None";
 		public static string ui_license = "ui_license";
@@ -331,6 +335,10 @@ namespace R
 		public static string loserRedLight = "loserRedLight";
 		public static string nameBar = "nameBar";
 		public static string networkingCircle = "networkingCircle";
+		public static string newGarageUpgradeUIButton0 = "newGarageUpgradeUIButton0";
+		public static string newGarageUpgradeUIButton1 = "newGarageUpgradeUIButton1";
+		public static string newgaragereverseuibutton0 = "newgaragereverseuibutton0";
+		public static string newgaragereverseuibutton1 = "newgaragereverseuibutton1";
 		public static string oilIcon = "oilIcon";
 		public static string oilPointBar = "oilPointBar";
 		public static string oilPointEmpty = "oilPointEmpty";

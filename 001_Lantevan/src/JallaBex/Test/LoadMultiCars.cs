@@ -41,7 +41,7 @@ namespace JallaBex.Test
             for (int i = 0; i < carInfos.Length; i++)
             {
                 CarInfo info = carInfos[i];
-                CarDataObject carData = GameConfig.gameData.carDataManager.FindByID(info.carID);
+                CarDataObject carData = GameConfig.Instance.carOption.FindByID(info.carID);
                 CarProfile car = new CarProfile(carData);
                 if (info.upgrade)
                 {
@@ -72,11 +72,11 @@ namespace JallaBex.Test
             carPrefab.PrepareForLoad(profile, null);
             // Waits a frame at a time until preparation reports done, then quits if any part
             // failed.
-            while (carPrefab.bPrepared == false)
+            while (carPrefab.IsPrepared == false)
             {
                 yield return 0;
             }
-            if (!carPrefab.IsAllPrepared)
+            if (!carPrefab.IsPrepared)
             {
                 yield break;
             }

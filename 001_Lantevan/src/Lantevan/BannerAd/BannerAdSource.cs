@@ -15,6 +15,10 @@ namespace Lantevan.BannerAd
         private string iconUrl;
         private string imagePath;
         public readonly bool IsEnabled;
+        // Whether the ad draws as a whole banner rather than icon and text, and its place in the
+        // slide list as reported on a click.
+        public bool isBanner;
+        public string order;
         
         public BannerAdSource(Texture2D texture, string packageName, string url, string description, string iconUrl, string imagePath, bool isEnabled)
         {

@@ -11,7 +11,7 @@ namespace Lantevan.BannerAd
 
 		public static void ToRate()
 		{
-			Application.OpenURL("http://market.android.com/details?id="+FTBannerPlatformUtil.PackageName);
+			Application.OpenURL("http://market.android.com/details?id="+FTBannerPlatformUtil.bundleIdentifier);
 		}
 	}
 

@@ -36,6 +36,10 @@ namespace Lantevan.BannerAd
 		private static float adOffsetX = 0f;
 		private static float adOffsetY = 0f;
 
+		// Chances, from 0 to 1, that an interstitial slot goes to AppLovin or to Chartboost.
+		public static float InterstitialRate;
+		public static float CBInterstitialRate;
+
 		//通过\n,来分割参数，即一行行来处理
 		private static char[] lineSeparator = new char[] { '\n' };
 
@@ -63,7 +67,7 @@ namespace Lantevan.BannerAd
 		public static Coroutine LoadSetting()
 		{
 			// The returned Coroutine lets a caller yield until loading finishes.
-			return FTTransportRunner.RunCoroutine(RoutineLoadSetting(FTBannerPlatformUtil.iam));
+			return FTTransportRunner.RunCoroutine(RoutineLoadSetting(FTBannerPlatformUtil.bundleIdentifier));
 		}
 
 		/// <summary>

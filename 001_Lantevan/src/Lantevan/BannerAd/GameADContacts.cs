@@ -34,7 +34,7 @@ namespace Lantevan.BannerAd
 			// changes.
 			get
 			{
-				if(FTAdGlobalSetting.isVerticalBannerStyle)
+				if(FTAdGlobalSetting.IsPortrait)
 				{
 					return SUFFIX_SAVEPATH_PORTRAIT;
 				}
@@ -52,7 +52,7 @@ namespace Lantevan.BannerAd
 		/// </summary>
 		public static string GenerateSavePathBy(string pkgName, bool portrait)
 		{
-			string rootDir = GameAdCache.GameAdCacheFolderDir;
+			string rootDir = GameAdCache.Path;
 			string pkg = pkgName;
 			string suffix = portrait ? SUFFIX_SAVEPATH_PORTRAIT : SUFFIX_SAVEPATH_LANDSCAPE;
 			return rootDir + pkg + suffix;

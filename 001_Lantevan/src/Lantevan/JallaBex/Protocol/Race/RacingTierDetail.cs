@@ -9,7 +9,7 @@ namespace Lantevan.Jallabex.Protocol.Race
 		private RaceStatus _status;
 		private int _remainSeconds;
 		private int _rank;
-		private int _rankCount;
+		private int _score;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -22,7 +22,7 @@ namespace Lantevan.Jallabex.Protocol.Race
 			public bool
 				rank;
 			public bool
-				rankCount;
+				score;
 		}
 		
 		public RacingTierDetail() {
@@ -80,16 +80,16 @@ namespace Lantevan.Jallabex.Protocol.Race
 			}
 		}
 		
-		public int RankCount
+		public int Score
 		{
 			get
 			{
-				return _rankCount;
+				return _score;
 			}
 			set
 			{
-				this.__isset.rankCount = true;
-				this._rankCount = value;
+				this.__isset.score = true;
+				this._score = value;
 			}
 		}
 		
@@ -134,7 +134,7 @@ namespace Lantevan.Jallabex.Protocol.Race
 						break;
 					case 5:
 						if (field.Type == Thrift.Protocol.TType.I32) {
-							RankCount = iprot.ReadI32();
+							Score = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -185,12 +185,12 @@ namespace Lantevan.Jallabex.Protocol.Race
 				oprot.WriteI32(Rank);
 				oprot.WriteFieldEnd();
 			}
-			if (__isset.rankCount) {
-				field.Name = "rankCount";
+			if (__isset.score) {
+				field.Name = "score";
 				field.Type = Thrift.Protocol.TType.I32;
 				field.ID = 5;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(RankCount);
+				oprot.WriteI32(Score);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

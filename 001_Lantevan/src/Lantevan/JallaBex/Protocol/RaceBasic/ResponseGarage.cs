@@ -8,6 +8,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	{
 		private List<CarInfo> _cars;
 		private CarDeliverInfos _delivers;
+		private AssemblyDeliverInfos _assemblyDelivers;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -15,6 +16,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				cars;
 			public bool
 				delivers;
+			public bool
+				assemblyDelivers;
 		}
 		
 		public ResponseGarage() {
@@ -43,6 +46,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 			{
 				this.__isset.delivers = true;
 				this._delivers = value;
+			}
+		}
+		
+		public AssemblyDeliverInfos AssemblyDelivers
+		{
+			get
+			{
+				return _assemblyDelivers;
+			}
+			set
+			{
+				this.__isset.assemblyDelivers = true;
+				this._assemblyDelivers = value;
 			}
 		}
 
@@ -83,6 +99,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.Struct) {
+							AssemblyDelivers = new AssemblyDeliverInfos();
+							AssemblyDelivers.Read(iprot);
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -118,6 +142,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				Delivers.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (AssemblyDelivers != null && __isset.assemblyDelivers) {
+				field.Name = "assemblyDelivers";
+				field.Type = Thrift.Protocol.TType.Struct;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				AssemblyDelivers.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

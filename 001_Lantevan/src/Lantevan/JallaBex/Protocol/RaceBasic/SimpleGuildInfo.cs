@@ -7,7 +7,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	{
 		private int _rank;
 		private int _reward_num;
-		private int _reward_type;
+		private Lantevan.JallaBex.Protocol.Common.AwardType _reward_type;
 		private GuildInfo _guildinfo;
 		private int _glory_score;
 		private string _name;
@@ -60,7 +60,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 			}
 		}
 		
-		public int reward_type
+		public Lantevan.JallaBex.Protocol.Common.AwardType reward_type
 		{
 			get
 			{
@@ -152,7 +152,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 						break;
 					case 3:
 						if (field.Type == Thrift.Protocol.TType.I32) {
-							reward_type = iprot.ReadI32();
+							reward_type = (Lantevan.JallaBex.Protocol.Common.AwardType)iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -221,7 +221,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				field.Type = Thrift.Protocol.TType.I32;
 				field.ID = 3;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(reward_type);
+				oprot.WriteI32((int)reward_type);
 				oprot.WriteFieldEnd();
 			}
 			if (guildinfo != null && __isset.guildinfo) {
