@@ -1,6 +1,8 @@
 // The start: plays Unity's part for the game: the scene table, the first scene and the frame loop.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -53,22 +55,42 @@ namespace Player
 
 		// SceneController's scene names and the components each holds, as the code reaches them: the
 		// boot runs first and again on relogon; the model scenes load additively over the garage and race.
+		// A scene names its scripts, so a script not in the build is reported missing, as Unity does.
 		static void RegisterScenes()
 		{
-			Engine.RegisterScene("firstLoading", typeof(LogonBoot));
-			Engine.RegisterScene("logon", typeof(LogonBoot));
+			Engine.RegisterScene("firstLoading", Scripts("LogonBoot"));
+			Engine.RegisterScene("logon", Scripts("LogonBoot"));
 			Engine.RegisterScene("FirstMenu");
-			Engine.RegisterScene("garage", typeof(GarageSceneEntry));
-			Engine.RegisterScene("garageModel", typeof(GarageScene));
-			Engine.RegisterScene("carbooth", typeof(BoothSceneEntry), typeof(BoothScene));
-			Engine.RegisterScene("world", typeof(WorldSceneEntry));
-			Engine.RegisterScene("race", typeof(RacingSceneInit), typeof(RacingObserver));
-			Engine.RegisterScene("race_track", typeof(RacingSceneInit), typeof(RacingObserver));
+			Engine.RegisterScene("garage", Scripts("GarageSceneEntry"));
+			Engine.RegisterScene("garageModel", Scripts("GarageScene"));
+			Engine.RegisterScene("carbooth", Scripts("BoothSceneEntry", "BoothScene"));
+			Engine.RegisterScene("world", Scripts("WorldSceneEntry"));
+			Engine.RegisterScene("race", Scripts("RacingSceneInit", "RacingObserver"));
+			Engine.RegisterScene("race_track", Scripts("RacingSceneInit", "RacingObserver"));
 			Engine.RegisterScene("nightCityModel");
-			Engine.RegisterScene("training", typeof(TrainingEntry));
-			Engine.RegisterScene("dailyRank", typeof(RankRacingSceneEntry));
-			Engine.RegisterScene("eliminationMatch", typeof(EliminationSceneEntry));
-			Engine.RegisterScene("shop", typeof(ShopSceneEntry));
+			Engine.RegisterScene("training", Scripts("TrainingEntry"));
+			Engine.RegisterScene("dailyRank", Scripts("RankRacingSceneEntry"));
+			Engine.RegisterScene("eliminationMatch", Scripts("EliminationSceneEntry"));
+			Engine.RegisterScene("shop", Scripts("ShopSceneEntry"));
+		}
+
+		static Type[] Scripts(params string[] names)
+		{
+			Assembly game = Assembly.Load("Assembly-CSharp");
+			List<Type> scripts = new List<Type>();
+			foreach (string name in names)
+			{
+				Type script = game.GetType(name);
+				if (script == null)
+				{
+					Debug.LogWarning("The referenced script " + name + " is missing");
+				}
+				else
+				{
+					scripts.Add(script);
+				}
+			}
+			return scripts.ToArray();
 		}
 
 		public static string FindDataFolder()

@@ -85,8 +85,8 @@ public class AppController {
 
     private static IEnumerator ShowDeliverDone(DeliverController.Deliver deliveredData) {
         // No popup when the delivered car is the one currently in the garage.
-        if (deliveredData.m_toBeDeliveredCar.CarAssemblyId != GarageController.MyCarProfile.car_id) {
-            CarDataObject carDataObject = GameConfig.Instance.carOption.FindByID(deliveredData.m_toBeDeliveredCar.CarAssemblyId);
+        if (deliveredData.Profile.car_id != GarageController.MyCarProfile.car_id) {
+            CarDataObject carDataObject = GameConfig.Instance.carOption.FindByID(deliveredData.Profile.car_id);
             CarDeliverDoneDialog deliverDialog = DialogManager.LoadCarDeliverDoneDialog(carDataObject);
             while (!deliverDialog.IsHide) yield return 0;
         } 

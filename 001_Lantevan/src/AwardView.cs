@@ -30,18 +30,18 @@ public class AwardView : BaseMonoBehaviour
             {
                 case AwardType.Dollor:
                     region = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_dollor);
-                    startColor = GameConstant.DOLLOR_COLORS[0];
-                    endColor = GameConstant.DOLLOR_COLORS[1];
+                    startColor = GameConstant.DOLLOR_COLOR[0];
+                    endColor = GameConstant.DOLLOR_COLOR[1];
                     break;
                 case AwardType.Gold:
                     region = CommonAssetManager.LoadImage(R.UICommons_Regions.icon_gold);
-                    startColor = GameConstant.GOLD_COLORS[0];
-                    endColor = GameConstant.GOLD_COLORS[1];
+                    startColor = GameConstant.GOLD_COLOR[0];
+                    endColor = GameConstant.GOLD_COLOR[1];
                     break;
                 case AwardType.Glory:
                     region = CommonAssetManager.LoadImage(R.UICommons_Regions.glory0);
-                    startColor = GameConstant.GLORY_COLORS[0];
-                    endColor = GameConstant.GLORY_COLORS[1];
+                    startColor = GameConstant.GLORY_COLOR[0];
+                    endColor = GameConstant.GLORY_COLOR[1];
                     break;
             }
 

@@ -9,6 +9,8 @@ public abstract class BaseLoading : IDialog
 {
     private float _progress;
 
+    protected bool Horizonal;
+
     protected abstract void OnAwake();
     protected abstract void OnProcessUpdate(float progress);
     protected abstract void OnDone();

@@ -132,7 +132,7 @@ public class BoothBuyButton : BaseMonoBehaviour
         {
             _saleNumberView.gameObject.SetActive(true);
             _saleTimeView.gameObject.SetActive(true);
-            _saleNumberView.discountRate = 1d - currencyCost;
+            _saleNumberView.saleRatio = 1d - currencyCost;
             if (_currencyStatus == CurrencyStatus.DollarAndGold)
             {
                 this.wordYouHave.transform.localPosition = new Vector3(-31f, 140f, -1f);
@@ -173,7 +173,7 @@ public class BoothBuyButton : BaseMonoBehaviour
         {
             _saleNumberView.gameObject.SetActive(true);
             _saleTimeView.gameObject.SetActive(true);
-            _saleNumberView.discountRate = (float)(1d - currencyCost);
+            _saleNumberView.saleRatio = (float)(1d - currencyCost);
             if (_currencyStatus == CurrencyStatus.DollarAndGold)
             {
                 this.wordYouHave.transform.localPosition = new Vector3(-31f, 140f, -1f);

@@ -27,6 +27,11 @@ public class BoothCarAttributeWindow : MonoBehaviour
 
     float hideDuration = 1f;
 
+	// Id, tier and power tendency of the car on show.
+	[System.NonSerialized] public int LabelID;
+	[System.NonSerialized] public int Tier;
+	[System.NonSerialized] public int Type;
+
 	/// <summary>
 	/// Must be called before any of the item accessors or DisableTrending, since the items are
 	/// created only here.

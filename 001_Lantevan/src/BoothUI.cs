@@ -295,18 +295,18 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 			if (deliver != null)
 			{
 				AnimUpgradeBtnToTimeCounter();
-				m_tShortTimeCount.StartTimeCount(deliver.TimeRemained, null);
+				m_tShortTimeCount.StartTimeCount(deliver.RemainSpan, null);
 				m_tDelierButton.currencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
 				// Gold price to rush the delivery, rounded up. For example, Cost 10 with a
 				// modifier of 1.25 gives 12.5, shown as 13.
-				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(deliver.Cost * UserProfile.instance.GoldPriceModify));
+				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(deliver.DeliverNowPrice * UserProfile.instance.GoldPriceModify));
 			}
 		}
 	}
 
 	void OnDeliverDone(DeliverController.Deliver oDeliver)
 	{
-		if (BoothController.s_CurrentCarId == oDeliver.Car.ServerId)
+		if (BoothController.s_CurrentCarId == oDeliver.Profile.car_id)
 		{
 			m_tBoothBuyButton.Hide();
 			HideTimeCounter();
@@ -342,9 +342,9 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 
 				ShowTimeCounter();
 				m_tBoothBuyButton.Hide();
-				m_tShortTimeCount.StartTimeCount(DeliverController.GetDeliver(iCarId).TimeRemained, null);
+				m_tShortTimeCount.StartTimeCount(DeliverController.GetDeliver(iCarId).RemainSpan, null);
 				m_tDelierButton.currencyType = Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold;
-				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(aliverController_Deliver.Cost * UserProfile.instance.GoldPriceModify));
+				m_tDelierButton.currencyValue = Mathf.CeilToInt((float)(aliverController_Deliver.DeliverNowPrice * UserProfile.instance.GoldPriceModify));
 				HideUnlockTip();
 			}
 			else
@@ -427,14 +427,14 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 		m_tAttriuteWindow.LabelID = carProfile.car_battle_data.carId;
 		m_tAttriuteWindow.Tier = carProfile.car_battle_data.collectionType;
 		m_tAttriuteWindow.Type = carProfile.car_battle_data.powerTend;
-		m_tAttriuteWindow.Grade.Tier = carProfile.car_battle_data.collectionType + 1;
-		m_tAttriuteWindow.Grade.Level = (int)carProfile.Level;
+		m_tAttriuteWindow.carPanel.nFrameType = carProfile.car_battle_data.collectionType + 1;
+		m_tAttriuteWindow.carPanel.nPeriod = (int)carProfile.Level;
 		// Each bar is scaled against a fixed maximum; a value of 750 speed fills half the speed
 		// bar.
-		m_tAttriuteWindow.BarSpeed.SetValue(carProfile.displayPower, 1500);
-		m_tAttriuteWindow.BarAcceleration.SetValue(carProfile.displayWeight, 50000);
-		m_tAttriuteWindow.BarHandling.SetValue(carProfile.displayGear, 500);
-		m_tAttriuteWindow.BarNitrous.SetValue(carProfile.displayGrip, 6500);
+		m_tAttriuteWindow.powerItem.SetValue(carProfile.displayPower, 1500);
+		m_tAttriuteWindow.weightItem.SetValue(carProfile.displayWeight, 50000);
+		m_tAttriuteWindow.gearItem.SetValue(carProfile.displayGear, 500);
+		m_tAttriuteWindow.gripItem.SetValue(carProfile.displayGrip, 6500);
 		m_tAttriuteWindow.DisableTrending();
 		m_tAttriuteWindow.Show();
 	}

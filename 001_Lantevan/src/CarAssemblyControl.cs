@@ -151,9 +151,23 @@ public class CarAssemblyControl : MonoBehaviour
 		}
 		return car;
 	}
+	bool _garageMaterialsLoaded;
+
+	/// <summary>
+	/// True once the garage materials are set and the body is on, so the car can be shown there.
+	/// </summary>
+	public bool isReadyForGarage
+	{
+		get
+		{
+			return _garageMaterialsLoaded && _body != null;
+		}
+	}
+
 	// 车库当中的材质
 	public void LoadMaterialsInGarage()
 	{
+		_garageMaterialsLoaded = true;
 		ReflectionProbe = CubeMapManager.LoadGarageBox();
 		_carMaterialRefect = new Material(CarShaderManager.Find("DragRacing/CarReflect"));
 		_carMaterialRefect.SetTexture("_Cube", ReflectionProbe);

@@ -30,6 +30,11 @@ public class CarAttributeWindow : MonoBehaviour {
 	
 	float _defaultMoveTime = 1.0f;
 	
+	// The shown car's top power, weight and grip, set when the displayed car changes.
+	[System.NonSerialized] public int maxPower;
+	[System.NonSerialized] public int maxWeight;
+	[System.NonSerialized] public int maxGrip;
+	
 	/// <summary>
 	/// Must be called before any item accessor is used; the items do not exist before this. Power
 	/// and grip count higher as better; weight and gearbox count higher as worse.

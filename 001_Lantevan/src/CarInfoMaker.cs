@@ -31,7 +31,7 @@ public class CarInfoMaker : MonoBehaviour {
         invokerBoard.score.nPeriod = (int)invokerData.hp;
         invokerBoard.SetToolsInfo(RacingController.Tools1);
         invokerBoard.invokerLogo = invokerData.car_battle_data.brandName;
-        invokerBoard.Show(GameConstant.invokerBoardInfoPos + new Vector3(0, 0, 0.8f), true);
+        invokerBoard.Show(GameConstant.kCarStartedPos + new Vector3(0, 0, 0.8f), true);
         invokerBoardInfo = invokerBoard;
 
         CarProfile invokedData = RacingController.Profile2;
@@ -45,7 +45,7 @@ public class CarInfoMaker : MonoBehaviour {
         invokedBoard.score.nPeriod = (int)invokedData.hp;
         invokedBoard.SetToolsInfo(RacingController.Tools2);
         invokedBoard.invokerLogo = invokedData.car_battle_data.brandName;
-        invokedBoard.Show(GameConstant.invokedBoardInfoPos + new Vector3(-1, 0.5f, 1.7f), false);
+        invokedBoard.Show(GameConstant.kCarArrivePos + new Vector3(-1, 0.5f, 1.7f), false);
         invokedBoardInfo = invokedBoard;
     }
 

@@ -941,6 +941,18 @@ public class CarProfile
 	public double reactionTime;
 	public int initLife;
 	public float hp;
+
+	/// <summary>
+	/// Nitro seconds in the tank; a full tank is the nitro level's working time (0 without nitro).
+	/// </summary>
+	public float Refuel;
+	public float FullRefuelVolume
+	{
+		get
+		{
+			return nitro_lv == 0 ? 0f : car_battle_data.nitroWorkingTimeBonus[nitro_lv - 1];
+		}
+	}
 	
 	//events
 	public event System.Action<float> delegateOnScoreUpdate;

@@ -400,12 +400,12 @@ public static class DailyRankController {
 			m_nowOpponentID = responseOpponent.m_oppentId;
 			var player = new PlayerInfo(responseOpponent.m_oppentId, responseOpponent.m_nickName, responseOpponent.m_avatarId, responseOpponent.m_conAchieveWinCount, responseOpponent.m_hasActivateMoleculeCoin, 0);
 			var loadSetting = new RacingLoadSetting(RacingType.DailyLadder, false, WorldMapController.selectedRaceLen, null);
-			loadSetting.m_missionLoadProfile = WorldMapController.selectedCar;
-			loadSetting.m_player = PlayerInfo.FromCurrentUserProfile();
+			loadSetting.Profile1 = WorldMapController.selectedCar;
+			loadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
 			loadSetting.m_nowTask = WorldMapController.selectInfo;
-			loadSetting.m_replayCarData =CarReplay.From( responseOpponent.m_firstCar );
-			loadSetting.m_targetPlayer = player;
-			loadSetting.m_usingProps = usePropsSetting;
+			loadSetting.Replay2 =CarReplay.From( responseOpponent.m_firstCar );
+			loadSetting.Player2 = player;
+			loadSetting.Tools1 = usePropsSetting;
 			loadSetting.m_propsInfoList = WorldMapController.m_propsInfoList;
 			SceneController.ToScene(SceneController.Type.RaceNight, loadSetting, true);
 		});

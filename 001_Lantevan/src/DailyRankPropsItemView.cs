@@ -167,12 +167,12 @@ public class DailyRankPropsItemView : MonoBehaviour
 			switch (purchaseType)
 			{
 			case PurchaseType.Dollar:
-				startColor = GameConstant.MoneyPriceColor[0];
-				endColor = GameConstant.MoneyPriceColor[1];
+				startColor = GameConstant.DOLLOR_COLOR[0];
+				endColor = GameConstant.DOLLOR_COLOR[1];
 				break;
 			case PurchaseType.Gold:
-				startColor = GameConstant.GoldPriceColor[0];
-				endColor = GameConstant.GoldPriceColor[1];
+				startColor = GameConstant.GOLD_COLOR[0];
+				endColor = GameConstant.GOLD_COLOR[1];
 				break;
 			}
 			price.textMesh.useGradient = true;

@@ -27,6 +27,15 @@ public static class DeliverController
         {
             get { return FinishTime - DateTime.Now; }
         }
+
+        /// <summary>
+        /// Gold to finish the delivery now: the time left at the player's gold rate, rounded up,
+        /// before the gold price modifier.
+        /// </summary>
+        public int DeliverNowPrice
+        {
+            get { return Mathf.CeilToInt((float)(RemainSpan.TotalMilliseconds * UserProfile.instance.RefreshGoldByMillSecond)); }
+        }
     }
 
     public static event Action<Deliver> delegateOnDeliverDone;

@@ -183,14 +183,14 @@ public static class DialogManager
 
         // The gold check runs on tap, not when the dialog opens, so it uses the balance at that
         // moment.
-        setting.buyGasEvent = () =>
+        setting.fillEvent = () =>
         {
             //如果用户钻石不足
             //引导用户购买钻石
             if (UserProfile.Gold < EconomyData.BuyFuelPrice)
             {
                 NoEnoughDialog noEno = LoadDialog<NoEnoughDialog>();
-                noEno.type = PurchaseType.Gold;
+                noEno.CurrencyType = PurchaseType.Gold;
                 noEno.Show();
 
                 return;
@@ -213,14 +213,14 @@ public static class DialogManager
             DataAnalysis.LogBuyGas();
         };
 
-        setting.watchADEvent = () =>
+        setting.watchEvent = () =>
         {
             ADController.DisplayVideoAd();
             DataAnalysis.LogWatchVideoAD();
         };
 
         // Asks the server to top fuel up and takes its returned count.
-        setting.time = () =>
+        setting.videoEndEvent = () =>
         {
             DRNetwork.RequestAddFuel(
                 (ResponseUpdatePower resp) =>
@@ -260,7 +260,7 @@ public static class DialogManager
             {
                 //提示用户购买钻石
                 NoEnoughDialog noEno = LoadDialog<NoEnoughDialog>();
-                noEno.type = PurchaseType.Gold;
+                noEno.CurrencyType = PurchaseType.Gold;
                 noEno.Show();
             }
         };
@@ -293,7 +293,7 @@ public static class DialogManager
             {
                 //提示用户购买钻石
                 NoEnoughDialog noEno = LoadDialog<NoEnoughDialog>();
-                noEno.type = PurchaseType.Gold;
+                noEno.CurrencyType = PurchaseType.Gold;
                 noEno.Show();
             }
             //如果可以钻石购买

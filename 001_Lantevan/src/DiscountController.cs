@@ -119,7 +119,7 @@ public class DiscountController
             foreach (var item in decalItems.Values)
             {
                 // True when the racing car does not have the decal yet but can take it.
-                if (!(GarageController.RacingCar.ContainsDecal(item.DecalID) || !GarageController.RacingCar.CarProfile.ContainsAvaliableDecal(item.DecalID)))
+                if (!(UserProfile.CurrentCar.ContainsDecal(item.DecalID) || !UserProfile.CurrentCar.car_battle_data.ContainsAvaliableDecal(item.DecalID)))
                 {
                     return true;
                 }

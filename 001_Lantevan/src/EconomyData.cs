@@ -37,6 +37,82 @@ public class EconomyData {
 		exchange_rate=data.discount/100f;
 		cashExchange_rate=data.cash;
 		goldExchange_rate=data.gold;
+		fuelPrice=data.BuyPowerCost;
+		clubPrice=data.CreateGuildCost;
+		avatarPrice=data.CustomAvatarCost;
+		licensePrice=data.PlateCost;
+		vungleRate=data.VunglePercent/100f;
+		rankHitRate=data.RankAwardPercent;
+		spread=data.SpreadData;
+	}
+	
+	static int fuelPrice;
+	static int clubPrice;
+	static int avatarPrice;
+	static int licensePrice;
+	static float vungleRate;
+	static double rankHitRate;
+	static SpreadData spread;
+	
+	// Gold prices of a fuel fill, a new club, a custom avatar and a licence plate.
+	public static int BuyFuelPrice
+	{
+		get { return fuelPrice; }
+	}
+	
+	public static int CreateClubPrice
+	{
+		get { return clubPrice; }
+	}
+	
+	public static int CustomAvatarPrice
+	{
+		get { return avatarPrice; }
+	}
+	
+	public static int BuyLicenseCost
+	{
+		get { return licensePrice; }
+	}
+	
+	/// <summary>
+	/// Share of video ads that go to Vungle; the server sends a percentage, 30 becomes 0.3.
+	/// </summary>
+	public static float AppVunglevideoRate
+	{
+		get { return vungleRate; }
+	}
+	
+	public static double DailyRankHitRatefactor
+	{
+		get { return rankHitRate; }
+	}
+	
+	// Gold for binding Facebook or Google+, liking and following us, and rating the game; 0
+	// before Init or when the server sends no spread data.
+	public static int FacebookBinding
+	{
+		get { return spread == null ? 0 : spread.FacebookBindGold; }
+	}
+	
+	public static int GooglePlusBinding
+	{
+		get { return spread == null ? 0 : spread.GooglePlusGold; }
+	}
+	
+	public static int LikeUs
+	{
+		get { return spread == null ? 0 : spread.FacebookLikeGold; }
+	}
+	
+	public static int FollowUs
+	{
+		get { return spread == null ? 0 : spread.TwitterFollowGold; }
+	}
+	
+	public static int RateGameCount
+	{
+		get { return spread == null ? 0 : spread.RateGameGold; }
 	}
 	
 	public static double R2GExchangeRate

@@ -857,21 +857,21 @@ public static class EliminationMatchController
                         
             var raceNightLoadSetting = new RacingLoadSetting(currentLeagueSetting.raceType, false,
 WorldMapController.selectedRaceLen, null);
-            raceNightLoadSetting.coreCarProfile = WorldMapController.selectedCar;
-            raceNightLoadSetting.meInfo = PlayerInfo.FromCurrentUserProfile();
+            raceNightLoadSetting.Profile1 = WorldMapController.selectedCar;
+            raceNightLoadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
 
             if (_replayData != null)
             {
-                raceNightLoadSetting.ruleTarget = CarReplay.From(_replayData);
+                raceNightLoadSetting.Replay2 = CarReplay.From(_replayData);
             }
             if (_opponentInfo != null)
             {
-                raceNightLoadSetting.targetInfo = PlayerInfo.FromEliminationUser(_opponentInfo);
+                raceNightLoadSetting.Player2 = PlayerInfo.FromEliminationUser(_opponentInfo);
             }
 
             raceNightLoadSetting.toolBackup = WorldMapController.toolBackup;
             raceNightLoadSetting.toolRepair = WorldMapController.toolRepair;
-            raceNightLoadSetting.info = toolsInfo;
+            raceNightLoadSetting.Tools1 = toolsInfo;
             DialogManager.HideNetworking();
             SceneController.ToScene(SceneController.Type.RaceNight, raceNightLoadSetting, true);
         });
@@ -914,8 +914,8 @@ WorldMapController.selectedRaceLen, null);
         bool loadNetReady = true;
   
         RacingLoadSetting setting = new RacingLoadSetting(RacingType.General, true, WorldMapController.selectedRaceLen, null);
-        setting.meInfo = PlayerInfo.FromEliminationUser(leftRacer);
-        setting.targetInfo = PlayerInfo.FromEliminationUser(rightRacer);
+        setting.Player1 = PlayerInfo.FromEliminationUser(leftRacer);
+        setting.Player2 = PlayerInfo.FromEliminationUser(rightRacer);
         // The two replays are fetched one after the other. Each wait loop polls once per frame,
         // and a null id skips its request.
         if (leftRaceId != null)
@@ -923,7 +923,7 @@ WorldMapController.selectedRaceLen, null);
             loadNetReady = false;
             DRNetwork.RequestReplay(leftRaceId, replayData =>
             {
-                setting.opponentReplay = CarReplay.From(replayData);
+                setting.Replay1 = CarReplay.From(replayData);
                 loadNetReady = true;
             });
         }
@@ -936,7 +936,7 @@ WorldMapController.selectedRaceLen, null);
             loadNetReady = false;
             DRNetwork.RequestReplay(rightRaceID, replayData =>
             {
-                setting.ruleTarget = CarReplay.From(replayData);
+                setting.Replay2 = CarReplay.From(replayData);
                 loadNetReady = true;
             });
         }

@@ -132,22 +132,22 @@ public class EliminationMatchView : MonoBehaviour
     {
         for (int i = 0; i < Top2PlayCells.Count; i++)
         {
-            Top2PlayCells[i].ReplayButtonVisible = visible;
+            Top2PlayCells[i].replayButtonEnabled = visible;
         }
 
         for (int i = 0; i < Top4PlayCells.Count; i++)
         {
-            Top4PlayCells[i].ReplayButtonVisible = visible;
+            Top4PlayCells[i].replayButtonEnabled = visible;
         }
 
         for (int i = 0; i < Top8PlayCells.Count; i++)
         {
-            Top8PlayCells[i].ReplayButtonVisible = visible;
+            Top8PlayCells[i].replayButtonEnabled = visible;
         }
 
         if (Top1PlayCell != null)
         {
-            Top1PlayCell.ReplayButtonVisible = visible;
+            Top1PlayCell.replayButtonEnabled = visible;
         }
     }
     /// <summary>
@@ -230,7 +230,7 @@ public class EliminationMatchView : MonoBehaviour
 
                 // A click on a cell opens the winner's profile, or the player's own profile when
                 // the winner is the local player.
-                resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
+                resultView[i].avatarView.touchable.SetClickEvent(() =>
                     {
                         var leftUser = EliminationMatchController.matchDetail.users[matcher.leftUserID];
                         if (leftUser.PlayerID != UserProfile.userID)
@@ -248,7 +248,7 @@ public class EliminationMatchView : MonoBehaviour
                 resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.seat_B == winUserID, matcher.seat_B == EliminationMatchController.myLevel);
                 showReplayButton = true;
 
-                resultView[i].ChallengerView.touchableObject.SetClickEvent(() =>
+                resultView[i].avatarView.touchable.SetClickEvent(() =>
                     {
                         var rightUser = EliminationMatchController.matchDetail.users[matcher.rightUserID];
                         if (rightUser.PlayerID != UserProfile.userID)
@@ -261,13 +261,13 @@ public class EliminationMatchView : MonoBehaviour
                         }
                     });
             }
-            resultView[i].ShowReplayButton = true;//可显示
+            resultView[i].ReplayButtonColor = true;//可显示
             // A replay needs both sides' results, so the button is hidden whenever either side is
             // missing.
             if (matcher.raceId_A == null ||matcher.raceId_B==null)
             {
                 showReplayButton = false;
-                resultView[i].ShowReplayButton = false;//不可显示
+                resultView[i].ReplayButtonColor = false;//不可显示
             }
             if (showReplayButton)
             {
@@ -423,25 +423,25 @@ public class EliminationMatchView : MonoBehaviour
         CreateChampion();
         // The links are wired top-down. Each parent match takes children 2i and 2i+1 from the
         // level below, which mirrors the position arithmetic used for status updates.
-        Top1PlayCell.left = Top2PlayCells[0];
-        Top1PlayCell.right = Top2PlayCells[1];
+        Top1PlayCell.LeftChild = Top2PlayCells[0];
+        Top1PlayCell.RightChild = Top2PlayCells[1];
 
         for (int i = 0; i < Top2PlayCells.Count; i++)
         {
-            Top2PlayCells[i].left = Top4PlayCells[2 * i];
-            Top2PlayCells[i].right = Top4PlayCells[2 * i + 1];
+            Top2PlayCells[i].LeftChild = Top4PlayCells[2 * i];
+            Top2PlayCells[i].RightChild = Top4PlayCells[2 * i + 1];
         }
 
         for (int i = 0; i < Top4PlayCells.Count; i++)
         {
-            Top4PlayCells[i].left = Top8PlayCells[2 * i];
-            Top4PlayCells[i].right = Top8PlayCells[2 * i + 1];
+            Top4PlayCells[i].LeftChild = Top8PlayCells[2 * i];
+            Top4PlayCells[i].RightChild = Top8PlayCells[2 * i + 1];
         }
 
         for (int i = 0; i < Top8PlayCells.Count; i++)
         {
-            Top8PlayCells[i].left = bottomUserPlayCells[2 * i];
-            Top8PlayCells[i].right = bottomUserPlayCells[2 * i + 1];
+            Top8PlayCells[i].LeftChild = bottomUserPlayCells[2 * i];
+            Top8PlayCells[i].RightChild = bottomUserPlayCells[2 * i + 1];
         }
     }
 
@@ -457,11 +457,11 @@ public class EliminationMatchView : MonoBehaviour
 
             if (isLeft)
             {
-                Top8PlayCells[pos].left.submit = true;
+                Top8PlayCells[pos].LeftChild.submit = true;
             }
             else
             {
-                Top8PlayCells[pos].right.submit = true;
+                Top8PlayCells[pos].RightChild.submit = true;
             }
         }
         else if (status.round == 2)//更新Top4
@@ -474,11 +474,11 @@ public class EliminationMatchView : MonoBehaviour
 
             if (isLeft)
             {
-                Top4PlayCells[pos].left.submit = true;
+                Top4PlayCells[pos].LeftChild.submit = true;
             }
             else
             {
-                Top4PlayCells[pos].right.submit = true;
+                Top4PlayCells[pos].RightChild.submit = true;
             }
         }
         else if (status.round == 3)//更新Top2
@@ -491,11 +491,11 @@ public class EliminationMatchView : MonoBehaviour
 
             if (isLeft)
             {
-                Top2PlayCells[pos].left.submit = true;
+                Top2PlayCells[pos].LeftChild.submit = true;
             }
             else
             {
-                Top2PlayCells[pos].right.submit = true;
+                Top2PlayCells[pos].RightChild.submit = true;
             }
         }
         else if (status.round == 4)//更新Top1
@@ -506,11 +506,11 @@ public class EliminationMatchView : MonoBehaviour
 
             if (isLeft)
             {
-                Top1PlayCell.left.submit = true;
+                Top1PlayCell.LeftChild.submit = true;
             }
             else
             {
-                Top1PlayCell.right.submit = true;
+                Top1PlayCell.RightChild.submit = true;
             }
         }
     }
@@ -645,8 +645,8 @@ public class EliminationMatchView : MonoBehaviour
             // slide offsets.
             resultview.FirstInitialBottomPosition(25.0f, 70.0f - 35);
             resultview.transform.parent = BottomTransform;
-            resultview.ChallengerView.transform.parent = MiddleTransform;
-            resultview.ResultView.transform.parent = MiddleTransform;
+            resultview.avatarView.transform.parent = MiddleTransform;
+            resultview.matchLine.transform.parent = MiddleTransform;
         }
         else
         {

@@ -22,7 +22,7 @@ public class EliminationRacingBinding : MonoBehaviour
         //淘汰赛未提交成绩
         if (!RacingController.quit)
         {
-            EliminationMatchController.SubmitResult(localRacingResult.data.b64,
+            EliminationMatchController.SubmitResult(localRacingResult.Replay.finalData,
                 (ResponseSubmitEliminationResult response) =>
                     {
                         localRacingResult.closeTime = response.CloseTime;

@@ -92,8 +92,8 @@ public class EndPageView : MonoBehaviour
 
     void OnLoadEnd(RacingLoader.Context context)
     {
-        mPlayerTexture = context.mainPlayerAvatar;
-        mOpponentTexture = context.mainOpponentAvatar;
+        mPlayerTexture = context.myCarShot;
+        mOpponentTexture = context.oppCarShot;
     }
 
     void Start()
@@ -117,7 +117,7 @@ public class EndPageView : MonoBehaviour
     void OnSubmitResult(RacingResult res, RacingResultDelegate racingResultDelegate)
     {
         var temp = racingResultDelegate;
-        if (temp.IsReady)
+        if (temp.NeedWait)
         {
             // This replaces the Next handler set in Awake only when the result delegate is ready.
             // Otherwise Next keeps calling EndPageController.ToNext.

@@ -123,7 +123,7 @@ public class EntryEventView : MonoBehaviour
         FacebookLoginEnsureDialog dialog = DialogManager.LoadDialog<FacebookLoginEnsureDialog> ();
 
         FacebookLoginEnsureDialogSetting setting = new FacebookLoginEnsureDialogSetting ();
-        setting.cash = UserProfile.hasUploadedPhoto ? 0 : EconomyData.cashForFacebookBonus;
+        setting.cash = UserProfile.hasUploadedPhoto ? 0 : EconomyData.FacebookBinding;
         setting.onOK = delegate {
             DialogManager.ShowNetworking ();
             // The networking overlay is hidden on both the success and failure callbacks; the

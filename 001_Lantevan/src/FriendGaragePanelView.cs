@@ -30,6 +30,11 @@ public class FriendGaragePanelView : MonoBehaviour
 	private TPanelView _panelImageView;
 	
 	private float _time = 1f;
+
+	// The friend car's top power, weight and grip.
+	[System.NonSerialized] public int maxPower;
+	[System.NonSerialized] public int maxWeight;
+	[System.NonSerialized] public int maxGrip;
 	public void Awake()
 	{
 		

@@ -12,6 +12,27 @@ public class GameConfig : ScriptableObject
     /// </summary>
     public int defaultID = 26;
 
+    /// <summary>
+    /// Counts and limits the game data sets.
+    /// </summary>
+    [System.Serializable]
+    public class Constants
+    {
+        // Basic avatars of the avatar bundle, ids 0 to avatarBasicCount - 1.
+        public int avatarBasicCount;
+    }
+
+    [SerializeField]
+    private Constants constantValues = new Constants();
+
+    /// <summary>
+    /// Requires Instance to be loaded or bound first.
+    /// </summary>
+    public static Constants constants
+    {
+        get { return instance.constantValues; }
+    }
+
     public CarDataCollection carOption
     {
         get { return allCarData; }

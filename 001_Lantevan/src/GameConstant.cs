@@ -141,6 +141,32 @@ public static class GameConstant
 	public static Color[] GOLD_COLOR=new Color[]{new Color(1f,0.85490197f,0.17254902f),new Color(0.972549f,0.6862745f,0.101960786f)};
 	public static Color[] GLORY_COLOR=new Color[]{new Color(0.8156863f,0.6392157f,1f),new Color(0.5607843f,0.3137255f,0.8862745f)};
 	
+	/// <summary>
+	/// Blue gradient of a gold price on the purchase buttons.
+	/// </summary>
+	public static Color[] purchaseBlueColors=new Color[]{new Color(0.4f,0.8509804f,1f),new Color(0.1254902f,0.5490196f,0.9294118f)};
+	public static Color[] DarkBlueGradientColor=new Color[]{new Color(0.1647059f,0.3529412f,0.6509804f),new Color(0.0666667f,0.2f,0.4509804f)};
+	
+	/// <summary>
+	/// Text and outline colours of an IAP amount in each currency.
+	/// </summary>
+	public static Color[] IAPCoin_NormalColor_Gold=new Color[]{new Color(1f,0.85490197f,0.17254902f),new Color(0.4509804f,0.2745098f,0.0392157f)};
+	public static Color[] IAPCoin_NormalColor_Cash=new Color[]{new Color(0.6f,0.9411765f,0.4f),new Color(0.0784314f,0.3137255f,0.0705882f)};
+	
+	/// <summary>
+	/// Fuel units every player holds; units beyond it are the VIP bonus.
+	/// </summary>
+	public const int OIL_CAPACITY=10;
+	public const int maxVipLevel=6;
+	public const int maxPlayerNickNameLength=16;
+	public const int CLUB_NAME_MAX_LIMIT=16;
+	
+	/// <summary>
+	/// Where each car stands on the start line: Car's start and arrive places.
+	/// </summary>
+	public static Vector3 kCarStartedPos=new Vector3(Car.kCarStartPosZ,0,0);
+	public static Vector3 kCarArrivePos=new Vector3(Car.kCarArrivePosZ,0,0);
+	
 	public static int syscall_mini_map_opponent_avatar_size=6;
 	public static Vector3 minikart_light_rotation=new Vector3(1.83f,0,0);
 	public static Vector3 minikart_nitro_rotation=new Vector3(-1.57f,0,0);

@@ -81,7 +81,7 @@ public class GarageAssemblyLooker : MonoBehaviour
             case CarAssembly.Body:
                 // Cars with more than one chassis part look at the bumper instead of the whole
                 // body.
-                if (GarageController.chassisCount > 1)
+                if (GarageController.CurrentAssemblyLevel > 1)
                 {
                     MoveToBumper();
                 }

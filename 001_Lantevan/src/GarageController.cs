@@ -357,7 +357,7 @@ public static class GarageController
 	{
 		if (CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold || CustomizeOrderRecoder.ReqDollarPrice > UserProfile.Dollar) {
 			NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
+			noEnoughDialog.CurrencyType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
 			noEnoughDialog.Show ();
 			return;
 		}
@@ -395,7 +395,7 @@ public static class GarageController
 	{
 		if (CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold || CustomizeOrderRecoder.ReqDollarPrice > UserProfile.Dollar) {
 			NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-			noEnoughDialog.NoEnoughType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
+			noEnoughDialog.CurrencyType = CustomizeOrderRecoder.ReqGoldPrice > UserProfile.Gold ? PurchaseType.Gold : PurchaseType.Dollar;
 			noEnoughDialog.Show ();
 			return;
 		}
@@ -435,14 +435,14 @@ public static class GarageController
 	static void ShowNoEnoughDollar()
 	{
 		NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-		noEnoughDialog.NoEnoughType = PurchaseType.Dollar;
+		noEnoughDialog.CurrencyType = PurchaseType.Dollar;
 		noEnoughDialog.Show ();
 	}
 
 	static void ShowNoEnoughGold()
 	{
 		NoEnoughDialog noEnoughDialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-		noEnoughDialog.NoEnoughType = PurchaseType.Gold;
+		noEnoughDialog.CurrencyType = PurchaseType.Gold;
 		noEnoughDialog.Show ();
 	}
 

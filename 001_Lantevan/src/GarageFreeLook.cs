@@ -63,7 +63,7 @@ public class GarageFreeLook : MonoBehaviour {
 	IEnumerator FreeLookAnimation(){
 		// Starts fully transparent so the first fade in comes from a clear screen instead of the
 		// previous fade color.
-		BlackFade.Color = new Color( 0, 0, 0, 0 );
+		BlackFade.FadeColor = new Color( 0, 0, 0, 0 );
 		BlackFade.FadeIn( 1.0f, 0 );
 		
 		yield return new WaitForSeconds( 1.0f );

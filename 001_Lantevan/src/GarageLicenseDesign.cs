@@ -48,12 +48,12 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 			return true;
 		});
 		//费用
-		spLicensePrice.text = EconomyData.License.ToString();
+		spLicensePrice.text = EconomyData.BuyLicenseCost.ToString();
 		//保存按钮
 		cbtnSave.touchable.SetClickEvent (delegate() {
 			//订单录入
 			// 保存一份车牌号	
-			CustomizeOrderRecoder.LicensePrice = EconomyData.License;
+			CustomizeOrderRecoder.LicensePrice = EconomyData.BuyLicenseCost;
 			// Stores the raw text; input is already cut to 8 characters by OnTextFilter.
 			CustomizeOrderRecoder.NewLicense = uiPlate.mText;
 			GarageController.SavePlate();
@@ -132,7 +132,7 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		gameObject.SetActive (true);
 		transform.localPosition = new Vector3 (0, 0, -10);
 		// Loads the current plate from the cached design data each time the page opens.
-		uiPlate.mText = GarageController.designGarageDataCach.hackedLicense;
+		uiPlate.mText = CustomizeOrderRecoder._beOrderedLicense;
 		Vector3 screenPosiiton;
 		//车牌输入
 		screenPosiiton = Camera2D.Instance.FitPosition(new Vector3(0,248f,-1));

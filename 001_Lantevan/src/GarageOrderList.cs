@@ -228,7 +228,7 @@ public class GarageOrderList : MonoBehaviour
 			StartTimeCount (TimeSpan.FromSeconds(denominator) ,delegate() {
 				DiscountController.RemoveDecalSale(decalIdCached);
 			});
-			sv.discountValue = 1 - sale;
+			sv.saleRatio = 1 - sale;
 		} else if (price == 0) {	//如果不花钱就是免费。3级页面
 			DecalItem.item_status = DesignOrderItem.Status.Free;
 		} else {

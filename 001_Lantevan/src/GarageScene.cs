@@ -167,11 +167,11 @@ public class GarageScene : MonoBehaviour
             Debug.LogError("Can't Load Setting of " + car.car_battle_data.modelName);
         }
         this.displayCar.PrepareForLoad(car);
-        // If loadBackCar is set, loads the materials and common parts once and leaves the loop,
+        // Once IsLoaded is set, loads the materials and common parts once and leaves the loop,
         // whether or not it is ready.
         while (!this.displayCar.isReadyForGarage)
         {
-            if (this.displayCar.loadBackCar)
+            if (this.displayCar.IsLoaded)
             {
                 this.displayCar.LoadMaterialsInGarage();
                 yield return this.displayCar.LoadCommonAssemblyByProfile(car);
@@ -194,7 +194,7 @@ public class GarageScene : MonoBehaviour
         if (SceneController.currentType == SceneController.Type.Garage)
         {
             // Garage shots always use our car's render type, even when another car is shown.
-            CarShotManager.ShotInGarage(GarageController.MyCarProfile.garageRenderType);
+            CarShotManager.ShotInGarage(GarageController.MyCarProfile.car_id);
         }
         
         if (completedCallback != null)

@@ -114,7 +114,7 @@ public class GarageUI : MonoBehaviour
 		// and price are written only for items the player doesn't own yet.
 		attributeWindow.OnCreate ();
 		designView_.delegateOnColorSelected += delegate(int obj0, ColorDesignBox.ColorItemSetting obj1) {
-			GarageController.MyCarProfile.colorCode = obj1.c;
+			GarageController.MyCarProfile.skin_color = obj1.c;
 			CustomizeOrderRecoder.NewColor = obj1.c;
 			if(obj1.checkmarkStatus==false){
 				CustomizeOrderRecoder.CoinType = obj1.PriceType;
@@ -236,12 +236,12 @@ public class GarageUI : MonoBehaviour
 		{
 			// The second argument is the full scale of each bar. For example, power 750 fills half
 			// of the 1500 power bar.
-			attributeWindow.powerSliderBar.SetValue (cp.displayPower, 1500);
-			attributeWindow.weightSliderBar.SetValue (cp.displayWeight, 50000);
-			attributeWindow.gearSpeedSliderBar.SetValue (cp.displayGear, 500);
-			attributeWindow.gripSliderBar.SetValue (cp.displayGrip, 6500);
-			attributeWindow.craftManshipValue = cp.car_score;
-			attributeWindow.toolLevel.currentLevel = (int)cp.engine_lv;
+			attributeWindow.powerItem.SetValue (cp.displayPower, 1500);
+			attributeWindow.weightItem.SetValue (cp.displayWeight, 50000);
+			attributeWindow.gearBoxItem.SetValue (cp.displayGear, 500);
+			attributeWindow.gripItem.SetValue (cp.displayGrip, 6500);
+			attributeWindow.achievements = (int)cp.car_score;
+			attributeWindow.tPanelView.nPeriod = (int)cp.engine_lv;
 		}
 	}
 	void UpdateAttributeTrending ()
@@ -260,23 +260,23 @@ public class GarageUI : MonoBehaviour
 		int gMin = Mathf.RoundToInt (gearAddOn.x);
 		int gMax = Mathf.RoundToInt (gearAddOn.y);
 
-		attributeWindow.gripSliderBar.SetTrending (gripAddOn, gripAddOn);
-		attributeWindow.weightSliderBar.SetTrending (weightAddOn, weightAddOn);
-		attributeWindow.powerSliderBar.SetTrending (pMin, pMax);
-		attributeWindow.gearSpeedSliderBar.SetTrending (gMin, gMax);
+		attributeWindow.gripItem.SetTrending (gripAddOn, gripAddOn);
+		attributeWindow.weightItem.SetTrending (weightAddOn, weightAddOn);
+		attributeWindow.powerItem.SetTrending (pMin, pMax);
+		attributeWindow.gearBoxItem.SetTrending (gMin, gMax);
 	}
 	void UpdateFriendInfoPanel ()
 	{
 		CarProfile cp = GarageController.MyCarProfile;
 		CarAssembly value = GarageController.CurrentAssembly;
 
-		friendGaragePanelView.powerGauge.SetValue (cp.displayPower, 1500);
-		friendGaragePanelView.weightGauge.SetValue (cp.displayWeight, 50000);
-		friendGaragePanelView.gearGauge.SetValue (cp.displayGear, 500);
-		friendGaragePanelView.gripGauge.SetValue (cp.displayGrip, 6500);
+		friendGaragePanelView.brake.SetValue (cp.displayPower, 1500);
+		friendGaragePanelView.weight.SetValue (cp.displayWeight, 50000);
+		friendGaragePanelView.gearbox.SetValue (cp.displayGear, 500);
+		friendGaragePanelView.speed.SetValue (cp.displayGrip, 6500);
 		// The star count is one more than maxToolLevel. For example, maxToolLevel 4 gives 5 stars.
-		friendGaragePanelView.toolStar.max = cp.car_battle_data.engineLevelMaximum + 1;
-		friendGaragePanelView.toolStar.currentLevel = (int)cp.engine_lv;
+		friendGaragePanelView.panelImageView.maxValue = cp.car_battle_data.engineLevelMaximum + 1;
+		friendGaragePanelView.panelImageView.nPeriod = (int)cp.engine_lv;
 		friendGaragePanelView.maxGrip = cp.car_battle_data.maxGrip;
 		friendGaragePanelView.maxWeight = cp.car_battle_data.maxWeight;
 		friendGaragePanelView.maxPower = cp.car_battle_data.maxPower;
@@ -344,8 +344,8 @@ public class GarageUI : MonoBehaviour
 		attributeWindow.maxPower = cp.car_battle_data.maxPower;
 		attributeWindow.maxWeight = cp.car_battle_data.maxWeight;
 		attributeWindow.maxGrip = cp.car_battle_data.maxGrip;
-		attributeWindow.toolLevel.max = cp.car_battle_data.engineLevelMaximum + 1;
-		attributeWindow.toolLevel.currentLevel = (int)cp.engine_lv;
+		attributeWindow.tPanelView.maxValue = cp.car_battle_data.engineLevelMaximum + 1;
+		attributeWindow.tPanelView.nPeriod = (int)cp.engine_lv;
 		UpdateAttributeValue();	
 		ResetShowUpgradeEffect();
 	}

@@ -76,12 +76,12 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
             switch (value)
             {
                 case PurchaseType.Gold:
-                    topColor = GameConstant.ColorCarNamePlateGold[0];
-                    bottomColor = GameConstant.ColorCarNamePlateGold[1];
+                    topColor = GameConstant.GOLD_COLOR[0];
+                    bottomColor = GameConstant.GOLD_COLOR[1];
                     break;
                 case PurchaseType.Dollar:
-                    topColor = GameConstant.ColorCarNamePlateDiamond[0];
-                    bottomColor = GameConstant.ColorCarNamePlateDiamond[1];
+                    topColor = GameConstant.DOLLOR_COLOR[0];
+                    bottomColor = GameConstant.DOLLOR_COLOR[1];
                     break;
             }
         }

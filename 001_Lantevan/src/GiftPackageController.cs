@@ -91,7 +91,7 @@ public class GiftPackageController
 	private static void ShowNoEnoughGoldDialog ()
 	{
 		NoEnoughDialog dialog = DialogManager.LoadDialog<NoEnoughDialog> ();
-		dialog.type = PurchaseType.Gold;
+		dialog.CurrencyType = PurchaseType.Gold;
 		dialog.Show ();
 	}
 

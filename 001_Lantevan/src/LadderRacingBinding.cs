@@ -28,9 +28,9 @@ public class LadderRacingBinding : MonoBehaviour
             context.OppExp = award.OppExpAward;
             context.OppCredit = award.OppCreditAward;
             context.OppNewScore = award.OppNewScore;
-            context.SelfLvUpAward = award.SelfLvUpAward;
+            context.LevelUpBonus = award.SelfLvUpAward;
             context.Exp = award.SelfExpAward;
-            context.Credit = award.SelfCreditAward;
+            context.Coin = award.SelfCreditAward;
         }
         // Ladder level and score are read before OnSubmitResult overwrites LadderInfo, so they
         // hold the values from before this race.
@@ -40,8 +40,8 @@ public class LadderRacingBinding : MonoBehaviour
         {
             context.SelfNewExp = lvup.NewExp;
             context.SelfOldExp = lvup.OldExp;
-            context.SelfNewLevel = lvup.NewGameLv;
-            context.SelfOldLevel = lvup.OldGameLv;
+            context.MyLevel = lvup.NewGameLv;
+            context.MyOldLevel = lvup.OldGameLv;
         }
     }
 
@@ -65,7 +65,7 @@ public class LadderRacingBinding : MonoBehaviour
                                        // Exp and Credit were just set from the award, so these add
                                        // exactly the server's reward.
                                        UserProfile.AddExp(context.Exp);
-                                       UserProfile.Dollar += context.Credit;
+                                       UserProfile.Dollar += context.Coin;
                                    });
     }
 }

@@ -347,8 +347,8 @@ public class LoginRewardDialog : IDialog
 
 	static IEnumerator ShowDeliverDone(CarDataObject car)
 	{
-		// No delivery dialog when the car matches the owner's current master id.
-		if(car.carId == GarageController.CurrentCarOwnerData.CurrentMasterId)
+		// No delivery dialog when the car is the player's current car.
+		if(car.carId == UserProfile.CurrentCar.car_id)
 		{
 			yield break;
         }

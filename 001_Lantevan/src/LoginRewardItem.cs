@@ -76,12 +76,12 @@ public class LoginRewardItem : MonoBehaviour
             switch (value)
             {
                 case RewardType.Cash:
-                    topColor = GameConstant.cashTipColor[0];
-                    bottomColor = GameConstant.cashTipColor[1];
+                    topColor = GameConstant.DOLLOR_COLOR[0];
+                    bottomColor = GameConstant.DOLLOR_COLOR[1];
                     break;
                 case RewardType.Gold:
-                    topColor = GameConstant.goldTipColor[0];
-                    bottomColor = GameConstant.goldTipColor[1];
+                    topColor = GameConstant.GOLD_COLOR[0];
+                    bottomColor = GameConstant.GOLD_COLOR[1];
                     break;
             }
             m_txtReward.textMesh.useGradient = true;

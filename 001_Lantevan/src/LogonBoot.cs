@@ -326,7 +326,7 @@ public class LogonBoot : MonoBehaviour
         // A brand-new player with no cars and no deliver unlock skips the garage and goes straight
         // to the tutorial race. The download comes before the common assets here, and after them
         // otherwise.
-        if (UserProfile.firstLogin && GarageProfile.GetCars(0).Count == 0 && !DeliverController.deliverUnlocked)
+        if (UserProfile.firstLogin && GarageProfile.GetCars(0).Count == 0 && !DeliverController.HasInDeliver)
         {
             DataAnalysis.LogNewUser();
 
@@ -379,10 +379,10 @@ public class LogonBoot : MonoBehaviour
                     TutorialController.LoadToGarage();
                 });
             }
-            else if (DeliverController.deliverUnlocked)
+            else if (DeliverController.HasInDeliver)
             {
                 // Assumes tier 0 has at least one deliver, or indexing throws.
-                BoothController.defaultTab = DeliverController.GetDeliversByTier(0)[0].deliverInfo.carGroupID;
+                BoothController.defaultTab = DeliverController.GetDeliversByTier(0)[0].Profile.car_battle_data.collectionType;
                 TutorialController.LoadToTutorialBooth(TutorialController.TutorialStep.BoothDeliverCar);
             }
             else

@@ -239,7 +239,7 @@ public class LogonController : MonoBehaviour
 		DialogManager.ShowNetworking();
 
 		int actionType = (int)AwardAction.BindFacebook;
-		int actionConfig = EconomyData.loginFB;
+		int actionConfig = EconomyData.FacebookBinding;
 
 		// The handler is built once and reused for every later Facebook award request.
 		if (onLoginAction == null)
@@ -263,7 +263,7 @@ public class LogonController : MonoBehaviour
 		
 		UserProfile.isLoginGooglePlus = true;
 		DialogManager.ShowNetworking();
-		DRNetwork.RequestAwardAction(AwardAction.BindGooglePlus, EconomyData.bindGooglePlus, (response) => {
+		DRNetwork.RequestAwardAction(AwardAction.BindGooglePlus, EconomyData.GooglePlusBinding, (response) => {
 			DialogManager.HideNetworking();
 			UserProfile.Dollar = response.diamondNum;
 			UserProfile.Gold = response.libertyStatueNum;

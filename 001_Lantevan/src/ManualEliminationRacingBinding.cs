@@ -40,7 +40,7 @@ public class ManualEliminationRacingBinding : MonoBehaviour
             Debug.LogError("Submit Elimination");
 			// The race end is reported only after the server answers, so the rewards it returned
 			// are included.
-			EliminationMatchController.SubmitResult(result.racingInfo.profile, (ResponseSubmitEliminationResult res) =>
+			EliminationMatchController.SubmitResult(result.Replay.finalData, (ResponseSubmitEliminationResult res) =>
             {
 				result.getRewards = res.increasedCurrency;
 				RacingController.NotifyFinalEnd(result);

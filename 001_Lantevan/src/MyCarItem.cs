@@ -71,7 +71,7 @@ public class MyCarItem : BaseMonoBehaviour
     /// </summary>
     public void Init(CarDataObject data, int level, Action action)
     {
-        Color colorFilter = GameConstant.ColorCarNamePlate[data.collectionType];
+        Color colorFilter = GameConstant.TIER_COLOR[data.collectionType];
         spriteCar.rectMesh.color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
         carLevel.text = level.ToString();
         carBrandLogo.brandName = data.brandName;

@@ -59,12 +59,12 @@ public class MyCarPage : MonoBehaviour
     /// </summary>
     void OnDeliverDone(DeliverController.Deliver deliver)
     {
-        if (_items.ContainsKey(deliver.dio.CarId))
+        if (_items.ContainsKey(deliver.Profile.car_id))
         {
-            MyCarItem item = _items[deliver.dio.CarId];
-            item.Init(deliver.dio.Data, (int)deliver.dio.Level, delegate()
+            MyCarItem item = _items[deliver.Profile.car_id];
+            item.Init(deliver.Profile.car_battle_data, (int)deliver.Profile.Level, delegate()
             {
-                MyCarsController.Select(deliver.dio.CarId);
+                MyCarsController.Select(deliver.Profile.car_id);
                 item.StopNewCarEffect();
             });
             item.CurrentStatus = MyCarItem.Status.Owned;
@@ -119,12 +119,12 @@ public class MyCarPage : MonoBehaviour
                 DeliverController.Deliver deliverData = DeliverController.GetDeliver(data.carId);
                 if (deliverData != null)
                 {
-                    _items[data.carId].Init(deliverData.dio.Data, (int)deliverData.dio.Level, delegate()
+                    _items[data.carId].Init(deliverData.Profile.car_battle_data, (int)deliverData.Profile.Level, delegate()
                     {
                         MyCarsController.ShowDeliverNowDialog(deliverData);
                     });
                     _items[data.carId].CurrentStatus = MyCarItem.Status.Deliver;
-                    _items[data.carId].StartTimeCount(deliverData.RemainTimeSpan);
+                    _items[data.carId].StartTimeCount(deliverData.RemainSpan);
                 }
                 else
                 {

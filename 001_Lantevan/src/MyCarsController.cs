@@ -95,7 +95,7 @@ public class MyCarsController
 
                 _windowObject = Object.Instantiate(go) as GameObject;
 
-                _windowObject.GetComponent<MyCarsWindow>().Open(GarageController.Page.ChangeParts);
+                _windowObject.GetComponent<MyCarsWindow>().Open(GarageController.MyCarProfile.car_battle_data.collectionType);
 
                 // Passing false unloads the bundle but keeps the objects already created from it.
                 AssetBundleManager.Unload(bundle, false);

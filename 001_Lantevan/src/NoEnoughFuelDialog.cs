@@ -116,8 +116,8 @@ public class NoEnoughFuelDialog : IDialog
 				Color color1 = Color.white;
 				Color color2 = Color.white;
 #region gradient color
-				color1 = GameConstant.GradientBlues [0];
-				color2 = GameConstant.GradientBlues [1];
+				color1 = GameConstant.purchaseBlueColors [0];
+				color2 = GameConstant.purchaseBlueColors [1];
 #endregion
 				sprite.textMesh.useGradient = true;
 				sprite.textMesh.topColor = color1;
@@ -172,12 +172,12 @@ public class NoEnoughFuelDialog : IDialog
 		Color color2 = Color.white;
 		switch (setting.type) {
 		case PurchaseType.Dollar:
-			color1 = GameConstant.GradientGreens [0];
-			color2 = GameConstant.GradientGreens [1];
+			color1 = GameConstant.DOLLOR_COLOR [0];
+			color2 = GameConstant.DOLLOR_COLOR [1];
 			break;
 		case PurchaseType.Gold:
-			color1 = GameConstant.GradientBlues [0];
-			color2 = GameConstant.GradientBlues [1];
+			color1 = GameConstant.purchaseBlueColors [0];
+			color2 = GameConstant.purchaseBlueColors [1];
 			break;
 		}
 		#endregion
@@ -207,7 +207,7 @@ public class NoEnoughFuelDialog : IDialog
 		// Capacity has to be set before the current level so the station view can scale the level
 		// against it.
 		stationView.SetCapacity(UserProfile.MaxFuelTank);
-		stationView.CurrentCapacity = UserProfile.FuelCount;
+		stationView.oilPoint = UserProfile.FuelCount;
         gameObject.SetActive(true);
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
@@ -223,7 +223,7 @@ public class NoEnoughFuelDialog : IDialog
 	}
 	void OnGasUpdate(int val)
 	{
-		stationView.CurrentCapacity = UserProfile.FuelCount;
+		stationView.oilPoint = UserProfile.FuelCount;
 		timeCounterView.StartTimeCount( TimeSpan.FromSeconds( UserProfile.GasRestoreSeconds ) );
 	}
 	void OnMaskUpdate( float val )

@@ -56,9 +56,8 @@ public static class OtherGarageController
         }
 
         int _userId = userInfo.userId;
-        string _armatureId = GarageController.garageInfo.mainVehicleId;
-        // The user id comes from the visited player, but the vehicle id is read from
-        // GarageController.garageInfo.
+        string _armatureId = userInfo.mainCarGuid;
+        // Both ids come from the visited player.
         DRNetwork.PraiseCar(_userId,_armatureId,(_response)=>
         {
             //刷新下次点赞时间
@@ -66,10 +65,10 @@ public static class OtherGarageController
         });
         // The count is raised and broadcast straight away, without waiting for the server
         // response.
-        GarageController.garageInfo.praiseCount += 1;
+        userInfo.charm += 1;
         if (delegateOnPraiseCountUpdate != null)
         {
-            delegateOnPraiseCountUpdate(GarageController.garageInfo.praiseCount);
+            delegateOnPraiseCountUpdate(userInfo.charm);
         }
     }
 

@@ -41,7 +41,7 @@ public class ProfileEditorView : BaseMonoBehaviour
             {
                 DialogManager.LoadCustomAvatarByGold(() =>
                 {
-                    UploadAvatar(EconomyData.cost_headIcon);
+                    UploadAvatar(EconomyData.CustomAvatarPrice);
                 });
             }
             else

@@ -111,7 +111,7 @@ public class PushCarDialog : IDialog
 			// value is the discount fraction: 0.25 gives "25%" in the text and 0.75 as the label's
 			// saleValue; the cast truncates, so 0.299 shows 29%.
 			m_description.SetTextWithLimitWidth("A new car is available.Buy it now and receive a " + (int)(value * 100) + "% discount.Interested?",420.0f);
-			m_view.saleValue = 1.0f - value;
+			m_view.saleRatio = 1.0f - value;
 		}
 	}
 	

@@ -165,7 +165,7 @@ public class PushCarItemView : UIContainerItem {
 			// value is the price factor: 0.8 gives sale 0.2; at 1.0 or more, label and timer are
 			// hidden because there is no discount.
 			double sale = 1.0f - value;
-			m_view.saleValue = sale;
+			m_view.saleRatio = sale;
 			m_view.gameObject.SetActive(sale > 0);
 			m_saleTimeCountView.gameObject.SetActive(sale > 0);
 			

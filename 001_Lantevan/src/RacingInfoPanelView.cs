@@ -63,7 +63,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         });
         ࠨ.touchable.SetClickEvent(delegate() {
             // The shop opens on a random car from the collection the current tier names.
-            BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT((CarDataCollection.Collection)WorldMapController.CurrentRS.NeedCarTierLevel).carId;
+            BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT((CarDataCollection.Collection)WorldMapController.CurrentRS.selectedTierIndex).carId;
             SceneController.ToScene(SceneController.Type.Booth, null, true);
         });
     }
@@ -189,9 +189,9 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             ࡪ.economyAward.SetAwardValue(i, WorldMapController.awardGotTypes[i + 1]);
             ࡪ.gloryAward.SetAwardValue(i, WorldMapController.awardCountTypes[i + 1]);
         }
-        ࡪ.ࢹ = WorldMapController.jqj;
-        ࡪ.jqp = WorldMapController.CurrentRS.jrv;
-        ࡪ.jqq = WorldMapController.ࠄ;
+        ࡪ.title = WorldMapController.CurrentRS.title;
+        ࡪ.description = WorldMapController.CurrentRS.description;
+        ࡪ.fuelCost = WorldMapController.CurrentRS.fuelCost;
 
         // Reads the tab's status, so it must run after the tab statuses have been set.
         ࡪ.status = tabs[tier.tierIndex].ࠋ;

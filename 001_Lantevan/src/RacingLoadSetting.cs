@@ -101,6 +101,12 @@ public class RacingLoadSetting
 	bool isShowTipLight = true;
 	bool isAddNetAction = true;
 	
+	// Elimination props the player took into this round.
+	public bool toolBackup;
+	public bool toolRepair;
+	// The world-map race a daily ladder race was entered from.
+	public WorldMapController.SelectInfo m_nowTask;
+	
 	/// <summary>
 	/// Defaults are a quarter mile with no AI. Tip light and net action start on.
 	/// </summary>

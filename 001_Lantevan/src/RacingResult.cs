@@ -85,6 +85,99 @@ public class RacingResult
     public int LevelUpDollor;
     public int PerfectStarLane;
     public int DecelBonus;
+
+    // A ranked race's award: the opponent's side, and the player's exp and ladder place before it.
+    public int OppLevel;
+    public int OppLvUpAward;
+    public int OppExp;
+    public int OppCredit;
+    public int OppNewScore;
+    public int SelfNewExp;
+    public int SelfOldExp;
+    public int OldLadderLevel;
+    public int OldLadderScore;
+
+    // An elimination round's answer: when the round closes and the currency it paid.
+    public long closeTime;
+    public int getRewards;
+
+    /// <summary>
+    /// Each side's time grade: the tier frame, its stars and the places in the speed and ring
+    /// rankings. The opponent's stays null when there is none.
+    /// </summary>
+    public class TimeGearInfo
+    {
+        public int TimeGearResult;
+        public float Stars;
+        public RankPosition MyPosition = new RankPosition();
+    }
+
+    public class RankPosition
+    {
+        public int SpeedRank;
+        public int RingRank;
+    }
+
+    public TimeGearInfo TimeGear = new TimeGearInfo();
+    public TimeGearInfo OppTimeGear;
+
+    /// <summary>
+    /// True when the glory grade rose in this race.
+    /// </summary>
+    public bool GloryLevelUp
+    {
+        get { return NewUCF > OldUCF; }
+    }
+
+    /// <summary>
+    /// The race as the training server takes it: the player's car level, fuel left, average speed
+    /// in mph, right shifts and time. Needs SelfPerformance and SelfCar.
+    /// </summary>
+    public class TrainingRaceData
+    {
+        public int PlayerCarSpeed;
+        public int PlayerOil;
+        public int ScoreCountSpeed;
+        public int ScoreCountShift;
+        public float RaceTime;
+    }
+
+    public TrainingRaceData RaceData
+    {
+        get
+        {
+            TrainingRaceData data = new TrainingRaceData();
+            data.PlayerCarSpeed = SelfCar.Level;
+            data.PlayerOil = UserProfile.FuelCount;
+            float time = SelfPerformance.arriveTime;
+            data.ScoreCountSpeed = time > 0 ? (int)(RacingController.RaceDistance / time * GameConstant.miPerHourConvertiMpKm) : 0;
+            data.ScoreCountShift = SelfPerformance.perfectCount + SelfPerformance.greatCount + SelfPerformance.goodCount;
+            data.RaceTime = time;
+            return data;
+        }
+    }
+
+    /// <summary>
+    /// Who raced and the fuel the start took (one unit). The start answer carries no token, so it
+    /// is 0.
+    /// </summary>
+    public class TrainingEntryInfo
+    {
+        public int UserId;
+        public int Token;
+        public int FuelCost;
+    }
+
+    public TrainingEntryInfo EntryInfo
+    {
+        get
+        {
+            TrainingEntryInfo info = new TrainingEntryInfo();
+            info.UserId = UserProfile.userID;
+            info.FuelCost = 1;
+            return info;
+        }
+    }
     private int _oldGrade;
     private int _newGrade;
     public int EPower

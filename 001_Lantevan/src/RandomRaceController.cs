@@ -115,10 +115,10 @@ public class RandomRaceController
                 DialogManager.HideNetworking();
                 UserProfile.FuelCount--;
                 RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.RandomRace, false, RacingLen.ForthMile, new AISetting());
-                racingLoadSetting.OwnCar = UserProfile.CurrentCar;
-                racingLoadSetting.OppCar = RandomRaceController.ramdonCar;
-                racingLoadSetting.OwnerInfo = PlayerInfo.FromCurrentUserProfile();
-                racingLoadSetting.OpponentInfo = new PlayerInfo(0, RandomRaceController.selfRandomInfo.GameAvatarID, 0, RandomRaceController.selfRandomInfo.Level, null, 0);
+                racingLoadSetting.Profile1 = UserProfile.CurrentCar;
+                racingLoadSetting.Profile2 = RandomRaceController.ramdonCar;
+                racingLoadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
+                racingLoadSetting.Player2 = new PlayerInfo(0, RandomRaceController.selfRandomInfo.GameAvatarID, 0, RandomRaceController.selfRandomInfo.Level, null, 0);
                 SceneController.ToScene(SceneController.Type.RaceNight, racingLoadSetting, true);
             };
         }

@@ -89,9 +89,9 @@ public class SearchFriendView : BaseMonoBehaviour
 	{
 		string text2 = StringFilterUtil.FilterString(text);
 		// Filtered input is cut to the nickname length limit.
-		if (text2.Length > GameConstant.MaxLenght_Nick)
+		if (text2.Length > GameConstant.maxPlayerNickNameLength)
 		{
-			text2 = text2.Substring(0, GameConstant.MaxLenght_Nick);
+			text2 = text2.Substring(0, GameConstant.maxPlayerNickNameLength);
 		}
 		return text2;
 	}

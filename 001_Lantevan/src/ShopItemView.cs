@@ -93,12 +93,12 @@ public class ShopItemView : UIContainerItem {
             switch (value)
             {
                 case Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold:
-                    from = GameConstant.GoldCurrencyGradualColor[0];
-                    to = GameConstant.GoldCurrencyGradualColor[1];
+                    from = GameConstant.GOLD_COLOR[0];
+                    to = GameConstant.GOLD_COLOR[1];
                     break;
                 case Lantevan.JallaBex.Protocol.Common.PurchaseType.Dollar:
-                    from = GameConstant.DollarCurrencyGradalColor[0];
-                    to = GameConstant.DollarCurrencyGradalColor[1];
+                    from = GameConstant.DOLLOR_COLOR[0];
+                    to = GameConstant.DOLLOR_COLOR[1];
                     break;
             }
             _currencyText.textMesh.useGradient = true;

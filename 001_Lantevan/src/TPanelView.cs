@@ -33,7 +33,7 @@ public class TPanelView : MonoBehaviour
 			this.mFrameType.text = "T" + value;
 			// Keeps the current frame alpha so an fAlpha fade is not undone by the tier colour.
 			float alpha = this.mFrameSprite.color.a;
-			Color col = GameConstant.cardFrameColor[value - 1];
+			Color col = GameConstant.TIER_COLOR[value - 1];
 			this.mFrameSprite.color = new Color(col.r, col.g, col.b, alpha);
 			this.frameType = value;
 		}

@@ -55,7 +55,7 @@ public class TaskItemView : UIContainerItem {
 	}
 	
 	public void NotifyTouchUp(TouchWrapper touch) {
-		_buttonReceive.touchableObject.NotifyUp(touch);
+		_buttonReceive.touchable.NotifyUp(touch);
 	}
 
 	public bool isCountDown {
@@ -66,10 +66,10 @@ public class TaskItemView : UIContainerItem {
 		set {
 			if (value == true) {
 				_buttonReceive.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-				_buttonReceive.touchableObject.active = true;
+				_buttonReceive.touchable.active = true;
 			} else {
 				_buttonReceive.sprite.ChangeShaderTo("DragRacing/GreyScale");
-				_buttonReceive.touchableObject.active = false;
+				_buttonReceive.touchable.active = false;
 			}
 		}
 	}
@@ -113,12 +113,12 @@ public class TaskItemView : UIContainerItem {
 				_background.SetImageRegion(_backgroundRegionForVIPTask);
 				_labelTaskName.transform.localPosition = new Vector3(-82f, 55f, -1);
 				_starsContainer.SetActive(true);
-				_buttonReceive.label.text = StringConfig.GetString("TaskNextStage");
+				_buttonReceive.NTS_Label.text = StringConfig.GetString("TaskNextStage");
 			} else {
 				_background.SetImageRegion(_backgroundRegion);
 				_labelTaskName.transform.localPosition = new Vector3(-82f, 75f, -1);
 				_starsContainer.SetActive(false);
-				_buttonReceive.label.text = StringConfig.GetString("TaskReceive");
+				_buttonReceive.NTS_Label.text = StringConfig.GetString("TaskReceive");
 			}
 		}
 	}
@@ -147,15 +147,15 @@ public class TaskItemView : UIContainerItem {
 		} else if (progress == totalTask) {
 			// The pointer sits on the last star when all stages are done.
 			_starPointer.transform.localPosition = new Vector3(starViews[totalTask - 1].transform.localPosition.x, starViews[totalTask - 1].transform.localPosition.y, -1f);
-			_buttonReceive.label.text = StringConfig.GetString("TaskReceive");
+			_buttonReceive.NTS_Label.text = StringConfig.GetString("TaskReceive");
 		} else {
 			_starPointer.transform.localPosition = new Vector3(starViews[totalTask].transform.localPosition.x, starViews[totalTask].transform.localPosition.y, -1f);
 			// The button reads "next stage" while more than one stage remains, and "receive" on
 			// the last stage.
 			if (totalTask < progress - 1) {
-				_buttonReceive.label.text = StringConfig.GetString("TaskNextStage");
+				_buttonReceive.NTS_Label.text = StringConfig.GetString("TaskNextStage");
 			} else {
-				_buttonReceive.label.text = StringConfig.GetString("TaskReceive");
+				_buttonReceive.NTS_Label.text = StringConfig.GetString("TaskReceive");
 			}
 		}
 	}
@@ -173,7 +173,7 @@ public class TaskItemView : UIContainerItem {
 	}
 	
 	public void SetReceiveEvent(System.Action onReceiveTouchDown) {
-		_buttonReceive.touchableObject.SetClickEvent(onReceiveTouchDown);
+		_buttonReceive.touchable.SetClickEvent(onReceiveTouchDown);
 	}
 
 	public ShortTimeCountView countDownView {

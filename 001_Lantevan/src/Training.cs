@@ -83,6 +83,54 @@ public class Training
         get { return level.TrainingNPC; }
     }
 
+    /// <summary>
+    /// The opponent's place in the career: its order, name, races and avatars. Avatar ids follow
+    /// the order, so the previous opponent's id is negative before the first one.
+    /// </summary>
+    public class Conf
+    {
+        public int npcIndex;
+        public string npcName;
+        public int stepNum;
+        public int npcIconID;
+        public int preNpcIconID;
+        public int nextNpcIconID;
+    }
+
+    public Conf conf
+    {
+        get
+        {
+            Conf result = new Conf();
+            result.npcIndex = level.TrainingNPC.LvOrder;
+            result.npcName = level.TrainingNPC.Name;
+            result.stepNum = RacesPerLevel;
+            result.npcIconID = result.npcIndex;
+            result.preNpcIconID = result.npcIndex - 1;
+            result.nextNpcIconID = result.npcIndex + 1;
+            return result;
+        }
+    }
+
+    // Each opponent is raced four times, as UserProfile.TrainingRace counts.
+    public const int RacesPerLevel = 4;
+
+    /// <summary>
+    /// What the opponent says before the race.
+    /// </summary>
+    public string content
+    {
+        get { return string.Format(StringConfig.GetString("TrainingNpcChat"), level.TrainingNPC.Name, RivalName); }
+    }
+
+    /// <summary>
+    /// Training races award gold only, so the dollar award is always 0.
+    /// </summary>
+    public int dollar
+    {
+        get { return 0; }
+    }
+
     public string RivalName
     {
         get

@@ -115,12 +115,12 @@ public class TrainingController
                     aiSetting.AISpeedupPercent = UserProfile.TrainingLevel == 0 ? 40 - 10 * UserProfile.TrainingRace : 0;
                     RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.Trainning, false, RacingLen.ForthMile, aiSetting);
 
-                    racingLoadSetting.PlayerCar = UserProfile.CurrentCar;
-                    racingLoadSetting.EnemyCar = currentTraining.TrainingCar;
+                    racingLoadSetting.Profile1 = UserProfile.CurrentCar;
+                    racingLoadSetting.Profile2 = currentTraining.TrainingCar;
 
-                    racingLoadSetting.Player = PlayerInfo.FromCurrentUserProfile();
+                    racingLoadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
                     TrainingNPC npc = currentTraining.TrainingNPC;
-                    racingLoadSetting.Enemy = new PlayerInfo(0, npc.Name, 1, npc.CarName);
+                    racingLoadSetting.Player2 = new PlayerInfo(0, npc.Name, 1, npc.CarName);
 
                     SceneController.ToScene(SceneController.Type.RaceNight, racingLoadSetting, true);
                 };
@@ -134,13 +134,13 @@ public class TrainingController
         // 添加玩家和电脑信息,直接到场景
         RacingLoadSetting racingLoadSetting = new RacingLoadSetting(RacingType.Trainning, false, RacingLen.ForthMile, new AISetting());
 
-        racingLoadSetting.Player = PlayerInfo.FromCurrentUserProfile();
-        racingLoadSetting.PlayerCar = GarageController.MyCarProfile;
+        racingLoadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
+        racingLoadSetting.Profile1 = GarageController.MyCarProfile;
 
         // Fixed opponent: car with ID 1, red, level 3.
-        racingLoadSetting.EnemyCar = new CarProfile(GameConfig.FindCarByID(1), null, true);
-        racingLoadSetting.EnemyCar.Body = ColorData.RED;
-        racingLoadSetting.EnemyCar.Level = 3;
+        racingLoadSetting.Profile2 = new CarProfile(GameConfig.FindCarByID(1), null, true);
+        racingLoadSetting.Profile2.skin_color = ColorData.RED;
+        racingLoadSetting.Profile2.Level = 3;
 
         SceneController.ToScene(SceneController.Type.RaceNight, racingLoadSetting, false);
     }

@@ -72,7 +72,7 @@ public class TrainingView : MonoBehaviour
                 // Leaving the main page hides it and resets the chat text, so it does not keep
                 // typing when it comes back.
                 gameObject.SetActive(false);
-                chatView.SetContent( TrainingController.training.content);
+                chatView.SetContent( TrainingController.CurrentTraining.content);
                 break;
             default:
                 break;
@@ -107,7 +107,7 @@ public class TrainingView : MonoBehaviour
     {
         int npcIndex = training.conf.npcIndex;
         // There is no next item after the last opponent, which is index NUM - 1.
-        if (npcIndex + 1 < TrainingController.NUM)
+        if (npcIndex + 1 < TrainingController.LevelCount)
         {
             if (itemNext == null)
             {
@@ -137,13 +137,13 @@ public class TrainingView : MonoBehaviour
         // Stops the chat typing coroutine and then puts every item straight into its final layout.
         StopAllCoroutines();
 
-        InitPreItem(TrainingController.training);
-        InitCurrentItem(TrainingController.training);
-        InitNextItem(TrainingController.training);
+        InitPreItem(TrainingController.CurrentTraining);
+        InitCurrentItem(TrainingController.CurrentTraining);
+        InitNextItem(TrainingController.CurrentTraining);
 
         itemCurrent.ToBeMain();
 
-        chatView.SetContent( TrainingController.training.content);
+        chatView.SetContent( TrainingController.CurrentTraining.content);
     }
 
     private void OnDisable()
@@ -187,7 +187,7 @@ public class TrainingView : MonoBehaviour
                 itemToBeKilled.StartToBeNextOne();
 
                 // This progress omits latestRaceNum * 4, unlike the count in Start.
-                SetProgress(UserProfile.TrainingRace, TrainingController.NUM * 4);
+                SetProgress(UserProfile.TrainingRace, TrainingController.LevelCount * 4);
                
             });
         });
@@ -235,17 +235,17 @@ public class TrainingView : MonoBehaviour
 
         // Four steps per opponent, shown one-based. For example, race 2, step 1 and NUM 5 give
         // 2*4+1 = 9, which shows as "10/20".
-        SetProgress(UserProfile.TrainingLevel * 4 + UserProfile.TrainingRace, TrainingController.NUM * 4);
+        SetProgress(UserProfile.TrainingLevel * 4 + UserProfile.TrainingRace, TrainingController.LevelCount * 4);
 
-        Training itrainingCurrent = TrainingController.training;
-        Training itrainingNext = TrainingController.trainingNext;
+        Training itrainingCurrent = TrainingController.CurrentTraining;
+        Training itrainingNext = TrainingController.NextTraining;
 
         if (itrainingNext != null)
         {
             TrainingController.ExchangeNextToCurrent();
         }
 
-        if (TrainingController.training != null)
+        if (TrainingController.CurrentTraining != null)
         {
             InitCurrentItem(itrainingCurrent);
             InitNextItem(itrainingCurrent);

@@ -103,38 +103,38 @@ public class TrainningItemView : MonoBehaviour
         avatar.avatarImage = AvatarImagesManager.LoadDefaultAvatar(t.conf.npcIconID);       
 
         // When there is no target car, the car fields keep their earlier values.
-        if (t.targetCar != null)
+        if (t.TrainingCar != null)
         {
-            carName = t.targetCar.cfg.Name;
-            carPrice = t.targetCar.cfg.Price;
-            imageCarBrand = t.targetCar.cfg.Logo;
+            carName = t.TrainingCar.car_name;
+            carPrice = t.TrainingCar.car_battle_data.price.ToString();
+            imageCarBrand = t.TrainingCar.car_battle_data.brandName;
 
             // These maxima set the bar scale. For example, power 750 fills half of 1500. They must
             // match StartValueAniminationTo.
-            powerBar.SetValue(t.targetCar.power, 1500);
-            weightBar.SetValue(t.targetCar.weight, 6500);
-            gripBar.SetValue(t.targetCar.gs, 50000);
-            gearboxBar.SetValue(t.targetCar.TransLevel, 500);
+            powerBar.SetValue(t.TrainingCar.displayPower, 1500);
+            weightBar.SetValue(t.TrainingCar.displayWeight, 6500);
+            gripBar.SetValue(t.TrainingCar.displayGrip, 50000);
+            gearboxBar.SetValue(t.TrainingCar.displayGear, 500);
 
-            priceInfo.nFrameType = t.targetCar.cfg.RaceCarGrageID + 1;
-            priceInfo.nPeriod =  ((int)(t.targetCar.Brand));    
+            priceInfo.nFrameType = t.TrainingCar.car_battle_data.collectionType + 1;
+            priceInfo.nPeriod =  ((int)(t.TrainingCar.car_battle_data.branding));    
         }
 
         Color color1 = Color.white, color2 = Color.white;
 
         // A gold price takes precedence. Dollars are shown only when gold is 0 or less.
-        if (t.gold > 0)
+        if (t.GoldAward > 0)
         {
             imgNotifyButton.currencyType = PurchaseType.Gold;
-            color1 = GameConstant.goldPriceColor[0];
-            color2 = GameConstant.goldPriceColor[1];
-            labelNotifyButtonPrice.text = t.gold.ToString();
+            color1 = GameConstant.GOLD_COLOR[0];
+            color2 = GameConstant.GOLD_COLOR[1];
+            labelNotifyButtonPrice.text = t.GoldAward.ToString();
         }
         else
         {
             imgNotifyButton.currencyType = PurchaseType.Dollar;
-            color1 = GameConstant.dollarPriceColor[0];
-            color2 = GameConstant.dollarPriceColor[1];
+            color1 = GameConstant.DOLLOR_COLOR[0];
+            color2 = GameConstant.DOLLOR_COLOR[1];
             labelNotifyButtonPrice.text = t.dollar.ToString();
         }
 
@@ -147,32 +147,32 @@ public class TrainningItemView : MonoBehaviour
     }
 
     /// <summary>
-    /// Requires t.targetCar to be non-null. The name and price labels are left unchanged.
+    /// Requires t.TrainingCar to be non-null. The name and price labels are left unchanged.
     /// </summary>
     public void StartValueAniminationTo(Training t)
     {
-        powerBar.StartChageValueTo(t.targetCar.power, 1500);
-        weightBar.StartChageValueTo(t.targetCar.weight, 6500);
-        gripBar.StartChageValueTo(t.targetCar.gs, 50000);
-        gearboxBar.StartChageValueTo(t.targetCar.TransLevel, 500);
+        powerBar.StartChageValueTo(t.TrainingCar.displayPower, 1500);
+        weightBar.StartChageValueTo(t.TrainingCar.displayWeight, 6500);
+        gripBar.StartChageValueTo(t.TrainingCar.displayGrip, 50000);
+        gearboxBar.StartChageValueTo(t.TrainingCar.displayGear, 500);
 
-        priceInfo.nFrameType = t.targetCar.cfg.RaceCarGrageID + 1;
-        priceInfo.nPeriod = ((int)(t.targetCar.Brand));    
+        priceInfo.nFrameType = t.TrainingCar.car_battle_data.collectionType + 1;
+        priceInfo.nPeriod = ((int)(t.TrainingCar.car_battle_data.branding));    
 
         Color color1 = Color.white, color2 = Color.white;
 
-        if (t.gold > 0)
+        if (t.GoldAward > 0)
         {
             imgNotifyButton.currencyType = PurchaseType.Gold;
-            color1 = GameConstant.goldPriceColor[0];
-            color2 = GameConstant.goldPriceColor[1];
-            labelNotifyButtonPrice.text = t.gold.ToString();
+            color1 = GameConstant.GOLD_COLOR[0];
+            color2 = GameConstant.GOLD_COLOR[1];
+            labelNotifyButtonPrice.text = t.GoldAward.ToString();
         }
         else
         {
             imgNotifyButton.currencyType = PurchaseType.Dollar;
-            color1 = GameConstant.dollarPriceColor[0];
-            color2 = GameConstant.dollarPriceColor[1];
+            color1 = GameConstant.DOLLOR_COLOR[0];
+            color2 = GameConstant.DOLLOR_COLOR[1];
             labelNotifyButtonPrice.text = t.dollar.ToString();
         }
 

@@ -209,8 +209,8 @@ public class TutorialBoothBinding : MonoBehaviour {
 		
 			// The tutorial UI is torn down and the garage loaded only after the equip callback
 			// runs.
-			UserProfile.EquipCar(mycar.car,()=>{
-				GarageController.gotoTCarType = mycar.car;
+			UserProfile.EquipCar(mycar.Profile,()=>{
+				GarageController.MyCarProfile = mycar.Profile;
 		
 				TutorialController.UnloadGuideDialog();
 				TutorialController.UnloadCommonDialog();

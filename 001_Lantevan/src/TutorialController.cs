@@ -221,13 +221,13 @@ public class TutorialController
         AISetting aiSetting = new AISetting();
         RacingLoadSetting setting = new RacingLoadSetting(RacingType.Tutorial
             , false, RacingLen.ForthMile, aiSetting);
-        setting.player = myInfo;
+        setting.Player1 = myInfo;
 
-        setting.playerCarProfile = new CarProfile(GameConfig.FindCarByID(30));
-        setting.playerCarProfile.IncreaseLevel(Lantevan.Jallabex.Protocol.RaceBasic.CarAssembly.Nitro);
-        setting.playerCarProfile.Refuel = setting.playerCarProfile.FullRefuelVolume;
-        setting.aiCarProfile = new CarProfile(GameConfig.FindCarByID(29));
-        setting.aiCarProfile.Refuel = setting.aiCarProfile.FullRefuelVolume;
+        setting.Profile1 = new CarProfile(GameConfig.FindCarByID(30));
+        setting.Profile1.IncreaseLevel(Lantevan.Jallabex.Protocol.RaceBasic.CarAssembly.Nitro);
+        setting.Profile1.Refuel = setting.Profile1.FullRefuelVolume;
+        setting.Profile2 = new CarProfile(GameConfig.FindCarByID(29));
+        setting.Profile2.Refuel = setting.Profile2.FullRefuelVolume;
 
         SceneController.ToScene(SceneController.Type.RaceNight, setting);
     }

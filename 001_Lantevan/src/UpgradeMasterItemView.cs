@@ -44,8 +44,8 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
                 switch (currency)
                 {
                     case Lantevan. JallaBex.Protocol.Common.PurchaseType.Dollar: 
-                        fromColor =GameConstant.purchaseGreenColors[0];
-                        toColor = GameConstant.purchaseGreenColors[1];
+                        fromColor =GameConstant.DOLLOR_COLOR[0];
+                        toColor = GameConstant.DOLLOR_COLOR[1];
                         break;
                     case Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold: 
                         fromColor = GameConstant.purchaseBlueColors[0]; 
@@ -129,8 +129,8 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
         switch (currency)
         {
             case Lantevan. JallaBex.Protocol.Common.PurchaseType.Dollar: 
-                fromColor = GameConstant.purchaseGreenColors[0];
-                toColor = GameConstant.purchaseGreenColors[1];
+                fromColor = GameConstant.DOLLOR_COLOR[0];
+                toColor = GameConstant.DOLLOR_COLOR[1];
                 break;
             case Lantevan. JallaBex.Protocol.Common. PurchaseType.Gold: 
                 fromColor = GameConstant.purchaseBlueColors[0]; 

@@ -36,12 +36,12 @@ public class UpgradeMasterView : MonoBehaviour
 		 _itemLow    = CreateItem(new Vector2(-158f, 36.5f), ImageMasters[0]);
 		 _itemMiddle = CreateItem(new Vector2(0, 36.5f), ImageMasters[1]);
 		 _itemHigh   = CreateItem(new Vector2(158f, 36.5f), ImageMasters[2]);
-         _itemLow.Name = StringConfig.GetString("MasterApprentice");
-         _itemMiddle.Name = StringConfig.GetString("MasterExperienced");
-         _itemHigh.Name = StringConfig.GetString("MasterProfessional");
+         _itemLow.levelName = StringConfig.GetString("MasterApprentice");
+         _itemMiddle.levelName = StringConfig.GetString("MasterExperienced");
+         _itemHigh.levelName = StringConfig.GetString("MasterProfessional");
 
-		 // The lowest tier is always shown locked and is never given a gold price.
-		 _itemLow.Lock = true;
+		 // The lowest tier is always shown free and is never given a gold price.
+		 _itemLow.isFree = true;
 
 		 // Each tier click replaces the previous selection and writes its index back to
 		 // GarageController.
@@ -71,9 +71,9 @@ public class UpgradeMasterView : MonoBehaviour
 	     });
 
 
-		 _itemLow.ID = 0;
-		 _itemMiddle.ID = 1;
-		 _itemHigh.ID = 2;
+		 _itemLow.starCount = 0;
+		 _itemMiddle.starCount = 1;
+		 _itemHigh.starCount = 2;
 	 }
 
 	 void Start()
@@ -89,14 +89,14 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 if (_selectedItem != null)
 		 {
-			 _selectedItem.Selected = false;
+			 _selectedItem.isHighLight = false;
 		 }
 
 		 _selectedItem = _itemLow;
 
 		 GarageController.CurrentMasterIndex = 0;
 
-		 _selectedItem.Selected = true;
+		 _selectedItem.isHighLight = true;
 
 		 UpdateStatus();
 	 }
@@ -107,14 +107,14 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 if (_selectedItem != null)
 		 {
-			 _selectedItem.Selected = false;
+			 _selectedItem.isHighLight = false;
 		 }
 
 		 _selectedItem = _itemMiddle;
 
 		 GarageController.CurrentMasterIndex = 1;
 
-		 _selectedItem.Selected = true;
+		 _selectedItem.isHighLight = true;
 
 		 UpdateStatus();
 	 }
@@ -126,14 +126,14 @@ public class UpgradeMasterView : MonoBehaviour
 
 		 if (_selectedItem != null)
 		 {
-			 _selectedItem.Selected = false;
+			 _selectedItem.isHighLight = false;
 		 }
 
 		 _selectedItem = _itemHigh;
 
 		 GarageController.CurrentMasterIndex = 2;
 
-		 _selectedItem.Selected = true;
+		 _selectedItem.isHighLight = true;
 
 		 UpdateStatus();
 	 }
@@ -145,8 +145,8 @@ public class UpgradeMasterView : MonoBehaviour
 		 item.transform.parent = transform;
 		 // z of -1 keeps items in front of the panel background.
 		 item.transform.localPosition = new Vector3(position.x, position.y, -1f);
-		 item.Selected = false;
-		 item.Master = texture;
+		 item.isHighLight = false;
+		 item.iconTexture = texture;
 		 return item;
 	 }
 
@@ -187,13 +187,13 @@ public class UpgradeMasterView : MonoBehaviour
 			 SelectHigh();
 		 }
 
-		 // Prices come from the owner's gold and the current car assembly, for tiers 1 and 2 only.
-		 UpdateMasterPrice(GarageController.CurrentCarOwnerData.Gold, GarageController.CurrentAssembly);
+		 // Prices come from the car's tier and the current assembly, for tiers 1 and 2 only.
+		 UpdateMasterPrice(GarageController.CurrentCarProfile.car_battle_data.collectionType, GarageController.CurrentAssembly);
 	 }
 
      void UpdateMasterPrice(int gold, Lantevan.Jallabex.Protocol.RaceBasic.CarAssembly assembly)
      {
-         _itemLow.Lock   = true;
+         _itemLow.isFree   = true;
 
          _itemMiddle.SetPrice(PurchaseType.Gold, UpgradeMasterData.GetGoldCost(gold, assembly, 1));
          _itemHigh.SetPrice(PurchaseType.Gold, UpgradeMasterData.GetGoldCost(gold, assembly, 2));
@@ -201,8 +201,8 @@ public class UpgradeMasterView : MonoBehaviour
 
 	 void UpdateStatus()
 	 {
-         _skillPointText.text = GarageController.SkillPoint.ToString();
-         _goldText.text = GarageController.Gold.ToString();
+         _skillPointText.text = UserProfile.Dollar.ToString();
+         _goldText.text = UserProfile.Gold.ToString();
      }
 
 	 /// <summary>

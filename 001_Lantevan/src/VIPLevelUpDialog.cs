@@ -32,7 +32,7 @@ public class VIPLevelUpDialog : IDialog
 	{
         var vipFavour = vipLevelUpDialogSetting.favour;
 
-        VIPLevel = vipFavour.VIP;
+        VIPLevel = vipFavour.lv;
         LastDay = vipFavour.LastDay;
 
 		string des1 = string.Empty;
@@ -41,7 +41,7 @@ public class VIPLevelUpDialog : IDialog
 
 		// Each VIP level has its own fixed set of three perk strings. Levels outside 1 to 6 leave
 		// all three lines empty.
-		switch (vipFavour.VIP) 
+		switch (vipFavour.lv) 
 		{
 		case 1:
 			des1 = string.Format(StringConfig.GetString ("DialogVIPDes1"), (int)vipFavour.GoldReward);

@@ -45,7 +45,7 @@ public class VIPPackageController
 	{
 		NoEnoughDialog dialog = DialogManager.LoadDialog<NoEnoughDialog>();
 
-		dialog.Purchase = type;
+		dialog.CurrencyType = type;
 
 		dialog.Show();
 	}

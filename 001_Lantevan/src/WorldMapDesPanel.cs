@@ -2,8 +2,9 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Detail panel of the chosen league tier on the world map: the economy and glory awards, the
-/// tier's status, its limits, the time left and, for the daily ladder, the player's rank.
+/// Detail panel of the chosen league tier on the world map: the league's title, description and
+/// fuel cost, the economy and glory awards, the tier's status, its limits, the time left and, for
+/// the daily ladder, the player's rank.
 /// </summary>
 public class WorldMapDesPanel : BaseMonoBehaviour
 {
@@ -32,6 +33,12 @@ public class WorldMapDesPanel : BaseMonoBehaviour
 	private NativeTextSprite m_rank;
 	[SerializeField]
 	private NativeTextSprite m_rankScore;
+	[SerializeField]
+	private NativeTextSprite m_title;
+	[SerializeField]
+	private NativeTextSprite m_description;
+	[SerializeField]
+	private NativeTextSprite m_fuelCost;
 
 	public RacingInfoAwardView economyAward
 	{
@@ -41,6 +48,22 @@ public class WorldMapDesPanel : BaseMonoBehaviour
 	public RacingInfoAwardView gloryAward
 	{
 		get { return m_gloryAward; }
+	}
+
+	public string title
+	{
+		set { m_title.text = value; }
+	}
+
+	public string description
+	{
+		set { m_description.text = value; }
+	}
+
+	/// <summary>Fuel one race of the league takes.</summary>
+	public int fuelCost
+	{
+		set { m_fuelCost.text = value.ToString(); }
 	}
 
 	public RacingInfoTabView.Status status

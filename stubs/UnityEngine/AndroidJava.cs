@@ -1,5 +1,6 @@
-// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaProxy, AndroidJavaRunnable): no Java device is here, so calls do nothing and return defaults.
+// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaProxy, AndroidJavaRunnable): no Java device is here, so calls return defaults, except on a Java class played by a loaded C# class of the same full name.
 using System;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -7,8 +8,51 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
+		const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		// The C# object playing the Java one, or null.
+		readonly object mInstance;
+
+		static AndroidJavaObject()
+		{
+			try
+			{
+				Assembly.Load("Plugins");
+			}
+			catch (Exception)
+			{
+			}
+		}
+
 		public AndroidJavaObject(string className, params object[] args)
 		{
+			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type type = assembly.GetType(className.Replace('$', '+'));
+				if (type != null)
+				{
+					mInstance = Activator.CreateInstance(type, AnyInstance, null, args, null);
+					return;
+				}
+			}
+		}
+
+		bool TryCall(string methodName, object[] args, out object result)
+		{
+			result = null;
+			if (mInstance == null)
+			{
+				return false;
+			}
+			foreach (MethodInfo method in mInstance.GetType().GetMethods(AnyInstance))
+			{
+				if (method.Name == methodName && method.GetParameters().Length == args.Length)
+				{
+					result = method.Invoke(mInstance, args);
+					return true;
+				}
+			}
+			return false;
 		}
 
 		// A Java object asked for comes back as a blank object of its own, so chained calls stay harmless;
@@ -22,13 +66,22 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		// The current activity runs the runnable of runOnUiThread at once.
 		public void Call(string methodName, params object[] args)
 		{
+			if (methodName == "runOnUiThread" && args.Length == 1 && args[0] is AndroidJavaRunnable)
+			{
+				((AndroidJavaRunnable)args[0])();
+				return;
+			}
+			object result;
+			TryCall(methodName, args, out result);
 		}
 
 		public T Call<T>(string methodName, params object[] args)
 		{
-			return Default<T>(methodName);
+			object result;
+			return TryCall(methodName, args, out result) ? (T)result : Default<T>(methodName);
 		}
 
 		public void CallStatic(string methodName, params object[] args)
@@ -42,7 +95,8 @@ namespace UnityEngine
 
 		public T Get<T>(string fieldName)
 		{
-			return Default<T>(fieldName);
+			FieldInfo field = mInstance == null ? null : mInstance.GetType().GetField(fieldName, AnyInstance);
+			return field != null ? (T)field.GetValue(mInstance) : Default<T>(fieldName);
 		}
 
 		public T GetStatic<T>(string fieldName)
@@ -62,7 +116,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A C# object Java would call through the named interface; nothing calls it here.</summary>
+	/// <summary>A C# object Java would call through the named interface; stand-ins call its methods by name.</summary>
 	public class AndroidJavaProxy
 	{
 		public readonly string javaInterface;

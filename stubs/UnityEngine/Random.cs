@@ -17,6 +17,22 @@ namespace UnityEngine
 			return min + (max - min) * value;
 		}
 
+		/// <summary>A point inside the sphere of radius 1, evenly spread.</summary>
+		public static Vector3 insideUnitSphere
+		{
+			get
+			{
+				while (true)
+				{
+					Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
+					if (p.x * p.x + p.y * p.y + p.z * p.z <= 1f)
+					{
+						return p;
+					}
+				}
+			}
+		}
+
 		/// <summary>max excluded; min when the range is empty.</summary>
 		public static int Range(int min, int max)
 		{

@@ -80,8 +80,8 @@ public class ModelTests
 	{
 		DiscountController.Init(new DiscountInfo());
 		CarDataObject car = ScriptableObject.CreateInstance<CarDataObject>();
-		car.CashCost = 100;
-		car.BasePrice = 33;
+		car.cashCost = 100;
+		car.price = 33;
 		UserProfile.instance.PriceModify = 0.85;
 		Assert.Equal(85, BoothController.DollarPrice(car));
 		UserProfile.instance.PriceModify = 0.5;

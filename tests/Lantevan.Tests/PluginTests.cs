@@ -1,3 +1,4 @@
+using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using Xunit;
 
@@ -39,5 +40,26 @@ public class PluginTests
 		Assert.Equal("setting", dialog.completed);
 		Assert.Equal(new Vector3(0f, 100f, -1f), panel.transform.localPosition);
 		Assert.Empty(panel.GetComponents<iTween>());
+	}
+
+	[Fact]
+	public void APurchaseFromTheShopEndsUnpaidAndGivesThePlayerNothing()
+	{
+		IAPItem item = new IAPItem();
+		item.Id = 7;
+		item.Type = IAPType.Gold;
+		item.googlePlayId = "gold_pack";
+		ShopController.iapItems.Add(item);
+		UserProfile.Gold = 100;
+		UserProfile.isPurchased = false;
+
+		DRIAPHelper.Setup();
+		ShopController.Pay(7);
+		ShopController.iapItems.Remove(item);
+
+		WarningDialog warning = DialogManager.GetDialog<WarningDialog>();
+		Assert.Contains(warning.gameObject.GetComponentsInChildren<NativeTextSprite>(true), label => label.text.Contains("canceled"));
+		Assert.Equal(100, UserProfile.Gold);
+		Assert.False(UserProfile.isPurchased);
 	}
 }

@@ -54,4 +54,26 @@ public class RaceTests
 		result.PlayerPerformance.Clutch = 11.2f;
 		Assert.Equal(RacingResult.Status.Lose, result.StatusResult);
 	}
+
+	[Fact]
+	public void A_shift_near_the_gears_best_point_is_perfect_and_far_off_it_early_or_late()
+	{
+		CarProfile car = BindCar();
+		car.CalculateScore();
+		int best = car.GetBestShiftPointByGear(0);
+		// Past the torque peak, the next gear pulls harder only near the top of the range.
+		Assert.InRange(best, 5500, 7150);
+		Assert.Equal(GearPerformance.Perfect, ShiftAt(car, best + 100));
+		Assert.Equal(GearPerformance.Early, ShiftAt(car, best - 600));
+		Assert.Equal(GearPerformance.Late, ShiftAt(car, best + 600));
+	}
+
+	static GearPerformance ShiftAt(CarProfile car, int rpm)
+	{
+		SpeedHelper helper = new SpeedHelper(car);
+		helper.Init();
+		helper._RpmIntake0 = rpm;
+		helper.GearUp();
+		return helper.Performance;
+	}
 }

@@ -67,6 +67,12 @@ namespace BrariRio.Transport.TransportAPI
 				client.Close();
 				return false;
 			}
+			attach(client);
+			return true;
+		}
+
+		public void attach(TcpClient client)
+		{
 			client.NoDelay = true;
 			lock (mSendLock)
 			{
@@ -77,7 +83,6 @@ namespace BrariRio.Transport.TransportAPI
 			Thread reader = new Thread(() => readLoop(client));
 			reader.IsBackground = true;
 			reader.Start();
-			return true;
 		}
 
 		public bool send(ushort serviceID, uint requestID, ushort messageIndex, byte[] body)
