@@ -62,7 +62,7 @@ public class ADController {
 
     public static bool isFeatureAdReady {
         get {
-            return FTBannerAdSource.Instance != null && FTBannerAdSource.Instance.NativeBanner != null;
+            return FTBannerAdSource.FeatureAd != null && FTBannerAdSource.FeatureAd.AdTex != null;
         }
     }
 

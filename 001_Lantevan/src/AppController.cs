@@ -20,16 +20,16 @@ public class AppController {
     public static void Exit() {
         AndroidUI.AlertDialog dialog = null;
         AndroidUI.DialogSetting setting = new AndroidUI.DialogSetting() {
-            desc = "Exit Game?",
-            contentLeft = "Yes",
-            contentRight = "No"
+            Title = "Exit Game?",
+            PositiveText = "Yes",
+            NegitiveText = "No"
         };
 
         // Left is "Yes" and quits; right is "No" and only closes the dialog.
-        setting.cb_OnLeftBtnClick = new Action(() => {
+        setting.OnPositive = new Action(() => {
             UnityEngine.Application.Quit();
         });
-        setting.cb_OnRightBtnClick = new Action(() => {
+        setting.OnNegitive = new Action(() => {
             // dialog is set through the ShowExitDialog callback, so it is null if No fires before
             // that callback.
             dialog.Dismiss();

@@ -33,6 +33,7 @@ public class AvatarView : BaseMonoBehaviour
 	public bool IsShowInfo;
 	public bool IsShowShadow;
 	public string picturl;
+	public string playerName;
 	
 	private int currentAvatarID = 0;
 	

@@ -129,13 +129,13 @@ public class BoothListTab : BaseMonoBehaviour
         {
             touchable.SetDownEvent(() =>
             {
-                item.GetComponent<BoothListItemView>().isTapDown = true;
+                item.GetComponent<BoothListItemView>().isValid = true;
                 // Returning false here, unlike the tab's own down handler, presumably lets the
                 // touch continue to the list; only the shown handler difference is certain.
                 return false;
             });
             touchable.SetUpEvent(() => { 
-                item.GetComponent<BoothListItemView>().isTapDown = false; 
+                item.GetComponent<BoothListItemView>().isValid = false; 
             });
 
             touchable.SetClickEvent(() =>

@@ -122,7 +122,7 @@ public class BoothScene : SingletonMonoBehaviour<BoothScene>
 			displayCar.LoadWheel(0);
 			displayCar.LoadDecal(carProfile.decal_id);
 
-			displayCar.SetBodyColor(carProfile.skin_color.varnishColorIndex);
+			displayCar.SetBodyColor(carProfile.skin_color);
 			
 			OperatorUtil.SetLayer(displayCar.transform, LayerMask.NameToLayer("AcceptLight") );
 			

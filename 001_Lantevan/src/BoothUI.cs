@@ -154,8 +154,8 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 	//Enable or Disable the cost button
 	void OnBuyButtonAble(bool Bool)
 	{
-		m_tBoothBuyButton.buttonDollar.touchable.Within = Bool;
-		m_tBoothBuyButton.buttonGold.touchable.Within = Bool;
+		m_tBoothBuyButton.buttonDollar.touchable.IsTouchEnable = Bool;
+		m_tBoothBuyButton.buttonGold.touchable.IsTouchEnable = Bool;
 	}
 
 	//倒计时出现
@@ -330,7 +330,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 		}
 
 		Lantevan.Jallabex.Protocol.RaceBasic.DiscountCarItem abDiscountCarItem
-			= DiscountController.FindCarItem(oCarDataObject.ShortNameString);
+			= DiscountController.FindCarItem(oCarDataObject.carId);
 
 		abProfile = GarageProfile.FindCar(iCarId);
 		if (null == abProfile)
@@ -364,13 +364,13 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					m_tBoothBuyButton.SetCostDollar(oCarDataObject.cashCost * UserProfile.instance.PriceModify, fSaveByCash);
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.buttonDollar.touchable.SetClickEvent(
-						delegate
+						delegate()
 						{
 							BoothController.OrderCarByDollars();
 						}
 					);
 					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
-						delegate
+						delegate()
 						{
 							BoothController.OrderCarByGolds();
 						}
@@ -380,7 +380,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					// A discount timer is started only while a discount applies.
 					if (fSaveByGold < 1.0f)
 					{
-						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.ShortNameString), delegate { });
+						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.carId), delegate { });
 					}
 
 					HideUnlockTip();
@@ -393,7 +393,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
 					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
-						delegate
+						delegate()
 						{
 							BoothController.OrderCarByGolds();
 						}
@@ -402,7 +402,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 
 					if (fSaveByGold < 1.0f)
 					{
-						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.ShortNameString), delegate { });
+						m_tBoothBuyButton.StartTimeCount(DiscountController.GetRemainTimeOfCar(oCarDataObject.carId), delegate { });
 					}
 
 					// Shown grade is one-based (tier + 1), matching the grade label set further

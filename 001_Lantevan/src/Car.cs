@@ -417,8 +417,8 @@ public class Car : MonoBehaviour
             int tipLightBottom = speedHelper.RpmIntake;
             int tipLightTop = carProfile.GetBestShiftPointByGear(speedHelper.GetCurrentGear());
             int boost = speedHelper.RpmLimit;
-			// Gear index passed to GetPart is currentGearNum - 2.
-			int transmission = CarCalculateUtil.CalculateTipLight (tipLightBottom, boost, tipLightTop, speedHelper.GetPart (speedHelper.GetCurrentGear() - 2), speedHelper.isCurrentCanGearUp);
+			// The part index is the car's gear count less two, which is MaxGear - 1.
+			int transmission = CarCalculateUtil.CalculateTipLight (tipLightBottom, boost, tipLightTop, speedHelper.GetPart (speedHelper.MaxGear - 1), speedHelper.isCurrentCanGearUp);
             if (m_CurrentTipLightNum != transmission) {
                 m_CurrentTipLightNum = transmission;
                 delegateTipLightUpdated(transmission);

@@ -57,10 +57,10 @@ public class ChallengeInfoPanelView : MonoBehaviour
 		// Lifetime is read as seconds left from now.
 		challengeInfoItem.SetRestTime(TimeSpan.FromSeconds((double)player.Lifetime));
 		
-		challengeInfoItem.AvatarView.SetAvatarID((int)player.AvatarPlayerId, player.AvatarId, player.AvatarUrl);
+		challengeInfoItem.AvatarView.SetAvatarID((int)player.AvatarPlayerId, player.UserId, player.Fuid);
 		challengeInfoItem.AvatarView.IsVip = player.IsVip;
 		
-		challengeInfoItem.Name = player.Nickname;
+		challengeInfoItem.Name = player.UserName;
 		
 		// The VIP flag is set a second time after the name, with the same value.
 		challengeInfoItem.AvatarView.IsVip = player.IsVip;

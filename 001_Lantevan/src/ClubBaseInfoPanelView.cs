@@ -35,6 +35,11 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
     Sprite backgroundSprite;
 
     public float occupySizeY;
+    // The club's level, id, rank and nation, kept for the panel's callers.
+    [System.NonSerialized] public int ClubLv;
+    [System.NonSerialized] public string clubID;
+    [System.NonSerialized] public int rank;
+    [System.NonSerialized] public int nationID;
     bool backgroundSpriteInit = false;
     float UIFitYScale = 1f;
 

@@ -87,7 +87,7 @@ public class ClubEditorPanelView : MonoBehaviour
 				});
 				
 				_clubPickerPanel.SetSaveEvent(()=>{
-					ClubController.SaveLogo(_clubPickerPanel.TempLogoID, ()=>{
+					ClubController.SaveLogo(_clubPickerPanel.GetCurrentClubLogoID, ()=>{
 						HideClubLogoPickerPanel();
 					});
 				});
@@ -362,8 +362,8 @@ public class ClubEditorPanelView : MonoBehaviour
 
 		_logoView.gameObject.SetActive(true);
 		_clubPickerPanel.Hide();
-		// Takes the picker's current TempLogoID, including when called from Reset.
-		_logoView.LogoID = _clubPickerPanel.TempLogoID;
+		// Takes the picker's current GetCurrentClubLogoID, including when called from Reset.
+		_logoView.LogoID = _clubPickerPanel.GetCurrentClubLogoID;
 	}
 
 	private void Reset()

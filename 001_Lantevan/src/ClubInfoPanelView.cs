@@ -17,6 +17,11 @@ public class ClubInfoPanelView : IDialog
         [SerializeField] private GameObject _clubGlory;
         [SerializeField] private GameObject _prefabGloryView;
 		private GloryView _gloryView;
+		// The club's creation cost, gold and ranks.
+		[System.NonSerialized] public int _GlodCost;
+		[System.NonSerialized] public int _ClubGold;
+		[System.NonSerialized] public int _ClubRank;
+		[System.NonSerialized] public int _ClubKingRank;
         [SerializeField] private NativeTextSprite _clubNeedToVerify;
         [SerializeField] private NativeTextSprite _claim;
         [SerializeField] private CommonButton _closeButton;

@@ -64,10 +64,10 @@ public class ClubSocialPanelView : MonoBehaviour {
 		clubBaseInfoPanel.clubName = info.Name;
 		clubBaseInfoPanel.setClubMember(ClubController.MemberCount,info.MaxCount);
 		clubBaseInfoPanel.ClubLv = ClubController.ClubInfo.UserGuildData.Level;
-		clubBaseInfoPanel.rankChange = ClubController.ClubInfo.UserGuildData.changeGuildRank;
+		clubBaseInfoPanel.clubRankingIndex = ClubController.ClubInfo.UserGuildData.changeGuildRank;
 		clubBaseInfoPanel.clubID = ClubController.ClubInfo.UserGuildData.GuildID.ToString();
 		clubBaseInfoPanel.rank = ClubController.ClubInfo.UserGuildData.Rank;
-		clubBaseInfoPanel.claim = ClubController.ClubInfo.UserGuildData.Describe;
+		clubBaseInfoPanel.clubDesc = ClubController.ClubInfo.UserGuildData.Describe;
 		clubBaseInfoPanel.nationID = ClubController.ClubInfo.UserGuildData.nationId;
 		
 		clubApplicationPanel.NotifyApplicationCountEvent = ClubController.NotifyApplicationCount;
@@ -120,7 +120,7 @@ public class ClubSocialPanelView : MonoBehaviour {
 	
 	private void OnClaimUpdate(string claim)
 	{
-		clubBaseInfoPanel.claim = claim;
+		clubBaseInfoPanel.clubDesc = claim;
 		clubBaseInfoPanel.nationID = ClubController.ClubInfo.UserGuildData.nationId;
 	}
 
@@ -151,7 +151,7 @@ public class ClubSocialPanelView : MonoBehaviour {
 	
 	public bool IsClubLeader{
 		set{
-			clubBaseInfoPanel.IsClubLeader = value;
+			clubBaseInfoPanel.isLeader = value;
 			tab[2].gameObject.SetActive(value);
 		}
 	}

@@ -406,7 +406,7 @@ public static class DailyRankController {
 			loadSetting.Replay2 =CarReplay.From( responseOpponent.m_firstCar );
 			loadSetting.Player2 = player;
 			loadSetting.Tools1 = usePropsSetting;
-			loadSetting.m_propsInfoList = WorldMapController.m_propsInfoList;
+			loadSetting.Tools1 = usePropsSetting;
 			SceneController.ToScene(SceneController.Type.RaceNight, loadSetting, true);
 		});
 		// Analysis this ability

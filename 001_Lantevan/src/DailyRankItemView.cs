@@ -55,6 +55,11 @@ public class DailyRankItemView : UIContainerItem {
 	[SerializeField]
 	private BrandLogoView m_brandLogo;
 
+	// The row's car star and class and the player's level; the row draws none of them.
+	public int carStar;
+	public int carClass;
+	public int playerLevel;
+
 	void Awake () {
 		// Glory
 		m_gView = (UnityEngine.Object.Instantiate(gloryView) as GameObject).GetComponent<GloryView>();

@@ -245,20 +245,20 @@ public class DailyRankPanelView : MonoBehaviour
 		DailyRankItemView dailyRankItemView = ((GameObject)UnityEngine.Object.Instantiate(PrefabDailyRankItem)).GetComponent<DailyRankItemView>();
 		dailyRankItemView.transform.parent = base.transform;
 		dailyRankItemView.transform.localPosition = new Vector3(0f, 0f, 0f);
-		dailyRankItemView.rankIndex = index;
-		dailyRankItemView.rankFlag = DailyRankController.GetRankFloat(index);
-		dailyRankItemView.portraitIcon.SetAvatarID((int)bean2.AvatarID, bean2.UserID, bean2.Name);
-		dailyRankItemView.portraitIcon.vipLevel = bean2.VipLevel;
-		dailyRankItemView.carID = bean2.CarId;
+		dailyRankItemView.m_apartNum = index;
+		dailyRankItemView.m_upMinusDown = DailyRankController.GetRankFloat(index);
+		dailyRankItemView.m_avatarGet.SetAvatarID((int)bean2.AvatarID, bean2.UserID, bean2.Name);
+		dailyRankItemView.m_avatarGet.frame = bean2.VipLevel;
+		dailyRankItemView.brandLogo.brandName = bean2.CarId;
 		CarDataObject carDataObject = GameConfig.FindCarByID(bean2.CarID);
-		dailyRankItemView.carCareerLevel.Level = bean2.CarCareerLevel;
+		dailyRankItemView.m_gameGloryView.gloryID = bean2.CarCareerLevel;
 		dailyRankItemView.carStar = carDataObject.speedLevel;
 		dailyRankItemView.carClass = carDataObject.collectionType;
-		dailyRankItemView.carTypeIcon.CarType = carDataObject.collectionType;
+		dailyRankItemView.carClass = carDataObject.collectionType;
 		// The time arrives in milliseconds and is shown in seconds; for example 12345 becomes
 		// 12.345.
-		dailyRankItemView.time = (float)bean2.WholeTime / 1000f;
-		dailyRankItemView.playerLevel.Level = bean2.Level;
+		dailyRankItemView.m_useGlorySeconds = (float)bean2.WholeTime / 1000f;
+		dailyRankItemView.playerLevel = bean2.Level;
 		dailyRankItems.Add(dailyRankItemView);
 		// The player's own row gets the divide frame and the self flag, and a click opens the
 		// player's own profile instead of the profile dialog.
@@ -267,7 +267,7 @@ public class DailyRankPanelView : MonoBehaviour
 			divideFrame.gameObject.SetActive(true);
 			divideFrame.transform.parent = dailyRankItemView.transform;
 			divideFrame.transform.localPosition = new Vector3(39f, 0f, 0f);
-			dailyRankItemView.rankFlag = DailyRankController.m_playerRankFloat;
+			dailyRankItemView.m_upMinusDown = DailyRankController.m_playerRankFloat;
 			dailyRankItemView.GetComponent<TouchableObject>().SetDownEvent(delegate()
 			{
 				invokeDailyRankItem = dailyRankItemView;

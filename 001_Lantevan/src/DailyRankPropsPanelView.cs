@@ -95,13 +95,13 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 			= (Instantiate(PrefabDailyRankPropsItem) as GameObject).GetComponent<DailyRankPropsItemView>();
 		itemView.transform.parent = transform;
 		itemView.transform.localPosition = new Vector3(-320 + 160 * length,0,-1);
-		itemView.textureRegion = iconTextureRegions[length];
-		itemView.title = title;
-		itemView.info = info;
+		itemView.SubjectIcon = iconTextureRegions[length];
+		itemView.CoinValueText = title;
+		itemView.CardDescription = info;
 		itemView.SetPrice(item.purchaseType,item.price);
-		itemView.isChoosed = false;
+		itemView.IsChecked = false;
 		itemView.SetCheckBoxEvent(delegate {
-			if(itemView.isChoosed){
+			if(itemView.IsChecked){
 				UnSelectItem(toolType);
 			}else{
 				SelectItem(toolType);
@@ -113,14 +113,14 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 
 
 	void SelectItem(ToolType toolType){
-		m_dailyRankItemDict[toolType].isChoosed = true;
+		m_dailyRankItemDict[toolType].IsChecked = true;
 		PropsController.Equip(toolType);
 
 		UpdateStatus();
 	}
 
 	void UnSelectItem(ToolType toolType){
-		m_dailyRankItemDict[toolType].isChoosed = false;
+		m_dailyRankItemDict[toolType].IsChecked = false;
 		PropsController.UnEquip(toolType);
 		UpdateStatus();
 	}
@@ -135,7 +135,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 		sediamond = PropsController.totalDiamond;
 		foreach(ToolType toolType in m_dailyRankItemDict.Keys){
 			DailyRankPropsItemView item = m_dailyRankItemDict[toolType];
-			if(item.isChoosed){continue;}
+			if(item.IsChecked){continue;}
 			int currentGold = UserProfile.Gold - PropsController.totalGold;
 			int currentDiamond = UserProfile.Dollar - PropsController.totalDiamond;
 			ToolInfo toolInfo = RacingPropsData.GetToolInfo(toolType);
@@ -147,20 +147,20 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 				if(WorldMapController.MapData.HazardPunish == 0 || !WorldMapController.IsPropsInvalid)
 				{
 					if(toolInfo.purchaseType == PurchaseType.Gold){
-						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentGold);
+						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentGold,0);
 					
 					}else if(toolInfo.purchaseType == PurchaseType.Dollar){
-						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentDiamond);
+						m_dailyRankItemDict[toolType].SetStatus(false,toolInfo.price <= currentDiamond,0);
 					}
 					continue;
 				}
 			}
 			
 			if(toolInfo.purchaseType == PurchaseType.Gold){
-				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentGold);
+				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentGold,0);
 				
 			}else if(toolInfo.purchaseType == PurchaseType.Dollar){
-				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentDiamond);
+				m_dailyRankItemDict[toolType].SetStatus(true,toolInfo.price <= currentDiamond,0);
 			}
 		}
 	}
@@ -185,7 +185,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 	public void Refresh()
 	{
 		foreach (var item in m_dailyRankItemDict.Values) {
-			item.isChoosed = false;
+			item.IsChecked = false;
 		}
 
 		segold = 0;

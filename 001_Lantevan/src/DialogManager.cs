@@ -368,14 +368,14 @@ public static class DialogManager
     {
         GuildInfo clubInfo = info;
         ClubInfoPanelView clubInfoV = LoadDialog<ClubInfoPanelView>();
-        clubInfoV._ClubLV = clubInfo.Level;
+        clubInfoV.gloryID = clubInfo.Level;
         clubInfoV._GlodCost = clubInfo.CreateCast;
         clubInfoV._ClubGold = clubInfo.Gold;
         clubInfoV.SetClubMember(clubInfo.Count, clubInfo.MaxCount);
         clubInfoV._ClubRank = clubInfo.Rank;
         clubInfoV._ClubKingRank = clubInfo.KingRank;
-        clubInfoV._ClubName = clubInfo.Name;
-        clubInfoV._ClubDescribe = clubInfo.Describe;
+        clubInfoV.clubName = clubInfo.Name;
+        clubInfoV.notice = clubInfo.Describe;
         clubInfoV.SetJoinEvent(() =>
             {
                 // A zero or negative id is rejected before any join request.

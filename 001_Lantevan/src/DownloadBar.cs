@@ -10,6 +10,8 @@ public class DownloadBar : MonoBehaviour
 	private Transform m_fill;
 	[SerializeField]
 	private NativeTextSprite m_percent;
+	[SerializeField]
+	private NativeTextSprite m_size;
 
 	private float m_progress;
 
@@ -29,5 +31,13 @@ public class DownloadBar : MonoBehaviour
 			m_fill.localScale = new Vector3(m_progress, scale.y, scale.z);
 			m_percent.text = (int)(m_progress * 100) + "%";
 		}
+	}
+
+	/// <summary>
+	/// Megabytes arrived out of the whole download, for example "12.5/40MB".
+	/// </summary>
+	public void SetLoadingSize(float loadedMb, int totalMb)
+	{
+		m_size.text = loadedMb.ToString("0.0") + "/" + totalMb + "MB";
 	}
 }

@@ -135,8 +135,8 @@ public class EliminationBottomView : MonoBehaviour
         // Background swallows touches so input does not fall through to views underneath.
         _bg.SetDownEvent(() => true);
 
-        awardContent.WorldID = WorldMapController.EconomyAwardType;
-        awardRight.WorldID = AwardType.Glory;
+        awardContent.AType = WorldMapController.EconomyAwardType;
+        awardRight.AType = AwardType.Glory;
         // Award tables are read from index 1 to 3; entry 0 is never used here.
         for (int i = 0; i < 3; i++)
         {

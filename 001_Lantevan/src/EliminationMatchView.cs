@@ -232,7 +232,7 @@ public class EliminationMatchView : MonoBehaviour
                 // the winner is the local player.
                 resultView[i].avatarView.touchable.SetClickEvent(() =>
                     {
-                        var leftUser = EliminationMatchController.matchDetail.users[matcher.leftUserID];
+                        var leftUser = EliminationMatchController.matchDetail.users[matcher.seat_A];
                         if (leftUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(leftUser.PlayerID, true);
@@ -250,7 +250,7 @@ public class EliminationMatchView : MonoBehaviour
 
                 resultView[i].avatarView.touchable.SetClickEvent(() =>
                     {
-                        var rightUser = EliminationMatchController.matchDetail.users[matcher.rightUserID];
+                        var rightUser = EliminationMatchController.matchDetail.users[matcher.seat_B];
                         if (rightUser.PlayerID != UserProfile.userID)
                         {
                             ProfileViewController.LoadPlayerProfileDialog(rightUser.PlayerID, true);
@@ -307,15 +307,15 @@ public class EliminationMatchView : MonoBehaviour
             //底下显示还是提示
             if (EliminationMatchController.myResult == MathResult.LOST)
             {
-                bottomView.BottomStatus = EliminationBottomView.Status.Lose;
+                bottomView.CurrentStatus = EliminationBottomView.Status.Lose;
             }
             else if (EliminationMatchController.myResult == MathResult.SUBMITTED)
             {
-                bottomView.BottomStatus = EliminationBottomView.Status.Submited;
+                bottomView.CurrentStatus = EliminationBottomView.Status.Submited;
             }
             else
             {
-                bottomView.BottomStatus = EliminationBottomView.Status.NotFinished;
+                bottomView.CurrentStatus = EliminationBottomView.Status.NotFinished;
             }
 
             // This check runs before the per-round refresh, so the bottom status is set even when
@@ -358,7 +358,7 @@ public class EliminationMatchView : MonoBehaviour
             if (eliminationRacingDetail.race_2[0].status_A == MathResult.WIN || eliminationRacingDetail.race_2[0].status_B == MathResult.WIN)//最终完成
             {
                 RefreshMatchersStatus(eliminationRacingDetail.race_2, final, winUserID, true);
-                bottomView.BottomStatus = EliminationBottomView.Status.Finished;
+                bottomView.CurrentStatus = EliminationBottomView.Status.Finished;
             }
             else
             {
@@ -525,11 +525,11 @@ public class EliminationMatchView : MonoBehaviour
 
         if (isLeft)
         {
-            EliminationMatchController.matchDetail.top8[level].leftUserID = player.seat;
+            EliminationMatchController.matchDetail.race_8[level].seat_A = player.seat;
         }
         else
         {
-            EliminationMatchController.matchDetail.top8[level].rightUserID = player.seat;
+            EliminationMatchController.matchDetail.race_8[level].seat_B = player.seat;
         }
         bottomUserPlayCells[player.seat].UnknowVisible = false;
         bottomUserPlayCells[player.seat].avatarView.SetAvatarID((int)player.joinedUser.Model, player.joinedUser.PlayerID, player.joinedUser.UserName);

@@ -141,7 +141,7 @@ public class EndPageView : MonoBehaviour
 		{
             // 单人
             case RacingResult.Status.Unknown:
-                vsPanel.InitState = VSPanelView.Status.Single;
+                vsPanel.status = VSPanelView.Status.Single;
                 coreStampImg.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
                 leftMessage.SetImageRegion(singleMessage1);
                 rightMessage.SetImageRegion(singleMessage2);
@@ -153,7 +153,7 @@ public class EndPageView : MonoBehaviour
                 break;
             // 胜利
             case RacingResult.Status.Win:
-                vsPanel.InitState = VSPanelView.Status.Win;
+                vsPanel.status = VSPanelView.Status.Win;
                 coreStampImg.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
                 leftMessage.SetImageRegion(winMessage1);
                 rightMessage.SetImageRegion(winMessage2);
@@ -164,7 +164,7 @@ public class EndPageView : MonoBehaviour
 				break;
             // 失败
             case RacingResult.Status.Lose:
-                vsPanel.InitState = VSPanelView.Status.Lose;
+                vsPanel.status = VSPanelView.Status.Lose;
                 coreStampImg.ChangeShaderTo("DragRacing/GreyScale");
                 leftMessage.SetImageRegion(loseMessage1);
                 rightMessage.SetImageRegion(loseMessage2);
@@ -176,10 +176,10 @@ public class EndPageView : MonoBehaviour
 		}
 
         vsPanel.mine.carImage = mPlayerTexture;
-	    vsPanel.mine.nickname = RacingController.Player1.ext_Name;
+	    vsPanel.mine.nickname = RacingController.Player1.UserName;
 	    var myInfo = RacingController.Player1;
-	    vsPanel.mine.avatarView.SetAvatarID(myInfo.carId, myInfo.colorIdx, myInfo.wheelIdx);
-        vsPanel.mine.avatarView.frame = myInfo.ext_Level;
+	    vsPanel.mine.avatarView.SetAvatarID(-1, myInfo.UserId, myInfo.UserName);
+        vsPanel.mine.avatarView.frame = myInfo.UserLevel;
 
 
 	    var myPerforminfo = result.SelfPerformance;
@@ -234,9 +234,9 @@ public class EndPageView : MonoBehaviour
 
         if (opponentInfo != null)
 	    {
-            vsPanel.opponent.nickname = opponentInfo.ext_Name;
-            vsPanel.opponent.avatarView.SetAvatarID(opponentInfo.carId, opponentInfo.colorIdx, opponentInfo.wheelIdx);
-            vsPanel.opponent.avatarView.frame = opponentInfo.ext_Level;
+            vsPanel.opponent.nickname = opponentInfo.UserName;
+            vsPanel.opponent.avatarView.SetAvatarID(-1, opponentInfo.UserId, opponentInfo.UserName);
+            vsPanel.opponent.avatarView.frame = opponentInfo.UserLevel;
 	    }
 
         if (result.OppTimeGear != null)
@@ -266,22 +266,22 @@ public class EndPageView : MonoBehaviour
             // races.
             if (isRaceData)
             {
-                FacebookController.ShareNewRecord(myInfo.ext_Name, result.SelfPerformance.arriveTime, RacingController.RaceLen);
+                FacebookController.ShareNewRecord(myInfo.UserName, result.SelfPerformance.arriveTime, RacingController.RaceLen);
                 return;
             }
             if (isWin)
             {
-                FacebookController.ShareWinGame(myInfo.ext_Name, opponentInfo.ext_Name, RacingController.RaceLen);
+                FacebookController.ShareWinGame(myInfo.UserName, opponentInfo.UserName, RacingController.RaceLen);
 
 
                 return;
             }
             if (result.OppTimeGear == null)
             {
-                FacebookController.ShareLoseGame(myInfo.ext_Name, RacingController.RaceLen);
+                FacebookController.ShareLoseGame(myInfo.UserName, RacingController.RaceLen);
                 return;
             }
-            FacebookController.ShareAloneGame(myInfo.ext_Name, RacingController.RaceLen);
+            FacebookController.ShareAloneGame(myInfo.UserName, RacingController.RaceLen);
         });
 
 		StartCoroutine(_AniPanels(result));
@@ -373,10 +373,10 @@ public class EndPageView : MonoBehaviour
             LevelUpDialog dialog = DialogManager.LoadDialog<LevelUpDialog>();
 
             LevelUpDialogSetting setting = new LevelUpDialogSetting();
-            setting.curLevel = result.MyLevel;
+            setting.currentLevel = result.MyLevel;
             setting.perfectLaneValue = result.PerfectStarLane;
-            setting.levelUpCoin = result.LevelUpBonus;
-            setting.levelUpDollor = result.LevelUpDollor;
+            setting.rewardGold = result.LevelUpBonus;
+            setting.rewardDiamond = result.LevelUpDollor;
             setting.GloryLevelUp = result.GloryLevelUp;
             dialog.Setup(setting);
 

@@ -123,8 +123,8 @@ public class EntryEventView : MonoBehaviour
         FacebookLoginEnsureDialog dialog = DialogManager.LoadDialog<FacebookLoginEnsureDialog> ();
 
         FacebookLoginEnsureDialogSetting setting = new FacebookLoginEnsureDialogSetting ();
-        setting.cash = UserProfile.hasUploadedPhoto ? 0 : EconomyData.FacebookBinding;
-        setting.onOK = delegate {
+        setting.PriceInGold = UserProfile.hasUploadedPhoto ? 0 : EconomyData.FacebookBinding;
+        setting.OkEvent = delegate {
             DialogManager.ShowNetworking ();
             // The networking overlay is hidden on both the success and failure callbacks; the
             // dialog itself closes only on success.
@@ -163,12 +163,12 @@ public class EntryEventView : MonoBehaviour
             DRNetwork.RequestGiftCode (delegate(Lantevan.Jallabex.Protocol.UniqueCode.RspGetUniqueCode obj)
             {
                 UserProfile.redeemCode = obj.uniqueCode;
-                dialog.mRedeemCode = obj.uniqueCode;
+                dialog.message = obj.uniqueCode;
                 dialog.HideLoadingCircle ();
             });
         }
         else
-            dialog.mRedeemCode = UserProfile.redeemCode;
+            dialog.message = UserProfile.redeemCode;
         
         while (!dialog.IsHide)
             yield return 0;

@@ -39,7 +39,7 @@ public class FTExitDialogAdLandscape : MonoBehaviour
     public bool Show()
     {
         // Returns false and stays hidden when there are no slide ads to show.
-        var source=FTBannerAdSource.SlideSources;
+        var source=FTBannerAdSource.BannerAds;
         if (source == null || source.Count == 0)
             return false;
 
@@ -58,7 +58,7 @@ public class FTExitDialogAdLandscape : MonoBehaviour
     GUIStyle buttonStyle;
     void OnGUI()
     {
-        var source = FTBannerAdSource.SlideSources;
+        var source = FTBannerAdSource.BannerAds;
         if (source == null || source.Count == 0)
             return;
 

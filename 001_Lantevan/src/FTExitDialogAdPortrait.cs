@@ -49,7 +49,7 @@ public class FTExitDialogAdPortrait : MonoBehaviour
     /// </summary>
     public bool Show()
     {
-        var source = FTBannerAdSource.interstitialAdSource;
+        var source = FTBannerAdSource.BannerAds;
         if (source == null || source.Count == 0)
         {
             return false;
@@ -67,7 +67,7 @@ public class FTExitDialogAdPortrait : MonoBehaviour
     void OnGUI()
     {
         // Rechecked every frame because the source list can be empty or null after Show.
-        var source = FTBannerAdSource.interstitialAdSource;
+        var source = FTBannerAdSource.BannerAds;
         if (source == null || source.Count == 0)
         {
             return;

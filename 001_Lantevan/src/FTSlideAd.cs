@@ -40,7 +40,7 @@ public class FTSlideAd : MonoBehaviour
 
     public void Refresh()
     {
-        var sources = FTBannerAdSource.interstitialAdSource;
+        var sources = FTBannerAdSource.BannerAds;
         if (sources != null && sources.Count > 0)
         {
             // Random.Range with ints excludes the upper bound, so the index stays within the list.

@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class FriendItemView : MonoBehaviour
 {
+	// Held for the row; the item has no widget for them.
+	public int OnlineStatus;
+
 	#region GUI
 
 	[SerializeField]

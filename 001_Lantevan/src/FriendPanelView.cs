@@ -90,12 +90,12 @@ public class FriendPanelView : MonoBehaviour {
         FriendItemView frinedView = ((GameObject)Instantiate(PrefabFriendItem)).GetComponent<FriendItemView>();
         frinedView.transform.parent = this.transform;
         frinedView.transform.localPosition = new Vector3(0, 0, 0);
-        frinedView.NameLabel.SetName(clientInfo.Name, clientInfo.UserID);
+        frinedView.NameView.SetName(clientInfo.Name, clientInfo.UserID);
         frinedView.OnlineStatus = clientInfo.OnlineStatus;
         frinedView.Avatar.SetAvatarID((int)clientInfo.AvatarID, clientInfo.UserID, clientInfo.Custom);
         frinedView.Avatar.userId = clientInfo.UserID;
         frinedView.Level = clientInfo.Level;
-        frinedView.ScoreLabel.Value = clientInfo.Score;
+        frinedView.GloryLevel = clientInfo.Score;
         frinedView.SetTalkEvent(()=>{
             AudioController.PlayButtonClick();
             ChatController.ChatTo(clientInfo.UserID);

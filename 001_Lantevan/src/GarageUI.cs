@@ -195,7 +195,7 @@ public class GarageUI : MonoBehaviour
 		// once, and its flag is then cleared.
 		if(pendingUpgradeEffects_[assembly]){
 			carStageWindow_.AniUpgradeEffect(newLevel);
-			EffectManager.PlayUpgradeEffectAndShake();
+			EffectManager.PlayUpgradeEffectAndShake(null);
 			pendingUpgradeEffects_[assembly] = false;
 		}
 
@@ -205,7 +205,7 @@ public class GarageUI : MonoBehaviour
 		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.car_profile_id, assembly);
 		if (deliver != null) {
 			AnimUpgradeBtnToTimeCounter();
-			shortTimeCount_.StartTimeCount(deliver.endTime);
+			shortTimeCount_.StartTimeCount(deliver.endTime - DateTime.Now, null);
 			deliverButton_.currencyType = PurchaseType.Gold;
 			deliverButton_.currencyValue = deliver.price;
 			deliverButton_.delegateGetPrice = delegate {
@@ -363,7 +363,7 @@ public class GarageUI : MonoBehaviour
 		UpgradeController.Deliver deliver = UpgradeController.FindDeliver (cp.car_profile_id, assembly);
 		// The delivery is assumed to exist right after an upgrade begins. FindDeliver returning
 		// null here would throw.
-		shortTimeCount_.StartTimeCount(deliver.endTime);
+		shortTimeCount_.StartTimeCount(deliver.endTime - DateTime.Now, null);
 		
 		deliverButton_.currencyType = PurchaseType.Gold;
 		deliverButton_.currencyValue = deliver.price;
@@ -405,7 +405,7 @@ public class GarageUI : MonoBehaviour
 			carStageWindow_.StopDeliverEffect();
 			carStageWindow_.AniUpgradeEffect(newLevel);
 
-			EffectManager.PlayUpgradeEffectAndShake();
+			EffectManager.PlayUpgradeEffectAndShake(null);
 			pendingUpgradeEffects_[assembly] = false;
 		}
 		else{

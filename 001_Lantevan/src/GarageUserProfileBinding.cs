@@ -68,21 +68,21 @@ public class GarageUserProfileBinding : BaseMonoBehaviour
             UnregisterDelegate();
             //set to other user info
             UserInfo otherUserInfo = OtherGarageController.userInfo;
-            userProfileView.AvatarItem.SetAvatarID((int)otherUserInfo.avatalType, otherUserInfo.userId, otherUserInfo.avatarPicVersion);
-            userProfileView.AvatarItem.vipLevel = otherUserInfo.vipLevel;
-            userProfileView.nameText.SetName(otherUserInfo.nickname, otherUserInfo.vipLevel);
+            userProfileView.Avatar.SetAvatarID((int)otherUserInfo.avatalType, otherUserInfo.userId, otherUserInfo.avatarPicVersion);
+            userProfileView.Avatar.IsVip = otherUserInfo.vipLevel > 0;
+            userProfileView.PlayerNameViewer.SetName(otherUserInfo.nickname, otherUserInfo.vipLevel);
         }
     }
     private void OnAvatarUpdate(int newAvatarId)
     {
-        userProfileView.AvatarItem.SetAvatarID(newAvatarId);
+        userProfileView.Avatar.SetAvatarID(newAvatarId);
     }
     private void OnDisplayNameUpdate(string newName)
     {
-        userProfileView.nameText.SetName(newName, UserProfile.vipLevel);
+        userProfileView.PlayerNameViewer.SetName(newName, UserProfile.vipLevel);
     }
     private void OnVipLevelUpdate(int vipLevel)
     {
-        userProfileView.AvatarItem.vipLevel = vipLevel;
+        userProfileView.Avatar.IsVip = vipLevel > 0;
     }
 }

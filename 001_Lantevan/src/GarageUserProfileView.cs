@@ -81,6 +81,23 @@ public class GarageUserProfileView : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The player's own header, laid out beside the entry panels.
+    /// </summary>
+    public void ShowUser()
+    {
+        IsCar = false;
+    }
+
+    /// <summary>
+    /// A visited player's header sits above the friend car's panel and slides in at once.
+    /// </summary>
+    public void ShowFriend()
+    {
+        IsCar = true;
+        Show();
+    }
+
     public void Show()
     {
         gameObject.SetActive(true);

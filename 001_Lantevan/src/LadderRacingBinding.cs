@@ -48,9 +48,9 @@ public class LadderRacingBinding : MonoBehaviour
     private void OnSubmitResult(RacingResult context, RacingResultDelegate callback)
     {
         // Duration is sent in whole milliseconds, for example 12.3456 s becomes 12345.
-        DailyRankController.Submit(context._raceConf.ModelId, DailyRankController.Mode,
-                                   (int)context._property.RaceType, (int)(context._controller._duration * 1000),
-                                   context._property.CarId, RacingController.Instance.ProfileType,
+        DailyRankController.Submit(context.Replay.finalData, context.TimeGear.MyPosition.SpeedRank,
+                                   context.SelfPerformance.perfectCount, context.SelfPerformance.missCount,
+                                   (int)(context.SelfPerformance.arriveTime * 1000), context.SelfPerformance.topSpeed,
                                    delegate(Lantevan.Jallabex.Protocol.RaceRank.RspSubmitRankResult response)
                                    {
                                        ProcessAward(context, response.RankingAward, response.LvUp);

@@ -81,9 +81,9 @@ public class LevelUpDialog : IDialog
 		// e.exp is the experience total the bar animates up to, not the maximum for this level.
 		m_maxExp = e.exp;
 		
-		SetReward(e.currency, e.rp);
+		SetReward(e.rewardGold, e.rewardDiamond);
 		
-		SetOKEvent(e.okCallback);
+		SetOKEvent(e.callback);
 		
 		ApplyPercentNow();
 	}

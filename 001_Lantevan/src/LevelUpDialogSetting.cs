@@ -15,5 +15,12 @@ public class LevelUpDialogSetting
 
 	public int rewardEnergy;
 
+	// The experience total the bar fills up to.
+	public int exp;
+
+	public int perfectLaneValue;
+
+	public bool GloryLevelUp;
+
 	public Action callback;
 }

@@ -210,8 +210,8 @@ public class LoginRewardDialog : IDialog
         GloryBonusDialogSetting setting = new GloryBonusDialogSetting();
         // Shows only the glory gained since it was last recorded; the stored value is updated
         // after the dialog closes.
-        setting.BonusGloryValue = response.Glory - UserProfile.Glory;
-        setting.callBack = delegate
+        setting.AwardGold = response.Glory - UserProfile.Glory;
+        setting.Event = delegate
         {
 
         };

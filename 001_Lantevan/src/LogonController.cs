@@ -145,9 +145,9 @@ public class LogonController : MonoBehaviour
 	static IEnumerator ShowLogonFailedDialog(string code)
 	{
 		var messageSetting = new MessageDialogSetting();
-		messageSetting.cancelAction = () => { };
-		messageSetting.phrase = code;
-		messageSetting.okAction = () => {
+		messageSetting.no_event = () => { };
+		messageSetting.tip = code;
+		messageSetting.ok_event = () => {
 			Application.Quit();
 		};
 		

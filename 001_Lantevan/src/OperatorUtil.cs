@@ -40,7 +40,7 @@ public static class OperatorUtil
 	/// <summary>
 	/// Puts the transform and everything under it on the layer.
 	/// </summary>
-	public static void SetLayer(Transform root, int layer)
+	public static void SetLayer(this Transform root, int layer)
 	{
 		root.gameObject.layer = layer;
 		for (int i = 0; i < root.childCount; i++)

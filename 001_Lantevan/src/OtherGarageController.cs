@@ -37,8 +37,8 @@ public static class OtherGarageController
         MessageDialog _dialog = DialogManager.LoadDialog<MessageDialog>();
         MessageDialogSetting _setting = new MessageDialogSetting();
         // The dialog shows the local deadline as text appended to the message.
-        _setting.message = StringConfig.GetString("DialogPraisePlayer")+praiseEndTime;
-        _setting.isPraiseCountDialog = true;
+        _setting.tip = StringConfig.GetString("DialogPraisePlayer")+praiseEndTime;
+        _setting.is_one_btn = true;
         _dialog.Setup(_setting);
         _dialog.Show();
     }

@@ -263,7 +263,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         // Focus changes only record the choice; nothing is sent until Save.
         this.picker.delegateOnItemFocused += delegate (int itemIndex)
         {
-            _iconID = picker.container[itemIndex].GetComponent<AvatarPickerItemView>().avatarID;
+            _iconID = picker.container[itemIndex].GetComponent<AvatarPickerItemView>().GetAvatarID;
         };
 
         // Basic avatars use IDs 0 to avatarBasicCount-1, matching their list positions.
@@ -313,7 +313,7 @@ public class ProfileEditorView : BaseMonoBehaviour
     {
         for (int i = 0; i < picker.container.itemCount; ++i)
         {
-            if (picker.container[i].GetComponent<AvatarPickerItemView>().avatarID == avatarID)
+            if (picker.container[i].GetComponent<AvatarPickerItemView>().GetAvatarID == avatarID)
             {
                 return i;
             }

@@ -65,13 +65,13 @@ public class PushCarDialog : IDialog
 
 	public void Setup(PushCarDialogSetting setting)
 	{
-		SetCloseEvent(setting.m_closeEvent);
-		SetShopEvent(setting.m_shopEvent);
-		dSale			= setting.m_sale;
-		dName			= setting.m_name;
-		sCarName		= setting.m_description;
-		iconRegion		= setting.m_iconRegion;
-		m_duration		= setting.m_duration;
+		SetCloseEvent(setting.onCancel);
+		SetShopEvent(setting.onConfirm);
+		dSale			= setting.price;
+		dName			= setting.title;
+		sCarName		= setting.message;
+		iconRegion		= setting.icon;
+		m_duration		= setting.amount;
 	}
 
 	void SetCloseEvent(Action action)

@@ -446,9 +446,8 @@ public class PushClaimController
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
         PushCarItemView item=go.GetComponent<PushCarItemView>();
         item.status=PushCarItemView.Status.New;
-        item.CarName=car.ShortNameString;
-        item.OriginalPrice=car.price;
-        item.DiscountPrice=newCar.newPrice;
+        item.sCarName=car.ShortNameString;
+        item.fSale=(double)newCar.newPrice/car.price;
         // When the countdown ends, the claim and its deadline are dropped, so the next Pop or
         // query no longer sees it.
         item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
@@ -477,9 +476,8 @@ public class PushClaimController
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushCarItem")) as GameObject;
         PushCarItemView item=go.GetComponent<PushCarItemView>();
         item.status=PushCarItemView.Status.Discount;
-        item.CarName=car.ShortNameString;
-        item.OriginalPrice=car.price;
-        item.DiscountPrice=discountCar.discount;
+        item.sCarName=car.ShortNameString;
+        item.fSale=(double)discountCar.discount/car.price;
         item.StartTimeCount(GetRemainTime(pushID),()=>{Remove(pushID);});
         item.SetShopEvent(()=>{
             BoothController.PreSelectCarID=car.carId;
@@ -510,7 +508,7 @@ public class PushClaimController
 
         GameObject go=UnityEngine.Object.Instantiate(UIPrefabManager.Load("Push/PushGiftItem")) as GameObject;
         PushGiftItemView item=go.GetComponent<PushGiftItemView>();
-        item.CarName=car.ShortNameString;
+        item.description=car.ShortNameString;
         item.OriginalPrice=car.price;
         item.LoadImage(bean.Url);
         item.StartTimeCount(GetRemainTime(id),()=>{Remove(id);});
@@ -526,7 +524,7 @@ public class PushClaimController
             };
             ShopController.Load(loadFinished,ShopController.Page.Entry,ShopController.Page.Package);
         });
-        item.status=ShopPackageItemView.GetStatus(bean);
+        item.customizeStatus=ShopPackageItemView.GetStatus(bean);
         // A dollar award is shown only when the package has a positive ext value.
         if (bean.Dollor>0)
             item.SetAward(AwardType.Dollor,bean.Dollor);

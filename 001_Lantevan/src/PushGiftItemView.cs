@@ -54,7 +54,7 @@ public class PushGiftItemView : UIContainerItem
         _saleTimeCountView.transform.parent = _continer.transform;
         _saleTimeCountView.transform.localPosition = new Vector3(125.0f, -40.0f, 0.0f);
         
-        _saleTimeCountView.IsStartCount = true;
+        _saleTimeCountView.isTimeCountPause = false;
 
         // The down and up handlers only swap the button image; _isButtonDown records the press so
         // NotifyTouchUp can forward a release that happens off the button.
@@ -151,6 +151,11 @@ public class PushGiftItemView : UIContainerItem
                 + " " + StringConfig.GetString("DialogPushGiftPurchaseDes2"), 350.0f);
         }
     }
+
+    /// <summary>
+    /// The car's full price; this page shows no price, so it is only kept.
+    /// </summary>
+    public int OriginalPrice;
 
     public void SetAward(AwardType type, int amount)
     {

@@ -16,6 +16,10 @@ public class RacingTopBarView : MonoBehaviour
 
 	public TextureRegion flagReplayImage;
 
+	// Length each bar runs to; the bars are drawn against RacingController.RaceDistance.
+	public float mineMeters;
+	public float oppMeters;
+
 	/// <summary>
 	/// Once set, Update stops overwriting the label, so the stopped time stays shown until reset.
 	/// </summary>

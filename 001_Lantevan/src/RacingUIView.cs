@@ -21,7 +21,7 @@ public class RacingUIView : MonoBehaviour {
 		touchableObject.IsTouchEnable = RacingController.isRaceBack;
 		// A press while Initializing calls Ready(). If the status is then Ready, the same press
 		// also presses the accelerator, so one tap can do both.
-		bootStrapView.delegateOnPress += () => {
+		bootStrapView.delegateOnDown += () => {
 			if(RacingObserver.Instance.status == RacingStatus.NotReady){
 				RacingController.Ready();
 			}
@@ -29,7 +29,7 @@ public class RacingUIView : MonoBehaviour {
 				mCar.PressAcc();
 			}
 		};
-		bootStrapView.delegateOnCancel += () => {
+		bootStrapView.delegateOnUp += () => {
 			if(RacingObserver.Instance.status == RacingStatus.Ready){
 				mCar.ReleaseAcc();
 			}
@@ -52,7 +52,7 @@ public class RacingUIView : MonoBehaviour {
 			}
 		});
 		// Read once, when Awake runs.
-		tachoView.powerPointerView.effectiveSpeed = RacingController.Profile1.car_battle_data.shirt_point;
+		tachoView.powerPointerView.theMaxSpeed = RacingController.Profile1.car_battle_data.shirt_point;
 		RacingLoader.delegateOnLoadFinished += OnLoadingFinished;
 		RacingController.delegateOnReset += OnReset;
 		RacingController.delegateOnEnd += OnEnd;
@@ -133,7 +133,7 @@ public class RacingUIView : MonoBehaviour {
 			// -100 and +100.
 			accHigh = Random.value * 200 - 100;
 		}
-		tachoView.powerPointerView.speed = speedHelper.RpmIntake + accHigh;
+		tachoView.powerPointerView.engineSpeed = speedHelper.RpmIntake + accHigh;
 		// m/s × 3.6 gives km/h, and ÷ 1.609 gives mph, truncated. For example, 44.7 m/s → 160.9
 		// km/h → 100.
 		tachoView.speedString = (int)(speedHelper.GetSpeed() * 3.6f / 1.609f);
@@ -152,9 +152,9 @@ public class RacingUIView : MonoBehaviour {
 	void OnGearUp(SpeedHelper speedHelper){
 		// During the tutorial race step every shift is shown as Perfect.
 		if(TutorialController.Step == TutorialController.TutorialStep.Racing){
-			performanceView.performance = GearPerformance.Perfect;
+			performanceView.Performance = GearPerformance.Perfect;
 		}else{
-			performanceView.performance = speedHelper.Performance;
+			performanceView.Performance = speedHelper.Performance;
 		}
 		gearNumber = speedHelper.GetCurrentGear() + 1;
 		tenthGearLighted = speedHelper.GetCurrentGear() >= speedHelper.MaxGear;
@@ -164,7 +164,7 @@ public class RacingUIView : MonoBehaviour {
 		gearNumber = 1;
 		bootStrapView.Disappear();
 		// Reads the player car's performance, not the speedHelper argument.
-		performanceView.performance = mCar.speedHelper.Performance;
+		performanceView.Performance = mCar.speedHelper.Performance;
 		AudioController.Play("bootstrap");
 	}
 

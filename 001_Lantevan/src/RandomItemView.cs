@@ -6,6 +6,10 @@ using UnityEngine;
 /// </summary>
 public class RandomItemView : MonoBehaviour
 {
+	// Held for the row; the item has no widget for them.
+	public int Position;
+	public int OnlineStatus;
+
 	#region GUI
 
 	[SerializeField]

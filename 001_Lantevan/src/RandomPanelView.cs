@@ -119,12 +119,12 @@ public class RandomPanelView : MonoBehaviour
 		RandomItemView component = ((GameObject)Object.Instantiate(PrefabRandomItem)).GetComponent<RandomItemView>();
 		component.transform.parent = base.transform;
 		component.transform.localPosition = new Vector3(0f, 0f, 0f);
-		component.nameText.SetName(data.Name, data.PlayerName);
+		component.NameView.SetName(data.Name, data.UserID);
 		component.Position = data.Position;
-		component.Score = data.Score;
-		component.avatar.SetAvatarID((int)data.AvatarID, data.UserID, data.Custom);
-		component.avatar.playerName = data.PlayerName;
-		component.statusView.Status = data.OnlineStatus;
+		component.GloryLevel = data.Score;
+		component.Avatar.SetAvatarID((int)data.AvatarID, data.UserID, data.Custom);
+		component.Avatar.playerName = data.PlayerName;
+		component.OnlineStatus = data.OnlineStatus;
 		component.SetAddEvent(delegate
 		{
 			AudioController.PlayButtonClick();

@@ -64,7 +64,7 @@ public class RandomRaceController
         // A fresh opponent goes with the submit so the reply carries the next race. The grade sent
         // belongs to this new car.
         CarProfile randomOppCar = RandomRaceUtil.GenerateOppCar(out grade);
-        DRNetwork.SubmitRandomRace(UserProfile.CurrentCar.car_id, UserProfile.CurrentCar.guid, grade,
+        DRNetwork.SubmitRandomRace(UserProfile.CurrentCar.car_id, UserProfile.CurrentCar.car_profile_id, grade,
             UserProfile.CurrentCar.icon, isWin, clutchMillisecond, shiftGrade,
             accelerateSpeed, missAwardBaseCurve, trainingPerformance, randomOppCar, delegate(RspSubmitRandomRace res)
             {

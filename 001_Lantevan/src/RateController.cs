@@ -45,17 +45,17 @@ public class RateController {
             RateDialog dialog=DialogManager.LoadDialog<RateDialog>();
             RateDialogSetting setting = new RateDialogSetting();
 
-            setting.OnClickRating = () =>
+            setting.OnRate = () =>
             {
                 // Rating and "never" both set the flag that turns the prompt off for good.
                 RateReminded = true;
-                Application.OpenURL(URLConstant.BDY_GOOGLE_PLAY);
+                Application.OpenURL(URLConstant.RateUsURL);
             };
-            setting.MaybeLate = () =>
+            setting.OnLater = () =>
             {
                 CarLoadTimes = 0;
             };
-            setting.NeverReminded = () =>
+            setting.OnNo = () =>
             {
                 RateReminded = true;
             };

@@ -11,6 +11,13 @@ public class RequestItemView : UIContainerItem
     /// Returns whatever Initilize stored; zero until Initilize is called.
     /// </summary>
     public int itemIndex => NetworkPlayer;
+
+    // Held for the row; the request item has no widget for them.
+    public int Position;
+    public bool IsUnknow;
+    public int CarID;
+    public bool IsCarMax;
+    public int OnlineStatus;
     
     [SerializeField]
     private PlayerNameView title;

@@ -123,16 +123,16 @@ public class RequestPanelView : MonoBehaviour
 		component.transform.parent = base.transform;
 		component.transform.localPosition = new Vector3(0f, 0f, 0f);
 		component.Initilize(requestData.UserID);
-		component.nameText.needToClip = false;
-		component.nameText.SetName(requestData.Name, requestData.PlayerName);
+		component.nameView.needToClip = false;
+		component.nameView.SetName(requestData.Name, requestData.UserID);
 		component.Position = requestData.Position;
-		component.Score = requestData.Score;
+		component.glory = requestData.Score;
 		component.IsUnknow = requestData.CarID >= 0;
 		component.CarID = requestData.CarID;
 		component.IsCarMax = requestData.IsMaxLevel;
-		component.avatar.SetAvatarID((int)requestData.AvatarID, requestData.UserID, requestData.Custom);
-		component.avatar.playerName = requestData.PlayerName;
-		component.statusView.Status = requestData.OnlineStatus;
+		component.avatarView.SetAvatarID((int)requestData.AvatarID, requestData.UserID, requestData.Custom);
+		component.avatarView.playerName = requestData.PlayerName;
+		component.OnlineStatus = requestData.OnlineStatus;
 		component.SetAcceptEvent(delegate
 		{
 			SocialController.AcceptFriendPending(requestData);
@@ -152,7 +152,7 @@ public class RequestPanelView : MonoBehaviour
 		for (int i = 0; i < requestItems.Count; i++)
 		{
 			// Matches on FriendID and removes only the first match.
-			if (requestItems[i].ItemID == item.UserID)
+			if (requestItems[i].itemIndex == item.UserID)
 			{
 				RemoveRequestItem(requestItems[i]);
 				break;

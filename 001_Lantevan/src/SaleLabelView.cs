@@ -15,6 +15,10 @@ public class SaleLabelView : MonoBehaviour
 	private NativeTextSprite m_textGo = null;
 	[SerializeField]
 	private FontMaterialManager m_fontMaterialMgr = null;
+	[SerializeField]
+	private Sprite m_flagNew = null;
+	[SerializeField]
+	private GameObject m_tail = null;
 
 	/// <summary>
 	/// The setters have no getters, so Awake pushes a known state into every child object.
@@ -66,6 +70,44 @@ public class SaleLabelView : MonoBehaviour
 			m_saleRatio.gameObject.SetActive(!value);
 			m_flagSoldOut.gameObject.SetActive(!value);
 			m_textGo.gameObject.SetActive(value);
+		}
+	}
+
+	/// <summary>
+	/// A new car's tag shows no discount percentage.
+	/// </summary>
+	public bool isNew
+	{
+		set
+		{
+			m_saleRatio.gameObject.SetActive(!value);
+		}
+	}
+
+	public bool showNewLabel
+	{
+		set
+		{
+			m_flagNew.gameObject.SetActive(value);
+		}
+	}
+
+	public bool enableTail
+	{
+		set
+		{
+			m_tail.SetActive(value);
+		}
+	}
+
+	/// <summary>
+	/// The half tag shows the percentage alone, without the sale flag.
+	/// </summary>
+	public bool isHalf
+	{
+		set
+		{
+			isSaleVisible = !value;
 		}
 	}
 

@@ -13,6 +13,8 @@ public class SaleTimeCountView : MonoBehaviour
 	private Action timeOut;
 	[SerializeField]
 	private FontMaterialManager m_fontMaterialMgr = null;
+	[SerializeField]
+	private GameObject m_title = null;
 
     private TimeSpan leftTime;
 
@@ -107,6 +109,32 @@ public class SaleTimeCountView : MonoBehaviour
 			}
 	
 			leftTime = value;
+		}
+	}
+
+	public bool showTimeCountTitle
+	{
+		set
+		{
+			m_title.SetActive(value);
+		}
+	}
+
+	/// <summary>
+	/// Pausing stops the count and keeps the time left; resuming counts on from there.
+	/// </summary>
+	public bool isTimeCountPause
+	{
+		set
+		{
+			if (value)
+			{
+				StopAllCoroutines();
+			}
+			else if (leftTime > TimeSpan.Zero)
+			{
+				ReStartTimeCount();
+			}
 		}
 	}
 

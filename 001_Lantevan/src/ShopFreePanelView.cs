@@ -38,12 +38,12 @@ public class ShopFreePanelView : MonoBehaviour
         item.transform.localPosition = new Vector3(0, 30.0f, -1);        
         if (i == 0)
         {
-            item.ItemStatus = ShopFreeItemView.Status.Gold;
+            item.Type = ShopFreeItemView.Status.Gold;
             item.gameObject.SetActive(false);
         }
         else if (i == 1)
         {
-            item.ItemStatus = ShopFreeItemView.Status.Dollar;
+            item.Type = ShopFreeItemView.Status.Dollar;
             item.gameObject.SetActive(true);
         }
 

@@ -12,12 +12,12 @@ public class ShopOfferWallView : BaseMonoBehaviour {
 
     private void Awake()
     {
-        this._taptapOfferwall.SetClickEvent(delegate
+        this._taptapOfferwall.SetClickEvent(delegate()
         {
             TapjoyPlugin.ShowOffers();
             DataAnalysis.LogStartOfferwall(OfferwallType.Tapjoy);
         });
-        this._sponsepayOfferwall.SetClickEvent(delegate
+        this._sponsepayOfferwall.SetClickEvent(delegate()
         {
             DataAnalysis.LogStartOfferwall(OfferwallType.SponsePay);
         });

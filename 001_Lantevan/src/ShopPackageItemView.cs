@@ -75,6 +75,10 @@ public class ShopPackageItemView : UIContainerItem
         }
     }
 
+    // Held for the package; the item shows the car by name and image.
+    public int CarId;
+    public string CarENName;
+
     public int Id
     {
         get

@@ -36,7 +36,7 @@ public class ShopPackagePanelView : MonoBehaviour
         {
             // Expired packages are purged first so only live packages get items.
             GiftPackageController.RemoveAllTimeOverPackages();
-            var packages = GiftPackageController.packages.GiftPackages;
+            var packages = GiftPackageController.packages.packages;
             for (int i = 0; i < packages.Count; i++)
             {
                 AddItem(packages[i]);
@@ -53,7 +53,7 @@ public class ShopPackagePanelView : MonoBehaviour
     {
         for (int i = 0; i < packageItems.Count; i++)
         {
-            if (packageItems[i].PackageID == package.GiftID)
+            if (packageItems[i].Id == package.GiftID)
             {
                 RemoveItem(packageItems[i]);
                 // Stop at the first match: RemoveItem shrinks packageItems, so the loop must not
@@ -83,11 +83,11 @@ public class ShopPackagePanelView : MonoBehaviour
 
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
-        item.CarDataKey.carKey = carObj.carId;
-        item.CarCNName = carObj.ShortNameString;
+        item.CarId = carObj.carId;
+        item.CarName = carObj.ShortNameString;
         item.CarENName = null;
         item.SetAward(Lantevan.JallaBex.Protocol.Common.AwardType.Dollor, p.Dollor);
-        item.PackageID = p.GiftID;
+        item.Id = p.GiftID;
         // When the countdown reaches zero the package is removed from GiftPackageController.
         item.StartTimeCount(GiftPackageController.GetTimeRemain(p.GiftID), () =>
         {
@@ -156,9 +156,9 @@ public class ShopPackagePanelView : MonoBehaviour
             var i = item;
             // Countdowns restart from the controller's current remaining time, since time has
             // passed while hidden.
-            i.StartTimeCount(GiftPackageController.GetTimeRemain(i.PackageID), () => 
+            i.StartTimeCount(GiftPackageController.GetTimeRemain(i.Id), () => 
             {
-                GiftPackageController.Remove(i.PackageID);
+                GiftPackageController.Remove(i.Id);
             });
         }
     }

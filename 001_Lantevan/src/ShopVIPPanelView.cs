@@ -60,9 +60,9 @@ public class ShopVIPPanelView : MonoBehaviour
         // 200 units apart from x = -300: index 0 at -300, 1 at -100, 2 at 100.
         item.transform.localPosition = new Vector3(-300 + 200 * count, 0f, -1f);
         item.Status = (ShopVIPItemView.VIPStatus)count;
-        item.ItemImage = vipImages[count];
+        item.Image = vipImages[count];
         // Seconds become whole days, truncated: 2,592,000 s gives 30, 129,600 s gives 1.
-        item.DaysCount = (int)TimeSpan.FromSeconds(package.VipTime).TotalDays;
+        item.Days = (int)TimeSpan.FromSeconds(package.VipTime).TotalDays;
         item.SetPrice(package.PurchaseType, package.PurchaseNum);
         item.SetBuyEvent(()=>{
             BuyVIPItem(package);
@@ -97,7 +97,7 @@ public class ShopVIPPanelView : MonoBehaviour
         if (UserProfile.IsVip)
         {
             shortTimeCount.gameObject.SetActive(true);
-            shortTimeCount.StartTimeCount(UserProfile.VipEndTime, () => { });
+            shortTimeCount.StartTimeCount(UserProfile.VIPRemain, () => { });
         }
         else
         {

@@ -172,8 +172,8 @@ public class SocialController
 
                 MessageDialog dialog = DialogManager.LoadDialog<MessageDialog>();
                 MessageDialogSetting setting = new MessageDialogSetting();
-                setting.ConfirmOnly = true;
-                setting.Message = StringConfig.GetString("textAddFriend");
+                setting.is_one_btn = true;
+                setting.tip = StringConfig.GetString("textAddFriend");
                 dialog.Setup(setting);
                 dialog.Show();
         });
@@ -207,8 +207,8 @@ public class SocialController
 
             MessageDialog dialog = DialogManager.LoadDialog<MessageDialog>();
             MessageDialogSetting setting = new MessageDialogSetting();
-            setting.ConfirmOnly = true;
-            setting.Message = StringConfig.GetString("DialogRemoveFriends");
+            setting.is_one_btn = true;
+            setting.tip = StringConfig.GetString("DialogRemoveFriends");
             dialog.Setup(setting);
             dialog.Show();
 

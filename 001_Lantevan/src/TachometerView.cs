@@ -34,13 +34,13 @@ public class TachometerView : MonoBehaviour{
 
 	public int shiftTipLight{
 		set{
-			gearLight.tipLight = value;
+			gearLight.Level = value;
 		}
 	}
 
 	public bool hasTenthGear{
 		set{
-			gearLight.tenthGearLighted = value;
+			gearLight.Locked = value;
 		}
 	}
 

@@ -66,10 +66,10 @@ public class TaskItemView : UIContainerItem {
 		set {
 			if (value == true) {
 				_buttonReceive.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-				_buttonReceive.touchable.active = true;
+				_buttonReceive.touchable.IsTouchEnable = true;
 			} else {
 				_buttonReceive.sprite.ChangeShaderTo("DragRacing/GreyScale");
-				_buttonReceive.touchable.active = false;
+				_buttonReceive.touchable.IsTouchEnable = false;
 			}
 		}
 	}

@@ -32,7 +32,7 @@ public class TaskPanelView : MonoBehaviour {
 		};
 		// The item in the container starts with its anchor at the bottom left. Creating a new
 		// child would change its position at once, which is not the desired behaviour.
-		taskList.list.isCreateChildIfNotExists = false; // The item in the container starts with anchor at the bottom left. If create new child, the position will change immediately, which is not the desired behaviour
+		taskList.list.m_Layout = false; // The item in the container starts with anchor at the bottom left. If create new child, the position will change immediately, which is not the desired behaviour
 
 		if (TaskController.dailyTask != null) { // must first add daily task for we want to show it at the bottom
 			AddTaskItem(TaskController.dailyTask);

@@ -111,16 +111,16 @@ public class TopNotificationController {
     /// </summary>
     public static bool isAnyViewActive {
         get {
-            if (viewFriendRequest != null && viewFriendRequest.isActive)
+            if (viewFriendRequest != null && viewFriendRequest.isShow)
                 return true;
 
-            if (viewFriendMessage != null && viewFriendMessage.isActive)
+            if (viewFriendMessage != null && viewFriendMessage.isShow)
                 return true;
 
-            if (viewChallengeRequest != null && viewChallengeRequest.isActive)
+            if (viewChallengeRequest != null && viewChallengeRequest.isShow)
                 return true;
 
-            if (viewLeagueRequest != null && viewLeagueRequest.isActive)
+            if (viewLeagueRequest != null && viewLeagueRequest.isShow)
                 return true;
 
             return false;
@@ -194,7 +194,7 @@ public class TopNotificationController {
             challengeActionInChallengeMode = delegate {
 
                 if (SceneController.currentType == SceneController.Type.Garage) {
-                    ChallangePanelView.challengeType = 0;
+                    ChallangePanelView.tag = 0;
                 }
             };
 

@@ -120,7 +120,7 @@ public class TrainingController
 
                     racingLoadSetting.Player1 = PlayerInfo.FromCurrentUserProfile();
                     TrainingNPC npc = currentTraining.TrainingNPC;
-                    racingLoadSetting.Player2 = new PlayerInfo(0, npc.Name, 1, npc.CarName);
+                    racingLoadSetting.Player2 = new PlayerInfo(0, npc.Name, 1, 1, null);
 
                     SceneController.ToScene(SceneController.Type.RaceNight, racingLoadSetting, true);
                 };

@@ -734,7 +734,7 @@ public class TutorialGarageBinding : MonoBehaviour {
             EventQueue.IsEnable = false;
             // This preselects the second page of the social view, counting from zero, before the
             // player is sent there.
-            SocialView.m_focusPage = 1;
+            SocialView.DefaultID = 1;
             BackController.isEnable = false;
             BackController.isEnable = false;
 

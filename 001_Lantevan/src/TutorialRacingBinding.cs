@@ -377,8 +377,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 			(id, error) => {},
 			(progress) => {
 				// Multiplying by 1.0f forces float division; e.g. 512 of 2048 gives 0.25.
-				dialog.downloadingDialog.progress = progress * 1.0f / DynamicResources.DownloadMb;
-				dialog.downloadingDialog.SetLoadingSize(progress, DynamicResources.DownloadMb);
+				dialog.ProgressBar.progress = progress * 1.0f / DynamicResources.DownloadMb;
+				dialog.ProgressBar.SetLoadingSize(progress, DynamicResources.DownloadMb);
 			},
 			() => {
 				// The asset version is saved before onDone, so completion is recorded even if what

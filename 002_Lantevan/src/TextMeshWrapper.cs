@@ -24,6 +24,8 @@ public class TextMeshWrapper : MonoBehaviour {
 	Color mColor = Color.white;
 	public Color topColor = Color.white;
 	public Color botColor = Color.white;
+	// Outline colour, for fonts whose material draws one.
+	public Color strokeColor = Color.black;
 	public bool dynamic = true;
 	public HorizontalAlign horizontalAlign;
 	public VerticalAlign verticalAlign;

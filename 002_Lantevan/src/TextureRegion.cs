@@ -21,7 +21,7 @@ public class TextureRegion : ScriptableObject {
 		mFrame = new Rect (0, 0, material.mainTexture.width, material.mainTexture.height);
 	}
 
-	public void Init (Texture texture,Shader[] shaders)
+	public void Init (Texture texture,params Shader[] shaders)
 	{
 		mMaterials = new Material[shaders.Length];
 		for (int i = 0; i < mMaterials.Length; i++) {

@@ -197,6 +197,12 @@ namespace UnityEngine
 			rotation = turn * rotation;
 		}
 
+		// The old form: turns about a world axis through the transform's own position.
+		public void RotateAround(Vector3 axis, float angle)
+		{
+			RotateAround(position, axis, angle);
+		}
+
 		public void LookAt(Transform target)
 		{
 			LookAt(target.position, Vector3.up);

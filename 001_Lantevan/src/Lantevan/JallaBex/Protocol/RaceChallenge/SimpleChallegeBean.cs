@@ -11,6 +11,9 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
 		private int _level;
 		private string _fuid;
 		private int _charm;
+		private int _avatarPlayerId;
+		private int _lifetime;
+		private bool _isVip;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -26,6 +29,12 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
 				fuid;
 			public bool
 				charm;
+			public bool
+				avatarPlayerId;
+			public bool
+				lifetime;
+			public bool
+				isVip;
 		}
 		
 		public SimpleChallegeBean() {
@@ -109,6 +118,45 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
 			}
 		}
 
+		public int AvatarPlayerId
+		{
+			get
+			{
+				return _avatarPlayerId;
+			}
+			set
+			{
+				this.__isset.avatarPlayerId = true;
+				this._avatarPlayerId = value;
+			}
+		}
+
+		public int Lifetime
+		{
+			get
+			{
+				return _lifetime;
+			}
+			set
+			{
+				this.__isset.lifetime = true;
+				this._lifetime = value;
+			}
+		}
+
+		public bool IsVip
+		{
+			get
+			{
+				return _isVip;
+			}
+			set
+			{
+				this.__isset.isVip = true;
+				this._isVip = value;
+			}
+		}
+
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
 			iprot.ReadStructBegin();
@@ -158,6 +206,27 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
 					case 6:
 						if (field.Type == Thrift.Protocol.TType.I32) {
 							Charm = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 7:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							AvatarPlayerId = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 8:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Lifetime = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 9:
+						if (field.Type == Thrift.Protocol.TType.Bool) {
+							IsVip = iprot.ReadBool();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -222,6 +291,30 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
 				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Charm);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.avatarPlayerId) {
+				field.Name = "avatarPlayerId";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 7;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(AvatarPlayerId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.lifetime) {
+				field.Name = "lifetime";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Lifetime);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.isVip) {
+				field.Name = "isVip";
+				field.Type = Thrift.Protocol.TType.Bool;
+				field.ID = 9;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(IsVip);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
