@@ -1,8 +1,6 @@
 // The start: plays Unity's part for the game: the scene table, the first scene and the frame loop.
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -15,8 +13,6 @@ namespace Player
 	/// </summary>
 	public static class Program
 	{
-		public const string FIRST_SCENE = "firstLoading";
-
 		public static int Main(string[] args)
 		{
 			int frames = int.MaxValue;
@@ -50,47 +46,29 @@ namespace Player
 			Engine.dataFolder = Path.GetFullPath(dataFolder);
 			Engine.persistentFolder = Path.GetFullPath(persistentFolder);
 			RegisterScenes();
-			Engine.LoadFirstScene(FIRST_SCENE);
+			Engine.LoadFirstScene("firstLoading");
 		}
 
 		// SceneController's scene names and the components each holds, as the code reaches them: the
-		// boot runs first and again on relogon; the model scenes load additively over the garage and race.
-		// A scene names its scripts, so a script not in the build is reported missing, as Unity does.
+		// first scene loads the boot bundles, then the logon scene runs the boot (again on relogon); a
+		// scene with a 2D UI has its Camera2D, first, as the UI looks for it while waking; the model
+		// scenes load additively over the garage and the race.
 		static void RegisterScenes()
 		{
-			Engine.RegisterScene("firstLoading", Scripts("LogonBoot"));
-			Engine.RegisterScene("logon", Scripts("LogonBoot"));
+			Engine.RegisterScene("firstLoading", typeof(Camera2D), typeof(FirstLoadingEntry));
+			Engine.RegisterScene("logon", typeof(Camera2D), typeof(LogonBoot));
 			Engine.RegisterScene("FirstMenu");
-			Engine.RegisterScene("garage", Scripts("GarageSceneEntry"));
-			Engine.RegisterScene("garageModel", Scripts("GarageScene"));
-			Engine.RegisterScene("carbooth", Scripts("BoothSceneEntry", "BoothScene"));
-			Engine.RegisterScene("world", Scripts("WorldSceneEntry"));
-			Engine.RegisterScene("race", Scripts("RacingSceneInit", "RacingObserver"));
-			Engine.RegisterScene("race_track", Scripts("RacingSceneInit", "RacingObserver"));
+			Engine.RegisterScene("garage", typeof(Camera2D), typeof(GarageSceneEntry));
+			Engine.RegisterScene("garageModel", typeof(GarageScene));
+			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(BoothSceneEntry), typeof(BoothScene));
+			Engine.RegisterScene("world", typeof(Camera2D), typeof(WorldSceneEntry));
+			Engine.RegisterScene("race", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
+			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("nightCityModel");
-			Engine.RegisterScene("training", Scripts("TrainingEntry"));
-			Engine.RegisterScene("dailyRank", Scripts("RankRacingSceneEntry"));
-			Engine.RegisterScene("eliminationMatch", Scripts("EliminationSceneEntry"));
-			Engine.RegisterScene("shop", Scripts("ShopSceneEntry"));
-		}
-
-		static Type[] Scripts(params string[] names)
-		{
-			Assembly game = Assembly.Load("Assembly-CSharp");
-			List<Type> scripts = new List<Type>();
-			foreach (string name in names)
-			{
-				Type script = game.GetType(name);
-				if (script == null)
-				{
-					Debug.LogWarning("The referenced script " + name + " is missing");
-				}
-				else
-				{
-					scripts.Add(script);
-				}
-			}
-			return scripts.ToArray();
+			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry));
+			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));
+			Engine.RegisterScene("eliminationMatch", typeof(Camera2D), typeof(EliminationSceneEntry));
+			Engine.RegisterScene("shop", typeof(Camera2D), typeof(ShopSceneEntry));
 		}
 
 		public static string FindDataFolder()

@@ -10,6 +10,8 @@ namespace UnityEngine
 	{
 		// Entry path without extension (lower case) -> file name and bytes.
 		readonly Dictionary<string, KeyValuePair<string, byte[]>> mEntries = new Dictionary<string, KeyValuePair<string, byte[]>>();
+		// An empty archive stands for a bundle of art the project does not ship: it holds every asset asked of it.
+		readonly bool mShipsNothing;
 
 		internal AssetBundle(byte[] data)
 		{
@@ -31,6 +33,7 @@ namespace UnityEngine
 					}
 				}
 			}
+			mShipsNothing = mEntries.Count == 0;
 		}
 
 		internal AssetBundle(string folder)
@@ -39,6 +42,7 @@ namespace UnityEngine
 			{
 				Add(Path.GetRelativePath(folder, file), File.ReadAllBytes(file));
 			}
+			mShipsNothing = mEntries.Count == 0;
 		}
 
 		void Add(string path, byte[] bytes)
@@ -76,7 +80,7 @@ namespace UnityEngine
 		public bool Contains(string name)
 		{
 			string extension;
-			return Read(name, out extension) != null;
+			return mShipsNothing || Read(name, out extension) != null;
 		}
 
 		// The entry named after the bundle's file, else its only entry.

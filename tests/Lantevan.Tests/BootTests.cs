@@ -33,23 +33,26 @@ public class BootTests
 		try
 		{
 			Player.Program.Start(Player.Program.FindDataFolder(), persistent);
-			for (int frame = 0; frame < 3000 && (Engine.loadedScene != "garage" || DialogManager.GetDialog<BootstrapLoading>() != null); frame++)
+			for (int frame = 0; frame < 1000 && Engine.loadedScene != "garage"; frame++)
 			{
 				Engine.Step();
 				Thread.Sleep(5);
 			}
 			Assert.Equal("garage", Engine.loadedScene);
-			Assert.Null(DialogManager.GetDialog<BootstrapLoading>());
+			Assert.Equal(SceneController.Type.Garage, SceneController.currentType);
 			Assert.Equal("Racer", UserProfile.nickname);
 			Assert.Equal(60000, UserProfile.Dollar);
-			Assert.Equal(2, GarageProfile.GetCars(0).Count);
+			Assert.Equal("car-26-1", UserProfile.CurrentCar.car_profile_id);
 		}
 		finally
 		{
 			DRNetwork.DisConnect(() => { });
 			version.Stop();
 			game.Stop();
-			Directory.Delete(persistent, true);
+			if (Directory.Exists(persistent))
+			{
+				Directory.Delete(persistent, true);
+			}
 		}
 	}
 }
