@@ -46,13 +46,14 @@ namespace Player
 			Engine.dataFolder = Path.GetFullPath(dataFolder);
 			Engine.persistentFolder = Path.GetFullPath(persistentFolder);
 			RegisterScenes();
+			Engine.sceneObjectBuilt = SetInspectorValues;
 			Engine.LoadFirstScene("firstLoading");
 		}
 
 		// SceneController's scene names and the components each holds, as the code reaches them: the
 		// first scene loads the boot bundles, then the logon scene runs the boot (again on relogon); a
 		// scene with a 2D UI has its Camera2D, first, as the UI looks for it while waking; the model
-		// scenes load additively over the garage and the race.
+		// scenes load additively over the garage and the race; the booth moves its own 3D camera.
 		static void RegisterScenes()
 		{
 			Engine.RegisterScene("firstLoading", typeof(Camera2D), typeof(FirstLoadingEntry));
@@ -60,7 +61,7 @@ namespace Player
 			Engine.RegisterScene("FirstMenu");
 			Engine.RegisterScene("garage", typeof(Camera2D), typeof(GarageSceneEntry));
 			Engine.RegisterScene("garageModel", typeof(GarageScene));
-			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(BoothSceneEntry), typeof(BoothScene));
+			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(BoothSceneEntry), typeof(BoothScene), typeof(Camera));
 			Engine.RegisterScene("world", typeof(Camera2D), typeof(WorldSceneEntry));
 			Engine.RegisterScene("race", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
@@ -69,6 +70,21 @@ namespace Player
 			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));
 			Engine.RegisterScene("eliminationMatch", typeof(Camera2D), typeof(EliminationSceneEntry));
 			Engine.RegisterScene("shop", typeof(Camera2D), typeof(ShopSceneEntry));
+		}
+
+		// What the scenes' inspectors set: the 2D camera's designed size (the UI's 854x480, as Camera2D.Reset
+		// sets it up) and, on a scene's own 3D camera, the MainCamera tag.
+		static void SetInspectorValues(GameObject go)
+		{
+			foreach (Camera2D camera2D in go.GetComponents<Camera2D>())
+			{
+				camera2D.designedHeight = 854;
+				camera2D.designedWidth = 480;
+			}
+			if (go.GetComponents<Camera>().Length > 0 && go.GetComponents<Camera2D>().Length == 0)
+			{
+				go.tag = "MainCamera";
+			}
 		}
 
 		public static string FindDataFolder()

@@ -428,7 +428,7 @@ public static class EliminationMatchController
     {
         var _onSucc = onSubmitDone;
         var matchId = _matchDetail.topicId;
-        var raceId = replayData.raceId;
+        var raceId = replayData.Uuid;
         DialogManager.ShowNetworking();
         // The replay is uploaded first. The elimination result is submitted only inside the upload
         // callback.

@@ -28,6 +28,12 @@ namespace GameServer
 			mRules = rules;
 		}
 
+		// The other players' side: what a test or the console has them do.
+		public Rules rules
+		{
+			get { return mRules; }
+		}
+
 		public int port
 		{
 			get { return ((IPEndPoint)mListener.LocalEndpoint).Port; }
@@ -45,6 +51,14 @@ namespace GameServer
 		public void Stop()
 		{
 			mListener.Stop();
+			DropConnections();
+		}
+
+		/// <summary>
+		/// Closes every game's connection and keeps listening, as when the network drops.
+		/// </summary>
+		public void DropConnections()
+		{
 			lock (mConnections)
 			{
 				foreach (TCPResponsor connection in mConnections)

@@ -7,7 +7,9 @@ using System.IO;
 using System.Reflection;
 using System.Text.Json;
 using Lantevan.JallaBex.Protocol.Common;
+using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;
+using Lantevan.jallabex.protocol.Logon;
 
 namespace GameServer
 {
@@ -22,13 +24,28 @@ namespace GameServer
 		public List<FriendInfo> pending = new List<FriendInfo>();
 		// The other players this server knows: opponents, friends to add, senders of pushes.
 		public List<FriendInfo> players = new List<FriendInfo>();
+		// The player's ranking score; the clubs besides the player's own (init.GuildInfo); the
+		// weekly club award still to collect.
+		public int score;
+		public List<ResponseGuildInfo> clubs = new List<ResponseGuildInfo>();
+		public PublishGuildAward clubAward;
+		// How often each player's car was praised, and when the player may praise it again.
+		public Dictionary<int, int> charms = new Dictionary<int, int>();
+		public Dictionary<int, DateTime> praiseTimes = new Dictionary<int, DateTime>();
+		public int praiseSeconds = 86400;
 		public Dictionary<string, List<byte>> properties = new Dictionary<string, List<byte>>();
+		// The social accounts bound to the player, and the spread awards already paid.
+		public BindDetail binding = new BindDetail();
+		public List<AwardAction> awarded = new List<AwardAction>();
 		// What the shop sells for real money.
 		public List<IAPItem> iapItems = new List<IAPItem>();
 		public int deliverSeconds = 60;
 		public int upgradeSeconds = 30;
 		// A won random race pays this much money, a lost one a third of it.
 		public int raceAward = 500;
+		// The leagues of the world map, and the times (ms) the known players ran in today's daily rank.
+		public List<RacingInfo> leagues = new List<RacingInfo>();
+		public Dictionary<int, int> rankTimes = new Dictionary<int, int>();
 
 		// When each car on delivery (by car id) and each part upgrade (by car uuid and part) is done.
 		public Dictionary<int, DateTime> carDeliveries = new Dictionary<int, DateTime>();
@@ -61,6 +78,23 @@ namespace GameServer
 		{
 			FriendInfo player = players.Find(p => p.UserID == userID);
 			return player != null ? player : friends.Find(p => p.UserID == userID);
+		}
+
+		/// <summary>
+		/// The player as the other players see them.
+		/// </summary>
+		public FriendInfo Me()
+		{
+			FriendInfo me = new FriendInfo();
+			me.UserID = user.userId;
+			me.Name = user.nickname;
+			me.AvatarID = user.avatalType;
+			me.Level = user.level;
+			me.Score = score;
+			me.glory_level = user.gloryLevel;
+			CarInfo car = FindCar(user.mainCarGuid);
+			me.CarID = car != null ? car.hardware_id : 0;
+			return me;
 		}
 
 		static long MillisecondsUntil(DateTime time)

@@ -9,6 +9,7 @@ namespace GameServer
 	/// Point the game at it with LANTEVAN_SERVER=127.0.0.1:port and
 	/// LANTEVAN_VERSION_SERVER=http://127.0.0.1:http-port. Lines on standard input play the other
 	/// players: "friend ID" asks the player to be friends, "chat ID TEXT" writes to the player,
+	/// "challenge ID" challenges the player, "club ID" asks to join the player's club, "rankend" ends the daily rank round,
 	/// "quit" stops (without a console it serves until ended).
 	/// </summary>
 	public static class Program
@@ -61,6 +62,18 @@ namespace GameServer
 					{
 						done = rules.SendChat(userID, words[2]);
 					}
+					else if (words[0] == "club")
+					{
+						done = rules.SendClubJoinRequest(userID);
+					}
+					else if (words[0] == "challenge")
+					{
+						done = rules.SendChallenge(userID);
+					}
+				}
+				if (line == "rankend")
+				{
+					done = rules.EndRank();
 				}
 				if (done)
 				{
@@ -68,7 +81,7 @@ namespace GameServer
 				}
 				else
 				{
-					Console.WriteLine("usage: friend ID | chat ID TEXT | quit (ID one of the players)");
+					Console.WriteLine("usage: friend ID | chat ID TEXT | challenge ID | club ID | rankend | quit (ID one of the players)");
 				}
 			}
 			version.Stop();

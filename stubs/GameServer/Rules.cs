@@ -1,6 +1,7 @@
 // Stand-in for the game's server: how each request the game sends is answered from the player's state, and what it changes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.JallaBex.Service;
 using Lantevan.Jallabex.Protocol.Error;
@@ -8,8 +9,11 @@ using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 using Lantevan.Jallabex.Protocol.RaceRandom;
+using Lantevan.Jallabex.Protocol.RaceRank;
+using Lantevan.Jallabex.Protocol.RaceChallenge;
 using Lantevan.Jallabex.Protocol.RaceTraining;
 using Lantevan.jallabex.protocol.Logon;
+using Lantevan.Jallabex.Protocol.GameData;
 using Thrift.Protocol;
 
 namespace GameServer
@@ -26,6 +30,15 @@ namespace GameServer
 		List<KeyValuePair<ServiceIDs, TBase>> mPushes = new List<KeyValuePair<ServiceIDs, TBase>>();
 		EliminationRacingDetail mElimination;
 		int mRandomRaces;
+		// The daily rank round the player is in: league, tier, group id, end, places by time, car.
+		RacingInfo mRankLeague;
+		byte mRankTier;
+		string mRankGroup;
+		DateTime mRankEnd;
+		List<RankBean> mRankList;
+		string mRankCar;
+		// The replays the game sent, by id.
+		Dictionary<string, CarReplayData> mReplays = new Dictionary<string, CarReplayData>();
 
 		public Rules(PlayerState state)
 		{
@@ -38,6 +51,7 @@ namespace GameServer
 			Rule<RequestPickupAssembly>(PickupAssembly);
 			Rule<RequestChangeMainCar>(ChangeMainCar);
 			Rule<RequestModifyPlate>(ModifyPlate);
+			Rule<RequestDesignCar>(DesignCar);
 			Rule<RequestBuyPower>(BuyFuel);
 			Rule<ReqQueryTask>(request => { RspQueryTask answer = new RspQueryTask(); answer.taskDetails = mState.init.CurrentTaskDetailMap; return answer; });
 			Rule<ReqCollectTaskAward>(CollectTaskAward);
@@ -45,6 +59,20 @@ namespace GameServer
 			Rule<RequestApproveFriend>(ApproveFriend);
 			Rule<RequestQueryUser>(request => { ResponseFriend answer = new ResponseFriend(); answer.friend_info = mState.FindPlayer(request.UserID); return answer; });
 			Rule<IMMessage>(Chat);
+			Rule<ReqDelPrivateInform>(DeletePrivateInform);
+			Rule<RequestOtherGarage>(OtherGarage);
+			Rule<ReqPraiseCar>(PraiseCar);
+			Rule<RequestGetUserRank>(request => { ResponseGetUserRank answer = new ResponseGetUserRank(); answer.usersort_list = PlayerRanking(); return answer; });
+			Rule<RequestGetUserWeeklyRank>(PlayerWeeklyRank);
+			Rule<RequestGetGuildRank>(request => { ResponseGetGuildRank answer = new ResponseGetGuildRank(); answer.guildRankList = ClubRanking(); answer.guildOthersRankList = new List<GuildInfo>(); return answer; });
+			Rule<RequestGetGuildWeeklyRank>(ClubWeeklyRank);
+			Rule<RequestCollectGuildAward>(CollectClubAward);
+			Rule<RequestCreateGuild>(CreateClub);
+			Rule<RequestJoinGuild>(JoinClub);
+			Rule<RequestPermitJoinGuild>(PermitJoinClub);
+			Rule<RequestQuitGuild>(QuitClub);
+			Rule<RequestDeleteGuild>(request => { if (LedClub(request.GuildID) == null) return Error(ErrorCodes.NotGuildManager); mState.init.GuildInfo = null; return new ResponseStatus(); });
+			Rule<RequestConfigGuild>(ConfigClub);
 			Rule<ReqRefreshOpps>(request => { RspRefreshOpps answer = new RspRefreshOpps(); answer.opps = mState.players; return answer; });
 			Rule<RequestVerifyIAP>(VerifyPurchase);
 			Rule<ReqCustomProperty>(CustomProperty);
@@ -55,6 +83,18 @@ namespace GameServer
 			Rule<RequestTraining>(Training);
 			Rule<RequestJoinRacing>(JoinElimination);
 			Rule<RequestSubmitEliminationResult>(SubmitElimination);
+			Rule<RequestRacingInfo>(RacingInfo);
+			Rule<ReqJoinRank>(JoinRank);
+			Rule<ReqRankList>(RankList);
+			Rule<ReqStartRank>(StartRank);
+			Rule<ReqSubmitRankResult>(SubmitRank);
+			Rule<ReqStartElimination>(StartElimination);
+			Rule<CarReplayData>(SubmitReplay);
+			Rule<RequestReplay>(Replay);
+			Rule<RequestCollectRacingAward>(request => mRankGroup != null && request.RacingUUID == mRankGroup ? CollectRankAward(request) : EmptyAnswer(request));
+			Rule<BindRequest>(Bind);
+			Rule<UnbindRequest>(request => { Bind(request.bindType, null); return new UnbindResponse(); });
+			Rule<ReqAwardAction>(AwardSpread);
 		}
 
 		void Rule<T>(Func<T, TBase> rule) where T : TBase
@@ -160,7 +200,59 @@ namespace GameServer
 		{
 			LogonResponse answer = new LogonResponse();
 			answer.accountID = mState.user.userId;
-			answer.loginInfo = new BindDetail();
+			answer.loginInfo = mState.binding;
+			return answer;
+		}
+
+		void Bind(BindType type, string code)
+		{
+			if (type == BindType.Facebook)
+			{
+				mState.binding.fbCode = code;
+			}
+			else
+			{
+				mState.binding.googlePlusCode = code;
+			}
+		}
+
+		/// <summary>
+		/// The social account becomes the player's; the answer names the account it now belongs to.
+		/// </summary>
+		TBase Bind(BindRequest request)
+		{
+			BindResponse answer = new BindResponse();
+			if (!string.IsNullOrEmpty(request.code))
+			{
+				Bind(request.bindType, request.code);
+				answer.accountID = request.uuid;
+			}
+			return answer;
+		}
+
+		/// <summary>
+		/// Each spread action (binding, liking, following, rating) pays its gold once, as the
+		/// server's spread data sets it.
+		/// </summary>
+		TBase AwardSpread(ReqAwardAction request)
+		{
+			SpreadData spread = mState.init.ServerGameData.SpreadData;
+			if (!mState.awarded.Contains(request.action))
+			{
+				mState.awarded.Add(request.action);
+				switch (request.action)
+				{
+				case AwardAction.BindFacebook: mState.user.gold += spread.FacebookBindGold; break;
+				case AwardAction.FollowFacebook: mState.user.gold += spread.FacebookLikeGold; break;
+				case AwardAction.FollowTwitter: mState.user.gold += spread.TwitterFollowGold; break;
+				case AwardAction.RateGame: mState.user.gold += spread.RateGameGold; break;
+				case AwardAction.BindGooglePlus: mState.user.gold += spread.GooglePlusGold; break;
+				}
+			}
+			RspAwardAction answer = new RspAwardAction();
+			answer.diamondNum = mState.user.dollar;
+			answer.libertyStatueNum = mState.user.gold;
+			answer.gold = mState.user.gold;
 			return answer;
 		}
 
@@ -313,6 +405,34 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The car takes the colour and decal and keeps them as owned, for the gold and money the
+		/// game priced; a missing car or too little of either fails the save.
+		/// </summary>
+		TBase DesignCar(RequestDesignCar request)
+		{
+			ResponseDesignCar answer = new ResponseDesignCar();
+			CarInfo car = mState.FindCar(request.Uid);
+			UserInfo user = mState.user;
+			if (car != null && user.gold >= request.GoldCost && user.dollar >= request.DollarCost && Pay(PurchaseType.Gold, request.GoldCost) && Pay(PurchaseType.Dollar, request.DollarCost))
+			{
+				car.skin_color = request.ChangeValue;
+				car.skin_id = request.DecalIndex;
+				if (!car.colors.Contains(request.ChangeValue))
+				{
+					car.colors.Add(request.ChangeValue);
+				}
+				if (request.DecalIndex >= 0 && !car.skins.Contains(request.DecalIndex))
+				{
+					car.skins.Add(request.DecalIndex);
+				}
+				answer.Success = true;
+			}
+			answer.Gold = user.gold;
+			answer.Dollar = user.dollar;
+			return answer;
+		}
+
+		/// <summary>
 		/// Gold fills the tank.
 		/// </summary>
 		TBase BuyFuel(RequestBuyPower request)
@@ -448,6 +568,28 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Another player asks to join the player's club (a console command of the stand-in).
+		/// </summary>
+		public bool SendClubJoinRequest(int userID)
+		{
+			lock (mState)
+			{
+				FriendInfo player = mState.players.Find(p => p.UserID == userID);
+				ResponseGuildInfo club = PlayersClub();
+				if (player == null || club == null || club.UserClubMembers.Exists(m => m.UserID == userID) || club.Applicants.Exists(a => a.UserID == userID))
+				{
+					return false;
+				}
+				club.Applicants.Add(player);
+				RequestJoinGuild push = new RequestJoinGuild();
+				push.GuildID = club.UserGuildData.GuildID;
+				push.Applicant = player;
+				Push(ServiceIDs.PublishJoinGuild, push);
+				return true;
+			}
+		}
+
+		/// <summary>
 		/// A club or race chat line goes to everyone on its topic, the player too; a private one to
 		/// its receiver, who is never connected here.
 		/// </summary>
@@ -457,6 +599,301 @@ namespace GameServer
 			{
 				Push(ServiceIDs.IMMessage, message);
 			}
+			return new ResponseStatus();
+		}
+
+		TBase DeletePrivateInform(ReqDelPrivateInform request)
+		{
+			if (mState.init.Inform == null || mState.init.Inform.informDic == null || !mState.init.Inform.informDic.Remove(request.Id))
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			return new RspDelPrivateInform();
+		}
+
+		/// <summary>
+		/// Another player's garage: their main car, and how long until the player may praise it.
+		/// </summary>
+		TBase OtherGarage(RequestOtherGarage request)
+		{
+			FriendInfo player = mState.FindPlayer(request.UserID);
+			if (player == null)
+			{
+				return Error(ErrorCodes.NullUserId);
+			}
+			ResponseOtherGarage answer = new ResponseOtherGarage();
+			answer.Sprofile = NewCar(player.CarID, "car-" + player.CarID + "-" + player.UserID);
+			answer.userInfo = new UserInfo();
+			answer.userInfo.userId = player.UserID;
+			answer.userInfo.nickname = player.Name;
+			answer.userInfo.avatalType = player.AvatarID;
+			answer.userInfo.level = player.Level;
+			answer.userInfo.gloryLevel = player.glory_level;
+			answer.userInfo.mainCarGuid = answer.Sprofile.guid;
+			answer.userInfo.charm = Charm(player.UserID);
+			answer.timeLeftOfPraise = PraiseSecondsLeft(player.UserID);
+			return answer;
+		}
+
+		/// <summary>
+		/// A praise raises the car owner's charm; each player's car can be praised once a period.
+		/// </summary>
+		TBase PraiseCar(ReqPraiseCar request)
+		{
+			if (mState.FindPlayer(request.UserID) == null || PraiseSecondsLeft(request.UserID) > 0)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			mState.charms[request.UserID] = Charm(request.UserID) + 1;
+			mState.praiseTimes[request.UserID] = DateTime.UtcNow.AddSeconds(mState.praiseSeconds);
+			RspPraiseCar answer = new RspPraiseCar();
+			answer.timeLeftOfPraise = mState.praiseSeconds;
+			return answer;
+		}
+
+		int Charm(int userID)
+		{
+			int charm;
+			mState.charms.TryGetValue(userID, out charm);
+			return charm;
+		}
+
+		int PraiseSecondsLeft(int userID)
+		{
+			DateTime time;
+			return mState.praiseTimes.TryGetValue(userID, out time) ? Math.Max(0, (int)Math.Ceiling((time - DateTime.UtcNow).TotalSeconds)) : 0;
+		}
+
+		// Weekly rankings end on Monday at midnight (UTC).
+		static long SecondsToWeekEnd()
+		{
+			DateTime now = DateTime.UtcNow;
+			int days = (8 - (int)now.DayOfWeek) % 7;
+			return (long)(now.Date.AddDays(days == 0 ? 7 : days) - now).TotalSeconds;
+		}
+
+		/// <summary>
+		/// The player and the known players, highest score first.
+		/// </summary>
+		List<UserRankBean> PlayerRanking()
+		{
+			List<FriendInfo> players = new List<FriendInfo>(mState.players);
+			players.Add(mState.Me());
+			players.Sort((a, b) => b.Score.CompareTo(a.Score));
+			return players.ConvertAll(player =>
+			{
+				UserRankBean bean = new UserRankBean();
+				bean.rank = players.IndexOf(player) + 1;
+				bean.total = player.Score;
+				bean.userSortBean = player;
+				return bean;
+			});
+		}
+
+		TBase PlayerWeeklyRank(RequestGetUserWeeklyRank request)
+		{
+			ResponseGetUserWeeklyRank answer = new ResponseGetUserWeeklyRank();
+			answer.userList = PlayerRanking();
+			answer.othersUserList = new List<UserRankBean>();
+			answer.userPlace = answer.userList.Find(bean => bean.userSortBean.UserID == mState.user.userId).rank;
+			answer.remainTime = SecondsToWeekEnd();
+			answer.clubSortAwards = new Dictionary<int, LeagueAward>();
+			return answer;
+		}
+
+		ResponseGuildInfo PlayersClub()
+		{
+			ResponseGuildInfo club = mState.init.GuildInfo;
+			return club != null && club.UserGuildData != null ? club : null;
+		}
+
+		// The player's club when the player leads the club named.
+		ResponseGuildInfo LedClub(int guildID)
+		{
+			ResponseGuildInfo club = PlayersClub();
+			return club != null && club.UserGuildData.GuildID == guildID && club.UserClubMembers.Exists(m => m.UserID == mState.user.userId && m.is_king) ? club : null;
+		}
+
+		/// <summary>
+		/// Every club, the player's among them, highest score first and ranked so.
+		/// </summary>
+		List<GuildInfo> ClubRanking()
+		{
+			List<GuildInfo> clubs = mState.clubs.ConvertAll(club => club.UserGuildData);
+			if (PlayersClub() != null)
+			{
+				clubs.Add(PlayersClub().UserGuildData);
+			}
+			clubs.Sort((a, b) => b.guildScore.CompareTo(a.guildScore));
+			for (int i = 0; i < clubs.Count; i++)
+			{
+				clubs[i].Rank = i + 1;
+			}
+			return clubs;
+		}
+
+		TBase ClubWeeklyRank(RequestGetGuildWeeklyRank request)
+		{
+			ResponseGetGuildWeeklyRank answer = new ResponseGetGuildWeeklyRank();
+			answer.guildList = ClubRanking();
+			answer.othersGuildList = new List<GuildInfo>();
+			answer.remainTime = SecondsToWeekEnd();
+			answer.clubSortAwards = new Dictionary<int, LeagueAward>();
+			answer.placeaward = mState.clubAward;
+			return answer;
+		}
+
+		/// <summary>
+		/// The club's weekly award pays its reward once; giving it up drops it.
+		/// </summary>
+		TBase CollectClubAward(RequestCollectGuildAward request)
+		{
+			SimpleGuildInfo place = mState.clubAward == null ? null : mState.clubAward.mysurelist;
+			if (place == null)
+			{
+				return Error(ErrorCodes.NoAwardPossible);
+			}
+			mState.clubAward = null;
+			if (request.Collect)
+			{
+				switch (place.reward_type)
+				{
+				case AwardType.Gold: mState.user.gold += place.reward_num; break;
+				case AwardType.Dollor: mState.user.dollar += place.reward_num; break;
+				case AwardType.Glory: mState.user.glory += place.reward_num; break;
+				}
+			}
+			return new ResponseCollectGuildAward();
+		}
+
+		// The player becomes a member of the club, its leader when king.
+		void EnterClub(ResponseGuildInfo club, bool king)
+		{
+			FriendInfo me = mState.Me();
+			me.is_king = king;
+			club.UserClubMembers.Add(me);
+			club.UserGuildData.Count = club.UserClubMembers.Count;
+			mState.clubs.Remove(club);
+			mState.init.GuildInfo = club;
+		}
+
+		/// <summary>
+		/// A new club costs the gold the game data sets, and the player leads it.
+		/// </summary>
+		TBase CreateClub(RequestCreateGuild request)
+		{
+			if (PlayersClub() != null)
+			{
+				return Error(ErrorCodes.AlreadyInGuild);
+			}
+			if (!Pay(PurchaseType.Gold, mState.init.ServerGameData.CreateGuildCost))
+			{
+				return Error(ErrorCodes.NotEnoughGold);
+			}
+			ResponseGuildInfo club = new ResponseGuildInfo();
+			club.UserGuildData = new GuildInfo();
+			club.UserGuildData.GuildID = 1 + mState.clubs.ConvertAll(c => c.UserGuildData.GuildID).DefaultIfEmpty(500).Max();
+			club.UserGuildData.Name = request.Name;
+			club.UserGuildData.iconid = request.IconID;
+			club.UserGuildData.Level = 1;
+			club.UserGuildData.MaxCount = 20;
+			club.UserClubMembers = new List<FriendInfo>();
+			club.Applicants = new List<FriendInfo>();
+			EnterClub(club, true);
+			return club;
+		}
+
+		/// <summary>
+		/// An open club takes the player at once; a locked one keeps the request for its leader.
+		/// The player needs the club's glory level and room in it.
+		/// </summary>
+		TBase JoinClub(RequestJoinGuild request)
+		{
+			if (PlayersClub() != null)
+			{
+				return Error(ErrorCodes.AlreadyInGuild);
+			}
+			ResponseGuildInfo club = mState.clubs.Find(c => c.UserGuildData.GuildID == request.GuildID);
+			if (club == null)
+			{
+				return Error(ErrorCodes.GuildNotExists);
+			}
+			if (club.UserClubMembers.Count >= club.UserGuildData.MaxCount)
+			{
+				return Error(ErrorCodes.GuildFull);
+			}
+			if (mState.user.gloryLevel < club.GloryID)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			ResponseJoinGuild answer = new ResponseJoinGuild();
+			if (club.IsLocked)
+			{
+				club.Applicants.RemoveAll(a => a.UserID == mState.user.userId);
+				club.Applicants.Add(mState.Me());
+				return answer;
+			}
+			EnterClub(club, false);
+			answer.GuildInfo = club;
+			return answer;
+		}
+
+		TBase PermitJoinClub(RequestPermitJoinGuild request)
+		{
+			ResponseGuildInfo club = LedClub(request.GuildID);
+			if (club == null)
+			{
+				return Error(ErrorCodes.NotGuildManager);
+			}
+			FriendInfo applicant = club.Applicants.Find(a => a.UserID == request.UserID);
+			if (applicant == null)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			club.Applicants.Remove(applicant);
+			if (request.Permit)
+			{
+				club.UserClubMembers.Add(applicant);
+				club.UserGuildData.Count = club.UserClubMembers.Count;
+			}
+			return new ResponseStatus();
+		}
+
+		/// <summary>
+		/// A member leaves the player's club: the player, or one the leader puts out.
+		/// </summary>
+		TBase QuitClub(RequestQuitGuild request)
+		{
+			ResponseGuildInfo club = PlayersClub();
+			if (club == null || club.UserGuildData.GuildID != request.GuildID)
+			{
+				return Error(ErrorCodes.NotInGuild);
+			}
+			if (request.UserID != mState.user.userId && LedClub(request.GuildID) == null)
+			{
+				return Error(ErrorCodes.NotGuildManager);
+			}
+			club.UserClubMembers.RemoveAll(m => m.UserID == request.UserID);
+			club.UserGuildData.Count = club.UserClubMembers.Count;
+			if (request.UserID == mState.user.userId)
+			{
+				mState.clubs.Add(club);
+				mState.init.GuildInfo = null;
+			}
+			return new ResponseStatus();
+		}
+
+		TBase ConfigClub(RequestConfigGuild request)
+		{
+			ResponseGuildInfo club = LedClub(request.GuildID);
+			if (club == null)
+			{
+				return Error(ErrorCodes.NotGuildManager);
+			}
+			club.UserGuildData.Describe = request.Describe;
+			club.UserGuildData.iconid = request.IconID;
+			club.IsLocked = request.IsLocked;
+			club.GloryID = request.GloryID;
 			return new ResponseStatus();
 		}
 
@@ -611,6 +1048,366 @@ namespace GameServer
 			match.raceId_A = request.ReplayId;
 			Push(ServiceIDs.PublishResult, mElimination);
 			return new ResponseSubmitEliminationResult();
+		}
+
+		/// <summary>
+		/// The leagues, each tier showing the race the player is in with the seconds it has left.
+		/// </summary>
+		TBase RacingInfo(RequestRacingInfo request)
+		{
+			foreach (RacingInfo league in mState.leagues)
+			{
+				foreach (RacingTierDetail tier in league.TMap.Values)
+				{
+					tier.RemainSeconds = tier.RaceUUID == mRankGroup ? (int)Math.Max(0, (mRankEnd - DateTime.UtcNow).TotalSeconds) : tier.RemainSeconds;
+					tier.Rank = tier.RaceUUID == mRankGroup ? MyRank() : tier.Rank;
+				}
+			}
+			ResponseRacingInfo answer = new ResponseRacingInfo();
+			answer.RacingInfos = mState.leagues;
+			return answer;
+		}
+
+		/// <summary>
+		/// Joining a daily rank league opens a group of the known players with their times for a
+		/// round; asking with the open group's id goes back into it.
+		/// </summary>
+		TBase JoinRank(ReqJoinRank request)
+		{
+			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == request.RacingInfoID);
+			if (league == null || league.Type != RacingType.DailyLadder || mState.FindCar(request.CarUUID) == null)
+			{
+				return Error(ErrorCodes.RaceUnavailable);
+			}
+			if (mRankGroup == null || mRankGroup != request.RacingUUID)
+			{
+				mRankLeague = league;
+				mRankTier = request.Level;
+				mRankGroup = "rank-" + league.RacingInfoID + "-" + request.Level + "-" + DateTime.UtcNow.Ticks;
+				mRankEnd = DateTime.UtcNow.AddSeconds(league.SecondsPerRound);
+				mRankList = new List<RankBean>();
+				foreach (FriendInfo player in mState.players)
+				{
+					int time;
+					if (mState.rankTimes.TryGetValue(player.UserID, out time))
+					{
+						mRankList.Add(RankEntry(player.UserID, player.Name, player.AvatarID, player.Level, player.CarID, time, null));
+					}
+				}
+				mRankList.Sort((a, b) => a.WholeTime.CompareTo(b.WholeTime));
+				RacingTierDetail tier = new RacingTierDetail();
+				tier.RaceUUID = mRankGroup;
+				tier.Status = RaceStatus.Waiting;
+				league.TMap[request.Level] = tier;
+			}
+			mRankCar = request.CarUUID;
+			RspJoinRank answer = new RspJoinRank();
+			answer.m_generateNum = mRankList.Count + (MyRank() > 0 ? 0 : 1);
+			answer.m_award = RankAward();
+			answer.m_groupInfoResp = new RankGroupInfo();
+			answer.m_groupInfoResp.m_groupId = mRankGroup;
+			answer.m_groupInfoResp.m_endTimeRemaingSec = (int)Math.Max(0, (mRankEnd - DateTime.UtcNow).TotalSeconds);
+			return answer;
+		}
+
+		static RankBean RankEntry(int userID, string name, byte avatarID, int level, int carID, int time, string replayID)
+		{
+			RankBean entry = new RankBean();
+			entry.UserID = userID;
+			entry.Name = name;
+			entry.AvatarID = avatarID;
+			entry.Level = level;
+			entry.CarID = (short)carID;
+			entry.WholeTime = time;
+			entry.ReplayID = replayID;
+			return entry;
+		}
+
+		// The player's place in the group, from 1; -1 before a first time.
+		int MyRank()
+		{
+			int index = mRankList == null ? -1 : mRankList.FindIndex(entry => entry.UserID == mState.user.userId);
+			return index < 0 ? -1 : index + 1;
+		}
+
+		// What the player's place pays when the round ends, in the league's currency and glory.
+		Award RankAward()
+		{
+			Award award = new Award();
+			Dictionary<int, int> table;
+			int value;
+			int rank = MyRank();
+			if (mRankLeague.RankAward.TryGetValue(mRankTier, out table) && table.TryGetValue(rank, out value))
+			{
+				award.Cash = mRankLeague.AwardType == AwardType.Gold ? 0 : value;
+				award.Gold = mRankLeague.AwardType == AwardType.Gold ? value : 0;
+			}
+			if (mRankLeague.GloryAward.TryGetValue(mRankTier, out table) && table.TryGetValue(rank, out value))
+			{
+				award.Glory = value;
+			}
+			return award;
+		}
+
+		/// <summary>
+		/// Ranks from First to Last, both counted from 1.
+		/// </summary>
+		TBase RankList(ReqRankList request)
+		{
+			if (mRankGroup == null || request.RacingUUID != mRankGroup)
+			{
+				return Error(ErrorCodes.NotInRankRace);
+			}
+			int first = Math.Max(1, request.First);
+			int last = Math.Min(mRankList.Count, request.Last);
+			RspRankList answer = new RspRankList();
+			answer.m_rankList = last >= first ? mRankList.GetRange(first - 1, last - first + 1) : new List<RankBean>();
+			answer.m_myRank = MyRank();
+			return answer;
+		}
+
+		/// <summary>
+		/// A rank race costs the league's fuel and the props taken, and is run against the replay of
+		/// the player just above the player (the last one before a first time).
+		/// </summary>
+		TBase StartRank(ReqStartRank request)
+		{
+			if (mRankGroup == null || request.RacingUUID != mRankGroup)
+			{
+				return Error(ErrorCodes.NotInRankRace);
+			}
+			if (DateTime.UtcNow >= mRankEnd)
+			{
+				return Error(ErrorCodes.RankTimeout);
+			}
+			UserInfo user = mState.user;
+			if (!user.unlimitedOil && user.oil < mRankLeague.BodyExpense)
+			{
+				return Error(ErrorCodes.NotEnoughUserPower);
+			}
+			int gold = 0;
+			int dollar = 0;
+			foreach (ToolType tool in request.Tools == null ? new List<ToolType>() : new List<ToolType>(request.Tools))
+			{
+				ToolInfo info = mState.init.ServerGameData.ToolList.Find(t => t.m_toolType == tool);
+				gold += info != null && info.purchaseType == PurchaseType.Gold ? info.price : 0;
+				dollar += info != null && info.purchaseType == PurchaseType.Dollar ? info.price : 0;
+			}
+			if (user.gold < gold || user.dollar < dollar)
+			{
+				return Error(user.gold < gold ? ErrorCodes.NotEnoughGold : ErrorCodes.NotEnoughDollar);
+			}
+			List<RankBean> others = mRankList.FindAll(entry => entry.UserID != user.userId);
+			if (others.Count == 0)
+			{
+				return Error(ErrorCodes.RaceUnavailable);
+			}
+			Pay(PurchaseType.Gold, gold);
+			Pay(PurchaseType.Dollar, dollar);
+			if (!user.unlimitedOil)
+			{
+				user.oil -= mRankLeague.BodyExpense;
+			}
+			int rank = MyRank();
+			RankBean opponent = others[rank < 0 ? others.Count - 1 : Math.Max(0, rank - 2)];
+			CarReplayData replay;
+			if (opponent.ReplayID == null || !mReplays.TryGetValue(opponent.ReplayID, out replay))
+			{
+				// A player who never sent a replay runs their car at its recorded time.
+				replay = new CarReplayData();
+				replay.Uuid = Guid.NewGuid().ToString();
+				replay.CarID = opponent.CarID;
+				replay.modelId = opponent.CarID;
+				replay.Level = new List<byte>(new byte[7]);
+				replay.Operators = new List<CarOperator>();
+				replay.WholeTime = opponent.WholeTime;
+			}
+			RspStartRank answer = new RspStartRank();
+			answer.m_oppentId = opponent.UserID;
+			answer.m_nickName = opponent.Name;
+			answer.m_avatarId = opponent.AvatarID;
+			answer.m_heart = user.oil;
+			answer.m_losserCar = mState.FindCar(mRankCar);
+			answer.m_firstCar = replay;
+			return answer;
+		}
+
+		/// <summary>
+		/// A better time than the player's best takes its place in the group; the player's place
+		/// is its ladder standing.
+		/// </summary>
+		TBase SubmitRank(ReqSubmitRankResult request)
+		{
+			if (mRankGroup == null || request.RacingUUID != mRankGroup)
+			{
+				return Error(ErrorCodes.NotInRankRace);
+			}
+			if (DateTime.UtcNow >= mRankEnd)
+			{
+				return Error(ErrorCodes.RankTimeout);
+			}
+			UserInfo user = mState.user;
+			CarReplayData replay = request.Replay;
+			mReplays[replay.Uuid] = replay;
+			RankBean mine = mRankList.Find(entry => entry.UserID == user.userId);
+			if (mine == null)
+			{
+				mRankList.Add(RankEntry(user.userId, user.nickname, user.avatalType, user.level, replay.CarID, replay.WholeTime, replay.Uuid));
+			}
+			else if (replay.WholeTime < mine.WholeTime)
+			{
+				mine.WholeTime = replay.WholeTime;
+				mine.ReplayID = replay.Uuid;
+			}
+			mRankList.Sort((a, b) => a.WholeTime.CompareTo(b.WholeTime));
+			RspSubmitRankResult answer = new RspSubmitRankResult();
+			answer.RankingAward = new PVPAward();
+			answer.LvUp = new LvUpResult();
+			answer.LvUp.LadderInfo = MyRank();
+			answer.LvUp.energy = user.oil;
+			return answer;
+		}
+
+		/// <summary>
+		/// Once the round is over, the player's place pays its award once.
+		/// </summary>
+		TBase CollectRankAward(RequestCollectRacingAward request)
+		{
+			if (DateTime.UtcNow < mRankEnd)
+			{
+				return Error(ErrorCodes.RankNotFinished);
+			}
+			UserInfo user = mState.user;
+			Award award = RankAward();
+			user.dollar += award.Cash;
+			user.gold += award.Gold;
+			user.glory += award.Glory;
+			mRankLeague.TMap.Remove(mRankTier);
+			ResponseCollectRacingAward answer = new ResponseCollectRacingAward();
+			answer.RacingUuid = mRankGroup;
+			answer.Rank = MyRank();
+			answer.Award = award;
+			answer.Glory = user.glory;
+			answer.CurrentGold = user.gold;
+			answer.CurrentDollar = user.dollar;
+			answer.m_car = mState.FindCar(mRankCar);
+			answer.m_heart = user.oil;
+			mRankGroup = null;
+			return answer;
+		}
+
+		/// <summary>
+		/// The daily rank round ends now (a console command of the stand-in); the game is told with
+		/// the player's award.
+		/// </summary>
+		public bool EndRank()
+		{
+			lock (mState)
+			{
+				if (mRankGroup == null)
+				{
+					return false;
+				}
+				mRankEnd = DateTime.UtcNow;
+				PublishRankEnd push = new PublishRankEnd();
+				push.Rank = mRankGroup;
+				push.MvpAccount = RankAward();
+				Push(ServiceIDs.PublishRankEnd, push);
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// A knockout race costs the league's fuel and the props taken; the answer carries the
+		/// money left.
+		/// </summary>
+		TBase StartElimination(ReqStartElimination request)
+		{
+			if (mElimination == null || mElimination.topicId != request.RacingUUID)
+			{
+				return Error(ErrorCodes.NotInEliminationRace);
+			}
+			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == mElimination.levelId);
+			int fuel = league == null ? 1 : league.BodyExpense;
+			UserInfo user = mState.user;
+			if (!user.unlimitedOil && user.oil < fuel)
+			{
+				return Error(ErrorCodes.NotEnoughUserPower);
+			}
+			foreach (ToolType tool in request.Tools == null ? new List<ToolType>() : new List<ToolType>(request.Tools))
+			{
+				ToolInfo info = mState.init.ServerGameData.ToolList.Find(t => t.m_toolType == tool);
+				if (info != null && !Pay(info.purchaseType, info.price))
+				{
+					return Error(info.purchaseType == PurchaseType.Gold ? ErrorCodes.NotEnoughGold : ErrorCodes.NotEnoughDollar);
+				}
+			}
+			if (!user.unlimitedOil)
+			{
+				user.oil -= fuel;
+			}
+			RspStartElimination answer = new RspStartElimination();
+			answer.UserId = user.userId;
+			answer.RacingUUID = mElimination.topicId;
+			answer.CurrentGold = user.gold;
+			answer.CurrentDollar = user.dollar;
+			return answer;
+		}
+
+		/// <summary>
+		/// A replay the game sent is kept under its id for anyone who asks for it.
+		/// </summary>
+		TBase SubmitReplay(CarReplayData replay)
+		{
+			if (string.IsNullOrEmpty(replay.Uuid))
+			{
+				return Error(ErrorCodes.FailUploadReplay);
+			}
+			mReplays[replay.Uuid] = replay;
+			return new ResponseStatus();
+		}
+
+		TBase Replay(RequestReplay request)
+		{
+			CarReplayData replay;
+			if (request.RaceId == null || !mReplays.TryGetValue(request.RaceId, out replay))
+			{
+				return Error(ErrorCodes.QueryReplayFailed);
+			}
+			return replay;
+		}
+
+		/// <summary>
+		/// A known player challenges the player (a console command of the stand-in): the game is
+		/// told of the challenge and of its detail, which runs for a day.
+		/// </summary>
+		public bool SendChallenge(int userID)
+		{
+			lock (mState)
+			{
+				FriendInfo player = mState.FindPlayer(userID);
+				if (player == null)
+				{
+					return false;
+				}
+				SimpleChallegeBean challenge = new SimpleChallegeBean();
+				challenge.UserId = player.UserID;
+				challenge.UserName = player.Name;
+				challenge.Level = player.Level;
+				challenge.Lifetime = 86400;
+				Push(ServiceIDs.PublishNewChallenge, challenge);
+				ChallengeDetail detail = new ChallengeDetail();
+				detail.Uuid = "challenge-" + userID + "-" + DateTime.UtcNow.Ticks;
+				detail.User1 = new ChallengeUser();
+				detail.User1.UserId = player.UserID;
+				detail.User1.Name = player.Name;
+				detail.User2 = new ChallengeUser();
+				detail.User2.UserId = mState.user.userId;
+				detail.User2.Name = mState.user.nickname;
+				detail.SecondRemain = challenge.Lifetime;
+				Push(ServiceIDs.PublishChallengeResult, detail);
+				return true;
+			}
 		}
 	}
 }

@@ -21,6 +21,9 @@ namespace UnityEngine
 		// Folder the game's data files (Resources and asset bundles as plain files) are read from.
 		public static string dataFolder = "";
 
+		// Given by the start: sets a scene object's inspector values before it wakes.
+		public static Action<GameObject> sceneObjectBuilt;
+
 		public static string persistentFolder = Path.Combine(Path.GetTempPath(), "Lantevan");
 
 		public static bool quitRequested
@@ -161,7 +164,12 @@ namespace UnityEngine
 			}
 			foreach (Type entry in entries)
 			{
-				Place(BuildPlaceholder(entry.Name, entry));
+				GameObject go = BuildPlaceholder(entry.Name, entry);
+				if (sceneObjectBuilt != null)
+				{
+					sceneObjectBuilt(go);
+				}
+				Place(go);
 			}
 		}
 	}

@@ -14,6 +14,7 @@ namespace UnityEngine
 	{
 		// How many levels of a placeholder's serialized component fields get placeholder children.
 		const int PlaceholderDepth = 2;
+		[ThreadStatic] static int sFillDepth;
 
 		static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
 		static readonly Dictionary<string, Type> sTypesByName = new Dictionary<string, Type>();
@@ -161,10 +162,10 @@ namespace UnityEngine
 			try
 			{
 				GameObject go = new GameObject(name);
+				go.mPlaceholder = true;
 				if (componentType != null && !componentType.IsAbstract)
 				{
-					AddComponent(go, componentType);
-					FillPlaceholder(go, 0);
+					AddComponent(go, componentType, true);
 				}
 				return go;
 			}
@@ -174,11 +175,50 @@ namespace UnityEngine
 			}
 		}
 
-		// Wires each serialized component or GameObject field with a blank child, as a prefab's inspector would;
-		// arrays and lists start empty and strings blank.
-		static void FillPlaceholder(GameObject go, int depth)
+		// A concrete component (or named child) a placeholder is asked for and lacks: a blank one, as the real prefab
+		// would carry it; out of the scene while the placeholder is.
+		internal static Component AddMissing(GameObject go, Type type)
 		{
-			foreach (Component component in go.mComponents.ToArray())
+			bool concrete = typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour);
+			int building = go.mInScene ? 0 : 1;
+			sBuildingAsset += building;
+			try
+			{
+				return concrete ? AddComponent(go, type, true) : null;
+			}
+			finally
+			{
+				sBuildingAsset -= building;
+			}
+		}
+
+		internal static Transform AddMissingChild(Transform parent, string name)
+		{
+			int building = parent.gameObject.mInScene ? 0 : 1;
+			sBuildingAsset += building;
+			try
+			{
+				GameObject child = new GameObject(name);
+				child.mPlaceholder = true;
+				child.transform.SetParent(parent, false);
+				return child.transform;
+			}
+			finally
+			{
+				sBuildingAsset -= building;
+			}
+		}
+
+		// Wires each serialized component or GameObject field of a placeholder's component with a blank child, as a
+		// prefab's inspector would (a renderer gets a blank material); arrays and lists start empty and strings blank.
+		static void FillPlaceholder(Component component)
+		{
+			if (component is Renderer)
+			{
+				((Renderer)component).sharedMaterial = new Material((Shader)null);
+			}
+			sFillDepth++;
+			try
 			{
 				for (Type type = component.GetType(); !IsEngineType(type); type = type.BaseType)
 				{
@@ -191,12 +231,13 @@ namespace UnityEngine
 						Type fieldType = field.FieldType;
 						if (fieldType == typeof(GameObject) || (typeof(Component).IsAssignableFrom(fieldType) && !fieldType.IsAbstract && fieldType != typeof(Component)))
 						{
-							if (depth >= PlaceholderDepth)
+							if (sFillDepth > PlaceholderDepth)
 							{
 								continue;
 							}
 							GameObject child = new GameObject(field.Name);
-							child.transform.SetParent(go.transform, false);
+							child.mPlaceholder = true;
+							child.transform.SetParent(component.transform, false);
 							object value = child;
 							if (fieldType == typeof(Transform))
 							{
@@ -204,9 +245,8 @@ namespace UnityEngine
 							}
 							else if (fieldType != typeof(GameObject))
 							{
-								value = AddComponent(child, fieldType);
+								value = AddComponent(child, fieldType, true);
 							}
-							FillPlaceholder(child, depth + 1);
 							field.SetValue(component, value);
 						}
 						else
@@ -219,6 +259,10 @@ namespace UnityEngine
 						}
 					}
 				}
+			}
+			finally
+			{
+				sFillDepth--;
 			}
 		}
 

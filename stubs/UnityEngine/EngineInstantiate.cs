@@ -55,6 +55,7 @@ namespace UnityEngine
 			copy.tag = source.tag;
 			copy.layer = source.layer;
 			copy.mActiveSelf = source.mActiveSelf;
+			copy.mPlaceholder = source.mPlaceholder;
 			map[source] = copy;
 			map[source.transform] = transform;
 			if (parent != null)

@@ -69,7 +69,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Component AddComponent(GameObject go, Type type)
+		// fill: a placeholder's component, its serialized fields wired with blank children before it wakes.
+		internal static Component AddComponent(GameObject go, Type type, bool fill = false)
 		{
 			foreach (object required in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
@@ -78,12 +79,16 @@ namespace UnityEngine
 					Type needed = field.GetValue(required) as Type;
 					if (needed != null && go.GetComponent(needed) == null)
 					{
-						AddComponent(go, needed);
+						AddComponent(go, needed, fill);
 					}
 				}
 			}
 			Component component = (Component)Activator.CreateInstance(type, true);
 			go.Attach(component);
+			if (fill)
+			{
+				FillPlaceholder(component);
+			}
 			MonoBehaviour behaviour = component as MonoBehaviour;
 			if (behaviour != null && go.mInScene && go.activeInHierarchy)
 			{

@@ -10,6 +10,8 @@ namespace UnityEngine
 		internal bool mActiveSelf = true;
 		internal bool mInScene;
 		internal bool mKeepOnLoad;
+		// A placeholder (an asset or scene object the project doesn't ship) gets the components asked of it.
+		internal bool mPlaceholder;
 		Transform mTransform;
 
 		public GameObject() : this("New Game Object")
@@ -126,7 +128,7 @@ namespace UnityEngine
 					return component;
 				}
 			}
-			return null;
+			return mPlaceholder ? Engine.AddMissing(this, type) : null;
 		}
 
 		public Component GetComponent(string type)

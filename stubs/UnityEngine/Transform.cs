@@ -86,11 +86,13 @@ namespace UnityEngine
 						break;
 					}
 				}
-				if (next == null)
+				// A placeholder carries the named parts asked of it, but not a numbered one (code counts those
+				// up to the first missing).
+				if (next == null && (!current.gameObject.mPlaceholder || part.Length == 0 || char.IsDigit(part[part.Length - 1])))
 				{
 					return null;
 				}
-				current = next;
+				current = next ?? Engine.AddMissingChild(current, part);
 			}
 			return current;
 		}

@@ -1,0 +1,163 @@
+using System;
+using System.Reflection;
+using GameServer;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+using UnityEngine;
+using Xunit;
+
+// The car jobs from the garage against the game-server stand-in: upgrading a part, designing the
+// car, changing the main car and buying one at the dealer.
+public class CarJobTests
+{
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	static void ClickOk<T>() where T : IDialog
+	{
+		T dialog = Find<T>();
+		Assert.False(dialog.IsHide);
+		Click(Field<CommonButton>(dialog, "btn_ok").touchable);
+	}
+
+	static bool Shows<T>() where T : IDialog
+	{
+		T dialog = Find<T>();
+		return dialog != null && !dialog.IsHide;
+	}
+
+	[Fact]
+	public void AnUpgradedPartIsPaidThenDeliveredWhenItsTimeIsUp()
+	{
+		using (GameSession.Boot(state => state.upgradeSeconds = 0))
+		{
+			GarageController.SelectAssembly(CarAssembly.Tires);
+			int level = GarageController.CurrentAssemblyLevel;
+			int dollar = UserProfile.Dollar - GarageController.CurrentAssemblyUpgradeCostByDollor;
+			Assert.True(GarageController.UpradeAssembly());
+			ClickOk<PriceDialog>();
+			GameSession.StepUntil(() => GarageController.CurrentAssemblyLevel == level + 1);
+			Assert.Equal(dollar, UserProfile.Dollar);
+			GameSession.StepUntil(() => Shows<UpgradeDoneDialog>());
+		}
+	}
+
+	[Fact]
+	public void FinishingAnUpgradeNowWithTooLittleGoldOffersGoldAndKeepsWaiting()
+	{
+		using (GameSession.Boot(state => state.user.gold = 0))
+		{
+			GarageController.SelectAssembly(CarAssembly.Tires);
+			GarageController.UpradeAssembly();
+			ClickOk<PriceDialog>();
+			string car = GarageController.MyCarProfile.car_profile_id;
+			GameSession.StepUntil(() => UpgradeController.FindDeliver(car, CarAssembly.Tires) != null);
+			Assert.False(GarageController.DeliverRightNow());
+			Assert.True(Shows<NoEnoughDialog>());
+			Assert.NotNull(UpgradeController.FindDeliver(car, CarAssembly.Tires));
+		}
+	}
+
+	[Fact]
+	public void ANewColourAndDecalAreBoughtAndKeptOnTheCar()
+	{
+		using (GameSession.Boot())
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.DesignColorAndDecal);
+			DesignView design = Field<DesignView>(Find<GarageUI>(), "designView_");
+			Field<ColorDesignBox>(design, "colorDesignBox").Select(1);
+			Field<DecalDesignBox>(design, "decalDesignBox").Select(1);
+			int dollar = UserProfile.Dollar;
+			GarageController.ConfirmDesign();
+			ClickOk<PriceDialog>();
+			CarProfile car = GarageController.MyCarProfile;
+			GameSession.StepUntil(() => car.ContainsDecal(1));
+			Assert.True(car.ContainsColor(new Color(0.1f, 0.1f, 0.12f, 1f)));
+			Assert.Equal(dollar - 1500 - 2000, UserProfile.Dollar);
+		}
+	}
+
+	[Fact]
+	public void ANewPlateIsPaidInGold()
+	{
+		using (GameSession.Boot())
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.DesignLicense);
+			GameSession.StepUntil(() => Find<GarageLicenseDesign>() != null);
+			GarageLicenseDesign page = Find<GarageLicenseDesign>();
+			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
+			int gold = UserProfile.Gold;
+			Click(Field<CommonButton>(page, "cbtnSave").touchable);
+			ClickOk<PriceDialog>();
+			GameSession.StepUntil(() => CustomizeOrderRecoder._beOrderedLicense == "FAST 1");
+			Assert.Equal(gold - EconomyData.BuyLicenseCost, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void ADeliveredCarIsTakenAndPickedInMyCarsAsTheMainCar()
+	{
+		using (GameSession.Boot(state =>
+		{
+			CarDeliverInfo deliver = new CarDeliverInfo();
+			deliver.CarId = 27;
+			state.init.Garage.Delivers.CarInfo[27] = deliver;
+			state.carDeliveries[27] = DateTime.UtcNow;
+		}))
+		{
+			GameSession.StepUntil(() => GarageProfile.FindCar(27) != null);
+			Assert.False(DeliverController.Contains(27));
+			GaragePageController.ToPage(GaragePageController.PageType.MyCar);
+			GameSession.StepUntil(() => Find<MyCarsWindow>() != null);
+			MyCarsController.Select(27);
+			GameSession.StepUntil(() => GarageController.MyCarProfile.car_id == 27);
+			Assert.Same(GarageProfile.FindCar(27), UserProfile.CurrentCar);
+		}
+	}
+
+	[Fact]
+	public void ACarBoughtAtTheDealerIsDeliveredForGoldAndOwned()
+	{
+		using (GameSession.Boot())
+		{
+			SceneController.ToScene(SceneController.Type.Booth);
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
+			BoothController.s_CurrentCarId = 27;
+			BoothUI ui = Find<BoothUI>();
+			int dollar = UserProfile.Dollar - BoothController.DollarPrice(GameConfig.FindCarByID(27));
+			Click(ui.m_tBoothBuyButton.buttonDollar.touchable);
+			GameSession.StepUntil(() => DeliverController.Contains(27));
+			Assert.Equal(dollar, UserProfile.Dollar);
+
+			Click(Field<DeliverButtonView>(ui, "m_tDelierButton").touchable);
+			GameSession.StepUntil(() => GarageProfile.FindCar(27) != null);
+			Assert.False(DeliverController.Contains(27));
+		}
+	}
+
+	[Fact]
+	public void ACarTooDearInGoldIsNotOrdered()
+	{
+		using (GameSession.Boot())
+		{
+			SceneController.ToScene(SceneController.Type.Booth);
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
+			BoothController.s_CurrentCarId = 27;
+			Click(Find<BoothUI>().m_tBoothBuyButton.buttonGold.touchable);
+			Assert.True(Shows<NoEnoughDialog>());
+			Assert.False(DeliverController.Contains(27));
+		}
+	}
+}

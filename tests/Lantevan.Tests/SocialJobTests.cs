@@ -1,0 +1,220 @@
+using System.Collections.Generic;
+using GameServer;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+using UnityEngine;
+using Xunit;
+
+public class SocialJobTests
+{
+	static GameSession Boot(out PlayerState state)
+	{
+		PlayerState seeded = null;
+		GameSession session = GameSession.Boot(s => seeded = s);
+		state = seeded;
+		return session;
+	}
+
+	[Fact]
+	public void TheRankingPageRanksThePlayerAmongPlayersAndTheClubsByScore()
+	{
+		using (GameSession.Boot())
+		{
+			RankingController.playWeekPlace = 0;
+			// The garage's ranking button.
+			RankingController.currentTab = (int)RankingController.Category.FriendWhoCheckedMeMost;
+			RankingController.currentPlayerTab = 1;
+			GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
+			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
+			// The club tab, then its all-time tab.
+			RankingController.SelectTab(0);
+			RankingController.SelectClubTab(1);
+			GameSession.StepUntil(() => RankingController.GetClubTopRankIterator().MoveNext() && Top(RankingController.GetClubTopRankIterator()).Rank == 1);
+			Assert.Equal(new[] { "Redline", "Night Owls", "Slow Burn" }, Names(RankingController.GetClubTopRankIterator()));
+		}
+	}
+
+	static GuildInfo Top(IEnumerator<GuildInfo> clubs)
+	{
+		clubs.MoveNext();
+		return clubs.Current;
+	}
+
+	static List<string> Names(IEnumerator<GuildInfo> clubs)
+	{
+		List<string> names = new List<string>();
+		while (clubs.MoveNext())
+		{
+			names.Add(clubs.Current.Name);
+		}
+		return names;
+	}
+
+	[Fact]
+	public void AFriendRequestFromTheServerIsAcceptedIntoTheFriendList()
+	{
+		PlayerState state;
+		using (GameSession session = Boot(out state))
+		{
+			Assert.True(session.game.rules.SendFriendRequest(1003));
+			session.game.SendPushes();
+			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
+			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
+			requests.MoveNext();
+			// The request's accept button.
+			SocialController.AcceptFriendPending(requests.Current);
+			GameSession.StepUntil(() => SocialController.IsFriend(1003));
+			Assert.Equal(0, SocialController.FriendRequestCount);
+			Assert.Contains(state.friends, f => f.UserID == 1003);
+		}
+	}
+
+	[Fact]
+	public void ADeclinedFriendRequestLeavesNoFriend()
+	{
+		PlayerState state;
+		using (GameSession session = Boot(out state))
+		{
+			session.game.rules.SendFriendRequest(1004);
+			session.game.SendPushes();
+			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
+			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
+			requests.MoveNext();
+			SocialController.DeclineFriendPending(requests.Current);
+			GameSession.StepUntil(() => SocialController.FriendRequestCount == 0);
+			Assert.False(SocialController.IsFriend(1004));
+			Assert.Empty(state.pending);
+			Assert.DoesNotContain(state.friends, f => f.UserID == 1004);
+		}
+	}
+
+	[Fact]
+	public void VisitingAPlayersGarageLetsThePlayerPraiseTheCarAndAddThemAsFriend()
+	{
+		PlayerState state;
+		using (Boot(out state))
+		{
+			// A player of the random list.
+			SceneController.ToOtherGarage(1004);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && OtherGarageController.userInfo != null);
+			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
+			OtherGarageController.PraiseCar();
+			GameSession.StepUntil(() => state.charms.ContainsKey(1004));
+			// A second praise before the period ends stays on the device.
+			OtherGarageController.PraiseCar();
+			Assert.Equal(1, state.charms[1004]);
+			OtherGarageController.AddFriend();
+			GameSession.StepUntil(() => SocialController.IsFriend(1004));
+			// And the unfriend dialog's OK.
+			bool removed = false;
+			SocialController.RequestRemoveFriend(1004, () => removed = true);
+			GameSession.StepUntil(() => removed);
+			Assert.False(SocialController.IsFriend(1004));
+			Assert.DoesNotContain(state.friends, f => f.UserID == 1004);
+		}
+	}
+
+	[Fact]
+	public void AFriendsChatMessageCountsUnreadUntilTheChatIsOpened()
+	{
+		using (GameSession session = GameSession.Boot())
+		{
+			Assert.True(session.game.rules.SendChat(1002, "race tonight?"));
+			session.game.SendPushes();
+			GameSession.StepUntil(() => UnreadMessageController.UnreadChatCount == 1);
+			Assert.Equal("race tonight?", MessageController.GetMessage(MessageController.MessageType.Chat));
+			// The friend list's chat button.
+			ChatController.ChatTo(1002);
+			GaragePageController.ToPage(GaragePageController.PageType.Chat, false);
+			Assert.Equal(0, UnreadMessageController.UnreadChatCount);
+		}
+	}
+
+	[Fact]
+	public void APrivateMessageIsDeletedOnTheServerOnceItsDialogCloses()
+	{
+		PlayerState state = null;
+		using (GameSession.Boot(s =>
+		{
+			state = s;
+			s.init.Inform = new PrivateInform();
+			s.init.Inform.informDic = new Dictionary<int, PrivateInformBean>();
+			PrivateInformBean bean = new PrivateInformBean();
+			bean.id = 7;
+			bean.message = "Welcome back";
+			s.init.Inform.informDic[7] = bean;
+		}))
+		{
+			LongMessageDialog dialog = null;
+			GameSession.StepUntil(() => (dialog = (LongMessageDialog)Object.FindObjectOfType(typeof(LongMessageDialog))) != null);
+			dialog.Hide();
+			GameSession.StepUntil(() => state.init.Inform.informDic.Count == 0);
+		}
+	}
+
+	[Fact]
+	public void TheLeaderDisbandsTheClubAndThePlayerJoinsAnOpenOne()
+	{
+		PlayerState state;
+		using (Boot(out state))
+		{
+			// The garage's club button.
+			ClubController.Load();
+			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
+			ClubController.DeleteClub();
+			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+			Assert.Null(state.init.GuildInfo);
+			// The join button of a club of the ranking list.
+			ClubController.JoinClub(502);
+			GameSession.StepUntil(() => ClubController.IsJoinedClub);
+			Assert.Equal("Redline", ClubController.ClubInfo.UserGuildData.Name);
+			Assert.Equal(2, ClubController.MemberCount);
+			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
+		}
+	}
+
+	[Fact]
+	public void ALockedClubOnlyListsTheRequestAndCreatingAClubNeedsItsGold()
+	{
+		PlayerState state;
+		using (Boot(out state))
+		{
+			ClubController.DeleteClub();
+			GameSession.StepUntil(() => state.init.GuildInfo == null);
+			ClubController.JoinClub(503);
+			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
+			Assert.False(ClubController.IsJoinedClub);
+			// 40 gold of the 100 a club costs.
+			ClubController.CreateClub("Apex", 2);
+			bool answered = false;
+			RankingController.RefreshClubRankTotal(() => answered = true);
+			GameSession.StepUntil(() => answered);
+			Assert.False(ClubController.IsJoinedClub);
+			Assert.Equal(40, state.user.gold);
+		}
+	}
+
+	[Fact]
+	public void TheLeaderTakesAnApplicantPutsOutAMemberAndCollectsTheWeeklyAward()
+	{
+		PlayerState state;
+		using (GameSession session = Boot(out state))
+		{
+			Assert.True(session.game.rules.SendClubJoinRequest(1003));
+			session.game.SendPushes();
+			GameSession.StepUntil(() => ClubController.ApplicationCount == 1);
+			ClubController.AcceptApplicant(ClubController.ClubInfo.Applicants[0]);
+			GameSession.StepUntil(() => state.init.GuildInfo.UserClubMembers.Count == 3);
+			ClubController.KickMember(1002);
+			GameSession.StepUntil(() => ClubController.MemberCount == 2);
+			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);
+			// The weekly club ranking tells of the award; collecting pays it.
+			RankingController.RefreshClubRankWeek();
+			GameSession.StepUntil(() => RankingController.hasAwardClub);
+			bool collected = false;
+			RankingController.CollectClubAward(() => collected = true);
+			GameSession.StepUntil(() => collected);
+			Assert.False(RankingController.hasAwardClub);
+			Assert.Equal(60, state.user.gold);
+		}
+	}
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using GameServer;
+using Lantevan.BannerAd;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+using UnityEngine;
+using Xunit;
+
+// The system jobs from the garage against the game-server stand-in: server notices, the
+// tutorial's start, ads, Facebook, rate/help/exit and reconnecting.
+public class SystemJobTests
+{
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	// A player past the tutorial, to whom the game shows what the server pushes.
+	static void TutorialDone(PlayerState state)
+	{
+		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
+	}
+
+	static SettingPanelView OpenSettings()
+	{
+		SettingController.ShowSetting();
+		GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+		return Find<SettingPanelView>();
+	}
+
+	[Fact]
+	public void AServerMessageIsShownAfterBootAndDeletedOnTheServerOnceClosed()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(state =>
+		{
+			server = state;
+			TutorialDone(state);
+			PrivateInformBean message = new PrivateInformBean();
+			message.id = 7;
+			message.message = "Welcome back";
+			state.init.Inform = new PrivateInform();
+			state.init.Inform.informDic = new Dictionary<int, PrivateInformBean> { { 7, message } };
+			DiscountCarItem sale = new DiscountCarItem();
+			sale.Discount = 0.5;
+			sale.TimeLeft = 3600;
+			state.init.DiscountInfo.CarResource[27] = sale;
+		}))
+		{
+			Assert.True(DiscountController.HasCarSale(27));
+			GameSession.StepUntil(() => Find<LongMessageDialog>() != null && !Find<LongMessageDialog>().IsHide);
+			Click(Field<CommonButton>(Find<LongMessageDialog>(), "_okButton").touchable);
+			GameSession.StepUntil(() => server.init.Inform.informDic.Count == 0);
+		}
+	}
+
+	[Fact]
+	public void ZZTemp()
+	{
+		using (GameSession.Boot(TutorialDone))
+		{
+			System.Console.WriteLine("ZZ booted");
+			GameSession.StepUntil(() => false, 50);
+		}
+	}
+
+	[Fact]
+	public void ANewPlayerWithNoCarsBootsIntoTheTutorialRace()
+	{
+		using (GameSession.Boot(state =>
+		{
+			state.user.firstLogin = true;
+			state.user.mainCarGuid = "";
+			state.init.Garage.Cars.Clear();
+		}, "race"))
+		{
+			Assert.Equal(SceneController.Type.RaceNight, SceneController.currentType);
+			Assert.Equal(TutorialController.TutorialStep.Racing, TutorialController.Step);
+		}
+	}
+
+	[Fact]
+	public void AdsAndAnalyticsRunThroughTheirStandInsWithoutShowingOrPayingAnything()
+	{
+		using (GameSession.Boot())
+		{
+			int oil = UserProfile.FuelCount;
+			FTGameAdLoader.StartLoad(0);
+			GameSession.StepUntil(() => FTGameAdLoader.CheckLoaderStatusDone);
+			Assert.False(ADController.isVideoReady);
+			Assert.False(ADController.isNationalAndInterstitialReady);
+			ADController.DisplayVideoAd();
+			ADController.Show();
+			DataAnalysis.LogWatchVideoAD();
+			GameSession.StepUntil(() => true, 10);
+			Assert.Null(FTBannerAdSource.FeatureAd);
+			Assert.Equal(oil, UserProfile.FuelCount);
+		}
+	}
+
+	[Fact]
+	public void ALoggedInFacebookAccountIsBoundPaidOnceAndUnbound()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(state => server = state))
+		{
+			FB.IsLoggedIn = true;
+			FB.UserId = "fb-42";
+			FB.accessToken = "fb-token";
+			try
+			{
+				int gold = UserProfile.Gold;
+				LogonController.BindToFacebook();
+				GameSession.StepUntil(() => LogonController.isBoundToFacebook && UserProfile.Gold > gold);
+				Assert.Equal("fb-token", server.binding.fbCode);
+				Assert.Equal(gold + EconomyData.FacebookBinding, UserProfile.Gold);
+
+				bool unbound = false;
+				LogonController.UnbindFacebook(() => unbound = true);
+				GameSession.StepUntil(() => unbound);
+				Assert.False(LogonController.isBoundToFacebook);
+				Assert.Null(server.binding.fbCode);
+			}
+			finally
+			{
+				FB.IsLoggedIn = false;
+				FB.UserId = null;
+				FB.accessToken = null;
+			}
+		}
+	}
+
+	[Fact]
+	public void WithoutAFacebookLogInNothingIsBound()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(state => server = state))
+		{
+			bool failed = false;
+			LogonController.BindToFacebook(null, () => failed = true);
+			GameSession.StepUntil(() => failed);
+			Assert.False(LogonController.isBoundToFacebook);
+			Assert.Null(server.binding.fbCode);
+		}
+	}
+
+	[Fact]
+	public void RatingPaysItsGoldOnceTheHelpCentreOpensAndQuitEndsTheGame()
+	{
+		using (GameSession.Boot())
+		{
+			int gold = UserProfile.Gold;
+			SettingPanelView settings = OpenSettings();
+			Click(Field<Sprite>(settings, "m_RateButton").touchable);
+			GameSession.StepUntil(() => UserProfile.hasRate);
+			Assert.Equal(gold + EconomyData.RateGameCount, UserProfile.Gold);
+
+			Click(Field<Sprite>(settings, "m_HelpButton").touchable);
+			HelpDialog help = Find<HelpDialog>();
+			Assert.False(help.IsHide);
+
+			AppController.Exit();
+			Assert.False(Engine.quitRequested);
+			Click(Field<Sprite>(settings, "m_QuitButton").touchable);
+			Assert.True(Engine.quitRequested);
+		}
+	}
+
+	[Fact]
+	public void AfterTheServerDropsTheConnectionTheGameReconnectsAndLogsOnAgain()
+	{
+		PlayerState server = null;
+		using (GameSession session = GameSession.Boot(state => server = state))
+		{
+			Assert.False(LogonController.isBoundToFacebook);
+			server.binding.fbCode = "bound-elsewhere";
+			session.game.DropConnections();
+			GameSession.StepUntil(() => LogonController.isBoundToFacebook, 3000);
+		}
+	}
+}
