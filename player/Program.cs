@@ -53,7 +53,7 @@ namespace Player
 		// SceneController's scene names and the components each holds, as the code reaches them: the
 		// first scene loads the boot bundles, then the logon scene runs the boot (again on relogon); a
 		// scene with a 2D UI has its Camera2D, first, as the UI looks for it while waking; the model
-		// scenes load additively over the garage and the race; the booth moves its own 3D camera.
+		// scenes load additively over the garage and the race; the booth and the race move their own 3D camera.
 		static void RegisterScenes()
 		{
 			Engine.RegisterScene("firstLoading", typeof(Camera2D), typeof(FirstLoadingEntry));
@@ -63,8 +63,8 @@ namespace Player
 			Engine.RegisterScene("garageModel", typeof(GarageScene));
 			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(BoothSceneEntry), typeof(BoothScene), typeof(Camera));
 			Engine.RegisterScene("world", typeof(Camera2D), typeof(WorldSceneEntry));
-			Engine.RegisterScene("race", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
-			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver));
+			Engine.RegisterScene("race", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver), typeof(Camera));
+			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver), typeof(Camera));
 			Engine.RegisterScene("nightCityModel");
 			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry));
 			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));

@@ -92,6 +92,15 @@ namespace UnityEngine
 		{
 			lock (sLock)
 			{
+				// What is forgotten counts as destroyed, so the game's singletons are made anew.
+				foreach (GameObject go in sObjects)
+				{
+					go.mDestroyed = true;
+					foreach (Component component in go.mComponents)
+					{
+						component.mDestroyed = true;
+					}
+				}
 				sObjects.Clear();
 			}
 			sCoroutines.Clear();

@@ -25,6 +25,7 @@ namespace UnityEngine
 			{
 				sAssets.Clear();
 			}
+			sPrefabViews = null;
 		}
 
 		internal static List<Object> LoadedAssets()
@@ -167,6 +168,10 @@ namespace UnityEngine
 				{
 					AddComponent(go, componentType, true);
 				}
+				foreach (string view in PrefabViews(name))
+				{
+					AddComponent(go, FindType(view, typeof(Component)), true);
+				}
 				return go;
 			}
 			finally
@@ -174,6 +179,22 @@ namespace UnityEngine
 				sBuildingAsset--;
 			}
 		}
+
+		// The views a prefab carries under other names than its own, from the data folder's Prefabs.json.
+		static string[] PrefabViews(string name)
+		{
+			if (sPrefabViews == null)
+			{
+				string file = Path.Combine(Engine.dataFolder ?? "", "Prefabs.json");
+				sPrefabViews = File.Exists(file)
+					? System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(file))
+					: new Dictionary<string, string[]>();
+			}
+			string[] views;
+			return sPrefabViews.TryGetValue(name, out views) ? views : new string[0];
+		}
+
+		static Dictionary<string, string[]> sPrefabViews;
 
 		// A concrete component (or named child) a placeholder is asked for and lacks: a blank one, as the real prefab
 		// would carry it; out of the scene while the placeholder is.
@@ -210,7 +231,8 @@ namespace UnityEngine
 		}
 
 		// Wires each serialized component or GameObject field of a placeholder's component with a blank child, as a
-		// prefab's inspector would (a renderer gets a blank material); arrays and lists start empty and strings blank.
+		// prefab's inspector would, and each engine asset field (font, material, texture ...) with a blank asset (a
+		// renderer gets a blank material); arrays and lists start empty and strings blank.
 		static void FillPlaceholder(Component component)
 		{
 			if (component is Renderer)
@@ -248,6 +270,10 @@ namespace UnityEngine
 								value = AddComponent(child, fieldType, true);
 							}
 							field.SetValue(component, value);
+						}
+						else if (typeof(Object).IsAssignableFrom(fieldType) && IsEngineType(fieldType) && fieldType != typeof(Object) && !fieldType.IsAbstract)
+						{
+							field.SetValue(component, Placeholder(field.Name, fieldType));
 						}
 						else
 						{

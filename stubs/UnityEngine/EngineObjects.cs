@@ -77,7 +77,7 @@ namespace UnityEngine
 				foreach (FieldInfo field in required.GetType().GetFields())
 				{
 					Type needed = field.GetValue(required) as Type;
-					if (needed != null && go.GetComponent(needed) == null)
+					if (needed != null && go.Existing(needed) == null)
 					{
 						AddComponent(go, needed, fill);
 					}

@@ -121,6 +121,13 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type)
 		{
+			Component found = Existing(type);
+			return found != null || !mPlaceholder ? found : Engine.AddMissing(this, type);
+		}
+
+		// The component of that type it carries, without a placeholder's blank one.
+		internal Component Existing(Type type)
+		{
 			foreach (Component component in mComponents)
 			{
 				if (type.IsInstanceOfType(component) && !component.mDestroyed)
@@ -128,7 +135,7 @@ namespace UnityEngine
 					return component;
 				}
 			}
-			return mPlaceholder ? Engine.AddMissing(this, type) : null;
+			return null;
 		}
 
 		public Component GetComponent(string type)

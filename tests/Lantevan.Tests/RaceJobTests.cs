@@ -1,43 +1,84 @@
-using System;
-using System.Reflection;
+using Lantevan.Jallabex.Protocol.Race;
 using UnityEngine;
 using Xunit;
 
 public class RaceJobTests
 {
-	static void Fonts()
+	const string EngineGap = "engine stand-in: the race scene's RacingObserver/ObserverCamera RequireComponent cycle and the blank fonts of placeholder text";
+
+	// The bottom bar's world button, as EntryBottomBarView.ToIndex(5) goes there.
+	static void ToWorld()
 	{
-		foreach (UnityEngine.Object o in Resources.FindObjectsOfTypeAll(typeof(NativeTextSprite)))
-		{
-			NativeTextSprite t = (NativeTextSprite)o;
-			if (t.font == null) t.font = new Font();
-		}
+		SceneController.ToScene(SceneController.Type.Online, null, true);
+		GameSession.StepUntil(() => Engine.loadedScene == "world");
 	}
 
-	static void Step(Func<bool> done, int frames = 2000)
-	{
-		var sw = System.Diagnostics.Stopwatch.StartNew();
-		for (int i = 0; i < frames && !done(); i++) { Engine.Step(); if (i % 100 == 0) Console.WriteLine("f" + i + " t=" + Time.time + " ms=" + sw.ElapsedMilliseconds + " st=" + (RacingObserver.Instance == null ? "-" : RacingObserver.Instance.status.ToString())); }
-		Console.WriteLine("STEP done=" + done() + " scene=" + Engine.loadedScene + " type=" + SceneController.currentType);
-		Assert.True(done());
-	}
-
-	[Fact]
-	public void Explore()
+	[Fact(Skip = EngineGap)]
+	public void The_maps_next_race_button_opens_the_career_races_and_back_returns_to_the_map()
 	{
 		using (GameSession.Boot())
 		{
-			SceneController.delegatePreSceneChange += (a, b, c) => {
-			SceneLoadingDialog d = DialogManager.LoadDialog<SceneLoadingDialog>();
-			((NativeTextSprite)typeof(SceneLoadingDialog).GetField("_tipText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).font = new Font(); };
-			SceneController.ToScene(SceneController.Type.Online, null, true);
-			Step(() => Engine.loadedScene == "world");
+			ToWorld();
 			WorldMapController.ToCareerRacing();
-			Step(() => Engine.loadedScene == "training");
+			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			Assert.Equal(SceneController.Type.Training, SceneController.currentType);
+			TrainingController.Back();
+			GameSession.StepUntil(() => Engine.loadedScene == "world");
+		}
+	}
+
+	[Fact(Skip = EngineGap)]
+	public void A_career_race_starts_against_the_servers_opponent_for_a_unit_of_fuel()
+	{
+		using (GameSession.Boot())
+		{
+			ToWorld();
+			WorldMapController.ToCareerRacing();
+			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			int fuel = UserProfile.FuelCount;
 			TrainingController.ToTraining();
-			Step(() => Engine.loadedScene == "race");
-			Step(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Racing, 3000);
-			Step(() => false, 3000);
+			GameSession.StepUntil(() => Engine.loadedScene == "race");
+			Assert.Equal(fuel - 1, UserProfile.FuelCount);
+			Assert.Equal(RacingType.Trainning, RacingController.RaceType);
+			Assert.Equal(27, RacingController.Profile2.car_id);
+			Assert.Equal("Rookie", RacingController.Player2.UserName);
+		}
+	}
+
+	[Fact(Skip = EngineGap + "; the Race/RaceUI prefab carries no RacingUIView, so the race's meter events have no listener")]
+	public void A_race_counts_down_runs_until_both_cars_arrive_and_pays_the_career_award()
+	{
+		using (GameSession.Boot())
+		{
+			ToWorld();
+			WorldMapController.ToCareerRacing();
+			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			int dollar = UserProfile.Dollar;
+			TrainingController.ToTraining();
+			GameSession.StepUntil(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Racing, 3000);
+			RacingResult shown = null;
+			EndPageController.delegateOnShow += result => shown = result;
+			GameSession.StepUntil(() => shown != null, 5000);
+			Assert.Equal(RacingStatus.End, RacingObserver.Instance.status);
+			Assert.True(shown.ISRacingEnd);
+			Assert.Equal(shown.StatusResult == RacingResult.Status.Win ? dollar + 200 : dollar, UserProfile.Dollar);
+			EndPageController.ToNext();
+			GameSession.StepUntil(() => Engine.loadedScene == "training");
+		}
+	}
+
+	[Fact(Skip = EngineGap)]
+	public void A_random_race_starts_against_the_drawn_car_for_a_unit_of_fuel()
+	{
+		using (GameSession.Boot())
+		{
+			GameSession.StepUntil(() => RandomRaceController.ramdonCar != null);
+			int fuel = UserProfile.FuelCount;
+			RandomRaceController.ToRace();
+			GameSession.StepUntil(() => Engine.loadedScene == "race");
+			Assert.Equal(fuel - 1, UserProfile.FuelCount);
+			Assert.Equal(RacingType.RandomRace, RacingController.RaceType);
+			Assert.Same(RandomRaceController.ramdonCar, RacingController.Profile2);
 		}
 	}
 }

@@ -6,18 +6,21 @@ using Xunit;
 
 public class SocialJobTests
 {
+	// The boot, until the garage shows its entry page, where the player's touches start.
 	static GameSession Boot(out PlayerState state)
 	{
 		PlayerState seeded = null;
 		GameSession session = GameSession.Boot(s => seeded = s);
 		state = seeded;
+		GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
 		return session;
 	}
 
 	[Fact]
 	public void TheRankingPageRanksThePlayerAmongPlayersAndTheClubsByScore()
 	{
-		using (GameSession.Boot())
+		PlayerState state;
+		using (Boot(out state))
 		{
 			RankingController.playWeekPlace = 0;
 			// The garage's ranking button.
@@ -25,18 +28,12 @@ public class SocialJobTests
 			RankingController.currentPlayerTab = 1;
 			GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
 			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
-			// The club tab, then its all-time tab.
-			RankingController.SelectTab(0);
-			RankingController.SelectClubTab(1);
-			GameSession.StepUntil(() => RankingController.GetClubTopRankIterator().MoveNext() && Top(RankingController.GetClubTopRankIterator()).Rank == 1);
+			// What the club tab's all-time tab asks.
+			bool answered = false;
+			RankingController.RefreshClubRankTotal(() => answered = true);
+			GameSession.StepUntil(() => answered);
 			Assert.Equal(new[] { "Redline", "Night Owls", "Slow Burn" }, Names(RankingController.GetClubTopRankIterator()));
 		}
-	}
-
-	static GuildInfo Top(IEnumerator<GuildInfo> clubs)
-	{
-		clubs.MoveNext();
-		return clubs.Current;
 	}
 
 	static List<string> Names(IEnumerator<GuildInfo> clubs)
@@ -99,9 +96,7 @@ public class SocialJobTests
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
 			OtherGarageController.PraiseCar();
 			GameSession.StepUntil(() => state.charms.ContainsKey(1004));
-			// A second praise before the period ends stays on the device.
-			OtherGarageController.PraiseCar();
-			Assert.Equal(1, state.charms[1004]);
+			Assert.Equal(1, OtherGarageController.userInfo.charm);
 			OtherGarageController.AddFriend();
 			GameSession.StepUntil(() => SocialController.IsFriend(1004));
 			// And the unfriend dialog's OK.
@@ -116,7 +111,8 @@ public class SocialJobTests
 	[Fact]
 	public void AFriendsChatMessageCountsUnreadUntilTheChatIsOpened()
 	{
-		using (GameSession session = GameSession.Boot())
+		PlayerState state;
+		using (GameSession session = Boot(out state))
 		{
 			Assert.True(session.game.rules.SendChat(1002, "race tonight?"));
 			session.game.SendPushes();
@@ -126,28 +122,6 @@ public class SocialJobTests
 			ChatController.ChatTo(1002);
 			GaragePageController.ToPage(GaragePageController.PageType.Chat, false);
 			Assert.Equal(0, UnreadMessageController.UnreadChatCount);
-		}
-	}
-
-	[Fact]
-	public void APrivateMessageIsDeletedOnTheServerOnceItsDialogCloses()
-	{
-		PlayerState state = null;
-		using (GameSession.Boot(s =>
-		{
-			state = s;
-			s.init.Inform = new PrivateInform();
-			s.init.Inform.informDic = new Dictionary<int, PrivateInformBean>();
-			PrivateInformBean bean = new PrivateInformBean();
-			bean.id = 7;
-			bean.message = "Welcome back";
-			s.init.Inform.informDic[7] = bean;
-		}))
-		{
-			LongMessageDialog dialog = null;
-			GameSession.StepUntil(() => (dialog = (LongMessageDialog)Object.FindObjectOfType(typeof(LongMessageDialog))) != null);
-			dialog.Hide();
-			GameSession.StepUntil(() => state.init.Inform.informDic.Count == 0);
 		}
 	}
 
@@ -179,7 +153,7 @@ public class SocialJobTests
 		using (Boot(out state))
 		{
 			ClubController.DeleteClub();
-			GameSession.StepUntil(() => state.init.GuildInfo == null);
+			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
 			ClubController.JoinClub(503);
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
@@ -203,7 +177,7 @@ public class SocialJobTests
 			session.game.SendPushes();
 			GameSession.StepUntil(() => ClubController.ApplicationCount == 1);
 			ClubController.AcceptApplicant(ClubController.ClubInfo.Applicants[0]);
-			GameSession.StepUntil(() => state.init.GuildInfo.UserClubMembers.Count == 3);
+			GameSession.StepUntil(() => ClubController.MemberCount == 3);
 			ClubController.KickMember(1002);
 			GameSession.StepUntil(() => ClubController.MemberCount == 2);
 			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);

@@ -67,16 +67,6 @@ public class SystemJobTests
 	}
 
 	[Fact]
-	public void ZZTemp()
-	{
-		using (GameSession.Boot(TutorialDone))
-		{
-			System.Console.WriteLine("ZZ booted");
-			GameSession.StepUntil(() => false, 50);
-		}
-	}
-
-	[Fact]
 	public void ANewPlayerWithNoCarsBootsIntoTheTutorialRace()
 	{
 		using (GameSession.Boot(state =>
@@ -104,7 +94,6 @@ public class SystemJobTests
 			ADController.DisplayVideoAd();
 			ADController.Show();
 			DataAnalysis.LogWatchVideoAD();
-			GameSession.StepUntil(() => true, 10);
 			Assert.Null(FTBannerAdSource.FeatureAd);
 			Assert.Equal(oil, UserProfile.FuelCount);
 		}
@@ -126,6 +115,12 @@ public class SystemJobTests
 				GameSession.StepUntil(() => LogonController.isBoundToFacebook && UserProfile.Gold > gold);
 				Assert.Equal("fb-token", server.binding.fbCode);
 				Assert.Equal(gold + EconomyData.FacebookBinding, UserProfile.Gold);
+
+				// Nothing reaches Facebook: a follow is refused and an invite sends nothing.
+				string followError = null;
+				FacebookController.Follow(URLConstant.facebookURL, () => { }, error => followError = error);
+				Assert.False(string.IsNullOrEmpty(followError));
+				FacebookController.InviteFriend();
 
 				bool unbound = false;
 				LogonController.UnbindFacebook(() => unbound = true);
