@@ -46,7 +46,7 @@ namespace Player
 			Engine.dataFolder = Path.GetFullPath(dataFolder);
 			Engine.persistentFolder = Path.GetFullPath(persistentFolder);
 			RegisterScenes();
-			Engine.sceneObjectBuilt = SetInspectorValues;
+			Engine.inspectorValues = SetInspectorValues;
 			Engine.LoadFirstScene("firstLoading");
 		}
 
@@ -72,18 +72,26 @@ namespace Player
 			Engine.RegisterScene("shop", typeof(Camera2D), typeof(ShopSceneEntry));
 		}
 
-		// What the scenes' inspectors set: the 2D camera's designed size (the UI's 854x480, as Camera2D.Reset
-		// sets it up) and, on a scene's own 3D camera, the MainCamera tag.
-		static void SetInspectorValues(GameObject go)
+		// What the scenes' and prefabs' inspectors set that the code relies on: the 2D camera's designed size (the
+		// UI's 854x480, as Camera2D.Reset sets it up) and the image slots the code indexes (left blank: no art).
+		static void SetInspectorValues(Component component)
 		{
-			foreach (Camera2D camera2D in go.GetComponents<Camera2D>())
+			Camera2D camera2D = component as Camera2D;
+			if (camera2D != null)
 			{
 				camera2D.designedHeight = 854;
 				camera2D.designedWidth = 480;
 			}
-			if (go.GetComponents<Camera>().Length > 0 && go.GetComponents<Camera2D>().Length == 0)
+			AvatarFrameView avatarFrame = component as AvatarFrameView;
+			if (avatarFrame != null)
 			{
-				go.tag = "MainCamera";
+				avatarFrame.frameBackground = new TextureRegion[4];
+				avatarFrame.frameBoosterBackground = new TextureRegion[3];
+			}
+			UpgradeMasterView upgradeMaster = component as UpgradeMasterView;
+			if (upgradeMaster != null)
+			{
+				upgradeMaster.ImageMasters = new TextureRegion[3];
 			}
 		}
 

@@ -53,6 +53,12 @@ namespace GameServer
 			Rule<RequestModifyPlate>(ModifyPlate);
 			Rule<RequestDesignCar>(DesignCar);
 			Rule<RequestBuyPower>(BuyFuel);
+			Rule<RequestUpdatePower>(request => { mState.user.oil = Math.Max(mState.user.oil, mState.user.oilMax); ResponseUpdatePower answer = new ResponseUpdatePower(); answer.FuelCount = mState.user.oil; return answer; });
+			Rule<RequestCollectLoginReward>(CollectLoginReward);
+			Rule<ReqPurchaseVipTool>(BuyVipTool);
+			Rule<RequestBuyGiftPackage>(BuyGiftPackage);
+			Rule<RequestUpdateAvatar>(request => { mState.user.avatalType = (byte)request.AvatarID; return new ResponseUpdateAvatar(); });
+			Rule<Lantevan.Jallabex.Protocol.UniqueCode.ReqGetUniqueCode>(request => { Lantevan.Jallabex.Protocol.UniqueCode.RspGetUniqueCode answer = new Lantevan.Jallabex.Protocol.UniqueCode.RspGetUniqueCode(); answer.uniqueCode = mState.user.userId.ToString("X8"); return answer; });
 			Rule<ReqQueryTask>(request => { RspQueryTask answer = new RspQueryTask(); answer.taskDetails = mState.init.CurrentTaskDetailMap; return answer; });
 			Rule<ReqCollectTaskAward>(CollectTaskAward);
 			Rule<RequestFriend>(Friend);
@@ -445,6 +451,86 @@ namespace GameServer
 			ResponseBuyPower answer = new ResponseBuyPower();
 			answer.GoldCount = mState.user.gold;
 			answer.FuelCount = mState.user.oil;
+			return answer;
+		}
+
+		/// <summary>
+		/// Today's login reward, once a day: the award of the day's slot from the game data; the
+		/// seventh day gives the car the game names, or glory without one.
+		/// </summary>
+		TBase CollectLoginReward(RequestCollectLoginReward request)
+		{
+			UserInfo user = mState.user;
+			ServerGameData data = mState.init.ServerGameData;
+			int day = Math.Max(0, user.loginDay - 1);
+			if (user.loginRewardCollected || (request.LastDay ? day < 6 : request.Day != day || day >= data.DailyAward.Count))
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			user.loginRewardCollected = true;
+			ResponseCollectLoginReward answer = new ResponseCollectLoginReward();
+			if (request.LastDay && request.CarGuid != null)
+			{
+				answer.assembly = NewCar(request.CarID, request.CarGuid);
+				mState.init.Garage.Cars.Add(answer.assembly);
+			}
+			else if (request.LastDay)
+			{
+				user.glory += data.DailyAwardLastDayGlory;
+			}
+			else
+			{
+				user.gold += data.DailyAward[day].Gold;
+				user.dollar += data.DailyAward[day].Cash;
+			}
+			answer.Glory = user.glory;
+			answer.gold = user.gold;
+			answer.cash = user.dollar;
+			return answer;
+		}
+
+		/// <summary>
+		/// A VIP package of the game data, at its own price, adds its time to the player's VIP time.
+		/// </summary>
+		TBase BuyVipTool(ReqPurchaseVipTool request)
+		{
+			VipToolInfo tool = mState.init.ServerGameData.VipToolList.Find(t => t.VipToolID == request.VipToolInfo.VipToolID);
+			if (tool == null || mState.user.vipRemainSeconds <= 0)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			if (!Pay(tool.PurchaseType, tool.PurchaseNum))
+			{
+				return Error(tool.PurchaseType == PurchaseType.Gold ? ErrorCodes.NotEnoughGold : ErrorCodes.NotEnoughDollar);
+			}
+			mState.user.vipRemainSeconds += tool.VipTime;
+			RspPurchaseVipTool answer = new RspPurchaseVipTool();
+			answer.silver = mState.user.gold;
+			answer.bullseye = mState.user.dollar;
+			answer.leftSecond = mState.user.vipRemainSeconds;
+			return answer;
+		}
+
+		/// <summary>
+		/// A gift package on offer is bought once, for its gold price, and its car joins the garage.
+		/// </summary>
+		TBase BuyGiftPackage(RequestBuyGiftPackage request)
+		{
+			GiftPackageBean package = mState.init.GiftPackages.packages.Find(p => p.GiftID == request.GiftID);
+			if (package == null)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			if (!Pay(PurchaseType.Gold, package.Price))
+			{
+				return Error(ErrorCodes.NotEnoughGold);
+			}
+			mState.init.GiftPackages.packages.Remove(package);
+			mState.init.Garage.Cars.Add(NewCar(package.CarID, request.Guid));
+			ResponseBuyGiftPackage answer = new ResponseBuyGiftPackage();
+			answer.CarID = package.CarID;
+			answer.GoldNum = mState.user.gold;
+			answer.DollarNum = mState.user.dollar;
 			return answer;
 		}
 

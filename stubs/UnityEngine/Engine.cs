@@ -21,8 +21,8 @@ namespace UnityEngine
 		// Folder the game's data files (Resources and asset bundles as plain files) are read from.
 		public static string dataFolder = "";
 
-		// Given by the start: sets a scene object's inspector values before it wakes.
-		public static Action<GameObject> sceneObjectBuilt;
+		// Given by the start: sets the inspector's values on a placeholder's component (scene object or prefab) before it wakes.
+		public static Action<Component> inspectorValues;
 
 		public static string persistentFolder = Path.Combine(Path.GetTempPath(), "Lantevan");
 
@@ -174,9 +174,10 @@ namespace UnityEngine
 			foreach (Type entry in entries)
 			{
 				GameObject go = BuildPlaceholder(entry.Name, entry);
-				if (sceneObjectBuilt != null)
+				if (entry == typeof(Camera))
 				{
-					sceneObjectBuilt(go);
+					// A scene's own camera is its Main Camera, tagged so as in a new Unity scene.
+					go.tag = "MainCamera";
 				}
 				Place(go);
 			}

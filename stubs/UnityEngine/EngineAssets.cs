@@ -13,7 +13,7 @@ namespace UnityEngine
 	public static partial class Engine
 	{
 		// How many levels of a placeholder's serialized component fields get placeholder children.
-		const int PlaceholderDepth = 2;
+		const int PlaceholderDepth = 4;
 		[ThreadStatic] static int sFillDepth;
 
 		static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
@@ -54,7 +54,9 @@ namespace UnityEngine
 			{
 				data = ReadDataFile(path, out extension);
 			}
-			Object asset = data != null ? FromFile(path, type, data, extension) : Placeholder(path, type);
+			// A bundle's data asset (a ScriptableObject) it lacks is null, as in Unity: art blanks, data has no blank.
+			bool absentData = bundle != null && typeof(ScriptableObject).IsAssignableFrom(type);
+			Object asset = data != null ? FromFile(path, type, data, extension) : absentData ? null : Placeholder(path, type);
 			if (asset != null)
 			{
 				lock (sAssets)

@@ -72,6 +72,9 @@ namespace UnityEngine
 		// fill: a placeholder's component, its serialized fields wired with blank children before it wakes.
 		internal static Component AddComponent(GameObject go, Type type, bool fill = false)
 		{
+			// Attached before what it requires, so two components that require each other are added once each.
+			Component component = (Component)Activator.CreateInstance(type, true);
+			go.Attach(component);
 			foreach (object required in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
 				foreach (FieldInfo field in required.GetType().GetFields())
@@ -83,11 +86,13 @@ namespace UnityEngine
 					}
 				}
 			}
-			Component component = (Component)Activator.CreateInstance(type, true);
-			go.Attach(component);
 			if (fill)
 			{
 				FillPlaceholder(component);
+				if (inspectorValues != null)
+				{
+					inspectorValues(component);
+				}
 			}
 			MonoBehaviour behaviour = component as MonoBehaviour;
 			if (behaviour != null && go.mInScene && go.activeInHierarchy)

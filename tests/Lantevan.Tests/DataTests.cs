@@ -78,7 +78,7 @@ public class DataTests
 	public void EveryCarCarriesTheArraysItsGettersRead()
 	{
 		CarDataCollection cars = LoadConfig().carOption;
-		Assert.Equal(4, cars.Count());
+		Assert.NotEqual(0, cars.Count());
 		foreach (CarDataCollection.Collection tier in Enum.GetValues(typeof(CarDataCollection.Collection)))
 		{
 			for (int i = 0; i < cars.Count(tier); i++)

@@ -1,27 +1,253 @@
-using System.Linq;
+using System;
+using System.Reflection;
+using GameServer;
+using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
 using Xunit;
 
+// The economy jobs from the garage against the game-server stand-in: tasks, the login reward, the
+// shop's VIP and package buys, fuel, the profile and the settings.
 public class EconomyJobTests
 {
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	static bool Shows<T>() where T : IDialog
+	{
+		T dialog = Find<T>();
+		return dialog != null && !dialog.IsHide;
+	}
+
+	// The boot into the garage, waited on until the garage has picked its page.
+	static GameSession Boot(Action<PlayerState> seed = null)
+	{
+		bool loaded = false;
+		Action onLoaded = () => loaded = true;
+		GaragePageController.delegateOnLoadDone += onLoaded;
+		try
+		{
+			GameSession session = GameSession.Boot(seed);
+			GameSession.StepUntil(() => loaded);
+			return session;
+		}
+		finally
+		{
+			GaragePageController.delegateOnLoadDone -= onLoaded;
+		}
+	}
+
 	[Fact]
 	public void CollectingACompletedTaskPaysItsAwardAndTakesItOffThePanel()
 	{
-		using (GameSession.Boot())
+		using (Boot())
 		{
-			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
-			Debug.Log("=====MARK");
 			GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);
-			for (int i = 0; i < 300; i++) { Engine.Step(); System.Threading.Thread.Sleep(5); }
-			Debug.Log("=====STATE page=" + GaragePageController.CurrentPage + " daily=" + TaskController.dailyTask + " main=" + TaskController.mainTask + " cb=" + typeof(TaskController).GetField("onLoadTaskAssetbundle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null) + " panel=" + typeof(TaskController).GetField("_panelObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
-			GameSession.StepUntil(() => Object.FindObjectOfType(typeof(TaskPanelView)) != null);
-			TaskDetail daily = TaskController.dailyTask;
-			Assert.True(daily.complete);
-			TaskController.CompleteTask(daily);
-			GameSession.StepUntil(() => UserProfile.Dollar == 60500);
+			GameSession.StepUntil(() => Find<TaskPanelView>() != null);
+			UIContainer cards = Find<TaskPanelView>().taskList.container;
+			Assert.Equal(2, cards.itemCount);
+
+			TaskController.CompleteTask(TaskController.dailyTask);
+			GameSession.StepUntil(() => cards.itemCount == 1);
+			Assert.Equal(60500, UserProfile.Dollar);
 			Assert.Equal(41, UserProfile.Gold);
 			Assert.Null(TaskController.dailyTask);
+		}
+	}
+
+	[Fact]
+	public void TodaysLoginRewardIsCollectedOnceFromTheDialogThatTheBootQueues()
+	{
+		PlayerState state = null;
+		using (Boot(s => { state = s; s.user.loginRewardCollected = false; s.user.loginDay = 2; }))
+		{
+			GameSession.StepUntil(() => Shows<LoginRewardDialog>());
+			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchable);
+			GameSession.StepUntil(() => UserProfile.HasReceivedLoginReward);
+			Assert.Equal(62000, UserProfile.Dollar);
+			Assert.True(state.user.loginRewardCollected);
+		}
+	}
+
+	[Fact]
+	public void TheLastLoginDayWithoutARewardCarGivesGlory()
+	{
+		using (Boot(s => { s.user.loginRewardCollected = false; s.user.loginDay = 7; }))
+		{
+			GameSession.StepUntil(() => Shows<LoginRewardDialog>());
+			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchable);
+			GameSession.StepUntil(() => Shows<GloryBonusDialog>());
+			Find<GloryBonusDialog>().Hide();
+			GameSession.StepUntil(() => UserProfile.Glory == 7);
+		}
+	}
+
+	[Fact]
+	public void TheShopOpensFromTheTopBarWithTheServersItems()
+	{
+		using (Boot())
+		{
+			ShopController.Load(() => { }, ShopController.Page.Entry, ShopController.Page.Currency);
+			GameSession.StepUntil(() => Engine.loadedScene == "shop");
+			Assert.Equal(3, ShopController.iapItems.Count);
+			ShopController.Back();
+			ShopController.Back();
+			GameSession.StepUntil(() => Engine.loadedScene == "garage");
+		}
+	}
+
+	[Fact]
+	public void AVipPlayerBuysAVipPackageWithGoldAndGetsItsTime()
+	{
+		using (Boot(s => s.user.vipRemainSeconds = 3600))
+		{
+			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
+			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchable);
+			GameSession.StepUntil(() => UserProfile.Gold == 20);
+			Assert.True(UserProfile.VIPRemain > TimeSpan.FromDays(7));
+		}
+	}
+
+	[Fact]
+	public void APlayerWithoutVipIsToldToBecomeVipAndPaysNothing()
+	{
+		using (Boot())
+		{
+			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
+			Assert.True(Shows<WarningDialog>());
+			Assert.False(Shows<PriceDialog>());
+			Assert.Equal(40, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void BuyingAGiftPackageTakesItsGoldAndAddsItsCar()
+	{
+		PlayerState state = null;
+		using (Boot(s => state = s))
+		{
+			GiftPackageController.BuyPackage(7);
+			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchable);
+			GameSession.StepUntil(() => UserProfile.Gold == 10);
+			Assert.Null(GiftPackageController.FindPackageByGiftID(7));
+			Assert.True(GarageProfile.IsOwnedOrOnDeliver(38));
+			Assert.Contains(state.init.Garage.Cars, car => car.hardware_id == 38);
+		}
+	}
+
+	[Fact]
+	public void AnEmptyTankStopsTheRaceAndGoldFillsIt()
+	{
+		using (Boot(s => s.user.oil = 0))
+		{
+			RandomRaceController.ToRace();
+			Assert.True(Shows<NoEnoughFuelDialog>());
+			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchable);
+			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
+			Assert.Equal(35, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void WithTooLittleGoldTheFuelDialogLeadsToTheShopOffer()
+	{
+		using (Boot(s => { s.user.oil = 0; s.user.gold = 2; }))
+		{
+			RandomRaceController.ToRace();
+			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchable);
+			Assert.True(Shows<NoEnoughDialog>());
+			Assert.Equal(0, UserProfile.FuelCount);
+		}
+	}
+
+	[Fact]
+	public void AWatchedVideoFillsTheTank()
+	{
+		using (Boot(s => s.user.oil = 0))
+		{
+			RandomRaceController.ToRace();
+			ADController.NotifyVideoApproved();
+			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
+			Assert.Equal(40, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void TheProfileEditorSavesTheNewNameAndAvatar()
+	{
+		PlayerState state = null;
+		using (Boot(s => state = s))
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.ProfileView, false, null);
+			GameSession.StepUntil(() => Shows<PlayerProfileDialog>());
+			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
+			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
+			ProfileEditorView editor = Find<ProfileEditorView>();
+			editor.nameInput.mText = "Speedy";
+			editor.picker.LocateTo(2);
+			editor.picker.GetType().GetMethod("Focused", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.picker, null);
+			Click(Field<CommonButton>(editor, "buttonSave").touchable);
+			for (int i = 0; i < 50; i++) { Engine.Step(); System.Threading.Thread.Sleep(5); }
+			Debug.Log("=====STATE " + state.user.nickname + " " + state.user.avatalType + " items=" + editor.picker.container.itemCount + " page=" + GaragePageController.CurrentPage);
+			GameSession.StepUntil(() => state.user.nickname == "Speedy" && state.user.avatalType == 2);
+			Assert.Equal(GaragePageController.PageType.ProfileView, GaragePageController.CurrentPage);
+		}
+	}
+
+	[Fact]
+	public void AnEmptyNameIsNotSaved()
+	{
+		using (Boot())
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
+			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
+			ProfileEditorView editor = Find<ProfileEditorView>();
+			editor.nameInput.mText = "";
+			Click(Field<CommonButton>(editor, "buttonSave").touchable);
+			Assert.True(Shows<WarningDialog>());
+			Assert.Equal("Racer", UserProfile.nickname);
+		}
+	}
+
+	[Fact]
+	public void TheRedeemCodeButtonShowsThePlayersCodeFromTheServer()
+	{
+		using (Boot())
+		{
+			Click(Field<Sprite>(Find<EntryEventView>(), "mRedeemCodeButton").touchable);
+			GameSession.StepUntil(() => UserProfile.redeemCode != null);
+			Assert.Equal("000003E9", UserProfile.redeemCode);
+			Assert.Equal("000003E9", Field<NativeTextSprite>(Find<RedeemCodeCheckDialog>(), "_message").text);
+		}
+	}
+
+	[Fact]
+	public void TheSettingsTurnMusicOffAndNotificationsOn()
+	{
+		using (Boot())
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.Setting, false);
+			GameSession.StepUntil(() => Shows<SettingPanelView>());
+			SettingPanelView settings = Find<SettingPanelView>();
+			Click(Field<Sprite>(settings, "m_MusicButton").touchable);
+			Click(Field<Sprite>(settings, "m_PushNotificationButton").touchable);
+			Assert.False(GlobalAudioSetting.IsMuteMusic);
+			Assert.False(settings.musicStatu);
+			Assert.True(OffLineNotificationController.IsPushAd);
+			Assert.True(settings.notificationStatu);
 		}
 	}
 }

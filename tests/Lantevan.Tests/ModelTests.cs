@@ -78,7 +78,9 @@ public class ModelTests
 	[Fact]
 	public void Booth_prices_apply_the_player_multiplier_rounded_up()
 	{
-		DiscountController.Init(new DiscountInfo());
+		DiscountInfo discounts = new DiscountInfo();
+		discounts.CarResource = new Dictionary<short, DiscountCarItem>();
+		DiscountController.Init(discounts);
 		CarDataObject car = ScriptableObject.CreateInstance<CarDataObject>();
 		car.cashCost = 100;
 		car.price = 33;

@@ -13,7 +13,7 @@ public class RaceJobTests
 		GameSession.StepUntil(() => Engine.loadedScene == "world");
 	}
 
-	[Fact(Skip = EngineGap)]
+	[Fact]
 	public void The_maps_next_race_button_opens_the_career_races_and_back_returns_to_the_map()
 	{
 		using (GameSession.Boot())
@@ -27,7 +27,7 @@ public class RaceJobTests
 		}
 	}
 
-	[Fact(Skip = EngineGap)]
+	[Fact]
 	public void A_career_race_starts_against_the_servers_opponent_for_a_unit_of_fuel()
 	{
 		using (GameSession.Boot())
@@ -45,7 +45,7 @@ public class RaceJobTests
 		}
 	}
 
-	[Fact(Skip = EngineGap + "; the Race/RaceUI prefab carries no RacingUIView, so the race's meter events have no listener")]
+	[Fact]
 	public void A_race_counts_down_runs_until_both_cars_arrive_and_pays_the_career_award()
 	{
 		using (GameSession.Boot())
@@ -67,7 +67,7 @@ public class RaceJobTests
 		}
 	}
 
-	[Fact(Skip = EngineGap)]
+	[Fact]
 	public void A_random_race_starts_against_the_drawn_car_for_a_unit_of_fuel()
 	{
 		using (GameSession.Boot())

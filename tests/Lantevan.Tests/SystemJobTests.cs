@@ -100,7 +100,7 @@ public class SystemJobTests
 	}
 
 	[Fact]
-	public void ALoggedInFacebookAccountIsBoundPaidOnceAndUnbound()
+	public void ALoggedInFacebookAccountIsBoundPaidAndUnbound()
 	{
 		PlayerState server = null;
 		using (GameSession.Boot(state => server = state))
