@@ -1,6 +1,7 @@
 // The start: plays Unity's part for the game: the scene table, the first scene and the frame loop.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -53,7 +54,8 @@ namespace Player
 		// SceneController's scene names and the components each holds, as the code reaches them: the
 		// first scene loads the boot bundles, then the logon scene runs the boot (again on relogon); a
 		// scene with a 2D UI has its Camera2D, first, as the UI looks for it while waking; the model
-		// scenes load additively over the garage and the race; the booth and the race move their own 3D camera.
+		// scenes load additively over the garage and the race; the booth and the race move their own 3D
+		// camera, next, as they reach it through Camera.main while waking.
 		static void RegisterScenes()
 		{
 			Engine.RegisterScene("firstLoading", typeof(Camera2D), typeof(FirstLoadingEntry));
@@ -61,10 +63,10 @@ namespace Player
 			Engine.RegisterScene("FirstMenu");
 			Engine.RegisterScene("garage", typeof(Camera2D), typeof(GarageSceneEntry));
 			Engine.RegisterScene("garageModel", typeof(GarageScene));
-			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(BoothSceneEntry), typeof(BoothScene), typeof(Camera));
+			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(Camera), typeof(BoothSceneEntry), typeof(BoothScene));
 			Engine.RegisterScene("world", typeof(Camera2D), typeof(WorldSceneEntry));
-			Engine.RegisterScene("race", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver), typeof(Camera));
-			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(RacingSceneInit), typeof(RacingObserver), typeof(Camera));
+			Engine.RegisterScene("race", typeof(Camera2D), typeof(Camera), typeof(RacingSceneInit), typeof(RacingObserver));
+			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(Camera), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("nightCityModel");
 			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry));
 			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));
@@ -92,6 +94,26 @@ namespace Player
 			if (upgradeMaster != null)
 			{
 				upgradeMaster.ImageMasters = new TextureRegion[3];
+			}
+			TextSprite text = component as TextSprite;
+			if (text != null)
+			{
+				// A font with no glyphs and one blank material, which the setter picks.
+				TextFont font = ScriptableObject.CreateInstance<TextFont>();
+				font.Apply(new char[0], new Rect[0], new Material[] { new Material((Shader)null) }, 1, 1);
+				text.font = font;
+			}
+			CarStageWindow stageWindow = component as CarStageWindow;
+			if (stageWindow != null)
+			{
+				// The five stage pips set_stage shows.
+				Sprite[] pips = new Sprite[5];
+				for (int i = 0; i < pips.Length; i++)
+				{
+					pips[i] = new GameObject("stage" + i).AddComponent<Sprite>();
+					pips[i].transform.SetParent(stageWindow.transform, false);
+				}
+				typeof(CarStageWindow).GetField("_stageSprits", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(stageWindow, pips);
 			}
 		}
 

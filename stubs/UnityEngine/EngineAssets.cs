@@ -13,7 +13,7 @@ namespace UnityEngine
 	public static partial class Engine
 	{
 		// How many levels of a placeholder's serialized component fields get placeholder children.
-		const int PlaceholderDepth = 4;
+		const int PlaceholderDepth = 6;
 		[ThreadStatic] static int sFillDepth;
 
 		static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();

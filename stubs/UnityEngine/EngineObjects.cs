@@ -320,7 +320,7 @@ namespace UnityEngine
 			{
 				DestroyTree(child.gameObject);
 			}
-			foreach (Component component in go.mComponents)
+			foreach (Component component in go.mComponents.ToArray())
 			{
 				MonoBehaviour behaviour = component as MonoBehaviour;
 				if (behaviour != null && behaviour.mAwoken)

@@ -191,8 +191,6 @@ public class EconomyJobTests
 		PlayerState state = null;
 		using (Boot(s => state = s))
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.ProfileView, false, null);
-			GameSession.StepUntil(() => Shows<PlayerProfileDialog>());
 			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
 			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
 			ProfileEditorView editor = Find<ProfileEditorView>();
@@ -200,10 +198,9 @@ public class EconomyJobTests
 			editor.picker.LocateTo(2);
 			editor.picker.GetType().GetMethod("Focused", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.picker, null);
 			Click(Field<CommonButton>(editor, "buttonSave").touchable);
-			for (int i = 0; i < 50; i++) { Engine.Step(); System.Threading.Thread.Sleep(5); }
-			Debug.Log("=====STATE " + state.user.nickname + " " + state.user.avatalType + " items=" + editor.picker.container.itemCount + " page=" + GaragePageController.CurrentPage);
 			GameSession.StepUntil(() => state.user.nickname == "Speedy" && state.user.avatalType == 2);
-			Assert.Equal(GaragePageController.PageType.ProfileView, GaragePageController.CurrentPage);
+			Assert.Equal(2, UserProfile.avatarID);
+			Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
 		}
 	}
 
@@ -219,6 +216,7 @@ public class EconomyJobTests
 			Click(Field<CommonButton>(editor, "buttonSave").touchable);
 			Assert.True(Shows<WarningDialog>());
 			Assert.Equal("Racer", UserProfile.nickname);
+			GaragePageController.Back();
 		}
 	}
 
@@ -231,6 +229,7 @@ public class EconomyJobTests
 			GameSession.StepUntil(() => UserProfile.redeemCode != null);
 			Assert.Equal("000003E9", UserProfile.redeemCode);
 			Assert.Equal("000003E9", Field<NativeTextSprite>(Find<RedeemCodeCheckDialog>(), "_message").text);
+			Find<RedeemCodeCheckDialog>().Hide();
 		}
 	}
 

@@ -1,4 +1,3 @@
-using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using Xunit;
 
@@ -45,21 +44,19 @@ public class PluginTests
 	[Fact]
 	public void APurchaseFromTheShopEndsUnpaidAndGivesThePlayerNothing()
 	{
-		IAPItem item = new IAPItem();
-		item.Id = 7;
-		item.Type = IAPType.Gold;
-		item.googlePlayId = "gold_pack";
-		ShopController.iapItems.Add(item);
-		UserProfile.Gold = 100;
-		UserProfile.isPurchased = false;
+		using (GameSession.Boot())
+		{
+			int gold = UserProfile.Gold;
+			// The top bar's gold plus opens the shop on its currency page, then an item's tap pays for it.
+			ShopController.Load(() => { }, ShopController.Page.Entry, ShopController.Page.Currency);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.Shop);
+			ShopController.Pay(ShopController.iapItems[0].Id);
+			GameSession.StepUntil(() => DialogManager.GetDialog<WarningDialog>() != null);
 
-		DRIAPHelper.Setup();
-		ShopController.Pay(7);
-		ShopController.iapItems.Remove(item);
-
-		WarningDialog warning = DialogManager.GetDialog<WarningDialog>();
-		Assert.Contains(warning.gameObject.GetComponentsInChildren<NativeTextSprite>(true), label => label.text.Contains("canceled"));
-		Assert.Equal(100, UserProfile.Gold);
-		Assert.False(UserProfile.isPurchased);
+			WarningDialog warning = DialogManager.GetDialog<WarningDialog>();
+			Assert.Contains(warning.gameObject.GetComponentsInChildren<NativeTextSprite>(true), label => label.text.Contains("canceled"));
+			Assert.Equal(gold, UserProfile.Gold);
+			Assert.False(UserProfile.isPurchased);
+		}
 	}
 }

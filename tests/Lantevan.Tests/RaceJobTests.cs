@@ -48,12 +48,13 @@ public class RaceJobTests
 	[Fact]
 	public void A_race_counts_down_runs_until_both_cars_arrive_and_pays_the_career_award()
 	{
-		using (GameSession.Boot())
+		GameServer.PlayerState player = null;
+		using (GameSession.Boot(state => player = state))
 		{
 			ToWorld();
 			WorldMapController.ToCareerRacing();
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
-			int dollar = UserProfile.Dollar;
+			int dollar = player.user.dollar;
 			TrainingController.ToTraining();
 			GameSession.StepUntil(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Racing, 3000);
 			RacingResult shown = null;
@@ -61,7 +62,8 @@ public class RaceJobTests
 			GameSession.StepUntil(() => shown != null, 5000);
 			Assert.Equal(RacingStatus.End, RacingObserver.Instance.status);
 			Assert.True(shown.ISRacingEnd);
-			Assert.Equal(shown.StatusResult == RacingResult.Status.Win ? dollar + 200 : dollar, UserProfile.Dollar);
+			Assert.Equal(shown.StatusResult == RacingResult.Status.Win ? dollar + 200 : dollar, player.user.dollar);
+			Assert.Equal(player.user.dollar - dollar, shown.Coin);
 			EndPageController.ToNext();
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
 		}
