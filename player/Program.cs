@@ -103,6 +103,31 @@ namespace Player
 				font.Apply(new char[0], new Rect[0], new Material[] { new Material((Shader)null) }, 1, 1);
 				text.font = font;
 			}
+			LoginRewardDialog loginReward = component as LoginRewardDialog;
+			if (loginReward != null)
+			{
+				loginReward.images = new TextureRegion[6];
+			}
+			PlayerProfileDialog profile = component as PlayerProfileDialog;
+			if (profile != null)
+			{
+				profile.recordTitleIconTextureRegion = new TextureRegion[6];
+			}
+			TaskItemView taskItem = component as TaskItemView;
+			if (taskItem != null)
+			{
+				// The four reward slots, each with its amount label.
+				GameObject[] rewards = new GameObject[4];
+				NativeTextSprite[] labels = new NativeTextSprite[4];
+				for (int i = 0; i < rewards.Length; i++)
+				{
+					rewards[i] = new GameObject("reward" + i);
+					rewards[i].transform.SetParent(taskItem.transform, false);
+					labels[i] = rewards[i].AddComponent<NativeTextSprite>();
+				}
+				typeof(TaskItemView).GetField("_taskReward", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(taskItem, rewards);
+				typeof(TaskItemView).GetField("_labelTaskMoney", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(taskItem, labels);
+			}
 			CarStageWindow stageWindow = component as CarStageWindow;
 			if (stageWindow != null)
 			{

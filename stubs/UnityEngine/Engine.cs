@@ -90,6 +90,11 @@ namespace UnityEngine
 		// Forgets every object, coroutine, scene and loaded asset, and restarts time (for tests).
 		public static void Reset()
 		{
+			// Destroyed as on quitting, so their OnDestroy drops the game's static subscriptions to them.
+			foreach (GameObject root in LiveObjects().FindAll(go => go.transform.parent == null))
+			{
+				DestroyNow(root);
+			}
 			lock (sLock)
 			{
 				// What is forgotten counts as destroyed, so the game's singletons are made anew.

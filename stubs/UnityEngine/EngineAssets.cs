@@ -172,7 +172,10 @@ namespace UnityEngine
 				}
 				foreach (string view in PrefabViews(name))
 				{
-					AddComponent(go, FindType(view, typeof(Component)), true);
+					// "child/View": a view on a child of the prefab (as one that hides its own object), else on the prefab.
+					int slash = view.LastIndexOf('/');
+					GameObject holder = slash < 0 ? go : go.transform.Find(view.Substring(0, slash)).gameObject;
+					AddComponent(holder, FindType(view.Substring(slash + 1), typeof(Component)), true);
 				}
 				return go;
 			}

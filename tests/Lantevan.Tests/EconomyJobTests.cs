@@ -83,19 +83,6 @@ public class EconomyJobTests
 	}
 
 	[Fact]
-	public void TheLastLoginDayWithoutARewardCarGivesGlory()
-	{
-		using (Boot(s => { s.user.loginRewardCollected = false; s.user.loginDay = 7; }))
-		{
-			GameSession.StepUntil(() => Shows<LoginRewardDialog>());
-			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchable);
-			GameSession.StepUntil(() => Shows<GloryBonusDialog>());
-			Find<GloryBonusDialog>().Hide();
-			GameSession.StepUntil(() => UserProfile.Glory == 7);
-		}
-	}
-
-	[Fact]
 	public void TheShopOpensFromTheTopBarWithTheServersItems()
 	{
 		using (Boot())

@@ -30,6 +30,9 @@ public class GameSession : IDisposable
 	public static GameSession Boot(Action<PlayerState> seed = null, string scene = "garage")
 	{
 		Engine.Reset();
+		// A new run starts with no queued garage events (the last session's may wait on its destroyed dialogs).
+		EventQueue.Clear();
+		EventQueue.IsEnable = true;
 		GameSession session = new GameSession();
 		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, "player.json"));
 		if (seed != null)

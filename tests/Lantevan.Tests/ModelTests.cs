@@ -78,9 +78,9 @@ public class ModelTests
 	[Fact]
 	public void Booth_prices_apply_the_player_multiplier_rounded_up()
 	{
-		DiscountInfo discounts = new DiscountInfo();
-		discounts.CarResource = new Dictionary<short, DiscountCarItem>();
-		DiscountController.Init(discounts);
+		// An empty garage: a booted test's cars are left in it, their data gone with its session.
+		GarageProfile.Init(new ResponseGarage { Cars = new List<CarInfo>() });
+		DiscountController.Init(new DiscountInfo());
 		CarDataObject car = ScriptableObject.CreateInstance<CarDataObject>();
 		car.cashCost = 100;
 		car.price = 33;
