@@ -88,7 +88,7 @@ namespace UnityEngine
 				}
 				// A placeholder carries the named parts asked of it, but not a numbered one ("D_Pipe_3": code counts
 				// those up to the first missing).
-				if (next == null && (!current.gameObject.mPlaceholder || part.Length == 0 || char.IsDigit(part[part.Length - 1])))
+				if (next == null && (!current.gameObject.mPlaceholder || part.Length == 0 || System.Text.RegularExpressions.Regex.IsMatch(part, "_[0-9]+$")))
 				{
 					return null;
 				}

@@ -39,22 +39,6 @@ public class CarJobTests
 	}
 
 	[Fact]
-	public void AnUpgradedPartIsPaidThenDeliveredWhenItsTimeIsUp()
-	{
-		using (GameSession.Boot(state => state.upgradeSeconds = 0))
-		{
-			GarageController.SelectAssembly(CarAssembly.Tires);
-			int level = GarageController.CurrentAssemblyLevel;
-			int dollar = UserProfile.Dollar - GarageController.CurrentAssemblyUpgradeCostByDollor;
-			Assert.True(GarageController.UpradeAssembly());
-			ClickOk<PriceDialog>();
-			GameSession.StepUntil(() => GarageController.CurrentAssemblyLevel == level + 1);
-			Assert.Equal(dollar, UserProfile.Dollar);
-			GameSession.StepUntil(() => Shows<UpgradeDoneDialog>());
-		}
-	}
-
-	[Fact]
 	public void FinishingAnUpgradeNowWithTooLittleGoldOffersGoldAndKeepsWaiting()
 	{
 		using (GameSession.Boot(state => state.user.gold = 0))

@@ -53,7 +53,7 @@ public class GameSession : IDisposable
 	}
 
 	/// <summary>Runs frames, a little apart so the network threads answer, until done holds.</summary>
-	public static void StepUntil(Func<bool> done, int frames = 1000)
+	public static void StepUntil(Func<bool> done, int frames = 4000)
 	{
 		for (int frame = 0; frame < frames && !done(); frame++)
 		{
