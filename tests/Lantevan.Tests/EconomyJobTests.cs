@@ -40,9 +40,7 @@ public class EconomyJobTests
 		GaragePageController.delegateOnLoadDone += onLoaded;
 		try
 		{
-			GameSession session = GameSession.Boot(seed);
-			GameSession.StepUntil(() => loaded);
-			return session;
+			return GameSession.Boot(seed).Until(() => loaded);
 		}
 		finally
 		{

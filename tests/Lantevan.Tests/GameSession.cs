@@ -48,8 +48,22 @@ public class GameSession : IDisposable
 		Environment.SetEnvironmentVariable(DRNetwork.VERSION_SERVER_SETTING, "http://127.0.0.1:" + httpPort);
 		session.persistent = Path.Combine(Path.GetTempPath(), "LantevanBoot" + Guid.NewGuid().ToString("N"));
 		Player.Program.Start(Player.Program.FindDataFolder(), session.persistent);
-		StepUntil(() => Engine.loadedScene == scene);
-		return session;
+		return session.Until(() => Engine.loadedScene == scene);
+	}
+
+	/// <summary>Steps until done holds; a session that doesn't get there is stopped, so the next one starts clean.</summary>
+	public GameSession Until(Func<bool> done)
+	{
+		try
+		{
+			StepUntil(done);
+		}
+		catch
+		{
+			Dispose();
+			throw;
+		}
+		return this;
 	}
 
 	/// <summary>Runs frames, a little apart so the network threads answer, until done holds.</summary>

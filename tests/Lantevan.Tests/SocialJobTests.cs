@@ -12,8 +12,7 @@ public class SocialJobTests
 		PlayerState seeded = null;
 		GameSession session = GameSession.Boot(s => seeded = s);
 		state = seeded;
-		GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
-		return session;
+		return session.Until(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
 	}
 
 	[Fact]
