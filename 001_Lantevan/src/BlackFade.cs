@@ -68,11 +68,11 @@ public class BlackFade : MonoBehaviour
     {
         get
         {
-            return RGBARect.rectMesh.color;
+            return RGBARect.meshWrapper.Color;
         }
         set
         {
-            RGBARect.rectMesh.color = value;
+            RGBARect.meshWrapper.Color = value;
         }
     }
 
@@ -85,11 +85,11 @@ public class BlackFade : MonoBehaviour
         // stay active and keep blocking input.
         if (endAlpha == 0)
         {
-            iTween.ValueTo(gameObject, iTween.Hash("from", RGBARect.rectMesh.color.a, "to", endAlpha, "time", demation, "easetype", iTween.EaseType.linear, "delay", delayTime, "onupdate", "OnFadeUpdate", "oncomplete", "OnDisable"));
+            iTween.ValueTo(gameObject, iTween.Hash("from", RGBARect.meshWrapper.Color.a, "to", endAlpha, "time", demation, "easetype", iTween.EaseType.linear, "delay", delayTime, "onupdate", "OnFadeUpdate", "oncomplete", "OnDisable"));
         }
         else
         {
-            iTween.ValueTo(gameObject, iTween.Hash("from", RGBARect.rectMesh.color.a, "to", endAlpha, "time", demation, "easetype", iTween.EaseType.linear, "delay", delayTime, "onupdate", "OnFadeUpdate"));
+            iTween.ValueTo(gameObject, iTween.Hash("from", RGBARect.meshWrapper.Color.a, "to", endAlpha, "time", demation, "easetype", iTween.EaseType.linear, "delay", delayTime, "onupdate", "OnFadeUpdate"));
         }
     }
 
@@ -97,7 +97,7 @@ public class BlackFade : MonoBehaviour
     {
         // Uses the cached field directly; it is set by the RGBARect read in Fade before the tween
         // starts updating.
-        m_rgbaRectangle.rectMesh.alpha = alpha;
+        m_rgbaRectangle.meshWrapper.alpha = alpha;
     }
 
     void OnDisable()

@@ -30,7 +30,7 @@ public class BonusValueSetter : MonoBehaviour
 
         _lightRectMesh = transform.Find("Bonus/Light").GetComponent<RectMesh>();
         // The resting light alpha, restored after each flash.
-        _lightRectMeshAlpha = _lightRectMesh.color.a;
+        _lightRectMeshAlpha = _lightRectMesh.Color.a;
 
         _bonusText.textMesh.useGradient = true;
         _bonusText.textMesh.topColor = GameConstant.DarkBlueGradientColor[0];
@@ -171,7 +171,7 @@ public class BonusValueSetter : MonoBehaviour
 
     private void OnAniBonusAndLightUpdate(float value)
     {
-        _lightRectMesh.color = new Color(1, 1, 1, value);
+        _lightRectMesh.Color = new Color(1, 1, 1, value);
     }
 
     private void PlayEffect()

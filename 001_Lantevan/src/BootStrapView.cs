@@ -12,13 +12,13 @@ public class BootStrapView : BaseMonoBehaviour {
 
     void Awake() {
         RectMesh rect = GetComponent<RectMesh>();
-        this.touchable.SetDownEvent(delegate() {
+        this.touchableObject.SetDownEvent(delegate() {
             rect.scale = new Vector2(0.9f, 0.9f);
             if (delegateOnDown != null)
                 delegateOnDown();
         });
 
-        this.touchable.SetUpEvent(delegate() {
+        this.touchableObject.SetUpEvent(delegate() {
 
             rect.scale = new Vector2(1f, 1f);
             if (delegateOnUp != null)
@@ -33,7 +33,7 @@ public class BootStrapView : BaseMonoBehaviour {
     }
 
     void OnDisappearUpdate(float t) {
-        this.sprite.rectMesh.alpha = t;
+        this.sprite.meshWrapper.alpha = t;
     }
 
     void OnDisappearComplete() {

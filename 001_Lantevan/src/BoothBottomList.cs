@@ -17,7 +17,7 @@ public class BoothBottomList : BaseMonoBehaviour
 			tabs[i].transform.parent = this.transform;
 			tabs[i].Initialize(i, this.OnItemSelected);
             int temp = i;
-            tabs[i].touchable.SetClickEvent(() =>
+            tabs[i].touchableObject.SetClickEvent(() =>
                 {
                     SelectTab(temp);
                 });
@@ -36,7 +36,7 @@ public class BoothBottomList : BaseMonoBehaviour
 
         // Returning true claims the touch-down so touches on the bar do not reach whatever lies
         // behind it.
-        this.touchable.SetDownEvent(() =>
+        this.touchableObject.SetDownEvent(() =>
             {
                 return true;
             });

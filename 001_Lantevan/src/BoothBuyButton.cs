@@ -229,8 +229,8 @@ public class BoothBuyButton : BaseMonoBehaviour
 
         _isHiding = false;
         // Buttons are made selectable again here because Hide disables them for the slide-out.
-        buttonDollar.touchable.IsTouchEnable = true;
-        buttonGold.touchable.IsTouchEnable = true;
+        buttonDollar.touchableObject.IsTouchEnable = true;
+        buttonGold.touchableObject.IsTouchEnable = true;
 
         this.gameObject.SetActive(true);
         // Stops any running hide tween so its Disable oncomplete cannot deactivate the panel after
@@ -246,8 +246,8 @@ public class BoothBuyButton : BaseMonoBehaviour
 
         // Clicks are blocked immediately so a purchase cannot start while the panel is leaving.
         _isHiding = true;
-        buttonDollar.touchable.IsTouchEnable = false;
-        buttonGold.touchable.IsTouchEnable = false;
+        buttonDollar.touchableObject.IsTouchEnable = false;
+        buttonGold.touchableObject.IsTouchEnable = false;
 
         iTween.Stop(this.gameObject);
         iTween.MoveTo(this.gameObject, iTween.Hash("position", new Vector3(525f, -60f, -1f), "islocal", true, "time", _duration, "easetype", iTween.EaseType.easeInCubic, "oncomplete", "Disable"));

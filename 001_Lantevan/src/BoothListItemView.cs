@@ -11,7 +11,7 @@ public class BoothListItemView : UIContainerItem
 	{
 		if(_isValid)
 		{
-			this.touchable.NotifyUp(touch);
+			this.touchableObject.NotifyUp(touch);
 		}
 	}
 	

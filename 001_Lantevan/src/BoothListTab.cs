@@ -72,7 +72,7 @@ public class BoothListTab : BaseMonoBehaviour
         tabText.text = "T" + (i + 1);
         this.callbackOnSelected = callbackOnSelected;
 
-        touchable.SetDownEvent(() => true);
+        touchableObject.SetDownEvent(() => true);
     }
 
     /// <summary>
@@ -157,10 +157,10 @@ public class BoothListTab : BaseMonoBehaviour
 
     public bool touchesEnabled
     {
-        get { return touchable.IsTouchEnable; }
+        get { return touchableObject.IsTouchEnable; }
         set
         {
-            touchable.IsTouchEnable = value;
+            touchableObject.IsTouchEnable = value;
 
             if (value)
                 sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
@@ -207,7 +207,7 @@ public class BoothListTab : BaseMonoBehaviour
         tabText.transform.localScale = new Vector3(1, 1, 1);
 
         tabText.textMesh.useGradient = false;
-        tabText.textMesh.color = new Color(129f / 255f, 204f / 255f, 228f / 255f);
+        tabText.textMesh.Color = new Color(129f / 255f, 204f / 255f, 228f / 255f);
 
         var theme = newOrSaleMark.transform;
         theme.localScale = new Vector3(1.2f, 1.2f, 1);

@@ -15,7 +15,7 @@ public class BoothScreenTouch : BaseMonoBehaviour
 
     private void Awake()
     {
-        this.touchable.SetDownEvent((Action)(() =>
+        this.touchableObject.SetDownEvent((Action)(() =>
         {
             if (!BoothController.changingCar)
                 return;
@@ -31,7 +31,7 @@ public class BoothScreenTouch : BaseMonoBehaviour
                 this.hasMoved = true;
             }
         }));
-        this.touchable.SetMoveEvent((Action<TouchWrapper>)(touch =>
+        this.touchableObject.SetMoveEvent((Action<TouchWrapper>)(touch =>
         {
             if (!BoothController.changingCar)
                 return;
@@ -46,7 +46,7 @@ public class BoothScreenTouch : BaseMonoBehaviour
                 return;
             this.cameraVelocity.y = 100f;
         }));
-        this.touchable.SetUpEvent((Action<TouchWrapper>)(touch =>
+        this.touchableObject.SetUpEvent((Action<TouchWrapper>)(touch =>
         {
             if (!BoothController.changingCar)
                 return;

@@ -77,7 +77,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 
 		m_tAttriuteWindow.OnCreate();
 
-		m_tDelierButton.touchable.SetClickEvent(delegate()
+		m_tDelierButton.touchableObject.SetClickEvent(delegate()
 			{
 				BoothController.DeliverRightNow();
 			});
@@ -154,8 +154,8 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 	//Enable or Disable the cost button
 	void OnBuyButtonAble(bool Bool)
 	{
-		m_tBoothBuyButton.buttonDollar.touchable.IsTouchEnable = Bool;
-		m_tBoothBuyButton.buttonGold.touchable.IsTouchEnable = Bool;
+		m_tBoothBuyButton.buttonDollar.touchableObject.IsTouchEnable = Bool;
+		m_tBoothBuyButton.buttonGold.touchableObject.IsTouchEnable = Bool;
 	}
 
 	//倒计时出现
@@ -363,13 +363,13 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
 					m_tBoothBuyButton.SetCostDollar(oCarDataObject.cashCost * UserProfile.instance.PriceModify, fSaveByCash);
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
-					m_tBoothBuyButton.buttonDollar.touchable.SetClickEvent(
+					m_tBoothBuyButton.buttonDollar.touchableObject.SetClickEvent(
 						delegate()
 						{
 							BoothController.OrderCarByDollars();
 						}
 					);
-					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
+					m_tBoothBuyButton.buttonGold.touchableObject.SetClickEvent(
 						delegate()
 						{
 							BoothController.OrderCarByGolds();
@@ -392,7 +392,7 @@ public class BoothUI : SingletonMonoBehaviour<BoothUI>
 					// In a locked tier only gold buying is offered.
 					double fSaveByGold = null == abDiscountCarItem ? 1 : abDiscountCarItem.Discount;
 					m_tBoothBuyButton.SetCostGold(oCarDataObject.price * UserProfile.instance.PriceModify, fSaveByGold);
-					m_tBoothBuyButton.buttonGold.touchable.SetClickEvent(
+					m_tBoothBuyButton.buttonGold.touchableObject.SetClickEvent(
 						delegate()
 						{
 							BoothController.OrderCarByGolds();

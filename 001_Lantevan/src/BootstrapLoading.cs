@@ -25,12 +25,12 @@ public class BootstrapLoading : BaseLoading
     protected override void OnAwake()
     {
         // Returning true from the down handler claims the touch on the feedback-received sprite.
-        _receivedFeedback.touchable.SetDownEvent(
+        _receivedFeedback.touchableObject.SetDownEvent(
             delegate()
             {
                 return true;
             });
-        _receivedFeedback.touchable.SetClickEvent(delegate()
+        _receivedFeedback.touchableObject.SetClickEvent(delegate()
         {
             Touch();
         });

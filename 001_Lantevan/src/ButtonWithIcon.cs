@@ -11,12 +11,12 @@ public class ButtonWithIcon : BaseMonoBehaviour
         // Shows the normal image while idle, the pressed image while held.
         sprite.SetImageRegion(defaultRegion);
         icon.SetImageRegion(iconRegion);
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
         });

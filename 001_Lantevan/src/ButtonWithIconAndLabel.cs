@@ -11,13 +11,13 @@ public class ButtonWithIconAndLabel : BaseMonoBehaviour
         // down.
         sprite.SetImageRegion(defaultRegion);
         icon.SetImageRegion(defaultIconRegion);
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
             icon.SetImageRegion(clickIconRegion);
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
             icon.SetImageRegion(defaultIconRegion);

@@ -11,11 +11,11 @@ public class ButtonWithLabel : BaseMonoBehaviour
     /// </summary>
     void Awake()
     {
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
             {
                 sprite.SetImageRegion(clickRegion);
             });
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
             {
                 sprite.SetImageRegion(defaultRegion);
             });

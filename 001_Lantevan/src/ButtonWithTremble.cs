@@ -6,14 +6,14 @@ public class ButtonWithTremble : BaseMonoBehaviour
     void Awake()
     {
         // The touch area is a 60 by 60 box centred on the button.
-        touchable.touchableBoundsIsCustomed = true;
-        touchable.touchableBoundsRect = new Rect(-30f, -30f, 60f, 60f);
-        touchable.SetDownEvent(() =>
+        touchableObject.touchableBoundsIsCustomed = true;
+        touchableObject.touchableBoundsRect = new Rect(-30f, -30f, 60f, 60f);
+        touchableObject.SetDownEvent(() =>
         {
             OnDown();
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             OnUp();
         });

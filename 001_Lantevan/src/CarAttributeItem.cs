@@ -73,7 +73,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 		Value = value;
 		this.MaxValue = MaxValue;
 		ValueTextMesh.text = value.ToString();
-		RateBack.rectMesh.uv = new Rect( 0, 0, value * 1.0f / MaxValue, 1 );
+		RateBack.meshWrapper.uv = new Rect( 0, 0, value * 1.0f / MaxValue, 1 );
 	}
 	
 	/// <summary>
@@ -98,7 +98,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
         {
 			TrendingBack.SetImageRegion( NormalTrending );
 			color = _trendingType == TrendingType.UpRedDownGreen ? Color.red : Color.green;
-			rateValue.textMesh.color = color;
+			rateValue.textMesh.Color = color;
 			if( color == Color.red )
 			{
 				TrendingValue.SetImageRegion( MadRedTrending );
@@ -107,7 +107,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			{
 				TrendingValue.SetImageRegion( MadRedEnd );
 			}
-			TrendingBack.rectMesh.color = color;
+			TrendingBack.meshWrapper.Color = color;
 			// An increase is drawn 5 times its true scale, at least 0.05 wide, and cut off at the
 			// bar's end. With value 60, max 100, rate 4: width 0.2 starting at 0.6.
 			float w = rate * 5.0f / this.MaxValue;
@@ -118,13 +118,13 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			if( u + w > 1.0f ){
 				w = 1.0f - u;
 			}
-			TrendingValue.rectMesh.uv = new Rect( u, 0, w, 1 );
+			TrendingValue.meshWrapper.uv = new Rect( u, 0, w, 1 );
 		}
 		else
         {
 			TrendingBack.SetImageRegion( NormalTrendingEnd );
 			color = _trendingType == TrendingType.UpRedDownGreen ? Color.green : Color.red;
-			rateValue.textMesh.color = color;
+			rateValue.textMesh.Color = color;
 			if( color == Color.red )
 			{
 				TrendingValue.SetImageRegion( MadRedTrending );
@@ -133,7 +133,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			{
 				TrendingValue.SetImageRegion( MadRedEnd );
 			}
-			TrendingBack.rectMesh.color = color;
+			TrendingBack.meshWrapper.Color = color;
 			// A decrease is drawn 3 times its true scale and ends at the current value. If it
 			// would be wider than the filled part, it shrinks to half that part so it never
 			// reaches below zero.
@@ -147,7 +147,7 @@ public class CarAttributeItem : BaseMonoBehaviour {
 			}
 			float v = u - w;
 			
-			TrendingValue.rectMesh.uv = new Rect( v, 0, w, 1 );
+			TrendingValue.meshWrapper.uv = new Rect( v, 0, w, 1 );
 		}
 		// Shows a single number when both rates are equal, otherwise the range as "min~max",
 		// without signs.

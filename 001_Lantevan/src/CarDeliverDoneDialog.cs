@@ -27,7 +27,7 @@ public class CarDeliverDoneDialog : IDialog
 
 	void Awake()
 	{
-		m_mask.touchable.SetDownEvent(() => true);
+		m_mask.touchableObject.SetDownEvent(() => true);
 	}
 
 	public void Setup(CarDeliverDoneDialogSetting setting)
@@ -35,7 +35,7 @@ public class CarDeliverDoneDialog : IDialog
 		m_brandLogo.brandName = setting.Brand;
 		m_carName.SetTextWithLimitWidth(setting.CarName, 400f);
 		m_okText.text = setting.textBtnOk ?? StringConfig.GetString("LabelOK");
-		m_okButton.touchable.SetClickEvent(() =>
+		m_okButton.touchableObject.SetClickEvent(() =>
 		{
 			if (setting.actionOk != null)
 			{
@@ -49,7 +49,7 @@ public class CarDeliverDoneDialog : IDialog
 		{
 			m_plusText.text = setting.textBtnPlus;
 			m_plusGold.text = setting.goldBtnPlus.ToString();
-			m_plusButton.touchable.SetClickEvent(() =>
+			m_plusButton.touchableObject.SetClickEvent(() =>
 			{
 				setting.actionPlus();
 				Hide();
@@ -62,14 +62,14 @@ public class CarDeliverDoneDialog : IDialog
 		gameObject.SetActive(true);
 		iTween.Stop(m_dialog.gameObject);
 		m_dialog.transform.localScale = new Vector3(0, 0, 1);
-		m_mask.rectMesh.color = new Color(0, 0, 0, 0);
+		m_mask.meshWrapper.Color = new Color(0, 0, 0, 0);
 		iTween.ScaleTo(m_dialog.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 
 	void OnMaskUpdate(float alpha)
 	{
-		m_mask.rectMesh.color = new Color(0, 0, 0, alpha);
+		m_mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
 	}
 
 	protected override void OnHide()

@@ -66,16 +66,16 @@ public class CarInfoBoard : BaseMonoBehaviour {
     void OnHideUpdate(float t) {
         label1.textMesh.alpha = t;
         nameSprite.textMesh.alpha = t;
-        this.sprite.rectMesh.alpha = t;
+        this.sprite.meshWrapper.alpha = t;
         // The panel fades through its interpolation value rather than through an alpha.
         mPanel.fAlpha = t;
-        logoSprite.sprite.rectMesh.alpha = t;
+        logoSprite.sprite.meshWrapper.alpha = t;
 
-        powerDecrease.rectMesh.alpha = t;
-        accelerationTool.rectMesh.alpha = t;
-        defensiveTool.rectMesh.alpha = t;
-        invincibleTool.rectMesh.alpha = t;
-        magneticTool.rectMesh.alpha = t;
+        powerDecrease.meshWrapper.alpha = t;
+        accelerationTool.meshWrapper.alpha = t;
+        defensiveTool.meshWrapper.alpha = t;
+        invincibleTool.meshWrapper.alpha = t;
+        magneticTool.meshWrapper.alpha = t;
     }
 
     /// <summary>

@@ -29,9 +29,9 @@ public class ChallangeItemView : MonoBehaviour
     /// </summary>
     public void NotifyTouchUp(TouchWrapper tw)
     {
-        AcceptButton.touchable.NotifyUp(tw);
-        ReplayButton.touchable.NotifyUp(tw);
-        RevengeButton.touchable.NotifyUp(tw);
+        AcceptButton.touchableObject.NotifyUp(tw);
+        ReplayButton.touchableObject.NotifyUp(tw);
+        RevengeButton.touchableObject.NotifyUp(tw);
     }
 
     /* API methods */

@@ -52,7 +52,7 @@ public class ChallangePanelView : BaseMonoBehaviour
             Selectors[i].transform.Find("Icon").GetComponent<Sprite>().SetImageRegion(SelectorIconRegions[iii]);
             Selectors[i].transform.Find("Label").GetComponent<NativeTextSprite>().text = Texts[iii];
 
-            Selectors[i].touchable.SetClickEvent(delegate() { SelectTab(iii); });
+            Selectors[i].touchableObject.SetClickEvent(delegate() { SelectTab(iii); });
         }
 
         // Starts above the screen at the same position Hide moves it back to.

@@ -40,19 +40,19 @@ public class ChallengeInfoItemView : UIContainerItem
 
 	private void Awake() {
 		//initialize buttons
-		_acceptBtn.touchable.SetDownEvent(()=>{
+		_acceptBtn.touchableObject.SetDownEvent(()=>{
 			isButtonDown = true;
 			_acceptBtn.SetImageRegion(TextureAcceptBtnDown);
 		});
-		_acceptBtn.touchable.SetUpEvent(()=>{
+		_acceptBtn.touchableObject.SetUpEvent(()=>{
 			isButtonDown = false;
 			_acceptBtn.SetImageRegion(TextureAcceptBtnUp);
 		});
-		_challengeBtn.touchable.SetDownEvent(()=>{
+		_challengeBtn.touchableObject.SetDownEvent(()=>{
 			isButtonDown = true;
 			_challengeBtn.SetImageRegion(TextureChallengeBtnDown);
 		});
-		_challengeBtn.touchable.SetUpEvent(()=>{
+		_challengeBtn.touchableObject.SetUpEvent(()=>{
 			isButtonDown = false;
 			_challengeBtn.SetImageRegion(TextureChallengeBtnUp);
 		});
@@ -74,8 +74,8 @@ public class ChallengeInfoItemView : UIContainerItem
 	/// </summary>
 	public void NotifyTouchUp(TouchWrapper touch) {
 		if(isButtonDown) {
-			_acceptBtn.touchable.NotifyUp(touch);
-			_challengeBtn.touchable.NotifyUp(touch);
+			_acceptBtn.touchableObject.NotifyUp(touch);
+			_challengeBtn.touchableObject.NotifyUp(touch);
 		}
 	}
 	
@@ -98,21 +98,21 @@ public class ChallengeInfoItemView : UIContainerItem
 				_restTimeList.gameObject.SetActive(true);
 				// Accept and Wait keep the countdown visible in different tints; Challenge hides
 				// it.
-				_restTime.textMesh.color = new Color(254f/255, 244f/255, 87f/255, 255f/255);
+				_restTime.textMesh.Color = new Color(254f/255, 244f/255, 87f/255, 255f/255);
 				break;
 			case Status.Wait:
 				_acceptBtn.gameObject.SetActive(false);
 				_waitMark.gameObject.SetActive(true);
 				_challengeBtn.gameObject.SetActive(false);
 				_restTimeList.gameObject.SetActive(true);
-				_restTime.textMesh.color = new Color(195f/255, 218f/255, 224f/255, 255f/255);
+				_restTime.textMesh.Color = new Color(195f/255, 218f/255, 224f/255, 255f/255);
 				break;
 			case Status.Challenge:
 				_acceptBtn.gameObject.SetActive(false);
 				_waitMark.gameObject.SetActive(false);
 				_challengeBtn.gameObject.SetActive(true);
 				_restTimeList.gameObject.SetActive(false);
-				_restTime.textMesh.color = Color.white;
+				_restTime.textMesh.Color = Color.white;
 				break;
 			default:
 				break;
@@ -214,11 +214,11 @@ public class ChallengeInfoItemView : UIContainerItem
 	}
 	
 	public void SetAcceptEvent(Action callback) {
-		_acceptBtn.touchable.SetClickEvent(callback);
+		_acceptBtn.touchableObject.SetClickEvent(callback);
 	}
 	
 	public void SetChallengeEvent(Action callback) {
-		_challengeBtn.touchable.SetClickEvent(callback);
+		_challengeBtn.touchableObject.SetClickEvent(callback);
 	}
 	
 	/// <summary>

@@ -63,15 +63,15 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
             // the down texture.
             if (value > 0) {
                 rankingText.text = value.ToString();
-                rankingText.textMesh.color = Color.green;
+                rankingText.textMesh.Color = Color.green;
                 rankingSprite.SetImageRegion(rankingUpTexture);
-                rankingSprite.rectMesh.color = Color.green;
+                rankingSprite.meshWrapper.Color = Color.green;
             } else if (value < 0) {
                 // Shows the magnitude, so -5 is displayed as "5" next to the down marker.
                 rankingText.text = (-value).ToString();
-                rankingText.textMesh.color = Color.red;
+                rankingText.textMesh.Color = Color.red;
                 rankingSprite.SetImageRegion(rankingDownTexture);
-                rankingSprite.rectMesh.color = Color.red;
+                rankingSprite.meshWrapper.Color = Color.red;
             } else {
                 rankingText.gameObject.SetActive(false);
                 rankingSprite.gameObject.SetActive(false);

@@ -45,7 +45,7 @@ public class ClubCreateView : MonoBehaviour
 
 	public void SetCreateEvent(Action<string> a)
 	{
-		_createButton.touchable.SetClickEvent(()=>
+		_createButton.touchableObject.SetClickEvent(()=>
 		{
 			a(_claimInput.mText);
 		});

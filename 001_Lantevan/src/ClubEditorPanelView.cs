@@ -44,9 +44,9 @@ public class ClubEditorPanelView : MonoBehaviour
 
                 SetBulletinEditButtonEvent(() => { });
 
-                _disbandButton.touchable.SetClickEvent(() => ClubController.DeleteClub());
+                _disbandButton.touchableObject.SetClickEvent(() => ClubController.DeleteClub());
 
-                _saveButton.touchable.SetClickEvent(() =>
+                _saveButton.touchableObject.SetClickEvent(() =>
                 {
                         // The panel tracks "unlocked" while the save call takes a lock flag, so
                         // the value is negated here.
@@ -104,11 +104,11 @@ public class ClubEditorPanelView : MonoBehaviour
 				
 				// Returning true from the down event lets the full-screen mask take touches, so a
 				// tap anywhere outside closes the glory bar.
-				_maskForClosePanel.touchable.SetDownEvent(()=>{
+				_maskForClosePanel.touchableObject.SetDownEvent(()=>{
 					return true;
 				});
 				
-				_maskForClosePanel.touchable.SetClickEvent(()=>{
+				_maskForClosePanel.touchableObject.SetClickEvent(()=>{
 					HideGloryLimitBar();
 				});
 				
@@ -154,22 +154,22 @@ public class ClubEditorPanelView : MonoBehaviour
 	
 	public void SetLogoEditButtonEvent(Action a)
 	{
-		_logoEditor.touchable.SetClickEvent(a);
+		_logoEditor.touchableObject.SetClickEvent(a);
 	}
 
         public void SetBulletinEditButtonEvent(Action a)
         {
-                _bulletinEditButton.touchable.SetClickEvent(a);
+                _bulletinEditButton.touchableObject.SetClickEvent(a);
         }
 
 	public void SetDisbandButtonEvent(Action a)
 	{
-		_disbandButton.touchable.SetClickEvent(a);
+		_disbandButton.touchableObject.SetClickEvent(a);
 	}
 
         public void SetSaveButtonEvent(Action a)
         {
-                _saveButton.touchable.SetClickEvent(a);
+                _saveButton.touchableObject.SetClickEvent(a);
         }
         
         public bool IsUnlock

@@ -20,13 +20,13 @@ public class ClubEntryPanelView : MonoBehaviour
 					return true;
 				});
 				
-                _rankButton.touchable.SetClickEvent(() =>
+                _rankButton.touchableObject.SetClickEvent(() =>
                 {
                         RankingController.currentTab = (int)RankingController.Category.DrawMulaChampion;
                         GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
                 });
 
-                _enterButton.touchable.SetClickEvent(() =>
+                _enterButton.touchableObject.SetClickEvent(() =>
                 {
                         // Creating a club needs at least 2 diamonds. Players with fewer are sent
                         // to a dialog instead of the create page.
@@ -50,14 +50,14 @@ public class ClubEntryPanelView : MonoBehaviour
                                 // Enabled buttons get the normal shader, touch input and white
                                 // text. Disabled buttons get a greyscale shader and grey text.
                                 _enterButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                                _enterButton.touchable.IsTouchEnable = true;
-                                _enterButtonText.textMesh.color = Color.white;
+                                _enterButton.touchableObject.IsTouchEnable = true;
+                                _enterButtonText.textMesh.Color = Color.white;
                         }
                         else
                         {
                                 _enterButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                                _enterButton.touchable.IsTouchEnable = false;
-                                _enterButtonText.textMesh.color = Color.grey;
+                                _enterButton.touchableObject.IsTouchEnable = false;
+                                _enterButtonText.textMesh.Color = Color.grey;
                         }
                 }
         }
@@ -69,14 +69,14 @@ public class ClubEntryPanelView : MonoBehaviour
                         if (value)
                         {
                                 _rankButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                                _rankButton.touchable.IsTouchEnable = true;
-                                _rankButtonText.textMesh.color = Color.white;
+                                _rankButton.touchableObject.IsTouchEnable = true;
+                                _rankButtonText.textMesh.Color = Color.white;
                         }
                         else
                         {
                                 _rankButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                                _rankButton.touchable.IsTouchEnable = false;
-                                _rankButtonText.textMesh.color = Color.grey;
+                                _rankButton.touchableObject.IsTouchEnable = false;
+                                _rankButtonText.textMesh.Color = Color.grey;
                         }
                 }
         }
@@ -88,7 +88,7 @@ public class ClubEntryPanelView : MonoBehaviour
                 
 				// Starts with a clear mask and the discussion panel 854 units up, ready for the
 				// fade-in.
-				_mask.sprite.rectMesh.alpha = 0f;
+				_mask.sprite.meshWrapper.alpha = 0f;
 				_discussion.localPosition2D = new Vector2(0f,854f);
 					                   
                 iTween.ValueTo(gameObject, iTween.Hash("from", 0f, "to", 1f, "time", 0.5f, "onupdate", "OnShowUpdate"));
@@ -96,7 +96,7 @@ public class ClubEntryPanelView : MonoBehaviour
 
 	    private void OnShowUpdate (float alpha)
 	    {
-				_mask.sprite.rectMesh.alpha = alpha;
+				_mask.sprite.meshWrapper.alpha = alpha;
 				// As alpha goes from 0 to 1, the panel moves from y 854 to y -25. At alpha 0.5 it
 				// is at 402.
 				_discussion.localPosition2D = new Vector2(0f, 854 - 854 * alpha - 25f);

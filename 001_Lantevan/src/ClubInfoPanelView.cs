@@ -39,7 +39,7 @@ public class ClubInfoPanelView : IDialog
 				_gloryView.transform.localPosition =  new Vector3(2.5f,-19,0f);
 				_gloryView.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
 				
-				_closeButton.touchable.SetClickEvent(()=>{Hide();});
+				_closeButton.touchableObject.SetClickEvent(()=>{Hide();});
         }
 		
 		public int logoID
@@ -115,12 +115,12 @@ public class ClubInfoPanelView : IDialog
 
         private void OnMaskUpdate(float alpha)
         {
-                _mask.rectMesh.color = new Color(0f, 0f, 0f, alpha);
+                _mask.meshWrapper.Color = new Color(0f, 0f, 0f, alpha);
         }
 		
 		public void SetJoinEvent(Action a)
 		{
-			_joinButton.touchable.SetClickEvent(a);
+			_joinButton.touchableObject.SetClickEvent(a);
 		}
 
 	    protected override void OnShow()
@@ -132,7 +132,7 @@ public class ClubInfoPanelView : IDialog
 	        Utils.SetLocalPosition(gameObject, new Vector2(0,0));
                 
                 transform.localScale = new Vector3(0f,0f,1f);
-                _mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+                _mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 
                 iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
                 // Fades the backdrop to 70% black over the same 0.2 seconds as the scale-up.

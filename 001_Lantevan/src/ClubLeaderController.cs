@@ -10,6 +10,6 @@ public class ClubLeaderController : MonoBehaviour
 
 	public void SetEditEvent (Action a)
 	{
-		_editButton.touchable.SetClickEvent(a);
+		_editButton.touchableObject.SetClickEvent(a);
 	}
 }

@@ -57,7 +57,7 @@ public class ClubLogoPickerPanelView : MonoBehaviour
 
 	public void SetSaveEvent(System.Action action)
 	{
-		radioButtonTOP.touchable.SetClickEvent(action);
+		radioButtonTOP.touchableObject.SetClickEvent(action);
 	}
 
 	public int GetCurrentClubLogoID

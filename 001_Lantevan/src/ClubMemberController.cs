@@ -8,7 +8,7 @@ public class ClubMemberController : MonoBehaviour
 	void Awake()
 	{
 		// The back button leaves the club screen through ClubController.
-		backButton.touchable.SetClickEvent(() =>
+		backButton.touchableObject.SetClickEvent(() =>
 		                                         {
 			ClubController.ExitClub();
 		});

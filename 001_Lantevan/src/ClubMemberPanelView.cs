@@ -29,7 +29,7 @@ public class ClubMemberPanelView : MonoBehaviour
 		{
 			if (lastDowned != null)
 			{
-				lastDowned.touchable.NotifyUp(ev);
+				lastDowned.touchableObject.NotifyUp(ev);
 			}
 		};
 	}
@@ -59,7 +59,7 @@ public class ClubMemberPanelView : MonoBehaviour
 		clubMemberItem.FlagView.FlagName = friendInfo.country_code;
 		clubMemberItem.clubMemberID = friendInfo.UserID;
 
-		clubMemberItem.touchable.SetClickEvent(() =>
+		clubMemberItem.touchableObject.SetClickEvent(() =>
 		                                             {
 			// Tapping your own row opens your own profile instead of the member menu.
 			if (friendInfo.UserID == UserProfile.userID)
@@ -95,7 +95,7 @@ public class ClubMemberPanelView : MonoBehaviour
 			}
 
 		});
-		clubMemberItem.touchable.SetDownEvent(() =>
+		clubMemberItem.touchableObject.SetDownEvent(() =>
 		                                            {
 			lastDowned = clubMemberItem;
 		});

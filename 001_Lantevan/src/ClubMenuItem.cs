@@ -35,8 +35,8 @@ public class ClubMenuItem : IDialog
 	public void Setup(ClubMenuItemSetting setting)
 	{
 		transform.localPosition = setting.ClubPosition;
-		_btnTopLeft.touchable.SetClickEvent(setting.RightShowEvent);
-		_btnBottomLeft.touchable.SetClickEvent(setting.LeftEvent);
+		_btnTopLeft.touchableObject.SetClickEvent(setting.RightShowEvent);
+		_btnBottomLeft.touchableObject.SetClickEvent(setting.LeftEvent);
 	}
 
 	/// <summary>

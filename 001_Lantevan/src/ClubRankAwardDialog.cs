@@ -35,7 +35,7 @@ public class ClubRankAwardDialog : IDialog
         transform.localPosition = new Vector3(0f, 0f, -1f);
         // Touches on the mask are consumed, so controls behind the dialog stay inactive while it
         // is open.
-        mask.touchable.SetDownEvent(() => { return true; });
+        mask.touchableObject.SetDownEvent(() => { return true; });
         RankingInfo.text = StringConfig.GetString("textClubReward1");
         textClubRewardNone.SetTextWithLimitWidth(StringConfig.GetString("textClubReward2"), 350f);
         // The tip is the reward title followed by the body text, limited to 300 units wide.
@@ -69,7 +69,7 @@ public class ClubRankAwardDialog : IDialog
 
     public void Setup(ClubRankAwardDialogSetting setting)
     {
-        RankingButton.touchable.SetClickEvent(() =>
+        RankingButton.touchableObject.SetClickEvent(() =>
                                               {
             if (setting.onCloseTapped != null)
             {
@@ -129,7 +129,7 @@ public class ClubRankAwardDialog : IDialog
         // from zero.
         iTween.Stop(background.gameObject);
         background.transform.localScale = new Vector3(0f, 0f, 1f);
-        mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+        mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 
         iTween.ScaleTo(background.gameObject, iTween.Hash(
             "scale", new Vector3(1f, 1f, 1f),
@@ -147,7 +147,7 @@ public class ClubRankAwardDialog : IDialog
 
     void OnMaskUpdate(float currentValue)
     {
-        mask.rectMesh.color = new Color(0f, 0f, 0f, currentValue);
+        mask.meshWrapper.Color = new Color(0f, 0f, 0f, currentValue);
     }
 
     protected override void OnHide()

@@ -26,7 +26,7 @@ public class ClubRankControlView : MonoBehaviour
 		{
 			// Copied so each handler keeps its own tab index.
 			int index = i;
-			m_tabs[i].touchable.SetClickEvent(() =>
+			m_tabs[i].touchableObject.SetClickEvent(() =>
 			{
 				RankingController.SelectClubTab(index);
 				AudioController.PlayTabClick();

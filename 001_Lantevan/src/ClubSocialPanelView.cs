@@ -37,7 +37,7 @@ public class ClubSocialPanelView : MonoBehaviour {
 			// Copy the loop variable so each click handler captures its own tab number rather than
 			// the final value 3.
 			int index = i;
-			tab[i].touchable.SetClickEvent(()=>{
+			tab[i].touchableObject.SetClickEvent(()=>{
 				SelectTab(index);
 				AudioController.PlayTabClick();
 			});
@@ -45,7 +45,7 @@ public class ClubSocialPanelView : MonoBehaviour {
 
 		// The highlight sprite sits over the selected tab, so it swallows touches on press to keep
 		// them from reaching what lies beneath.
-		tabMask.touchable.SetDownEvent(()=>{
+		tabMask.touchableObject.SetDownEvent(()=>{
 			return true;
 		});
 

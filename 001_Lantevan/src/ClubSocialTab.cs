@@ -17,12 +17,12 @@ public class ClubSocialTab : BaseMonoBehaviour
 	public void Selected()
 	{
 		this.sprite.SetImageRegion(selectedImg);
-		tabNameText.textMesh.color = Color.white;
+		tabNameText.textMesh.Color = Color.white;
 	}
 	
 	public void Unselected()
 	{
 		this.sprite.SetImageRegion(unselectedImg);
-		tabNameText.textMesh.color = Color.gray;
+		tabNameText.textMesh.Color = Color.gray;
 	}
 }

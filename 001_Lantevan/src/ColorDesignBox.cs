@@ -28,7 +28,7 @@ public class ColorDesignBox : BaseMonoBehaviour {
             // When the list starts scrolling, the item being held gets a NotifyUp. This cancels
             // its press, so a drag is not taken as a click.
             if( _currentTouchObject != null ){
-                _currentTouchObject.touchable.NotifyUp( t );
+                _currentTouchObject.touchableObject.NotifyUp( t );
             }
         };
 
@@ -55,7 +55,7 @@ public class ColorDesignBox : BaseMonoBehaviour {
             int index = i;
 
             // 顏色條目的互動,覆蓋原先 Design Anchor 滑過時的 放大功能。
-            item.touchable.SetDownEvent( ()=>{
+            item.touchableObject.SetDownEvent( ()=>{
                 // Returning false lets the press go through to the list's scroll handling, while
                 // the item is remembered as the one being touched.
                 _currentTouchObject = item;
@@ -63,11 +63,11 @@ public class ColorDesignBox : BaseMonoBehaviour {
             });
 
             // 顏色條目的互動,
-            item.touchable.SetClickEvent( ()=>{
+            item.touchableObject.SetClickEvent( ()=>{
                 Select( index );
             });
 
-            item.touchable.SetUpEvent( ()=>{
+            item.touchableObject.SetUpEvent( ()=>{
                 // The reference is cleared only if this item still owns it, so a later press on
                 // another item is not dropped.
                 if( _currentTouchObject == item ) _currentTouchObject = null;
@@ -120,10 +120,10 @@ public class ColorDesignBox : BaseMonoBehaviour {
         item.Color = entity.c;
 
         // it will be touched by touch area.
-        item.touchable.IsTouchEnable = true;
+        item.touchableObject.IsTouchEnable = true;
 
         // object current touch area.
-        item.touchable.touchableBoundsRect = new Rect( -50.0f, -20.0f, 100.0f, 40.0f );
+        item.touchableObject.touchableBoundsRect = new Rect( -50.0f, -20.0f, 100.0f, 40.0f );
         
         // set item's checkmark.
         item.checkmarkActive = entity.checkmarkStatus;        // checkmark default display.

@@ -31,7 +31,7 @@ public class CommonButton : BaseMonoBehaviour
     // Use this for initialization
     private void Awake()
     {
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             sprite.SetImageRegion(clickRegion);
             AudioController.Play(ClickSound);
@@ -39,7 +39,7 @@ public class CommonButton : BaseMonoBehaviour
             return true;
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
         });

@@ -8,7 +8,7 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
 
     void Awake()
     {
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             // Here defaultRegion is the pressed image and disableRegion the released one.
             sprite.SetImageRegion(defaultRegion);
@@ -16,7 +16,7 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
             return true;
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             sprite.SetImageRegion(disableRegion);
         });
@@ -31,12 +31,12 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
         {
             if (value)
             {
-                touchable.IsTouchEnable = true;
+                touchableObject.IsTouchEnable = true;
                 sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
             }
             else
             {
-                touchable.IsTouchEnable = false;
+                touchableObject.IsTouchEnable = false;
                 sprite.ChangeShaderTo("DragRacing/GreyScale");
             }
         }

@@ -16,13 +16,13 @@ public class CommonButtonWithIconAndLabel : BaseMonoBehaviour
     void Awake()
     {
         // While held, the icon shows disableRegion; on release it returns to iconRegion.
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             sprite.SetImageRegion(downRegion);
             icon.SetImageRegion(disableRegion);
         });
 
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             sprite.SetImageRegion(defaultRegion);
             icon.SetImageRegion(iconRegion);

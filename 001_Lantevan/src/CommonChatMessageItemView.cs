@@ -65,7 +65,7 @@ public class CommonChatMessageItemView : UIContainerItem
         avatar.isPlayer = true;
         // The avatar needs its own TouchableObject before a touch handler can be set on it.
         avatar.gameObject.AddComponent<TouchableObject>();
-        avatar.touchable.SetDownEvent(() =>
+        avatar.touchableObject.SetDownEvent(() =>
         {
             Debug.LogError("Down");
         });
@@ -79,12 +79,12 @@ public class CommonChatMessageItemView : UIContainerItem
             if (value)
             {
                 bgTexture.SetImageRegion(leftBg);
-                content.textMesh.color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
+                content.textMesh.Color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
             }
             else
             {
                 bgTexture.SetImageRegion(rightBg);
-                content.textMesh.color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
+                content.textMesh.Color = new Color(190f / 255f, 198f / 255f, 203f / 255f);
             }
         }
     }

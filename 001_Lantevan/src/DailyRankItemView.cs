@@ -115,13 +115,13 @@ public class DailyRankItemView : UIContainerItem {
 
 				m_floatUD.SetImageRegion(m_up);
 				// The colour is left unchanged at zero, so it keeps the last sign's colour.
-				m_floatNum.textMesh.color = Color.green;
+				m_floatNum.textMesh.Color = Color.green;
 			} else if (value < 0) {
 				m_floatUD.gameObject.SetActive(true);
 				m_floatNA.gameObject.SetActive(false);
 
 				m_floatUD.SetImageRegion(m_down);
-				m_floatNum.textMesh.color = Color.red;
+				m_floatNum.textMesh.Color = Color.red;
 			} else {
 				m_floatUD.gameObject.SetActive(false);
 				m_floatNA.gameObject.SetActive(true);

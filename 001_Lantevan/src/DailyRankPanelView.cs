@@ -92,7 +92,7 @@ public class DailyRankPanelView : MonoBehaviour
 		{
 			if (invokeDailyRankItem != null)
 			{
-				invokeDailyRankItem.touchable.NotifyUp(tw);
+				invokeDailyRankItem.touchableObject.NotifyUp(tw);
 			}
 		};
 		divideFrame.gameObject.SetActive(false);
@@ -350,22 +350,22 @@ public class DailyRankPanelView : MonoBehaviour
 
 	public void SetJoinEvent(Action itorFxn)
 	{
-		joinButton.touchable.SetClickEvent(itorFxn);
+		joinButton.touchableObject.SetClickEvent(itorFxn);
 	}
 
 	public void SetAchieveEvent(Action itorFxn)
 	{
-		achieveButton.touchable.SetClickEvent(itorFxn);
+		achieveButton.touchableObject.SetClickEvent(itorFxn);
 	}
 
 	public void SetExitEvent(Action itorFxn)
 	{
-		exitButtton.touchable.SetClickEvent(itorFxn);
+		exitButtton.touchableObject.SetClickEvent(itorFxn);
 	}
 
 	public void SetCustomizeEvent(Action itorFxn)
 	{
-		adjustButton.touchable.SetClickEvent(itorFxn);
+		adjustButton.touchableObject.SetClickEvent(itorFxn);
 	}
 
 	public void Show()

@@ -97,7 +97,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 		});
 		// Starting layout: the panel shows 10% of its height, the frame sits at -18 and the
 		// description text is hidden.
-		foldControllPanel.rectMesh.uv = new Rect(0f, 0f, 1f, 0.1f);
+		foldControllPanel.meshWrapper.uv = new Rect(0f, 0f, 1f, 0.1f);
 		controllFrame.transform.localPosition = new Vector3(0f, -18f, 1f);
 		controllFrame.SetImageRegion(unFoldRegion);
 		priceText.textMesh.alpha = 0f;
@@ -129,26 +129,26 @@ public class DailyRankPropsItemView : MonoBehaviour
 				checkbox.IsTouchEnable = true;
 				// Setting Color also resets alpha, so the current alpha of the fading description
 				// is saved and written back.
-				float num = priceText.textMesh.color.a;
-				priceText.textMesh.color = Color.white;
+				float num = priceText.textMesh.Color.a;
+				priceText.textMesh.Color = Color.white;
 				priceText.textMesh.alpha = num;
-				priceValue.textMesh.color = Color.white;
-				percentValue.textMesh.color = Color.white;
-				descInLine1.textMesh.color = new Color(254f / 255f, 220f / 255f, 63f / 255f);
-				descInLine2.textMesh.color = Color.white;
+				priceValue.textMesh.Color = Color.white;
+				percentValue.textMesh.Color = Color.white;
+				descInLine1.textMesh.Color = new Color(254f / 255f, 220f / 255f, 63f / 255f);
+				descInLine2.textMesh.Color = Color.white;
 			}
 			else
 			{
 				arrow.gameObject.SetActive(false);
 				BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
 				checkbox.IsTouchEnable = false;
-				float num2 = priceText.textMesh.color.a;
-				priceText.textMesh.color = Color.gray;
+				float num2 = priceText.textMesh.Color.a;
+				priceText.textMesh.Color = Color.gray;
 				priceText.textMesh.alpha = num2;
-				priceValue.textMesh.color = Color.gray;
-				percentValue.textMesh.color = Color.gray;
-				descInLine1.textMesh.color = Color.gray;
-				descInLine2.textMesh.color = Color.gray;
+				priceValue.textMesh.Color = Color.gray;
+				percentValue.textMesh.Color = Color.gray;
+				descInLine1.textMesh.Color = Color.gray;
+				descInLine2.textMesh.Color = Color.gray;
 			}
 		}
 		else if (CanbuyToday && buyPriceFitInA)
@@ -156,11 +156,11 @@ public class DailyRankPropsItemView : MonoBehaviour
 			arrow.gameObject.SetActive(true);
 			BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
 			checkbox.IsTouchEnable = true;
-			float num3 = priceText.textMesh.color.a;
-			priceText.textMesh.color = Color.white;
+			float num3 = priceText.textMesh.Color.a;
+			priceText.textMesh.Color = Color.white;
 			priceText.textMesh.alpha = num3;
-			priceValue.textMesh.color = Color.white;
-			percentValue.textMesh.color = Color.white;
+			priceValue.textMesh.Color = Color.white;
+			percentValue.textMesh.Color = Color.white;
 			Color startColor = Color.white;
 			Color endColor = Color.white;
 			// The price gradient follows the currency; any other purchase type keeps white.
@@ -185,11 +185,11 @@ public class DailyRankPropsItemView : MonoBehaviour
 			arrow.gameObject.SetActive(false);
 			BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
 			checkbox.IsTouchEnable = false;
-			float num4 = priceText.textMesh.color.a;
-			priceText.textMesh.color = Color.gray;
+			float num4 = priceText.textMesh.Color.a;
+			priceText.textMesh.Color = Color.gray;
 			priceText.textMesh.alpha = num4;
-			priceValue.textMesh.color = Color.gray;
-			percentValue.textMesh.color = Color.gray;
+			priceValue.textMesh.Color = Color.gray;
+			percentValue.textMesh.Color = Color.gray;
 			// A gray gradient means the card is not on sale today; red plain text means the player
 			// cannot afford the price.
 			if (!CanbuyToday)
@@ -202,7 +202,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 			else if (!buyPriceFitInA)
 			{
 				price.textMesh.useGradient = false;
-				price.textMesh.color = Color.red;
+				price.textMesh.Color = Color.red;
 			}
 		}
 	}
@@ -273,7 +273,7 @@ public class DailyRankPropsItemView : MonoBehaviour
 
 	private void OnInfoPanelUpdate(float value)
 	{
-		foldControllPanel.rectMesh.uv = new Rect(0f, 0f, 1f, value);
+		foldControllPanel.meshWrapper.uv = new Rect(0f, 0f, 1f, value);
 	}
 
 	private void OnInfoPanelComplete()

@@ -84,7 +84,7 @@ public class DailyRankPropsPanelView : MonoBehaviour {
 	}
 
 	public void SetGoEvent(Action action){
-		m_go.touchable.SetClickEvent(action);
+		m_go.touchableObject.SetClickEvent(action);
 	}
 
 	void CreateDailyRankPropsItem(ToolType toolType,string title,string info){

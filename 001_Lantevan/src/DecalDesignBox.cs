@@ -26,7 +26,7 @@ public class DecalDesignBox : BaseMonoBehaviour {
         // 互動事件設定。
         landscapeList.GetComponent<UILandscapeListDefalutController>().delegateOnMoveStart += ( TouchWrapper t ) => {
             if( _currentTouchObject != null ){
-                _currentTouchObject.touchable.NotifyUp( t );
+                _currentTouchObject.touchableObject.NotifyUp( t );
             }
         };
 
@@ -55,18 +55,18 @@ public class DecalDesignBox : BaseMonoBehaviour {
             int index = i;
             
             // 切下鎖的動作。讓讓 LandscapeList 的 下滑處理能處理
-            item.touchable.SetDownEvent( ()=>{
+            item.touchableObject.SetDownEvent( ()=>{
                 _currentTouchObject = item;
                 // Returns false so the list's drag handling still receives the press, as in
                 // ColorDesignBox.
                 return false;
             });
 
-            item.touchable.SetClickEvent( ()=>{
+            item.touchableObject.SetClickEvent( ()=>{
                 Select( index );
             });
 
-            item.touchable.SetUpEvent( ()=>{
+            item.touchableObject.SetUpEvent( ()=>{
                 if( _currentTouchObject == item ) _currentTouchObject = null;
             });
 

@@ -55,12 +55,12 @@ public class DefenseItemView : UIContainerItem
 
 	public void SetAcceptEvent(Action onAccept)
 	{
-		m_acceptButton.touchable.SetClickEvent(onAccept);
+		m_acceptButton.touchableObject.SetClickEvent(onAccept);
 	}
 
 	public void SetGiveUpEvent(Action onGiveUp)
 	{
-		m_giveUpButton.touchable.SetClickEvent(onGiveUp);
+		m_giveUpButton.touchableObject.SetClickEvent(onGiveUp);
 	}
 
 	public override Vector2 vectorSize

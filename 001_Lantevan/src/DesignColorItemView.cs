@@ -19,8 +19,8 @@ public class DesignColorItemView : UIContainerItem {
     public Color Color{
         // The colour lives in the sprite's mesh tint and is not stored separately, so reads return
         // whatever tint the mesh now has.
-        get { return sprite.rectMesh.color; }
-        set { sprite.rectMesh.color = value; }
+        get { return sprite.meshWrapper.Color; }
+        set { sprite.meshWrapper.Color = value; }
     }
 
     // set self checkmark.

@@ -21,7 +21,7 @@ public class DesignOrderItem : BaseMonoBehaviour
 
 	public bool jjs { get { return isOnSale; } }
 	public TextureRegion iconRegion { set { iconSprite.SetImageRegion(value); } }
-	public Color itemColor { set { iconSprite.rectMesh.color = value; } }
+	public Color itemColor { set { iconSprite.meshWrapper.Color = value; } }
 
 	/// <summary>
 	/// Dollar and Gold get their own two-colour gradients; any other type keeps plain white. Both
@@ -115,9 +115,9 @@ public class DesignOrderItem : BaseMonoBehaviour
 		playClickSound = playClickSound ?? (
 			            	() => AudioController.PlayButtonClick());
 		
-		closeButton.touchable.SetDownEvent(playClickSound);
+		closeButton.touchableObject.SetDownEvent(playClickSound);
 		
-		closeButton.touchable.SetClickEvent(onClose);
+		closeButton.touchableObject.SetClickEvent(onClose);
 	}
 
 	/// <summary>

@@ -31,7 +31,7 @@ public class DownloadDialog : IDialog
 
         // Returning true from the down event lets the mask take the touch, so taps behind the
         // dialog do nothing while it is shown.
-        MaskSprite.touchable.SetDownEvent(() =>
+        MaskSprite.touchableObject.SetDownEvent(() =>
         {
             return true;
         });
@@ -93,7 +93,7 @@ public class DownloadDialog : IDialog
         iTween.Stop(tipsBG.gameObject);
 
         tipsBG.transform.localScale = new Vector3(0f, 0f, 1f);
-        MaskSprite.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+        MaskSprite.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 
         iTween.ScaleTo(tipsBG.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         // Fades the mask alpha from 0 to 0.7 over the same 0.2 s as the scale-in; iTween calls
@@ -103,7 +103,7 @@ public class DownloadDialog : IDialog
 
     void OnMaskUpdate(float a)
     {
-        MaskSprite.rectMesh.color = new Color(0f, 0f, 0f, a);
+        MaskSprite.meshWrapper.Color = new Color(0f, 0f, 0f, a);
     }
 
     protected override void OnHide()

@@ -6,7 +6,7 @@ public class DownloadMoving : UIContainerItem
     {
         get
         {
-            return sprite.rectMesh.size;
+            return sprite.meshWrapper.size;
         }
     }
 

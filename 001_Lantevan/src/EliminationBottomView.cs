@@ -89,18 +89,18 @@ public class EliminationBottomView : MonoBehaviour
 
     void Awake()
     {
-        TouchableObject backTouch = this.btnBack.touchable;
+        TouchableObject backTouch = this.btnBack.touchableObject;
         backTouch.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
             EliminationMatchController.Exit();
         });
 
-        btnRight.touchable.SetClickEvent(delegate() {
+        btnRight.touchableObject.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
             EliminationMatchController.ToRefit();
         });
 
-        TouchableObject leftTouch = this.btnLeft.touchable;
+        TouchableObject leftTouch = this.btnLeft.touchableObject;
         leftTouch.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
             // Left button only acts while this view is NotFinished; otherwise it just
@@ -124,7 +124,7 @@ public class EliminationBottomView : MonoBehaviour
             }
         });
 
-        TouchableObject awardTouch = this.awardView.touchable;
+        TouchableObject awardTouch = this.awardView.touchableObject;
         awardTouch.SetClickEvent(delegate()
         {
             AudioController.PlayButtonClick();
@@ -171,7 +171,7 @@ public class EliminationBottomView : MonoBehaviour
     {
         // Touch is toggled separately from the look; the shader swap only greys the visuals, with
         // no receiver required.
-        button.touchable.IsTouchEnable = enable;
+        button.touchableObject.IsTouchEnable = enable;
         if (enable)
         {
             button.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);

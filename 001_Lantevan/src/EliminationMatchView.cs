@@ -230,7 +230,7 @@ public class EliminationMatchView : MonoBehaviour
 
                 // A click on a cell opens the winner's profile, or the player's own profile when
                 // the winner is the local player.
-                resultView[i].avatarView.touchable.SetClickEvent(() =>
+                resultView[i].avatarView.touchableObject.SetClickEvent(() =>
                     {
                         var leftUser = EliminationMatchController.matchDetail.users[matcher.seat_A];
                         if (leftUser.PlayerID != UserProfile.userID)
@@ -248,7 +248,7 @@ public class EliminationMatchView : MonoBehaviour
                 resultView[i].SetStatus(MatcherResultView.Status.RightWin, matcher.seat_B == winUserID, matcher.seat_B == EliminationMatchController.myLevel);
                 showReplayButton = true;
 
-                resultView[i].avatarView.touchable.SetClickEvent(() =>
+                resultView[i].avatarView.touchableObject.SetClickEvent(() =>
                     {
                         var rightUser = EliminationMatchController.matchDetail.users[matcher.seat_B];
                         if (rightUser.PlayerID != UserProfile.userID)
@@ -587,7 +587,7 @@ public class EliminationMatchView : MonoBehaviour
             {
                 // The red channel is copied into green and blue as well, so any tint on these
                 // meshes turns grey.
-                temp.color = new Color(temp.color.r, temp.color.r, temp.color.r, alpha);
+                temp.Color = new Color(temp.Color.r, temp.Color.r, temp.Color.r, alpha);
             }
             SetChildrenAlpha(alpha, go.GetChild(i));
         }
@@ -606,7 +606,7 @@ public class EliminationMatchView : MonoBehaviour
         {
             playcell.avatarView.SetAvatarID((int)user.Model, user.PlayerID, user.UserName);
             playcell.avatarView.frame = user.Achivement;
-            playcell.avatarView.touchable.SetClickEvent(() =>
+            playcell.avatarView.touchableObject.SetClickEvent(() =>
                 {
                     if (tempUser.PlayerID != UserProfile.userID)
                     {

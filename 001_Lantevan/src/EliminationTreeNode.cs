@@ -61,8 +61,8 @@ public class EliminationTreeNode : BaseMonoBehaviour
 
 		// Remembers a press on the avatar so a later release can be forwarded even when it happens
 		// outside the avatar.
-		avatarView.touchable.SetDownEvent(() => { onDown = true; return false; });
-		avatarView.touchable.SetUpEvent(() => { onDown = false; });
+		avatarView.touchableObject.SetDownEvent(() => { onDown = true; return false; });
+		avatarView.touchableObject.SetUpEvent(() => { onDown = false; });
 	}
 
 	/// <summary>
@@ -72,7 +72,7 @@ public class EliminationTreeNode : BaseMonoBehaviour
 	{
 		if (onDown)
 		{
-			avatarView.touchable.NotifyUp(touch);
+			avatarView.touchableObject.NotifyUp(touch);
 		}
 	}
 

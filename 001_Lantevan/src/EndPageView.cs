@@ -70,7 +70,7 @@ public class EndPageView : MonoBehaviour
         ShareBtn = transform.Find("ShareBtn").GetComponent<Sprite>();
         NextBtn = transform.Find("NextBtn").GetComponent<Sprite>();
 
-        NextBtn.touchable.SetClickEvent(()=>
+        NextBtn.touchableObject.SetClickEvent(()=>
             {
                 EndPageController.ToNext();
             }
@@ -79,7 +79,7 @@ public class EndPageView : MonoBehaviour
         // A z of -10 draws the page in front of content at z = 0.
         transform.localPosition = new Vector3(0, 0, -10f);
 
-		bgColor = whiteBg.rectMesh;
+		bgColor = whiteBg.meshWrapper;
 
         // ui
         topBar = (Instantiate(PrefabTopBar) as GameObject).GetComponent<TopBar>();
@@ -121,7 +121,7 @@ public class EndPageView : MonoBehaviour
         {
             // This replaces the Next handler set in Awake only when the result delegate is ready.
             // Otherwise Next keeps calling EndPageController.ToNext.
-            NextBtn.touchable.SetClickEvent(() =>
+            NextBtn.touchableObject.SetClickEvent(() =>
             {
                 temp.CallOnNext();  
             });
@@ -259,7 +259,7 @@ public class EndPageView : MonoBehaviour
         dataPanel.totalBonus.bonusValue = result.SubtotalCoin;
 
         // Share
-        ShareBtn.touchable.SetClickEvent(() =>
+        ShareBtn.touchableObject.SetClickEvent(() =>
         {
             // Checks run in a fixed order: record, then win, then the other two. isRaceData is set
             // for every race type except Tutorial, so the later branches run only in tutorial
@@ -454,7 +454,7 @@ public class EndPageView : MonoBehaviour
     {  
         ShareBtn.gameObject.SetActive(true);
         // Buttons stay untouchable while sliding in, so they cannot be clicked in mid-flight.
-        ShareBtn.touchable.IsTouchEnable = false;
+        ShareBtn.touchableObject.IsTouchEnable = false;
 
         // MoveFrom starts the button at this off-screen point and ends it at its placed position.
         iTween.MoveFrom(ShareBtn.gameObject, iTween.Hash("islocal", true, "position", new Vector3(515, -189, -1), "time", btnIdleDelayBase, "EaseType", iTween.EaseType.easeOutExpo));
@@ -463,7 +463,7 @@ public class EndPageView : MonoBehaviour
         yield return new WaitForSeconds(btnIdleDelayBase/2);
 
         NextBtn.gameObject.SetActive(true);
-        NextBtn.touchable.IsTouchEnable = false;
+        NextBtn.touchableObject.IsTouchEnable = false;
 
         // The completion callback is looked up by name on this object. It is the only place the
         // buttons become touchable again.
@@ -472,8 +472,8 @@ public class EndPageView : MonoBehaviour
 
     void OnAniMoveBtnLeftComplete()
     {
-        ShareBtn.touchable.IsTouchEnable = true;
-        NextBtn.touchable.IsTouchEnable = true;
+        ShareBtn.touchableObject.IsTouchEnable = true;
+        NextBtn.touchableObject.IsTouchEnable = true;
     }
 
 

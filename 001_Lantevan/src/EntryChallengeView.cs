@@ -12,7 +12,7 @@ public class EntryChallengeView : BaseMonoBehaviour
     /// </summary>
     private void Awake()
     {
-        touchable.SetClickEvent(delegate() { });
+        touchableObject.SetClickEvent(delegate() { });
 
         var p = Camera2D.Instance.FitPosition(new Vector3(500, 121, -1));
 

@@ -49,22 +49,22 @@ public class EntryEventView : MonoBehaviour
                 ShowList ();
         });
 
-        mPushClaimButton.touchable.SetClickEvent (delegate() {
+        mPushClaimButton.touchableObject.SetClickEvent (delegate() {
             HideList ();
             GaragePageController.ToPage (GaragePageController.PageType.PushClaim, false);
         });
 
-        mPushClaimButton.touchable.SetDownEvent (delegate() {
+        mPushClaimButton.touchableObject.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         });
 
-        mFacebookBonusButton.touchable.SetDownEvent (delegate() {
+        mFacebookBonusButton.touchableObject.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         } );
 
-        mFacebookBonusButton.touchable.SetClickEvent (delegate() {
+        mFacebookBonusButton.touchableObject.SetClickEvent (delegate() {
             HideList ();
 
             // Set before the dialog opens and before switching to the NotifyDialogs page on the
@@ -74,21 +74,21 @@ public class EntryEventView : MonoBehaviour
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
         } );
 
-        mPhotoButton.touchable.SetDownEvent (delegate() {
+        mPhotoButton.touchableObject.SetDownEvent (delegate() {
             AudioController.Play ("close");
             return true;
         } );
 
-        mPhotoButton.touchable.SetClickEvent (delegate() {
+        mPhotoButton.touchableObject.SetClickEvent (delegate() {
             HideList ();
             GaragePageController.ToPage (GaragePageController.PageType.TextClaim, false);
         } );
         
         // An empty down handler, unlike the other buttons, which play a sound on press.
-        mTextButton.touchable.SetDownEvent (delegate() {
+        mTextButton.touchableObject.SetDownEvent (delegate() {
         } );
 
-        mTextButton.touchable.SetClickEvent (delegate() {
+        mTextButton.touchableObject.SetClickEvent (delegate() {
             HideList ();
 
             EventQueue.IsEnable = true;
@@ -100,9 +100,9 @@ public class EntryEventView : MonoBehaviour
             GaragePageController.ToPageNextFrame (GaragePageController.PageType.NotifyDialogs);
         } );
 
-        mRedeemCodeButton.touchable.SetDownEvent (delegate() {});
+        mRedeemCodeButton.touchableObject.SetDownEvent (delegate() {});
         
-        mRedeemCodeButton.touchable.SetClickEvent (delegate() {
+        mRedeemCodeButton.touchableObject.SetClickEvent (delegate() {
             HideList ();
             
             EventQueue.IsEnable = true;

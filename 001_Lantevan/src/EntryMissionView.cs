@@ -9,8 +9,8 @@ public class EntryMissionView : BaseMonoBehaviour
 
     void Awake()
     {
-        touchable.SetDownEvent(() => true);
-        touchable.SetClickEvent(() =>
+        touchableObject.SetDownEvent(() => true);
+        touchableObject.SetClickEvent(() =>
             {
                 AudioController.Play("close");
                 GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);

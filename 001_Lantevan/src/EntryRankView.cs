@@ -9,8 +9,8 @@ public class EntryRankView : BaseMonoBehaviour
 
     void Awake()
     {
-        touchable.SetDownEvent(() => true);
-        touchable.SetClickEvent(() => 
+        touchableObject.SetDownEvent(() => true);
+        touchableObject.SetClickEvent(() => 
             {
                 AudioController.Play("close");
                 // Set before ToPage so the page it opens gets the friend ranking type.

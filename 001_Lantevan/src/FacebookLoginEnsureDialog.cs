@@ -25,7 +25,7 @@ public class FacebookLoginEnsureDialog : IDialog
     private void Awake()
     {
         // The mask swallows touches so nothing behind the dialog reacts.
-        _rectMask.touchable.SetDownEvent(() => { return true; });
+        _rectMask.touchableObject.SetDownEvent(() => { return true; });
 
         _describe.SetRichTextWidthLimitWidth(
             StringConfig.GetString("FacebookDescribe"), 400);
@@ -49,7 +49,7 @@ public class FacebookLoginEnsureDialog : IDialog
         //主动连接Facebook的回调
         Action OnLink = onOkEvent;
         // The OK click does not hide the dialog; the callback must close it if needed.
-        _okButton.touchable.SetClickEvent(() =>
+        _okButton.touchableObject.SetClickEvent(() =>
         {
             if (OnLink != null)
             {
@@ -66,7 +66,7 @@ public class FacebookLoginEnsureDialog : IDialog
         //等会再提示回调
         Action OnLater = onLaterEvent;
         // Later always hides the dialog, after running the callback.
-        _laterButton.touchable.SetClickEvent(() =>
+        _laterButton.touchableObject.SetClickEvent(() =>
         {
             if (OnLater != null)
             {
@@ -108,7 +108,7 @@ public class FacebookLoginEnsureDialog : IDialog
         gameObject.SetActive(true);
         iTween.Stop(_mainContainer.gameObject);
         _mainContainer.transform.localScale = new Vector3(0f, 0f, 1f);
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
         //动画
         iTween.ScaleTo(_mainContainer.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         // The mask fades from clear to 70% black in step with the 0.2 second pop-in.
@@ -117,7 +117,7 @@ public class FacebookLoginEnsureDialog : IDialog
 
     private void OnMaskUpdate(float value)
     {
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, value);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, value);
     }
 
     protected override void OnHide()

@@ -15,13 +15,13 @@ public class FirstPurchaseDialog : IDialog
     private void Awake()
     {
         // The OK button only closes the dialog; it grants nothing itself.
-        _okButton.touchable.SetClickEvent(() => { Hide(); });
+        _okButton.touchableObject.SetClickEvent(() => { Hide(); });
 
         Describe = StringConfig.GetString("DialogFirstPurchaseDes");
 
-        _rectMask.touchable.SetDownEvent(() => { return true; });
+        _rectMask.touchableObject.SetDownEvent(() => { return true; });
         // Fixed 70% mask opacity, with no fade.
-        _rectMask.rectMesh.alpha = 0.7f;
+        _rectMask.meshWrapper.alpha = 0.7f;
     }
 
     /// <summary>

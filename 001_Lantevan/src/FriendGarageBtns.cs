@@ -41,7 +41,7 @@ public class FriendGarageBtns : MonoBehaviour
 	
 	public void SetUnFriendEvent(Action action)
 	{
-		_deleteFriend.touchable.SetClickEvent(action);
+		_deleteFriend.touchableObject.SetClickEvent(action);
 	}
 	
 	public int number

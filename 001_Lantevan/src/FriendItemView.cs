@@ -51,20 +51,20 @@ public class FriendItemView : MonoBehaviour
 
 		// Pressing enlarges the button to 1.1 and sets _isDown so that a release outside the
 		// button can still be delivered through NotifyTouchUp.
-		_visitBtn.touchable.SetDownEvent(delegate() {
+		_visitBtn.touchableObject.SetDownEvent(delegate() {
 			_visitBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_visitBtn.touchable.SetUpEvent(delegate() {
+		_visitBtn.touchableObject.SetUpEvent(delegate() {
 			_visitBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
 
-		_talkBtn.touchable.SetDownEvent(delegate() {
+		_talkBtn.touchableObject.SetDownEvent(delegate() {
 			_talkBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_talkBtn.touchable.SetUpEvent(delegate() {
+		_talkBtn.touchableObject.SetUpEvent(delegate() {
 			_talkBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
@@ -88,8 +88,8 @@ public class FriendItemView : MonoBehaviour
 		// reset its scale.
 		if(_isDown)
 		{
-			_visitBtn.touchable.NotifyUp(tp);
-			_talkBtn.touchable.NotifyUp(tp);
+			_visitBtn.touchableObject.NotifyUp(tp);
+			_talkBtn.touchableObject.NotifyUp(tp);
 		}
 	}
 
@@ -120,12 +120,12 @@ public class FriendItemView : MonoBehaviour
 
 	public void SetVisitEvent(System.Action handler)
 	{
-		_visitBtn.touchable.SetClickEvent(handler);
+		_visitBtn.touchableObject.SetClickEvent(handler);
 	}
 
 	public void SetTalkEvent(System.Action handler)
 	{
-		_talkBtn.touchable.SetClickEvent(handler);
+		_talkBtn.touchableObject.SetClickEvent(handler);
 	}
 
 	public int GloryLevel

@@ -86,7 +86,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 	{
 		foreach (var item in _softKeys.Values)
 		{
-			item.touchable.NotifyUp(wrapper);
+			item.touchableObject.NotifyUp(wrapper);
 		}
 	}
 	
@@ -113,13 +113,13 @@ public class GarageBottomBar : BaseMonoBehaviour
 	
 	private void InitTouch()
 	{
-		touchable.SetDownEvent(delegate(TouchWrapper wrapper)
+		touchableObject.SetDownEvent(delegate(TouchWrapper wrapper)
 		{
 			_execute = true;
 			_isMove = false;
 		});
 		
-		touchable.SetMoveEvent(delegate(TouchWrapper wrapper)
+		touchableObject.SetMoveEvent(delegate(TouchWrapper wrapper)
 		{
 			if(_execute)
 			{
@@ -163,7 +163,7 @@ public class GarageBottomBar : BaseMonoBehaviour
 		
 		});
 		
-		touchable.SetUpEvent(delegate()
+		touchableObject.SetUpEvent(delegate()
 		{
 			_execute = false;
 		});

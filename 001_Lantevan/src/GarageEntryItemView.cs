@@ -52,17 +52,17 @@ public class GarageEntryItemView : BaseMonoBehaviour
         }
         
         mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
-        mBackgroundSprite.touchable.SetDownEvent (delegate() 
+        mBackgroundSprite.touchableObject.SetDownEvent (delegate() 
         {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton0);
             mLabelSprite.SetImageRegion (labelWhenDown);
-            mTextCmp.textMesh.color = textColorWhenDown;
+            mTextCmp.textMesh.Color = textColorWhenDown;
         });
-        mBackgroundSprite.touchable.SetUpEvent (delegate() 
+        mBackgroundSprite.touchableObject.SetUpEvent (delegate() 
         {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
             mLabelSprite.SetImageRegion (labelWhenUp);
-            mTextCmp.textMesh.color = textColorWhenUp;
+            mTextCmp.textMesh.Color = textColorWhenUp;
         });
         // Only the background stretches along x. The badge and premium marker x positions below
         // scale by the same factor to stay at its right edge; for example, at 1.2 they sit at 58.8
@@ -71,7 +71,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
 
         // Applies the released state up front, because the up handler runs only after a press.
         mLabelSprite.SetImageRegion (labelWhenUp);
-        mTextCmp.textMesh.color = textColorWhenUp;
+        mTextCmp.textMesh.Color = textColorWhenUp;
 
         mPremiumBackground.transform.localPosition = new Vector3 (49 * scale, 28, -4);
         mIsTipPoint.transform.localPosition = new Vector3 (55 * scale, 28, -2);
@@ -101,7 +101,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
         }
         
         mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
-        mBackgroundSprite.touchable.SetDownEvent (() => {
+        mBackgroundSprite.touchableObject.SetDownEvent (() => {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton0);
             mLabelSprite.SetImageRegion (labelWhenDown);
             mTextCmp.textMesh.useGradient = true;
@@ -109,7 +109,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
             mTextCmp.textMesh.botColor = bottomColorWhenDown;
             mTextCmp.textMesh.ApplyGradient();
         });
-        mBackgroundSprite.touchable.SetUpEvent (() => {
+        mBackgroundSprite.touchableObject.SetUpEvent (() => {
             mBackgroundSprite.SetImageRegion (newGarageUpgradeUIButton1);
             mLabelSprite.SetImageRegion (labelWhenUp);
             mTextCmp.textMesh.useGradient = true;
@@ -157,7 +157,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
     {
         set
         {
-            mBackgroundSprite.touchable.IsTouchEnable = value;
+            mBackgroundSprite.touchableObject.IsTouchEnable = value;
         }
     }
 
@@ -165,7 +165,7 @@ public class GarageEntryItemView : BaseMonoBehaviour
     {
         // Plays the click sound before calling the action.
         System.Action temp = act;
-        mBackgroundSprite.touchable.SetClickEvent (delegate() 
+        mBackgroundSprite.touchableObject.SetClickEvent (delegate() 
                                                          {
             AudioController.PlayClick0 ();
             temp ();

@@ -39,18 +39,18 @@ public class GarageLicenseDesign : BaseMonoBehaviour {
 		gameObject.SetActive (false);
 
 		//注册事件防止点击穿透
-		touchable.SetDownEvent (delegate() {
+		touchableObject.SetDownEvent (delegate() {
 			// Returning true from the down event takes the touch here, so it does not reach
 			// objects behind the panel.
 			return true;
 		});
-		uiPlate.touchable.SetDownEvent (delegate() {
+		uiPlate.touchableObject.SetDownEvent (delegate() {
 			return true;
 		});
 		//费用
 		spLicensePrice.text = EconomyData.BuyLicenseCost.ToString();
 		//保存按钮
-		cbtnSave.touchable.SetClickEvent (delegate() {
+		cbtnSave.touchableObject.SetClickEvent (delegate() {
 			//订单录入
 			// 保存一份车牌号	
 			CustomizeOrderRecoder.LicensePrice = EconomyData.BuyLicenseCost;

@@ -70,7 +70,7 @@ public class GarageOrderList : MonoBehaviour
 		spriteBtnSave = transform.Find ("OK").GetComponent<Sprite>();
 		transform.Find ("OK/Text").GetComponent<NativeTextSprite> ().text = StringConfig.GetString ("LabelSave");
 		//确认整个设计
-		spriteBtnSave.touchable.SetClickEvent( delegate() {
+		spriteBtnSave.touchableObject.SetClickEvent( delegate() {
 			GarageController.ConfirmDesign();
 		});
 		// Sale label and countdown are children of goOriginalPrice, so they show and hide with it.
@@ -151,10 +151,10 @@ public class GarageOrderList : MonoBehaviour
 		set{
 			if(value){
 				spriteBtnSave.ChangeShaderTo ("Lantevan2D/UnlitTransparentVertexColor");
-				spriteBtnSave.touchable.IsTouchEnable = true;
+				spriteBtnSave.touchableObject.IsTouchEnable = true;
 			}else{
 				spriteBtnSave.ChangeShaderTo ("DragRacing/GreyScale");
-				spriteBtnSave.touchable.IsTouchEnable = false;
+				spriteBtnSave.touchableObject.IsTouchEnable = false;
 			}
 		}
 	}

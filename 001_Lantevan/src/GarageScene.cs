@@ -123,7 +123,7 @@ public class GarageScene : MonoBehaviour
             _mask.name = "Mask";
             _mask.transform.localPosition = new Vector3(0, 0, -500f);
             _mask.rectangle.size = new Vector2(1000, 1000);
-            _mask.touchable.SetDownEvent(delegate()
+            _mask.touchableObject.SetDownEvent(delegate()
             {
                 return true; // occlusion touch
             });

@@ -29,9 +29,9 @@ public class GarageSoftKey : BaseMonoBehaviour
         sprite.SetImageRegion(standbyRegion);
 
         // Down returns false, unlike the upgrade mask's true. Select runs on click.
-        touchable.SetDownEvent(delegate() { return false; });
-        touchable.SetUpEvent(delegate() { });
-        touchable.SetClickEvent(delegate()
+        touchableObject.SetDownEvent(delegate() { return false; });
+        touchableObject.SetUpEvent(delegate() { });
+        touchableObject.SetClickEvent(delegate()
         {
             AudioController.Play("tabSelect");
             Select();
@@ -46,14 +46,14 @@ public class GarageSoftKey : BaseMonoBehaviour
         this._originalIconRegion = icon;
         this._selectedIconRegion = title;
         this.icon.SetImageRegion(icon);
-        this._title.textMesh.color = new Color(134f / 255f, 140f / 255f, 150f / 255f);
+        this._title.textMesh.Color = new Color(134f / 255f, 140f / 255f, 150f / 255f);
     }
 
     public void Select()
     {
         sprite.SetImageRegion(selectedRegion);
         this.icon.SetImageRegion(this._selectedIconRegion);
-        this._title.textMesh.color = new Color(100f / 255f, 107f / 255f, 119f / 255f);
+        this._title.textMesh.Color = new Color(100f / 255f, 107f / 255f, 119f / 255f);
         // Throws if nobody has subscribed to delegateOnStatus.
         this._statusChangedDelegate(true);
     }
@@ -62,7 +62,7 @@ public class GarageSoftKey : BaseMonoBehaviour
     {
         sprite.SetImageRegion(standbyRegion);
         this.icon.SetImageRegion(this._originalIconRegion);
-        this._title.textMesh.color = new Color(134f / 255f, 140f / 255f, 150f / 255f);
+        this._title.textMesh.Color = new Color(134f / 255f, 140f / 255f, 150f / 255f);
         this._statusChangedDelegate(false);
     }
     

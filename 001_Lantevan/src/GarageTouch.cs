@@ -12,17 +12,17 @@ public class GarageTouch : BaseMonoBehaviour {
     
     void Awake()
     {
-        this.touchable.SetDownEvent(delegate(TouchWrapper touch)
+        this.touchableObject.SetDownEvent(delegate(TouchWrapper touch)
         {
             OnDown(touch);
         });
 
-        this.touchable.SetMoveEvent(delegate(TouchWrapper touch)
+        this.touchableObject.SetMoveEvent(delegate(TouchWrapper touch)
         {
             OnMove(touch);
         });
 
-        this.touchable.SetUpEvent(delegate(TouchWrapper touch)
+        this.touchableObject.SetUpEvent(delegate(TouchWrapper touch)
         {
             OnUp(touch);
         });
@@ -40,11 +40,11 @@ public class GarageTouch : BaseMonoBehaviour {
         if (newPage == GaragePageController.PageType.Upgrade)
         {
             // Camera touch is turned off while the upgrade page is open.
-            this.touchable.IsTouchEnable = false;
+            this.touchableObject.IsTouchEnable = false;
         }
         if (oldPage == GaragePageController.PageType.Upgrade)
         {
-            this.touchable.IsTouchEnable = true;
+            this.touchableObject.IsTouchEnable = true;
         }
     }
 

@@ -92,11 +92,11 @@ public class GarageUI : MonoBehaviour
 		carStageWindow_.transform.parent = transform;
 		carStageWindow_.transform.localPosition = new Vector3 (885, 355, -10);
 		
-		deliverButton_.touchable.SetClickEvent(()=>{
+		deliverButton_.touchableObject.SetClickEvent(()=>{
 			GarageController.DeliverRightNow();
 		});
 		upgradeButton_ = transform.Find ("UpgradeButton").GetComponent<GarageUpgradeButton>();
-		upgradeButton_.touchable.SetClickEvent( upgradeAction_ ?? ( upgradeAction_ = () => {
+		upgradeButton_.touchableObject.SetClickEvent( upgradeAction_ ?? ( upgradeAction_ = () => {
 			GarageController.UpradeAssembly();
 		}));
 		
@@ -306,7 +306,7 @@ public class GarageUI : MonoBehaviour
 			return;		
 		}
 		isTimeCounterHiding_ = false;
-		deliverButton_.touchable.IsTouchEnable = true;
+		deliverButton_.touchableObject.IsTouchEnable = true;
 		timeCounter_.SetActive (true);
 		iTween.Stop(timeCounter_);
 		iTween.MoveTo (timeCounter_, iTween.Hash("position", new Vector3(325,-10,-1), 
@@ -322,7 +322,7 @@ public class GarageUI : MonoBehaviour
 			return;
 		}
 		isTimeCounterHiding_ = true;
-		deliverButton_.touchable.IsTouchEnable = false;
+		deliverButton_.touchableObject.IsTouchEnable = false;
 		iTween.Stop(timeCounter_);
 		iTween.MoveTo (timeCounter_, iTween.Hash("position", new Vector3(525,-10,-1), 
 		                                                   "islocal", true,

@@ -26,12 +26,12 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
     /// </summary>
     void Awake()
     {
-        touchable.SetDownEvent(delegate()
+        touchableObject.SetDownEvent(delegate()
         {
             spritebackground.SetImageRegion(TextureDown);
             AudioController.Play("buttonClick");
         });
-        touchable.SetUpEvent(delegate()
+        touchableObject.SetUpEvent(delegate()
         {
             spritebackground.SetImageRegion(TextureNormal);
         });
@@ -93,7 +93,7 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
         if (gameObject.activeSelf && !_isHide)
             return;
         _isHide = false;
-        touchable.IsTouchEnable = true;
+        touchableObject.IsTouchEnable = true;
         gameObject.SetActive(true);
         // Stops any running tween so a Show during a Hide does not fight it.
         iTween.Stop(gameObject);
@@ -112,7 +112,7 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
             return;
         _isHide = true;
         // Touch is switched off at once so the button cannot be pressed while it leaves.
-        touchable.IsTouchEnable = false;
+        touchableObject.IsTouchEnable = false;
         iTween.Stop(gameObject);
         iTween.MoveTo(gameObject, iTween.Hash(
             "position", new Vector3(525, -60, -1),

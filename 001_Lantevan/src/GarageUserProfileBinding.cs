@@ -15,8 +15,8 @@ public class GarageUserProfileBinding : BaseMonoBehaviour
         RegisterDelegate();
         GaragePageController.delegateOnPageChange += OnPageChanged;
         // Returning true from the down event is what lets the header receive the click below.
-        touchable.SetDownEvent(() => { return true; });
-        touchable.SetClickEvent(() =>
+        touchableObject.SetDownEvent(() => { return true; });
+        touchableObject.SetClickEvent(() =>
             {
                 AudioController.Play("close");
                 if (SceneController.currentType == SceneController.Type.Garage)

@@ -17,11 +17,11 @@ public class GearUpCTRL : BaseMonoBehaviour {
 	void Awake(){
 		RectMesh rm = GetComponent<RectMesh>();
 		// Shifting fires on touch down, so the button shrinks and shifts in the same frame.
-		touchable.SetDownEvent(()=>{
+		touchableObject.SetDownEvent(()=>{
 			rm.scale = new Vector2(0.9f,0.9f);
 			GearUp();
 		});
-		touchable.SetUpEvent(()=>{
+		touchableObject.SetUpEvent(()=>{
 			rm.scale = new Vector2(1f,1f);
 		});
 	}

@@ -20,7 +20,7 @@ public class GloryBonusDialog : IDialog
     private void Awake()
     {
         // The mask blocks touches to the screen behind.
-        _rectMask.touchable.SetDownEvent(() => { return true; });
+        _rectMask.touchableObject.SetDownEvent(() => { return true; });
         _txtTitle.SetTextWithLimitWidth(StringConfig.GetString("TextBuyAllCar"),500);
     }
 
@@ -40,7 +40,7 @@ public class GloryBonusDialog : IDialog
     {
         Action OnReceive = awardEvent;
         // The reward callback runs before the dialog hides; a null callback still closes it.
-        _receieveButton.touchable.SetClickEvent(() =>
+        _receieveButton.touchableObject.SetClickEvent(() =>
         {
             if (OnReceive != null)
             {
@@ -56,7 +56,7 @@ public class GloryBonusDialog : IDialog
         gameObject.SetActive(true);
         iTween.Stop(_mainContainer.gameObject);
         _mainContainer.transform.localScale = new Vector3(0f, 0f, 1f);
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
         //动画
         iTween.ScaleTo(_mainContainer.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         // The mask fades to 70% black over the same 0.2 seconds as the pop-in.
@@ -65,7 +65,7 @@ public class GloryBonusDialog : IDialog
 
     private void OnMaskUpdate(float value)
     {
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, value);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, value);
     }
 
     protected override void OnHide()

@@ -35,7 +35,7 @@ public class GloryUpDialog : IDialog
 	{
 		// The down handler returns true so touches on the mask are consumed and do not reach
 		// anything behind the dialog.
-		m_mask.touchable.SetDownEvent(()=>{return true;});
+		m_mask.touchableObject.SetDownEvent(()=>{return true;});
 
 		// The badge is instantiated once per dialog and reparented under m_gloryRate, so Setup can
 		// be called again without creating more copies.
@@ -79,7 +79,7 @@ public class GloryUpDialog : IDialog
 	{
 		System.Action cb = callback;
 		// The callback runs before Hide, so it still runs while the dialog is active.
-		m_okButton.touchable.SetClickEvent(()=>{
+		m_okButton.touchableObject.SetClickEvent(()=>{
 			if(cb != null)
 				cb();
 			Hide();
@@ -95,7 +95,7 @@ public class GloryUpDialog : IDialog
 		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 500f, -1f));
 		m_dialog.transform.localPosition = position;
 
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 		// The mask alpha goes from 0 to 0.902 over 0.5 s, and its completion starts the dialog
 		// drop.
 		iTween.ValueTo(gameObject, iTween.Hash ("from",0f, "to",0.902f, "time",0.5f, 
@@ -104,7 +104,7 @@ public class GloryUpDialog : IDialog
 
 	private void OnMaskUpdate(float v)
 	{
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, v);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, v);
 	}
 
 	private void AniDialog()

@@ -242,7 +242,7 @@ public class GuildRankingItemView : UIContainerItem
 				guildRankEqual.gameObject.SetActive(false);
 				
 				guildRankRise.SetImageRegion(arrowUp);
-				guildRankChange.textMesh.color = Color.green;
+				guildRankChange.textMesh.Color = Color.green;
 				guildRankChange.text = value + "";
 			}
 			else if(value < 0)
@@ -252,7 +252,7 @@ public class GuildRankingItemView : UIContainerItem
 				
 				guildRankRise.SetImageRegion(arrowDown);
 				
-				guildRankChange.textMesh.color = Color.red;
+				guildRankChange.textMesh.Color = Color.red;
 				// A drop is shown as a positive number on the down arrow, so -5 displays as 5 in
 				// red.
 				guildRankChange.text = -value + "";

@@ -24,12 +24,12 @@ public class HelpDialog : IDialog
 		// The web view component is added in code, so every dialog instance has exactly one.
 		m_webView = gameObject.AddComponent<WebViewWraper>();
 
-		m_okButton.touchable.SetClickEvent(()=>{
+		m_okButton.touchableObject.SetClickEvent(()=>{
 			Hide();
 		});
 
-		m_mask.touchable.SetDownEvent(()=>{return true;});
-		m_mask.rectMesh.alpha = 0.7f;
+		m_mask.touchableObject.SetDownEvent(()=>{return true;});
+		m_mask.meshWrapper.alpha = 0.7f;
 
 		// The dialog survives scene loads, so the one instance and its web view are reused across
 		// scenes.

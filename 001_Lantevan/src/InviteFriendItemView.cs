@@ -29,7 +29,7 @@ public class InviteFriendItemView : MonoBehaviour
 	{
 
 		// The click handler is bound in Start, after Awake has set the text.
-		_inviteButton.touchable.SetClickEvent(delegate() {
+		_inviteButton.touchableObject.SetClickEvent(delegate() {
 			AudioController.PlayButtonClick();
 			FacebookController.InviteFriend();
 
@@ -40,7 +40,7 @@ public class InviteFriendItemView : MonoBehaviour
 	/// </summary>
 	private void NotifyTouchUp(TouchWrapper touch)
 	{
-		_inviteButton.touchable.NotifyUp(touch);
+		_inviteButton.touchableObject.NotifyUp(touch);
 	}
 	#endregion
 }

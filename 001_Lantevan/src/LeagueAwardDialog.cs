@@ -46,7 +46,7 @@ public class LeagueAwardDialog : IDialog
 	#region Unity lifecycle
 	private void Awake()
 	{
-		m_mask.touchable.SetDownEvent(()=>{return true;});
+		m_mask.touchableObject.SetDownEvent(()=>{return true;});
 	}
 	#endregion
 
@@ -154,7 +154,7 @@ public class LeagueAwardDialog : IDialog
 	private void SetRewardEvent(System.Action callback)
 	{
 		System.Action cb = callback;
-		m_claimButton.touchable.SetClickEvent(()=>{
+		m_claimButton.touchableObject.SetClickEvent(()=>{
 			if(cb != null)
 				cb();
 			Hide();
@@ -168,14 +168,14 @@ public class LeagueAwardDialog : IDialog
 		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 500f, -1f));
 		m_dialog1.transform.localPosition = position;
 
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 		iTween.ValueTo(gameObject, iTween.Hash ("from",0f, "to",0.902f, "time",0.5f, 
 			"onupdate","OnMaskUpdate", "oncomplete","AniDialog"));
 	}
 
 	private void OnMaskUpdate(float v)
 	{
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, v);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, v);
 	}
 
 	private void AniDialog()

@@ -57,7 +57,7 @@ public class LeagueChatPanelView : MonoBehaviour
 	/// </summary>
 	public void SetSendEvent(Action onSend)
 	{
-		m_sendButton.touchable.SetClickEvent(() =>
+		m_sendButton.touchableObject.SetClickEvent(() =>
 		{
 			if (string.IsNullOrEmpty(mInput.mText) || onSend == null)
 			{

@@ -58,7 +58,7 @@ public class LevelUpDialog : IDialog
 	#region Unity lifecycle
 	private void Awake()
 	{
-		m_mask.touchable.SetDownEvent(()=>{return true;});
+		m_mask.touchableObject.SetDownEvent(()=>{return true;});
 
 		m_levelUp.text = StringConfig.GetString("textLevelUp");
 
@@ -106,7 +106,7 @@ public class LevelUpDialog : IDialog
 	{
 		float percent = CalculatePercent();
 		
-		m_barFace.rectMesh.uv = new Rect(0f, 0f, percent, 1f);
+		m_barFace.meshWrapper.uv = new Rect(0f, 0f, percent, 1f);
 		
 		// Above 90% the head and flame move at half rate (120 instead of 240 per unit): at 0.9 the
 		// head is at 68, and at 1.0 it is at 80.
@@ -210,7 +210,7 @@ public class LevelUpDialog : IDialog
 	private void SetOKEvent(System.Action callback)
 	{
 		System.Action cb = callback;
-		m_okButton.touchable.SetClickEvent(()=>{
+		m_okButton.touchableObject.SetClickEvent(()=>{
 			if(cb != null)
 				cb();
 			Hide();
@@ -227,7 +227,7 @@ public class LevelUpDialog : IDialog
 		Vector3 position = Camera2D.Instance.FitPosition(new Vector3(0f, 500f, -1f));
 		m_dialog.transform.localPosition = position;
 		
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 		iTween.ValueTo(gameObject, iTween.Hash ("from", 0f, "to",0.902f, "time",0.5f, 
 		                                        "onupdate","OnMaskUpdate", "oncomplete","AniDialog"));
 		#endregion
@@ -235,7 +235,7 @@ public class LevelUpDialog : IDialog
 
 	private void OnMaskUpdate(float v)
 	{
-		m_mask.rectMesh.color = new Color(0f, 0f, 0f, v);
+		m_mask.meshWrapper.Color = new Color(0f, 0f, 0f, v);
 	}
 
 	private void AniDialog()

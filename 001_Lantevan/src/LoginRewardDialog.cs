@@ -50,7 +50,7 @@ public class LoginRewardDialog : IDialog
             _rewardItems.Add(item);
         }
 
-        _getRewardButton.touchable.SetClickEvent(delegate()
+        _getRewardButton.touchableObject.SetClickEvent(delegate()
                                                 {
 													if (_onGetBonusEvent != null)
 													{
@@ -64,7 +64,7 @@ public class LoginRewardDialog : IDialog
 		iTween.MoveTo(_hideText.gameObject, iTween.Hash("position", new Vector3(0f, 127f, -1f), "islocal", true, "looptype", iTween.LoopType.pingPong, "time", .5f, "easetype", iTween.EaseType.linear));
 
 		// The mask claims touches so nothing behind the dialog can be clicked.
-		_maskTouchArea.touchable.SetDownEvent(
+		_maskTouchArea.touchableObject.SetDownEvent(
 			delegate()
 			{
 				return true;
@@ -123,12 +123,12 @@ public class LoginRewardDialog : IDialog
             if (value)
             {
                 _getRewardButton.sprite.ChangeShaderTo("DragRacing/GreyScale");
-                _getRewardButton.touchable.IsTouchEnable = false;
+                _getRewardButton.touchableObject.IsTouchEnable = false;
             }
             else
             {
                 _getRewardButton.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-                _getRewardButton.touchable.IsTouchEnable = true;
+                _getRewardButton.touchableObject.IsTouchEnable = true;
             }
         }
     }
@@ -172,7 +172,7 @@ public class LoginRewardDialog : IDialog
 		// Stops any running scale tween so reopening restarts the pop-in from zero scale.
 		iTween.Stop(_items);
 		_items.transform.localScale = new Vector3(0, 0, 1);
-		_maskTouchArea.rectMesh.color = new Color(0, 0, 0, 0);
+		_maskTouchArea.meshWrapper.Color = new Color(0, 0, 0, 0);
 
         iTween.ScaleTo(_items, iTween.Hash("scale", new Vector3(1, 1, 1), "time", .2f, "easetype", iTween.EaseType.easeOutExpo));
         // The mask fades from clear to 0.7 alpha over 0.2 s, together with the pop-in.
@@ -181,7 +181,7 @@ public class LoginRewardDialog : IDialog
 
     void OnMaskUpdate(float alpha)
     {
-        _maskTouchArea.rectMesh.color = new Color(0, 0, 0, alpha);
+        _maskTouchArea.meshWrapper.Color = new Color(0, 0, 0, alpha);
     }
 
 	protected override void OnHide()

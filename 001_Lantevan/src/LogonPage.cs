@@ -11,7 +11,7 @@ public class LogonPage : MonoBehaviour
 	{
 		logonButton = transform.Find("LogonButton").GetComponent<Sprite>();
 		// The logon button click does nothing.
-		logonButton.touchable.SetClickEvent(() => 
+		logonButton.touchableObject.SetClickEvent(() => 
 		{
 		});
 		

@@ -43,7 +43,7 @@ public class LongMessageDialog : IDialog
 
     private void Awake()
     {
-        _rectMask.touchable.SetDownEvent(() =>
+        _rectMask.touchableObject.SetDownEvent(() =>
         {
             if (maskClickClose)
             {
@@ -89,7 +89,7 @@ public class LongMessageDialog : IDialog
     {
         //获取回调
         Action OnOK = onOkEvent;
-        _okButton.touchable.SetClickEvent(() =>
+        _okButton.touchableObject.SetClickEvent(() =>
         {
             if (OnOK != null)
             {
@@ -107,7 +107,7 @@ public class LongMessageDialog : IDialog
     public void SetNoEvent(Action onNoEvent)
     {
         Action OnNo = onNoEvent;
-        _noButton.touchable.SetClickEvent(() =>
+        _noButton.touchableObject.SetClickEvent(() =>
         {
             if (OnNo != null)
             {
@@ -126,14 +126,14 @@ public class LongMessageDialog : IDialog
         gameObject.SetActive(true);
         iTween.Stop(_mainContainer.gameObject);
         _mainContainer.transform.localScale = new Vector3(0f, 0f, 1f);
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
         iTween.ScaleTo(_mainContainer.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
     }
 
     private void OnMaskUpdate(float value)
     {
-        _rectMask.rectMesh.color = new Color(0f, 0f, 0f, value);
+        _rectMask.meshWrapper.Color = new Color(0f, 0f, 0f, value);
     }
 
     /// <summary>

@@ -188,7 +188,7 @@ public class MatcherResultView : EliminationTreeNode
 
 	public void SetReplayButtonEvent(System.Action onClick)
 	{
-		this.replayButton.touchable.SetClickEvent(onClick);
+		this.replayButton.touchableObject.SetClickEvent(onClick);
 	}
 
 	private void OnReplayButtonFade(float value)
@@ -221,7 +221,7 @@ public class MatcherResultView : EliminationTreeNode
 	{
 		set
 		{
-			replayButton.touchable.IsTouchEnable = value;
+			replayButton.touchableObject.IsTouchEnable = value;
 			if (value)
 			{
 				replayButton.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");

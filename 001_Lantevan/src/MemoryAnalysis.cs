@@ -13,7 +13,7 @@ public class MemoryAnalysis : BaseMonoBehaviour
     /// </summary>
     void Awake()
     {
-        touchable.SetDownEvent( ()=>{ return showAnalysis; } );   
+        touchableObject.SetDownEvent( ()=>{ return showAnalysis; } );   
     }
 
     /// <summary>

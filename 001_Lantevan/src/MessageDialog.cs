@@ -22,12 +22,12 @@ public class MessageDialog : IDialog
 	{
 		// Returning true from the mask's down event consumes touches, so taps behind the dialog
 		// never reach the scene.
-		mask_rect.touchable.SetDownEvent(() => true);
+		mask_rect.touchableObject.SetDownEvent(() => true);
 	}
 
 	public void SetOkEvent( Action e )
 	{
-		btn_ok.touchable.SetClickEvent(() => 
+		btn_ok.touchableObject.SetClickEvent(() => 
 		                                     {
 			if ( e != null )
 				e();
@@ -38,7 +38,7 @@ public class MessageDialog : IDialog
 	
 	public void SetNoEvent( Action e )
 	{
-		btn_no.touchable.SetClickEvent(() => 
+		btn_no.touchableObject.SetClickEvent(() => 
 		                                     {
 			if ( e != null )
 				e();
@@ -72,7 +72,7 @@ public class MessageDialog : IDialog
 		// Scale is reset to zero before tweening, so every show pops in from nothing even if a
 		// previous tween was cut short.
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
+		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( item_root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		// Fades the backdrop alpha from 0 to 0.7 over 0.2s; iTween calls OnMaskUpdate by name, so
 		// renaming that method breaks the fade.
@@ -81,7 +81,7 @@ public class MessageDialog : IDialog
 
 	void OnMaskUpdate( float val )
 	{
-		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, val );
+		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
 	}
 
 	protected override void OnHide ()

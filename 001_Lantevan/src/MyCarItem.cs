@@ -44,11 +44,11 @@ public class MyCarItem : BaseMonoBehaviour
 
     void Awake()
     {
-        touchable.SetDownEvent(delegate()
+        touchableObject.SetDownEvent(delegate()
         {
             _isDown = true;
         });
-        touchable.SetUpEvent(delegate()
+        touchableObject.SetUpEvent(delegate()
         {
             _isDown = false;
         });
@@ -62,7 +62,7 @@ public class MyCarItem : BaseMonoBehaviour
     {
         if (_isDown)
         {
-            touchable.NotifyUp(touch);
+            touchableObject.NotifyUp(touch);
         }
     }
 
@@ -72,12 +72,12 @@ public class MyCarItem : BaseMonoBehaviour
     public void Init(CarDataObject data, int level, Action action)
     {
         Color colorFilter = GameConstant.TIER_COLOR[data.collectionType];
-        spriteCar.rectMesh.color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
+        spriteCar.meshWrapper.Color = new Color(colorFilter.r, colorFilter.g, colorFilter.b);
         carLevel.text = level.ToString();
         carBrandLogo.brandName = data.brandName;
         carName.text = data.ShortNameString;
         _carId = data.carId;
-        touchable.SetClickEvent(action);
+        touchableObject.SetClickEvent(action);
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public class MyCarItem : BaseMonoBehaviour
             {
                 case Status.Owned:
                     spriteOutDrip.SetActive(false);
-                    carName.textMesh.color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
+                    carName.textMesh.Color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
                     // Reaches every child with a ChangeShaderTo method; children without one are
                     // skipped.
                     BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -162,7 +162,7 @@ public class MyCarItem : BaseMonoBehaviour
                     break;
                 case Status.Deliver:
                     spriteOutDrip.SetActive(true);
-                    carName.textMesh.color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
+                    carName.textMesh.Color = new Color(0.29411766f, 0.7019608f, 0.9372549f);
                     spritebackground.transform.localScale = Vector3.one;
                     spritebackground.SetImageRegion(TextureCarShadow);
                     BroadcastMessage("ChangeShaderTo", "Lantevan2D/TransColorZGreater", SendMessageOptions.DontRequireReceiver);
@@ -170,7 +170,7 @@ public class MyCarItem : BaseMonoBehaviour
                     break;
                 case Status.NotOwned:
                     spriteOutDrip.SetActive(false);
-                    carName.textMesh.color = Color.gray;
+                    carName.textMesh.Color = Color.gray;
                     spritebackground.transform.localScale = Vector3.one;
                     spritebackground.SetImageRegion(TextureCarShadow);
                     BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScaleZGreater", SendMessageOptions.DontRequireReceiver);
@@ -191,15 +191,15 @@ public class MyCarItem : BaseMonoBehaviour
 
     void SetAlpha(float alpha)
     {
-        sprite.rectMesh.alpha = alpha;
+        sprite.meshWrapper.alpha = alpha;
 
         carBrandLogo.GetComponent<RectMesh>().alpha = alpha;
         spriteOutDrip.GetComponent<RectMesh>().alpha = alpha;
         textDeliverRemain.textMesh.alpha = alpha;
         carName.textMesh.alpha = alpha;
-        spriteCar.rectMesh.alpha = alpha;
+        spriteCar.meshWrapper.alpha = alpha;
         carLevel.textMesh.alpha = alpha;
-        spritebackground.rectMesh.alpha = alpha; 
+        spritebackground.meshWrapper.alpha = alpha; 
 
     }
 

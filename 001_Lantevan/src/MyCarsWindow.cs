@@ -171,7 +171,7 @@ public class MyCarsWindow : BaseMonoBehaviour
         coloredTabText.transform.localPosition = new Vector3(0, 15, -1);
         coloredTabText.transform.localScale = new Vector3(1, 1, 1);
         coloredTabText.textMesh.useGradient = false;
-        coloredTabText.textMesh.color = new Color(0.5058824f, 0.8f, 0.89411765f);//激活颜色
+        coloredTabText.textMesh.Color = new Color(0.5058824f, 0.8f, 0.89411765f);//激活颜色
 
         // Refocusing the same tab, or the first focus when the index is -1, leaves the other tabs
         // alone.

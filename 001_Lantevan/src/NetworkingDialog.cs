@@ -14,8 +14,8 @@ public class NetworkingDialog : IDialog
 
 	void Awake()
 	{
-		touch_rect.touchable.SetDownEvent(() => true);
-		touch_rect.rectMesh.alpha = 0.7f;
+		touch_rect.touchableObject.SetDownEvent(() => true);
+		touch_rect.meshWrapper.alpha = 0.7f;
 		IsRegisterToBackController = false;
 	}
 

@@ -6,10 +6,10 @@ public class NitroView : BaseMonoBehaviour {
 	int loopCount;
 
 	void Awake(){
-		touchable.SetDownEvent(()=>{
+		touchableObject.SetDownEvent(()=>{
 			transform.localScale = new Vector3(1.2f,1.2f,1f);
 		});
-		touchable.SetUpEvent(()=>{
+		touchableObject.SetUpEvent(()=>{
 			transform.localScale = new Vector3(1f,1f,1f);
 		});
 	}
@@ -22,20 +22,20 @@ public class NitroView : BaseMonoBehaviour {
 			return;
 		loopCount = loopTime;
 		// Touch is blocked until the drain finishes so the gauge can't be restarted mid-use.
-		touchable.IsTouchEnable = false;
+		touchableObject.IsTouchEnable = false;
 		iTween.ValueTo(gameObject, iTween.Hash("from", 1,"to",0,"time",time,"onupdate","OnNitroUseUpdate","oncomplete","OnNitroFinished"));
 	}
 
 	void OnNitroUseUpdate(float percent){
 		// Clips the sprite horizontally, so percent 0.5 shows the left half.
-		sprite.rectMesh.uv = new Rect(0,0,percent,1);
+		sprite.meshWrapper.uv = new Rect(0,0,percent,1);
 	}
 	void OnNitroFinished(){
 		if(loopCount == 0){
 			SetEnable(false);
 		}else if(loopCount > 0){
 			OnNitroUseUpdate(1);
-			touchable.IsTouchEnable = true;
+			touchableObject.IsTouchEnable = true;
 		}
 	}
 	public void SetEnable(bool value){

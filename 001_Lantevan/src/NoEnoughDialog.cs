@@ -56,8 +56,8 @@ public class NoEnoughDialog : IDialog
 	}
 	void Awake()
 	{
-		rect_mask.touchable.SetDownEvent(() => true);
-		btn_yes.touchable.SetClickEvent(() => 
+		rect_mask.touchableObject.SetDownEvent(() => true);
+		btn_yes.touchableObject.SetClickEvent(() => 
 		                                      {
 			// Hide runs first so the dialog is gone before the shop page or shop scene loads.
 			Hide();
@@ -75,7 +75,7 @@ public class NoEnoughDialog : IDialog
 			DataAnalysis.LogIntoIAPPage("NoEnoughDialog");
 		});
 		
-		btn_no.touchable.SetClickEvent(() => 
+		btn_no.touchableObject.SetClickEvent(() => 
 		                                     {
 			Hide();
 		} );
@@ -86,14 +86,14 @@ public class NoEnoughDialog : IDialog
 		gameObject.SetActive( true );
 		iTween.Stop ( root.gameObject );
 		root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
+		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo ( gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 	
 	void OnMaskUpdate( float val )
 	{
-		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, val );
+		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
 	}
 	
 	protected override void OnHide ()

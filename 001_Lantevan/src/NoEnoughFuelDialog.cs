@@ -43,7 +43,7 @@ public class NoEnoughFuelDialog : IDialog
 
 	void Awake()
 	{
-		rect_mask.touchable.SetDownEvent( () => true );
+		rect_mask.touchableObject.SetDownEvent( () => true );
 		// The countdown view is created once per dialog, and timeCounterView relies on Awake
 		// having run.
 		GameObject GO = UnityEngine.Object.Instantiate (prefabIcon) as GameObject;
@@ -51,7 +51,7 @@ public class NoEnoughFuelDialog : IDialog
 		timeCounter.transform.parent = iconRoot.transform;
 		timeCounter.transform.localPosition = new Vector3(100, -3, -1);
 		timeCounter.transform.localScale = new Vector3(0.7f, 0.7f, 1);
-		btnClose.touchable.SetClickEvent(() => 
+		btnClose.touchableObject.SetClickEvent(() => 
 		                                       {
 			Hide();
 		});
@@ -59,7 +59,7 @@ public class NoEnoughFuelDialog : IDialog
         // reaches videoEndEvent even while hidden.
         ADController.onApplovinRewardedInterstitialDisplay += OnVideoApproved;
 		// The station graphic only displays fuel and must not react to taps.
-		stationView.touchable.IsTouchEnable = false;
+		stationView.touchableObject.IsTouchEnable = false;
 	}
 
     void OnDestroy()
@@ -82,7 +82,7 @@ public class NoEnoughFuelDialog : IDialog
 	{
 		// The lambda captures this local copy of the callback.
 		Action cache = e;
-		btn_fill.touchable.SetClickEvent(() => 
+		btn_fill.touchableObject.SetClickEvent(() => 
 		                                              {
 			if ( cache != null )
 				cache();
@@ -92,7 +92,7 @@ public class NoEnoughFuelDialog : IDialog
 
 	void SetWatchEvent( Action e )
 	{
-		btn_watch.touchable.SetClickEvent(() => 
+		btn_watch.touchableObject.SetClickEvent(() => 
 		                                              {
 			if ( e != null )
 				e();
@@ -110,7 +110,7 @@ public class NoEnoughFuelDialog : IDialog
 		{
 			if ( value == true )
 			{
-				btn_fill.touchable.IsTouchEnable = true;
+				btn_fill.touchableObject.IsTouchEnable = true;
 				btn_fill.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				goFuelText.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				Color color1 = Color.white;
@@ -126,7 +126,7 @@ public class NoEnoughFuelDialog : IDialog
 			}
 			else
 			{
-				btn_fill.touchable.IsTouchEnable = false;
+				btn_fill.touchableObject.IsTouchEnable = false;
 				btn_fill.sprite.ChangeShaderTo("DragRacing/GreyScale");
 				goFuelText.sprite.ChangeShaderTo("DragRacing/GreyScale");
 				sprite.textMesh.useGradient = true;
@@ -145,13 +145,13 @@ public class NoEnoughFuelDialog : IDialog
 		{
             if (!value)
             {
-                btn_watch.touchable.IsTouchEnable = false;
+                btn_watch.touchableObject.IsTouchEnable = false;
 				btn_watch.sprite.ChangeShaderTo("DragRacing/GreyScale");
 				videoIcon.ChangeShaderTo("DragRacing/GreyScale");
 			}
 			else 
 			{
-				btn_watch.touchable.IsTouchEnable = true;
+				btn_watch.touchableObject.IsTouchEnable = true;
 				btn_watch.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 				videoIcon.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 			}
@@ -211,7 +211,7 @@ public class NoEnoughFuelDialog : IDialog
         gameObject.SetActive(true);
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
+		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( item_root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo ( gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 		// Restarted on every show because the restore time keeps advancing while the dialog is
@@ -228,7 +228,7 @@ public class NoEnoughFuelDialog : IDialog
 	}
 	void OnMaskUpdate( float val )
 	{
-		rect_mask.rectMesh.color = new Color( 0f, 0f, 0f, val );
+		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
 	}
 	
 	protected override void OnHide ()

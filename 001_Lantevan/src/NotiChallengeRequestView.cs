@@ -19,7 +19,7 @@ public class NotiChallengeRequestView : BaseNotificationView
 		// scale, so the two read as one line.
 		msgText.transform.localPosition = new Vector3(point.x + nameText.CalculateWidth(0, nameText.text.Length, 0) * nameText.transform.localScale.x, point.y, point.z);
 		msgText.text = StringConfig.GetString("NoticeChallenge");
-		okButton.touchable.SetClickEvent(() => {
+		okButton.touchableObject.SetClickEvent(() => {
 			onOkAction();
 			Hide();
 		});

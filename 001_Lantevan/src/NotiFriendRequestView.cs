@@ -25,11 +25,11 @@ public class NotiFriendRequestView : BaseNotificationView {
         // local x scale to get the parent-space offset.
         messageContent.transform.localPosition = new Vector3(pos.x + playerName.CalculateWidth(0, playerName.text.Length, 0) * playerName.transform.localScale.x, pos.y, pos.z);
         messageContent.text = string.Format(StringConfig.GetString("NoticeAddFriend"), string.Empty);
-        buttonAccept.touchable.SetClickEvent(delegate() {
+        buttonAccept.touchableObject.SetClickEvent(delegate() {
             confirm();
             this.Hide(0f);
         });
-        buttonDecline.touchable.SetClickEvent(delegate() {
+        buttonDecline.touchableObject.SetClickEvent(delegate() {
             decline();
             this.Hide(0f);
         });

@@ -26,7 +26,7 @@ public class NotiMessageView : BaseNotificationView {
         // Name and message share 450 units, so a name 120 wide leaves 330 for the message.
         messageContent.SetClipTextWithLimitWidth(content, 450 - width);
 
-        this.buttonOK.touchable.SetClickEvent(delegate() {
+        this.buttonOK.touchableObject.SetClickEvent(delegate() {
             // A tap while the banner slides out does nothing, so the chat is not opened.
             if (this.isHiding)
                 return;

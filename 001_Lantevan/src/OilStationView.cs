@@ -47,11 +47,11 @@ public class OilStationView : BaseMonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
-		touchable.SetDownEvent(_ => {
+		touchableObject.SetDownEvent(_ => {
 			transform.localScale = new Vector3(1.1f, 1.1f, 1f);
 		});
 
-		touchable.SetUpEvent(_ => {
+		touchableObject.SetUpEvent(_ => {
 			transform.localScale = Vector3.one;
 		});
 
@@ -111,13 +111,13 @@ public class OilStationView : BaseMonoBehaviour
 		float newWidth = widthGas / 2f + interval / 2f + spGasList[spGasList.Count - 1].transform.localPosition.x - spOilStation.transform.localPosition.x;
 		spOilBar.transform.localPosition = new Vector3(-newWidth / 2f, 1f, -1f);
         // The hit area is the bar width plus 46 units of margin, 60 units tall.
-        touchable.rectangle.size = new Vector2(newWidth + 46f, 60f);
+        touchableObject.rectangle.size = new Vector2(newWidth + 46f, 60f);
 	}
 
 	public void SetOilStationEvent(Action action)
 	{
 		Action callback = action;
-        touchable.SetClickEvent(delegate() {
+        touchableObject.SetClickEvent(delegate() {
 			if (callback != null)
 			{
 				callback();
@@ -194,7 +194,7 @@ public class OilStationView : BaseMonoBehaviour
             touchableMask.name = "Mask";
             touchableMask.transform.localPosition = new Vector3(0f, 0f, -190f);
             touchableMask.rectangle.size = new Vector2(1000f, 1000f);
-            touchableMask.touchable.SetDownEvent(delegate(){ return true; });
+            touchableMask.touchableObject.SetDownEvent(delegate(){ return true; });
 			AudioController.Play("engineBoot");
 		}
 		else
@@ -226,7 +226,7 @@ public class OilStationView : BaseMonoBehaviour
                 inv = 0.05f;
             }
             wait -= inv;
-            obj.GetComponent<Sprite>().rectMesh.alpha = alpha;
+            obj.GetComponent<Sprite>().meshWrapper.alpha = alpha;
             alpha -= 0.15f;
 
             obj.SetActive(!obj.activeSelf);
@@ -234,7 +234,7 @@ public class OilStationView : BaseMonoBehaviour
         }
 
         // Restore full alpha and visibility, since the loop may end on a hidden, faded frame.
-        obj.GetComponent<Sprite>().rectMesh.alpha = 1f;
+        obj.GetComponent<Sprite>().meshWrapper.alpha = 1f;
         obj.SetActive(true);
         // oilPoint is still the pre-spend value here, so the VIP particle plays when the spent
         // unit was beyond the base capacity.
@@ -306,7 +306,7 @@ public class OilStationView : BaseMonoBehaviour
 			Vector3 pos = Vector3.Lerp(posEnd, posStart, percent);
 			spriteClickTip.transform.localPosition = pos;
 
-			spriteClickTip.rectMesh.alpha = percent;
+			spriteClickTip.meshWrapper.alpha = percent;
 		}
 	}
 

@@ -70,14 +70,14 @@ public class PerformaceView : BaseMonoBehaviour {
 		// Bar starts flat and the label transparent off to the right so every rating replays from
 		// the same state.
 		bar.transform.localScale = new Vector3(1,0,1);
-		label.rectMesh.alpha = 0;
+		label.meshWrapper.alpha = 0;
 		label.transform.localPosition = new Vector3(200,5.5f,-2);
 	}
 	void OnAniminationComplete(){
 		gameObject.SetActive(false);
 	}
 	void OnAniLabel(float alpha){
-		label.rectMesh.alpha = alpha;
+		label.meshWrapper.alpha = alpha;
 	}
     public void Reset()
     {

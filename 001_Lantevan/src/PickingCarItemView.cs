@@ -25,8 +25,8 @@ public class PickingCarItemView : UIContainerItem
 
 	private void Awake()
 	{
-		touchable.SetDownEvent(() => { isTouchDown = true; });
-		touchable.SetUpEvent(() => { isTouchDown = false; });
+		touchableObject.SetDownEvent(() => { isTouchDown = true; });
+		touchableObject.SetUpEvent(() => { isTouchDown = false; });
 	}
 
 	/// <summary>
@@ -36,7 +36,7 @@ public class PickingCarItemView : UIContainerItem
 	public void NotifyTouchUp(TouchWrapper touch)
 	{
 		if (isTouchDown) {
-			touchable.NotifyUp(touch);
+			touchableObject.NotifyUp(touch);
 		}
 	}
 
@@ -62,7 +62,7 @@ public class PickingCarItemView : UIContainerItem
 			// The value is 1-based: 1 reads the first colour entry, and 0 would index -1 and
 			// throw.
 			Color color = GameConstant.TIER_COLOR[value - 1];
-			hfv.rectMesh.color = new Color(color.r, color.g, color.b);
+			hfv.meshWrapper.Color = new Color(color.r, color.g, color.b);
 		}
 	}
 

@@ -48,7 +48,7 @@ public class PickingCarPanelView : MonoBehaviour
             // Copied so each click closure keeps its own index, not the shared loop variable.
             int index = i;
             PickingCarItemView item = CreatePickingCarItem(settings[i]);
-            item.touchable.SetClickEvent(delegate() {
+            item.touchableObject.SetClickEvent(delegate() {
                 Select(index);
             });
             item.transform.parent = hgb.transform;

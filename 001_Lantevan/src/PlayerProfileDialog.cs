@@ -167,7 +167,7 @@ public class PlayerProfileDialog : IDialog
 		winRatio = CreateRecorder(StringConfig.GetString("WinRatio"));
 		totalRaceRan = CreateRecorder(StringConfig.GetString("TotalRacesRan"));
 		championWin = CreateRecorder(StringConfig.GetString("ChampionWin"));
-		((BaseMonoBehaviour)bgMask).touchable.SetDownEvent(() => true);
+		((BaseMonoBehaviour)bgMask).touchableObject.SetDownEvent(() => true);
 		helpButton.touchableBoundsIsCustomed = true;
 		helpButton.touchableBoundsRect = new Rect(-18f, -18f, 36f, 36f);
 		// A press stops any running bounce before shrinking, so a new elastic scale-up always
@@ -312,7 +312,7 @@ public class PlayerProfileDialog : IDialog
 
 	public void SetCloseEvent(Action closeEvent)
 	{
-		closeBut.touchable.SetClickEvent(closeEvent);
+		closeBut.touchableObject.SetClickEvent(closeEvent);
 	}
 
 	public bool visitButtonEnabled
@@ -599,14 +599,14 @@ public class PlayerProfileDialog : IDialog
 		Utils.SetLocalPosition(base.gameObject, new Vector2(0f, -30f));
 		iTween.Stop(base.gameObject);
 		base.transform.localScale = new Vector3(0f, 0f, 1f);
-		bgMask.rectMesh.color = new Color(0f, 0f, 0f, 0f);
+		bgMask.meshWrapper.Color = new Color(0f, 0f, 0f, 0f);
 		iTween.ScaleTo(base.gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo, "oncomplete", "OnShowDone"));
 		iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 
 	private void OnMaskUpdate(float value)
 	{
-		bgMask.rectMesh.color = new Color(0f, 0f, 0f, value);
+		bgMask.meshWrapper.Color = new Color(0f, 0f, 0f, value);
 	}
 
 	protected override void OnHide()
@@ -619,7 +619,7 @@ public class PlayerProfileDialog : IDialog
 
 	public void SetVisitEvent(Action evt)
 	{
-		visitButton.touchable.SetClickEvent(evt);
+		visitButton.touchableObject.SetClickEvent(evt);
 	}
 
 	private void OnShowDone()

@@ -27,7 +27,7 @@ public class PlayerRankControlView : MonoBehaviour
 		for (int i = 0; i < m_tabs.Length; i++)
 		{
 			int index = i;
-			m_tabs[i].touchable.SetClickEvent(() =>
+			m_tabs[i].touchableObject.SetClickEvent(() =>
 			{
 				RankingController.SelectPlayerTab(index);
 				AudioController.PlayTabClick();

@@ -65,7 +65,7 @@ public class PreformanceSpeedLineEmitter : MonoBehaviour {
 			activeCount++;
 			lastEmitTime = Time.time;
 			GameObject speedline = pool.GetFreeElement();
-			speedline.GetComponent<RectMesh>().color = c;
+			speedline.GetComponent<RectMesh>().Color = c;
             speedline.transform.localScale = new Vector3(1, 1, 1);
 			AniSpeedLine(speedline);
 			yield return new WaitForSeconds(0.08f);

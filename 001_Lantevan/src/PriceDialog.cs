@@ -41,7 +41,7 @@ public class PriceDialog : IDialog
 	
 	void Awake()
 	{
-		mask_rect.touchable.SetDownEvent(() => true);
+		mask_rect.touchableObject.SetDownEvent(() => true);
 		btn_ok.NTS_Label.text = StringConfig.GetString("LabelOK");
 		btn_no.NTS_Label.text = StringConfig.GetString("LabelNoThanks");
 		// Requires a child named "Title" under costRoot; Find returns null otherwise and this line
@@ -52,7 +52,7 @@ public class PriceDialog : IDialog
 	public void SetOkEvent( Action e )
 	{
 		Action cache = e;
-		btn_ok.touchable.SetClickEvent(() => 
+		btn_ok.touchableObject.SetClickEvent(() => 
 		                                     {
 			if ( cache != null )
 				cache();
@@ -62,7 +62,7 @@ public class PriceDialog : IDialog
 	
 	public void SetNoEvent( Action e )
 	{
-		btn_no.touchable.SetClickEvent(() => 
+		btn_no.touchableObject.SetClickEvent(() => 
 		                                     {
 			if ( e != null )
 				e();
@@ -174,14 +174,14 @@ public class PriceDialog : IDialog
 		gameObject.SetActive( true );
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
-		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, 0f );
+		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );
 		iTween.ScaleTo ( item_root.gameObject, iTween.Hash ( "scale", new Vector3( 1f, 1f, 1f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo ( gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
 	}
 
 	void OnMaskUpdate( float val )
 	{
-		mask_rect.rectMesh.color = new Color( 0f, 0f, 0f, val );
+		mask_rect.meshWrapper.Color = new Color( 0f, 0f, 0f, val );
 	}
 
 	protected override void OnHide ()

@@ -35,7 +35,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         GenerateAvatarList();
         // Players below VIP level 1 must confirm a gold charge of EconomyData.cost_headIcon before
         // picking an image; VIP players upload with a charge of 0.
-        _avatarPicker.touchable.SetClickEvent(() =>
+        _avatarPicker.touchableObject.SetClickEvent(() =>
         {
             if (UserProfile.vipLevel < 1)
             {
@@ -52,7 +52,7 @@ public class ProfileEditorView : BaseMonoBehaviour
 
         picker.delegateOnMoveing += OnListMovingUpdate;
 
-        buttonSave.touchable.SetClickEvent(() =>
+        buttonSave.touchableObject.SetClickEvent(() =>
             {
                 Save();
             });
@@ -334,14 +334,14 @@ public class ProfileEditorView : BaseMonoBehaviour
             if (value)
             {
                 _avatarPicker.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                _avatarPicker.touchable.IsTouchEnable = true;
-                _imageText.textMesh.color = Color.white;
+                _avatarPicker.touchableObject.IsTouchEnable = true;
+                _imageText.textMesh.Color = Color.white;
             }
             else
             {
                 _avatarPicker.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                _avatarPicker.touchable.IsTouchEnable = false;
-                _imageText.textMesh.color = Color.grey;
+                _avatarPicker.touchableObject.IsTouchEnable = false;
+                _imageText.textMesh.Color = Color.grey;
             }
         }
     }

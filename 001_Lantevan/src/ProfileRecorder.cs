@@ -12,7 +12,7 @@ public class ProfileRecorder : UIContainerItem
 
     public string Name { set { _name.text = value; } }
     public string recordValue { set { _value.text = value.ToString(); } }
-    public Color valueColor { set { _value.textMesh.color = value; } }
+    public Color valueColor { set { _value.textMesh.Color = value; } }
     public override Vector2 vectorSize { get { return new Vector2(250, 35); } }
 
 }

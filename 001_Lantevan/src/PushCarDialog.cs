@@ -41,7 +41,7 @@ public class PushCarDialog : IDialog
 	{
 		// Swallowing every touch-down on the backdrop keeps taps from reaching whatever lies
 		// behind the pop-up.
-		m_clickBack.touchable.SetDownEvent(
+		m_clickBack.touchableObject.SetDownEvent(
 			() =>
 			{
 				return true;
@@ -76,7 +76,7 @@ public class PushCarDialog : IDialog
 
 	void SetCloseEvent(Action action)
 	{
-		m_closeButton.touchable.SetClickEvent(
+		m_closeButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				if(action!=null)
@@ -88,7 +88,7 @@ public class PushCarDialog : IDialog
 
 	void SetShopEvent(Action action)
 	{
-		m_shopButton.touchable.SetClickEvent(
+		m_shopButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				if(action!=null)
@@ -158,7 +158,7 @@ public class PushCarDialog : IDialog
 		// Scale starts at zero and any running tween is stopped first, so a repeat Show always
 		// replays the pop-in from nothing.
 		m_shader.transform.localScale = new Vector3(0,0,1);
-		m_clickBack.rectMesh.color = new Color(0,0,0,0);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,0);
 		iTween.ScaleTo(m_shader.gameObject,iTween.Hash("scale",new Vector3(1.4f,1.4f,1f),"time",0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		// Over 0.2 s the backdrop alpha rises from 0 to 0.7 through OnMaskUpdate, in step with the
 		// panel scale.
@@ -171,7 +171,7 @@ public class PushCarDialog : IDialog
 
 	void OnMaskUpdate(float value)
 	{
-		m_clickBack.rectMesh.color = new Color(0,0,0,value);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,value);
 	}
 
 

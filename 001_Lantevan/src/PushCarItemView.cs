@@ -77,7 +77,7 @@ public class PushCarItemView : UIContainerItem {
 		m_saleTimeCountView.transform.localPosition = new Vector3(114.0f,-40.0f,0.0f);
 		m_saleTimeCountView.showTimeCountTitle = true;
 
-		m_clickHotSpot.touchable.SetDownEvent(
+		m_clickHotSpot.touchableObject.SetDownEvent(
 			() => 
 			{
 				// Pressed look on touch-down; m_touchDown lets NotifyTouchUp pass a release on
@@ -88,7 +88,7 @@ public class PushCarItemView : UIContainerItem {
 			}
 		);
 
-		m_clickHotSpot.touchable.SetUpEvent(
+		m_clickHotSpot.touchableObject.SetUpEvent(
 			() => 
 			{
 				m_clickHotSpot.SetImageRegion(m_normalRegion);
@@ -99,7 +99,7 @@ public class PushCarItemView : UIContainerItem {
 
 		m_textureDownloader = gameObject.AddComponent<TextureDownloader>();
 
-		m_goShopButton.touchable.SetClickEvent(
+		m_goShopButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				DialogManager.UnloadDialog<PushDialog>();
@@ -144,12 +144,12 @@ public class PushCarItemView : UIContainerItem {
 	{
 		if(m_touchDown == false)
 			return;
-		m_clickHotSpot.touchable.NotifyUp(touch);
+		m_clickHotSpot.touchableObject.NotifyUp(touch);
 	}
 
 	public void SetShopEvent(Action action)
 	{
-		m_clickHotSpot.touchable.SetClickEvent(
+		m_clickHotSpot.touchableObject.SetClickEvent(
 			() => 
 			{
 				if(action!=null)

@@ -43,14 +43,14 @@ public class PushDialog : IDialog
 	void Awake()
 	{
 		// Swallowing touch-downs on the backdrop keeps taps from reaching the screen below.
-		m_clickBack.touchable.SetDownEvent(
+		m_clickBack.touchableObject.SetDownEvent(
 			() =>
 			{
 				return true;
 			}
 			);
 
-		m_closeButton.touchable.SetClickEvent(
+		m_closeButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				DialogManager.UnloadDialog<PushDialog>();
@@ -80,7 +80,7 @@ public class PushDialog : IDialog
 		HideArrow(m_rightArrowSprite);
 		// Direct swiping starts off and is turned off again on every rebound, so paging goes only
 		// through the arrows.
-		m_uiLandscapeListPagingController.touchable.IsTouchEnable = false;
+		m_uiLandscapeListPagingController.touchableObject.IsTouchEnable = false;
 		m_leftArrowTouchableObject.SetClickEvent(
 			() => {
 				// SetClickPaging(true) is passed by the left arrow and false by the right one.
@@ -99,7 +99,7 @@ public class PushDialog : IDialog
 
 		m_uiLandscapeListPagingController.delegateOnReboundUpdate += 
 		() => {
-			m_uiLandscapeListPagingController.touchable.IsTouchEnable = false;
+			m_uiLandscapeListPagingController.touchableObject.IsTouchEnable = false;
 		};
 	}
 
@@ -268,7 +268,7 @@ public class PushDialog : IDialog
 		iTween.Stop(m_pagePointLayout);
 		
 		m_pagePointLayout.transform.localScale = new Vector3(0,0,1);
-		m_clickBack.rectMesh.color = new Color(0,0,0,0);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,0);
 		
 		iTween.ScaleTo(m_pagePointLayout,iTween.Hash("scale",new Vector3(1,1,1),"time",0.2f,"easetype",iTween.EaseType.easeOutExpo));
 		// When the backdrop fade ends, OnShowComplete refreshes touch clip bounds, once the layout
@@ -288,7 +288,7 @@ public class PushDialog : IDialog
 
 	void OnMaskUpdate(float value)
 	{
-		m_clickBack.rectMesh.color = new Color(0,0,0,value);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,value);
 	}
 
 	void OnShowComplete()
@@ -330,14 +330,14 @@ public class PushDialog : IDialog
 	{
 		Vector3 newLocalPosition = Vector3.Lerp(new Vector3(-365f, 0f, -11f), new Vector3(-400f,0f,-11f), value);
 		m_leftArrowSprite.transform.localPosition = newLocalPosition;
-		m_leftArrowSprite.rectMesh.alpha = value;
+		m_leftArrowSprite.meshWrapper.alpha = value;
 	}
 	
 	void OnArrowRightUpdate(float value)
 	{
 		Vector3 newLocalPosition = Vector3.Lerp(new Vector3(365f, 0f, -11f), new Vector3(400f,0f,-11f), value);
 		m_rightArrowSprite.transform.localPosition = newLocalPosition;
-		m_rightArrowSprite.rectMesh.alpha = value;
+		m_rightArrowSprite.meshWrapper.alpha = value;
 	}
 	
 	void HideArrow(Sprite arrowSprite)

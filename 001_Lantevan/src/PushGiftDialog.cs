@@ -46,7 +46,7 @@ public class PushGiftDialog : IDialog
 
 	void Awake()
 	{
-		m_clickBack.touchable.SetDownEvent(
+		m_clickBack.touchableObject.SetDownEvent(
 			() =>
 			{
 				return true;
@@ -81,7 +81,7 @@ public class PushGiftDialog : IDialog
 
 	void SetCloseEvent(Action action)
 	{
-		m_closeButton.touchable.SetClickEvent(
+		m_closeButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				if(action!=null)
@@ -93,7 +93,7 @@ public class PushGiftDialog : IDialog
 	
 	void SetShopEvent(Action action)
 	{
-		m_shopButton.touchable.SetClickEvent(
+		m_shopButton.touchableObject.SetClickEvent(
 			() =>
 			{
 				if(action!=null)
@@ -199,7 +199,7 @@ public class PushGiftDialog : IDialog
 		gameObject.SetActive(true);
 		iTween.Stop(m_shader.gameObject);
 		m_shader.transform.localScale = new Vector3(0,0,1);
-		m_clickBack.rectMesh.color = new Color(0,0,0,0);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,0);
 		// The panel grows to scale 1 in 0.2 s while the backdrop alpha rises to 0.7.
 		iTween.ScaleTo(m_shader.gameObject,iTween.Hash("scale",new Vector3(1,1,1),"time",0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween. ValueTo(gameObject,iTween.Hash("from",0,"to",0.7f,"time",0.2f,"onupdate","OnMaskUpdate"));
@@ -207,7 +207,7 @@ public class PushGiftDialog : IDialog
 
 	void OnMaskUpdate(float value)
 	{
-		m_clickBack.rectMesh.color = new Color(0,0,0,value);
+		m_clickBack.meshWrapper.Color = new Color(0,0,0,value);
 	}
 
 	protected override void OnHide()

@@ -58,7 +58,7 @@ public class PushGiftItemView : UIContainerItem
 
         // The down and up handlers only swap the button image; _isButtonDown records the press so
         // NotifyTouchUp can forward a release that happens off the button.
-        _button.touchable.SetDownEvent(delegate()
+        _button.touchableObject.SetDownEvent(delegate()
         {
             _button.SetImageRegion(_buttonDown);
             // The shader is re-applied after each region swap so the new image keeps the same
@@ -67,7 +67,7 @@ public class PushGiftItemView : UIContainerItem
             _isButtonDown = true;
         });
 
-        _button.touchable.SetUpEvent(delegate()
+        _button.touchableObject.SetUpEvent(delegate()
         {
             _button.SetImageRegion(_buttonNormal);
             _button.ChangeShaderTo("Lantevan2D/TransColorZGreater");
@@ -76,7 +76,7 @@ public class PushGiftItemView : UIContainerItem
 
         _textureDownloader = gameObject.AddComponent<TextureDownloader>();
 
-        _cancelButton.touchable.SetClickEvent(delegate()
+        _cancelButton.touchableObject.SetClickEvent(delegate()
             {
                 DialogManager.UnloadDialog<PushDialog>();
             });
@@ -112,7 +112,7 @@ public class PushGiftItemView : UIContainerItem
     {
         if (_isButtonDown)
         {
-            _button.touchable.NotifyUp(touch);
+            _button.touchableObject.NotifyUp(touch);
         }
     }
 
@@ -123,7 +123,7 @@ public class PushGiftItemView : UIContainerItem
     public void SetShopEvent(Action action)
     {
         Action _action = action;
-        _button.touchable.SetClickEvent(delegate()
+        _button.touchableObject.SetClickEvent(delegate()
         {
             if (_action != null)
             {

@@ -54,7 +54,7 @@ public class PushIAPItemView : UIContainerItem
         // Scaled to 1.25 so the countdown fits this layout; the gift page keeps scale 1.
         _saleTimeCountView.transform.localScale = new Vector3(1.25f, 1.25f, 1f);
 
-        _cancelButton.touchable.SetClickEvent(delegate()
+        _cancelButton.touchableObject.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });
@@ -131,12 +131,12 @@ public class PushIAPItemView : UIContainerItem
             }
 
             _goldAmount.textMesh.useGradient = true;
-            _goldAmount.textMesh.color = _normalColor;
+            _goldAmount.textMesh.Color = _normalColor;
             _goldAmount.textMesh.strokeColor = _strokeColor;
             _goldAmount.textMesh.ApplyGradient();
 
             _receiveAmount.textMesh.useGradient = true;
-            _receiveAmount.textMesh.color = _normalColor;
+            _receiveAmount.textMesh.Color = _normalColor;
             _receiveAmount.textMesh.strokeColor = _strokeColor;
             _receiveAmount.textMesh.ApplyGradient();
         }
@@ -172,7 +172,7 @@ public class PushIAPItemView : UIContainerItem
     public void SetBuyEvent(Action action)
     {
         Action _action = action;
-        _buyButton.touchable.SetClickEvent(delegate()
+        _buyButton.touchableObject.SetClickEvent(delegate()
         {
             if (_action != null)
             {

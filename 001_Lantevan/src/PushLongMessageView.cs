@@ -16,7 +16,7 @@ public class PushLongMessageView : UIContainerItem
     void Awake()
     {
         _dialogTile.SetTitle("titleInfo");
-        _cancelButton.touchable.SetClickEvent(delegate()
+        _cancelButton.touchableObject.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });

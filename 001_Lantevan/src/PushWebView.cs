@@ -7,7 +7,7 @@ public class PushWebView : UIContainerItem
 
     void Awake()
     {
-        btnCancel.touchable.SetClickEvent(delegate()
+        btnCancel.touchableObject.SetClickEvent(delegate()
         {
             DialogManager.UnloadDialog<PushDialog>();
         });

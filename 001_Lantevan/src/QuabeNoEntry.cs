@@ -13,7 +13,7 @@ public class QuabeNoEntry : MonoBehaviour {
     {
         bkg.gameObject.SetActive(false);
 
-        TouchableObject touchable = bkg.touchable;
+        TouchableObject touchable = bkg.touchableObject;
 
         // One shared do-nothing handler for all instances, made on first Awake.
         if (action_null_ == null)

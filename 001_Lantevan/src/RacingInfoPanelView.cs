@@ -46,7 +46,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         WorldMapController.delegateOnTierSelected += SelectT;
         hgn.delegateOnItemSelected += OnCarSelected;
         InitTabBar();
-        hgm.touchable.SetClickEvent(delegate() {
+        hgm.touchableObject.SetClickEvent(delegate() {
             // The start button races at once when the current tier's hasElimination flag is set, otherwise it
             // opens car picking first.
             if (WorldMapController.CurrentRS.currentTier.hasElimination) {
@@ -55,13 +55,13 @@ public class RacingInfoPanelView : BaseMonoBehaviour
                 ToCarListPanel();
             }
         });
-        ࣉ.touchable.SetClickEvent(delegate() {
+        ࣉ.touchableObject.SetClickEvent(delegate() {
             WorldMapController.ToRace();
         });
-        hgs.touchable.SetDownEvent(delegate() {
+        hgs.touchableObject.SetDownEvent(delegate() {
             return true;
         });
-        ࠨ.touchable.SetClickEvent(delegate() {
+        ࠨ.touchableObject.SetClickEvent(delegate() {
             // The shop opens on a random car from the collection the current tier names.
             BoothController.PreSelectCarID = GameConfig.Instance.carOption.RandomInT((CarDataCollection.Collection)WorldMapController.CurrentRS.selectedTierIndex).carId;
             SceneController.ToScene(SceneController.Type.Booth, null, true);
@@ -224,7 +224,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     /// </summary>
     private void InitTabBar()
     {
-        hgl.touchable.SetDownEvent(() =>
+        hgl.touchableObject.SetDownEvent(() =>
         {
             return true;
         });
@@ -237,7 +237,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             component.ࡎ = index;
             component.ࠋ = RacingInfoTabView.Status.BeforeRacing;
             component.jpj = false;
-            component.touchable.SetClickEvent(() =>
+            component.touchableObject.SetClickEvent(() =>
             {
                 // Goes through the controller, which then raises delegateOnTierSelected back into
                 // SelectT.

@@ -77,7 +77,7 @@ public class RacingInfoTabView : BaseMonoBehaviour
 				hhj.transform.localScale = new Vector3(1f, 1f, 1f);
 				hhj.transform.localPosition = new Vector3(0f, 14f, -1f);
 				hhj.textMesh.useGradient = false;
-				hhj.textMesh.color = new Color(0.5058824f, 0.8f, 0.89411765f);
+				hhj.textMesh.Color = new Color(0.5058824f, 0.8f, 0.89411765f);
 				return;
 			}
 			sprite.SetImageRegion(hhi);

@@ -107,7 +107,7 @@ public class RacingTipBarView : MonoBehaviour
 		// Tweens on this object with ignoretimescale, so the fade still runs when the game's time
 		// scale is slowed or paused.
 		iTween.ValueTo(gameObject, iTween.Hash(
-			"from", tip1.textMesh.color.a,
+			"from", tip1.textMesh.Color.a,
 			"to", 1,
 			"time", 0.25f,
 			"easetype", iTween.EaseType.easeOutExpo,
@@ -121,7 +121,7 @@ public class RacingTipBarView : MonoBehaviour
 		iTween.Stop(tip1.gameObject);
 		
 		iTween.ValueTo(gameObject, iTween.Hash(
-			"from", tip1.textMesh.color.a,
+			"from", tip1.textMesh.Color.a,
 			"to", 0,
 			"time", 0.25f,
 			"easetype", iTween.EaseType.easeOutExpo,
@@ -142,7 +142,7 @@ public class RacingTipBarView : MonoBehaviour
 		iTween.Stop(tip2.gameObject);
 		
 		iTween.ValueTo(gameObject, iTween.Hash(
-			"from", tip2.textMesh.color.a,
+			"from", tip2.textMesh.Color.a,
 			"to", 1,
 			"time", 0.25f,
 			"easetype", iTween.EaseType.easeOutExpo,
@@ -156,7 +156,7 @@ public class RacingTipBarView : MonoBehaviour
 		iTween.Stop(tip2.gameObject);
 		
 		iTween.ValueTo(gameObject, iTween.Hash(
-			"from", tip2.textMesh.color.a,
+			"from", tip2.textMesh.Color.a,
 			"to", 0,
 			"time", 0.25f,
 			"easetype", iTween.EaseType.easeOutExpo,

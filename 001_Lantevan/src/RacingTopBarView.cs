@@ -62,12 +62,12 @@ public class RacingTopBarView : MonoBehaviour
 	{
 		// Reveals the bar in proportion to distance run; e.g. 201 of 402 gives a width of 0.5.
 		// totalDistance must not be zero.
-		timeSprite.rectMesh.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
+		timeSprite.meshWrapper.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
 	}
 	
 	void UpdateOppRunMeters(float percentage)
 	{
-		timeSprite2.rectMesh.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
+		timeSprite2.meshWrapper.uv = new Rect(0, 0, percentage / RacingController.RaceDistance, 1);
 	}
 
 	void UpdateRunTime(float time)

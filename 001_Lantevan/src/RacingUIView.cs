@@ -40,7 +40,7 @@ public class RacingUIView : MonoBehaviour {
 				mCar.GearUp();
 			}
 		};
-		nitroView.touchable.SetClickEvent(() => {
+		nitroView.touchableObject.SetClickEvent(() => {
 			if(RacingObserver.Instance.status == RacingStatus.Racing){
 				// Level and end time are read after UseNitro, so the button and the controller
 				// both get the values that call leaves.
@@ -193,16 +193,16 @@ public class RacingUIView : MonoBehaviour {
 	/// Leaves racingTopBarView as it is. enableUI also turns it on.
 	/// </summary>
 	public void disableUI(){
-		bootStrapView.touchable.IsTouchEnable = false;
-		gearUpView.touchable.IsTouchEnable = false;
-		nitroView.touchable.IsTouchEnable = false;
+		bootStrapView.touchableObject.IsTouchEnable = false;
+		gearUpView.touchableObject.IsTouchEnable = false;
+		nitroView.touchableObject.IsTouchEnable = false;
 		tachoView.enabled = false;
 	}
 
 	public void enableUI(){
-		bootStrapView.touchable.IsTouchEnable = true;
-		gearUpView.touchable.IsTouchEnable = true;
-		nitroView.touchable.IsTouchEnable = true;
+		bootStrapView.touchableObject.IsTouchEnable = true;
+		gearUpView.touchableObject.IsTouchEnable = true;
+		nitroView.touchableObject.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}
@@ -211,8 +211,8 @@ public class RacingUIView : MonoBehaviour {
 	/// Same as enableUI, except the gear-up button is left as it is.
 	/// </summary>
 	private void OnUIEnableWithoutGear(){
-		bootStrapView.touchable.IsTouchEnable = true;
-		nitroView.touchable.IsTouchEnable = true;
+		bootStrapView.touchableObject.IsTouchEnable = true;
+		nitroView.touchableObject.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}
@@ -221,8 +221,8 @@ public class RacingUIView : MonoBehaviour {
 	/// Same as enableUI, except the nitro button is left as it is.
 	/// </summary>
 	private void OnUIEnableWithoutNitro(){
-		bootStrapView.touchable.IsTouchEnable = true;
-		gearUpView.touchable.IsTouchEnable = true;
+		bootStrapView.touchableObject.IsTouchEnable = true;
+		gearUpView.touchableObject.IsTouchEnable = true;
 		tachoView.enabled = true;
 		racingTopBarView.enabled = true;
 	}

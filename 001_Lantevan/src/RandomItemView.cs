@@ -53,29 +53,29 @@ public class RandomItemView : MonoBehaviour
 
 		// All three buttons share one _isDown flag, so the flag records that some button is
 		// pressed, not which one.
-		_visitBtn.touchable.SetDownEvent(delegate() {
+		_visitBtn.touchableObject.SetDownEvent(delegate() {
 			_visitBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_visitBtn.touchable.SetUpEvent(delegate() {
+		_visitBtn.touchableObject.SetUpEvent(delegate() {
 			_visitBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
 
-		_addBtn.touchable.SetDownEvent(delegate() {
+		_addBtn.touchableObject.SetDownEvent(delegate() {
 			_addBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_addBtn.touchable.SetUpEvent(delegate() {
+		_addBtn.touchableObject.SetUpEvent(delegate() {
 			_addBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
 
-		_battleBtn.touchable.SetDownEvent(delegate() {
+		_battleBtn.touchableObject.SetDownEvent(delegate() {
 			_battleBtn.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 			_isDown = true;
 		});
-		_battleBtn.touchable.SetUpEvent(delegate() {
+		_battleBtn.touchableObject.SetUpEvent(delegate() {
 			_battleBtn.transform.localScale = Vector3.one;
 			_isDown = false;
 		});
@@ -99,9 +99,9 @@ public class RandomItemView : MonoBehaviour
 		// too.
 		if(_isDown)
 		{
-			_visitBtn.touchable.NotifyUp(tp);
-			_addBtn.touchable.NotifyUp(tp);
-			_battleBtn.touchable.NotifyUp(tp);
+			_visitBtn.touchableObject.NotifyUp(tp);
+			_addBtn.touchableObject.NotifyUp(tp);
+			_battleBtn.touchableObject.NotifyUp(tp);
 		}
 	}
 
@@ -130,17 +130,17 @@ public class RandomItemView : MonoBehaviour
 	/// </summary>
 	public void SetHomeEvent(System.Action handler)
 	{
-		_visitBtn.touchable.SetClickEvent(handler);
+		_visitBtn.touchableObject.SetClickEvent(handler);
 	}
 
 	public void SetAddEvent(System.Action handler)
 	{
-		_addBtn.touchable.SetClickEvent(handler);
+		_addBtn.touchableObject.SetClickEvent(handler);
 	}
 
 	public void SetFightEvent(System.Action handler)
 	{
-		_battleBtn.touchable.SetClickEvent(handler);
+		_battleBtn.touchableObject.SetClickEvent(handler);
 	}
 
 	public int GloryLevel

@@ -134,7 +134,7 @@ public class RankingPlayerItem : UIContainerItem
     {
         set
         {
-            _recordSprite.textMesh.color = value;
+            _recordSprite.textMesh.Color = value;
         }
     }
 
@@ -157,7 +157,7 @@ public class RankingPlayerItem : UIContainerItem
     {
         set
         {
-            _timeSprite.textMesh.color = value;
+            _timeSprite.textMesh.Color = value;
         }
     }
 
@@ -176,7 +176,7 @@ public class RankingPlayerItem : UIContainerItem
                 _arrowSprite.gameObject.SetActive(false);
 
                 _triSprite.SetImageRegion(upTri);
-                _changeSprite.textMesh.color = Color.green;
+                _changeSprite.textMesh.Color = Color.green;
                 _changeSprite.text = value.ToString();
             }
             else if(value<0)
@@ -186,7 +186,7 @@ public class RankingPlayerItem : UIContainerItem
                 _arrowSprite.gameObject.SetActive(false);
 
                 _triSprite.SetImageRegion(downTri);
-                _changeSprite.textMesh.color = Color.red;
+                _changeSprite.textMesh.Color = Color.red;
                 _changeSprite.text = (-value).ToString();
             }
             else

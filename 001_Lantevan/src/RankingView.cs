@@ -22,7 +22,7 @@ public class RankingView : MonoBehaviour
             // Copy the loop variable so each click handler keeps its own tab index rather than the
             // final value of i.
             var index = i;
-            m_Tabs[i].touchable.SetClickEvent(
+            m_Tabs[i].touchableObject.SetClickEvent(
                 () =>
                 {
                     RankingController.SelectTab(index);
@@ -30,7 +30,7 @@ public class RankingView : MonoBehaviour
                 });
         }
 
-        m_BackButton.touchable.SetClickEvent(
+        m_BackButton.touchableObject.SetClickEvent(
             () =>
             {
                 AudioController.PlayBack();
@@ -91,12 +91,12 @@ public class RankingView : MonoBehaviour
             if (i == 0)
             {
                 m_Tabs[0].SetImageRegion(i == index ? m_TopRegion : m_TopNormalRegion);
-                m_Tabs[i].touchable.IsTouchEnable = i != index; ;
+                m_Tabs[i].touchableObject.IsTouchEnable = i != index; ;
             }
             else
             {
                 m_Tabs[i].SetImageRegion(i == index ? m_SecondRegion : m_SecondNormalRegion);
-                m_Tabs[i].touchable.IsTouchEnable = i != index; ;
+                m_Tabs[i].touchableObject.IsTouchEnable = i != index; ;
             }
 
         }

@@ -20,7 +20,7 @@ public class RateDialog : IDialog
     {
         // Returning true claims every touch on the mask, so controls behind the dialog cannot be
         // pressed.
-        _mask.touchable.SetDownEvent(delegate()
+        _mask.touchableObject.SetDownEvent(delegate()
         {
             return true;
         });
@@ -32,7 +32,7 @@ public class RateDialog : IDialog
     /// </summary>
     private void SetRateEvent(Action action)
     {
-        _changedButton.touchable.SetClickEvent(delegate()
+        _changedButton.touchableObject.SetClickEvent(delegate()
         {
             if (action != null)
             {
@@ -44,7 +44,7 @@ public class RateDialog : IDialog
 
     private void SetLaterEvent(Action action)
     {
-        _waterDrop.touchable.SetClickEvent(delegate()
+        _waterDrop.touchableObject.SetClickEvent(delegate()
             {
                 if (action != null)
                 {
@@ -56,7 +56,7 @@ public class RateDialog : IDialog
 
     private void SetNoEvent(Action action)
     {
-        _waitChangedButton.touchable.SetClickEvent(delegate()
+        _waitChangedButton.touchableObject.SetClickEvent(delegate()
             {
                 if (action != null)
                 {
@@ -81,7 +81,7 @@ public class RateDialog : IDialog
         // from scale zero.
         iTween.Stop(_switcher.gameObject);
         _switcher.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
-        _mask.rectMesh.color = new Color(0, 0, 0, 0.0f);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, 0.0f);
         iTween.ScaleTo(_switcher.gameObject, iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         // iTween calls OnMaskUpdate by name, so renaming that method silently stops the fade; it
         // takes the mask alpha from 0 to 0.7 over 0.2 seconds.
@@ -90,7 +90,7 @@ public class RateDialog : IDialog
 
     private void OnMaskUpdate(float alpha)
     {
-        _mask.rectMesh.color = new Color(0, 0, 0, alpha);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
     }
 
     protected override void OnHide()

@@ -16,6 +16,6 @@ public class RecUI : MonoBehaviour {
 	}
 
 	void OnAlphaUpdate(float t){
-		innerSprite.rectMesh.alpha = t;
+		innerSprite.meshWrapper.alpha = t;
 	}
 }

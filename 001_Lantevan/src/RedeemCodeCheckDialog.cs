@@ -22,12 +22,12 @@ public class RedeemCodeCheckDialog : IDialog
     {
         // The mask consumes touches so the screen behind the dialog stays inactive while this
         // dialog is up.
-        _mask.touchable.SetDownEvent(delegate()
+        _mask.touchableObject.SetDownEvent(delegate()
         {
             return true;
         });
 
-        _cancelButton.touchable.SetClickEvent(delegate()
+        _cancelButton.touchableObject.SetClickEvent(delegate()
         {
             Hide();
         });
@@ -65,7 +65,7 @@ public class RedeemCodeCheckDialog : IDialog
     public void SetOKEvent(Action action)
     {
         Action _action = action;
-        _okButton.touchable.SetClickEvent(delegate()
+        _okButton.touchableObject.SetClickEvent(delegate()
         {
             if (_action != null)
             {
@@ -81,7 +81,7 @@ public class RedeemCodeCheckDialog : IDialog
 
         iTween.Stop(_switcher.gameObject);
         _switcher.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
-        _mask.rectMesh.color = new Color(0, 0, 0, 0.0f);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, 0.0f);
         iTween.ScaleTo(_switcher.gameObject, iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         // OnMaskUpdate is found by name through iTween, so renaming it stops the fade.
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
@@ -89,7 +89,7 @@ public class RedeemCodeCheckDialog : IDialog
 
     private void OnMaskUpdate(float alpha)
     {
-        _mask.rectMesh.color = new Color(0, 0, 0, alpha);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
     }
 
     protected override void OnHide()

@@ -18,12 +18,12 @@ public class RedeemCodeInputDialog : IDialog
 
     void Awake()
     {
-        _mask.touchable.SetDownEvent(delegate()
+        _mask.touchableObject.SetDownEvent(delegate()
         {
             return true;
         });
 
-        _cancelButton.touchable.SetClickEvent(delegate()
+        _cancelButton.touchableObject.SetClickEvent(delegate()
         {
             Hide();
         });
@@ -68,12 +68,12 @@ public class RedeemCodeInputDialog : IDialog
         if (_UITextInput.mText.Length == 0)
         {
             _getButton.sprite.ChangeShaderTo("DragRacing/GreyScale");
-            _getButton.touchable.IsTouchEnable = false;
+            _getButton.touchableObject.IsTouchEnable = false;
         }
         else
         {
             _getButton.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-            _getButton.touchable.IsTouchEnable = true;
+            _getButton.touchableObject.IsTouchEnable = true;
         }
         float MaxWithd = 300.0f;
         float currentScale = _UITextInput.mDisplayText.transform.localScale.x;
@@ -115,7 +115,7 @@ public class RedeemCodeInputDialog : IDialog
     {
         Action _action = action;
         // The get button does not hide the dialog, so it can stay open while the code is checked.
-        _getButton.touchable.SetClickEvent(delegate()
+        _getButton.touchableObject.SetClickEvent(delegate()
         {
             if (_action != null)
             {
@@ -130,7 +130,7 @@ public class RedeemCodeInputDialog : IDialog
 
         iTween.Stop(_switcher.gameObject);
         _switcher.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
-        _mask.rectMesh.color = new Color(0, 0, 0, 0.0f);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, 0.0f);
         iTween.ScaleTo(_switcher.gameObject, iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f, "onupdate", "OnMaskUpdate"));
         // Clearing the text here means each showing starts with an empty field, the get button
@@ -142,7 +142,7 @@ public class RedeemCodeInputDialog : IDialog
 
     private void OnMaskUpdate(float alpha)
     {
-        _mask.rectMesh.color = new Color(0, 0, 0, alpha);
+        _mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
     }
 
     protected override void OnHide()

@@ -17,7 +17,7 @@ public class RegisterView : MonoBehaviour
     private void Awake()
     {
         // The OK button is given an empty handler, so tapping it does nothing here.
-        var touchableObject = m_okSprite.touchable;
+        var touchableObject = m_okSprite.touchableObject;
         touchableObject.SetClickEvent(delegate() { });
     }
 

@@ -70,23 +70,23 @@ public class RequestItemView : UIContainerItem
 
         // Pressing scales the button to 1.1 as feedback and marks the row as held; release
         // restores scale 1.
-        acceptSprite.touchable.SetDownEvent(() =>
+        acceptSprite.touchableObject.SetDownEvent(() =>
         {
             acceptSprite.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
             isPress = true;
         });
-        acceptSprite.touchable.SetUpEvent(() =>
+        acceptSprite.touchableObject.SetUpEvent(() =>
         {
             acceptSprite.transform.localScale = Vector3.one;
             isPress = false;
         });
         
-        refuseSprite.touchable.SetDownEvent(() =>
+        refuseSprite.touchableObject.SetDownEvent(() =>
         {
             refuseSprite.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
             isPress = true;
         });
-        refuseSprite.touchable.SetUpEvent(() =>
+        refuseSprite.touchableObject.SetUpEvent(() =>
         {
             refuseSprite.transform.localScale = Vector3.one;
             isPress = false;
@@ -114,8 +114,8 @@ public class RequestItemView : UIContainerItem
     {
         if (isPress)
         {
-            acceptSprite.touchable.NotifyUp(click);
-            refuseSprite.touchable.NotifyUp(click);
+            acceptSprite.touchableObject.NotifyUp(click);
+            refuseSprite.touchableObject.NotifyUp(click);
         }     
     }
 
@@ -143,12 +143,12 @@ public class RequestItemView : UIContainerItem
 
 		public void SetAcceptEvent(System.Action a)
 		{
-			acceptSprite.touchable.SetClickEvent(a);
+			acceptSprite.touchableObject.SetClickEvent(a);
 		}
 
 		public void SetRefuseEvent(System.Action a)
 		{
-			refuseSprite.touchable.SetClickEvent(a);
+			refuseSprite.touchableObject.SetClickEvent(a);
 		}
 
 		public int glory

@@ -16,7 +16,7 @@ public class SceneLoadingDialog : BaseLoading
 	protected override void OnAwake()
 	{
 		// Claims every touch so input does not reach the scene behind.
-		touchable.SetDownEvent(delegate()
+		touchableObject.SetDownEvent(delegate()
 		                             {
 			return true;
 		});
@@ -37,7 +37,7 @@ public class SceneLoadingDialog : BaseLoading
     public void SetFeedBackEvent(Action action)
     {
         var _action = action;
-        _feeBackButton.touchable.SetClickEvent(delegate()
+        _feeBackButton.touchableObject.SetClickEvent(delegate()
         {
             if (_action != null)
                 _action();

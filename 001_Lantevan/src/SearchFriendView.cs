@@ -10,8 +10,8 @@ public class SearchFriendView : BaseMonoBehaviour
 	private void Awake()
 	{
 		// The background takes the press so that a click on it closes the panel.
-		base.touchable.SetDownEvent(() => true);
-		base.touchable.SetClickEvent(delegate()
+		base.touchableObject.SetDownEvent(() => true);
+		base.touchableObject.SetClickEvent(delegate()
 		{
 			Hide();
 		});

@@ -63,7 +63,7 @@ public class SettingPanelView : IDialog {
     private void Awake()
     {
          IsRegisterToBackController = false;
-        maskRect.touchable.SetDownEvent(() => true);
+        maskRect.touchableObject.SetDownEvent(() => true);
         // All reward badges start hidden until RegisterAndShow sets their amounts.
         SetFacebookAward(AwardType.Gold,0);
         SetGooglePlusAward(AwardType.Gold, 0);
@@ -75,7 +75,7 @@ public class SettingPanelView : IDialog {
     public void SetCloseEvent(Action cb)
     {
         var onClose = cb;
-        m_ClosePanel.touchable.SetClickEvent(() =>
+        m_ClosePanel.touchableObject.SetClickEvent(() =>
         {
             AudioController.Play("close");
             if (onClose != null)
@@ -89,37 +89,37 @@ public class SettingPanelView : IDialog {
 
     public void SetFacebookEvent(Action callBack)
     {
-        m_FBButton.touchable.SetClickEvent(callBack);
+        m_FBButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetGooglePlusEvent(Action callBack)
     {
-        m_GPButton.touchable.SetClickEvent(callBack);
+        m_GPButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetRateEvent(Action callBack)
     {
-        m_RateButton.touchable.SetClickEvent(callBack);
+        m_RateButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetQuitEvent(Action callBack)
     {
-        m_QuitButton.touchable.SetClickEvent(callBack);
+        m_QuitButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetDevelopInfoEvent(Action callBack)
     {
-        m_DevInfoButton.touchable.SetClickEvent(callBack);
+        m_DevInfoButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetHelpEvent(Action callBack)
     {
-        m_HelpButton.touchable.SetClickEvent(callBack);
+        m_HelpButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetEmailEvent(Action callBack)
     {
-        m_EmailButton.touchable.SetClickEvent(callBack);
+        m_EmailButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetMusicEvent(Action callBack)
@@ -127,7 +127,7 @@ public class SettingPanelView : IDialog {
       var onClick = callBack;
         // The view flips its own icon after the callback, so callers must not set musicStatu
         // again.
-        m_MusicButton.touchable.SetClickEvent(()=>{
+        m_MusicButton.touchableObject.SetClickEvent(()=>{
             if( onClick!= null)
                 onClick();
             musicStatu = !musicStatu;
@@ -137,7 +137,7 @@ public class SettingPanelView : IDialog {
     public void SetSoundEvent(Action callBack)
     {
         var onClick = callBack;
-        m_SoundButton.touchable.SetClickEvent(()=>
+        m_SoundButton.touchableObject.SetClickEvent(()=>
             {
               if( onClick!= null)
                   onClick();
@@ -147,12 +147,12 @@ public class SettingPanelView : IDialog {
 
     public void SetLikeUsEvent(Action callBack)
     {
-        m_LikeButton.touchable.SetClickEvent(callBack);
+        m_LikeButton.touchableObject.SetClickEvent(callBack);
     }
 
     public void SetFollowUsEvent(Action callBack)
     {
-        m_FollowButton.touchable.SetClickEvent(callBack);
+        m_FollowButton.touchableObject.SetClickEvent(callBack);
     }
 
     public bool liked {
@@ -287,7 +287,7 @@ public class SettingPanelView : IDialog {
         // Stops any running tween so a close animation cannot fight the opening one.
         iTween.Stop(gameObject);
         transform.localScale = new Vector3(0, 0, 1);
-        maskRect.rectMesh.color = new Color(0, 0, 0, 0);
+        maskRect.meshWrapper.Color = new Color(0, 0, 0, 0);
 
             iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f,"easetype",iTween.EaseType.easeOutExpo));
             iTween.ValueTo(gameObject, iTween.Hash("from",0,"to",0.7f,"time",0.2f,"onupdate","OnMaskUpdate"));
@@ -297,7 +297,7 @@ public class SettingPanelView : IDialog {
     /// </summary>
     void OnMaskUpdate(float blackness)
     {
-        maskRect.rectMesh.color = new Color(0, 0, 0, blackness);
+        maskRect.meshWrapper.Color = new Color(0, 0, 0, blackness);
     }
 
     /// <summary>
@@ -320,19 +320,19 @@ public class SettingPanelView : IDialog {
             switch(value){
                 case ButtonStatus.Binding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogin");
-                    m_FBButton.touchable.IsTouchEnable = true;
+                    m_FBButton.touchableObject.IsTouchEnable = true;
                     // DontRequireReceiver lets children without ChangeShaderTo ignore the message
                     // and not log an error.
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_FBBindingText.text= StringConfig.GetString("SettingLogout");
-                    m_FBButton.touchable.IsTouchEnable = true;
+                    m_FBButton.touchableObject.IsTouchEnable = true;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_FBBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_FBButton.touchable.IsTouchEnable = false;
+                    m_FBButton.touchableObject.IsTouchEnable = false;
                     m_FBButton.BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
                     break;
             }
@@ -347,17 +347,17 @@ public class SettingPanelView : IDialog {
             {
                 case ButtonStatus.Binding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogin");
-                    m_GPButton.touchable.IsTouchEnable = true;
+                    m_GPButton.touchableObject.IsTouchEnable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.UnBinding:
                     m_GPBindingText.text = StringConfig.GetString("SettingLogout");
-                    m_GPButton.touchable.IsTouchEnable = true;
+                    m_GPButton.touchableObject.IsTouchEnable = true;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
                     break;
                 case ButtonStatus.Disable:
                     m_GPBindingText.text = StringConfig.GetString("SettingDisable");
-                    m_GPButton.touchable.IsTouchEnable = false;
+                    m_GPButton.touchableObject.IsTouchEnable = false;
                     m_GPButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
                     break;
             }
@@ -379,7 +379,7 @@ public class SettingPanelView : IDialog {
     public void SetPushEvent(Action onClick)
     {
         var onCLick = onClick;
-        m_PushNotificationButton.touchable.SetClickEvent(() =>{
+        m_PushNotificationButton.touchableObject.SetClickEvent(() =>{
             if( onCLick!= null)
                 onCLick();
         });

@@ -14,13 +14,13 @@ public class ShopEntryItemView : BaseMonoBehaviour
 
         // On press, the highlight shows and the item moves down to y -5. Release puts it back at y
         // 0. z stays at -1 in both cases.
-        touchable.SetDownEvent(delegate()
+        touchableObject.SetDownEvent(delegate()
         {
             _selectLightSprite.gameObject.SetActive(true);
             transform.localPosition = new Vector3(transform.localPosition.x, -5f, -1f);
         });
 
-        touchable.SetUpEvent(delegate()
+        touchableObject.SetUpEvent(delegate()
         {
 			_selectLightSprite.gameObject.SetActive(false);
             transform.localPosition = new Vector3(transform.localPosition.x, 0f, -1f);
@@ -38,7 +38,7 @@ public class ShopEntryItemView : BaseMonoBehaviour
 
 	public void SetSelectEvent(Action onSelectAction)
 	{
-		touchable.SetClickEvent (onSelectAction);
+		touchableObject.SetClickEvent (onSelectAction);
 	}
 
 	public NativeTextSprite valueText {
@@ -53,7 +53,7 @@ public class ShopEntryItemView : BaseMonoBehaviour
 	/// </summary>
 	public bool isEnabled {
 		set {
-			touchable.IsTouchEnable = !value;
+			touchableObject.IsTouchEnable = !value;
 			if(value)
 			{
 				BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);

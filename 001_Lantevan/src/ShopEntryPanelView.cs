@@ -37,7 +37,7 @@ public class ShopEntryPanelView : MonoBehaviour {
 		itemView.SetImageRegion (_regions [i]);
 		itemView.SetSelectEvent (()=>SelectShopEntryItem(i));
 		itemView.valueText.text = _itemNames [i];
-		itemView.valueText.textMesh.color = _itemColor [i];
+		itemView.valueText.textMesh.Color = _itemColor [i];
 		_entryItemViews.Add (itemView);
 	}
 	

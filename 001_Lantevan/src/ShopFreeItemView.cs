@@ -43,7 +43,7 @@ public class ShopFreeItemView : BaseMonoBehaviour {
 
     public void SetSelectEvent(Action onSelectAction)
     {
-        _claimBtn.touchable.SetClickEvent(onSelectAction);
+        _claimBtn.touchableObject.SetClickEvent(onSelectAction);
     }
 
     public enum Status

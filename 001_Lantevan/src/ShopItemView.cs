@@ -153,7 +153,7 @@ public class ShopItemView : UIContainerItem {
     {
         get
         {
-            return _btn.touchable;
+            return _btn.touchableObject;
         }
     }
 

@@ -95,7 +95,7 @@ public class ShopPackageItemView : UIContainerItem
     {
         if (_isTouchDown)
         {
-            _del.touchable.NotifyUp(touch);
+            _del.touchableObject.NotifyUp(touch);
         }
     }
 
@@ -105,7 +105,7 @@ public class ShopPackageItemView : UIContainerItem
     /// </summary>
     private void Awake()
     {
-        _del.touchable.SetDownEvent(() =>
+        _del.touchableObject.SetDownEvent(() =>
         {
             _del.SetImageRegion(_regionPress);
             _isTouchDown = true;
@@ -113,7 +113,7 @@ public class ShopPackageItemView : UIContainerItem
             // touchableObject, not here.
             return false;
         });
-        _del.touchable.SetUpEvent(() =>
+        _del.touchableObject.SetUpEvent(() =>
         {
             _del.SetImageRegion(_regionNormal);
             _isTouchDown = false;
@@ -198,7 +198,7 @@ public class ShopPackageItemView : UIContainerItem
 
     public void SetBuyEvent(Action callback)
     {
-        _del.touchable.SetClickEvent(callback);
+        _del.touchableObject.SetClickEvent(callback);
     }
 
     public void SetPrice(PurchaseType currencyType , int price)

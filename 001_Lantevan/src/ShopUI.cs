@@ -50,7 +50,7 @@ public class ShopUI : MonoBehaviour
     {
         ShopController.delegateOnPageChange += OnPageChange;
         _back.ClickSound = "back";
-        _back.touchable.SetClickEvent(() =>
+        _back.touchableObject.SetClickEvent(() =>
         {
             ShopController.Back();
         });

@@ -74,6 +74,6 @@ public class ShopVIPItemView : MonoBehaviour
 
     public void SetBuyEvent(Action callback)
     {
-        _button.touchable.SetClickEvent(callback);
+        _button.touchableObject.SetClickEvent(callback);
     }
 }

@@ -30,7 +30,7 @@ public class ShopView : BaseMonoBehaviour {
             else if(item.Type == IAPType.Gold)
                 itemViews.Add(item.Id, CreateGoldItem(i, item));
         }
-        touchable.SetDownEvent(() => {
+        touchableObject.SetDownEvent(() => {
             return true;
         });
         // When a drag starts, the item under the finger is sent an up, so it leaves its pressed

@@ -78,19 +78,19 @@ public class SocialView : BaseMonoBehaviour
 			this.tabSprites [i].transform.Find ("Icon").GetComponent<Sprite> ().SetImageRegion (this.sTabIcon [j]);
 			this.tabSprites [i].transform.Find ("Label").GetComponent<NativeTextSprite> ().text = StringConfig.GetString (this.iLabel [j]);
 
-			this.tabSprites [i].touchable.SetClickEvent (delegate()
+			this.tabSprites [i].touchableObject.SetClickEvent (delegate()
 			{
 				this.SelectTab (j);
 				AudioController.PlayTabClick ();
 			});
 		}
 
-		this.searchButton.touchable.SetClickEvent (delegate()
+		this.searchButton.touchableObject.SetClickEvent (delegate()
 		{
 			this.searchFriendView.Show ();
 		});
 
-		this.refreshButton.touchable.SetClickEvent (delegate()
+		this.refreshButton.touchableObject.SetClickEvent (delegate()
 		{
 			this.randomPanelView.Refresh ();
 		});

@@ -51,8 +51,8 @@ public class TMInfoView : BaseMonoBehaviour
 	void Awake()
 	{
 		// An empty down handler, registered alongside the click handler.
-		touchable.SetDownEvent(delegate() { });
-		touchable.SetClickEvent(delegate()
+		touchableObject.SetDownEvent(delegate() { });
+		touchableObject.SetClickEvent(delegate()
 		{
 			if (m_bPutDown)
 			{
@@ -66,7 +66,7 @@ public class TMInfoView : BaseMonoBehaviour
 
 		m_tText = transform.Find("Text").GetComponent<NativeTextSprite>();
 		m_tText.SetTextWithLimitWidth(StringConfig.GetString("LawDescribe"), 900);
-		m_tText.textMesh.color = new Color(0.8627451f, 0.8627451f, 0.8627451f);
+		m_tText.textMesh.Color = new Color(0.8627451f, 0.8627451f, 0.8627451f);
 		m_tText.transform.localPosition = new Vector3(0, 25.5f, -1.25f);
 	}
 

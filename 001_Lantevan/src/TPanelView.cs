@@ -32,9 +32,9 @@ public class TPanelView : MonoBehaviour
 			// table length.
 			this.mFrameType.text = "T" + value;
 			// Keeps the current frame alpha so an fAlpha fade is not undone by the tier colour.
-			float alpha = this.mFrameSprite.color.a;
+			float alpha = this.mFrameSprite.Color.a;
 			Color col = GameConstant.TIER_COLOR[value - 1];
-			this.mFrameSprite.color = new Color(col.r, col.g, col.b, alpha);
+			this.mFrameSprite.Color = new Color(col.r, col.g, col.b, alpha);
 			this.frameType = value;
 		}
 	}
@@ -59,7 +59,7 @@ public class TPanelView : MonoBehaviour
 			this.mFrameSprite.alpha = value;
 			this.mFrameType.textMesh.alpha = value;
 			this.mTime.textMesh.alpha = value;
-			this.mIcon.rectMesh.alpha = value;
+			this.mIcon.meshWrapper.alpha = value;
 		}
 	}
 }

@@ -28,7 +28,7 @@ public class TakePhotoView : MonoBehaviour
     
     void Awake()
     {
-        takePhotoButton.touchable.SetClickEvent(() =>
+        takePhotoButton.touchableObject.SetClickEvent(() =>
         {
             ShowBlackMask();
             // The mask fades in before capture, but the screenshot is read at end of that same
@@ -48,7 +48,7 @@ public class TakePhotoView : MonoBehaviour
         Vector3 _pos = Camera2D.Instance.FitPosition(new Vector3(500,-175,-1));
         takePhotoButton.transform.localPosition = _pos;
 
-        shareButton.touchable.SetClickEvent(() =>
+        shareButton.touchableObject.SetClickEvent(() =>
         {
             Texture2D _texture2D = photoSprite.texture as Texture2D;
             FacebookController.PostToFBPhoto(_texture2D,()=>
@@ -63,7 +63,7 @@ public class TakePhotoView : MonoBehaviour
             HideDialog();
         });
 
-        backButton.touchable.SetClickEvent(() =>
+        backButton.touchableObject.SetClickEvent(() =>
         {
             HideBlackMask();
             HideDialog();
@@ -72,7 +72,7 @@ public class TakePhotoView : MonoBehaviour
 		//黑色遮罩不可见
 		maskGo.gameObject.SetActive(false);
 		//遮罩拦截触控
-		maskGo.touchable.SetDownEvent(() => true);
+		maskGo.touchableObject.SetDownEvent(() => true);
 		//掐断与外界联系
         gameObject.SetActive(false);
 		//缩放到一半
@@ -92,14 +92,14 @@ public class TakePhotoView : MonoBehaviour
     private void ShowBlackMask()
     {
         maskGo.gameObject.SetActive(true);
-        maskGo.rectMesh.alpha = 0;
+        maskGo.meshWrapper.alpha = 0;
         // Tweens mask alpha from 0 to 0.8 over 0.5 s through OnMaskUpdate.
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.8f, "time", 0.5f, "onupdate", "OnMaskUpdate"));
     }
 
     private void OnMaskUpdate(float _value)
     {
-        maskGo.rectMesh.alpha = _value;
+        maskGo.meshWrapper.alpha = _value;
     }
 
     private void HideBlackMask()

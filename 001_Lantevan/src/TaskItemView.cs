@@ -55,7 +55,7 @@ public class TaskItemView : UIContainerItem {
 	}
 	
 	public void NotifyTouchUp(TouchWrapper touch) {
-		_buttonReceive.touchable.NotifyUp(touch);
+		_buttonReceive.touchableObject.NotifyUp(touch);
 	}
 
 	public bool isCountDown {
@@ -66,10 +66,10 @@ public class TaskItemView : UIContainerItem {
 		set {
 			if (value == true) {
 				_buttonReceive.sprite.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-				_buttonReceive.touchable.IsTouchEnable = true;
+				_buttonReceive.touchableObject.IsTouchEnable = true;
 			} else {
 				_buttonReceive.sprite.ChangeShaderTo("DragRacing/GreyScale");
-				_buttonReceive.touchable.IsTouchEnable = false;
+				_buttonReceive.touchableObject.IsTouchEnable = false;
 			}
 		}
 	}
@@ -168,12 +168,12 @@ public class TaskItemView : UIContainerItem {
 		_labelTaskProgress.text = rewardValue.ToString() + "/" + taskProgress;
 		// The bar is filled by the ratio, so 3 of 10 fills 30%. A totalVolume of zero makes the
 		// ratio non-finite.
-		this._progressbar.rectMesh.uv = new Rect(0f, 0f, (float)rewardValue * 1f / taskProgress, 1f);
+		this._progressbar.meshWrapper.uv = new Rect(0f, 0f, (float)rewardValue * 1f / taskProgress, 1f);
 		isAvailable = (rewardValue >= taskProgress);
 	}
 	
 	public void SetReceiveEvent(System.Action onReceiveTouchDown) {
-		_buttonReceive.touchable.SetClickEvent(onReceiveTouchDown);
+		_buttonReceive.touchableObject.SetClickEvent(onReceiveTouchDown);
 	}
 
 	public ShortTimeCountView countDownView {

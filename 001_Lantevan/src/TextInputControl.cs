@@ -17,18 +17,18 @@ public class TextInputControl : BaseMonoBehaviour {
             if(enable)
             {
                 sprite.SetImageRegion(textInputBg);
-                textInput.mDisplayText.textMesh.color = Color.green;
+                textInput.mDisplayText.textMesh.Color = Color.green;
             }
             else
             {
                 sprite.SetImageRegion(textInputBg2);
                 if(textInput.mText == string.Empty)
                 {
-                    textInput.mDisplayText.textMesh.color = Color.grey;
+                    textInput.mDisplayText.textMesh.Color = Color.grey;
                 }
                 else
                 {
-                    textInput.mDisplayText.textMesh.color = Color.green;
+                    textInput.mDisplayText.textMesh.Color = Color.green;
                 }
             }
 		};

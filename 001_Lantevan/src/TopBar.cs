@@ -33,7 +33,7 @@ public class TopBar : BaseMonoBehaviour
 
 	void Awake()
 	{
-		m_backButton.touchable.SetClickEvent(() =>
+		m_backButton.touchableObject.SetClickEvent(() =>
 		{
 			if (m_isTouchable && m_backAction != null)
 			{
@@ -41,8 +41,8 @@ public class TopBar : BaseMonoBehaviour
 				m_backAction();
 			}
 		});
-		m_goldPlus.touchable.SetClickEvent(() => ToShop("TopBarGold"));
-		m_dollorPlus.touchable.SetClickEvent(() => ToShop("TopBarDollar"));
+		m_goldPlus.touchableObject.SetClickEvent(() => ToShop("TopBarGold"));
+		m_dollorPlus.touchableObject.SetClickEvent(() => ToShop("TopBarDollar"));
 
 		// Filled before any update comes in, because the update handlers parse these labels as the
 		// starting value.

@@ -62,7 +62,7 @@ public class TrainingAttributeBar : MonoBehaviour
     public void SetValue(int value, int fullValue)
     {
         this.labelValue.text = value.ToString();
-        this.progressSpirit.rectMesh.uv = new Rect(0, 0, value * 1.0f / fullValue, 1);
+        this.progressSpirit.meshWrapper.uv = new Rect(0, 0, value * 1.0f / fullValue, 1);
     }    
 
     public float alpha
@@ -72,7 +72,7 @@ public class TrainingAttributeBar : MonoBehaviour
             this.labelName.textMesh.alpha = value;
             this.labelValue.textMesh.alpha = value;
             this.progressSpirit.transform.parent.GetComponent<RectMesh>().alpha = value;
-            this.progressSpirit.rectMesh.alpha = value;
+            this.progressSpirit.meshWrapper.alpha = value;
 
         }
     }
@@ -111,17 +111,17 @@ public class TrainingAttributeBar : MonoBehaviour
         {        
             arrowSprite.SetImageRegion(imageUpArrow);
             if (arrowColor == ArrowColor.UpGreenDownRed)
-                arrowSprite.rectMesh.color = Color.green;
+                arrowSprite.meshWrapper.Color = Color.green;
             else
-                arrowSprite.rectMesh.color = Color.red;            
+                arrowSprite.meshWrapper.Color = Color.red;            
         }
         else
         {
             arrowSprite.SetImageRegion(imageDownArrow);
             if (arrowColor == ArrowColor.UpGreenDownRed)
-                arrowSprite.rectMesh.color = Color.red;
+                arrowSprite.meshWrapper.Color = Color.red;
             else
-                arrowSprite.rectMesh.color = Color.green;
+                arrowSprite.meshWrapper.Color = Color.green;
         }
 
         // Counts from 0 to 5 in one second. OnArrowFlashUpdate turns this into a blinking alpha.
@@ -137,7 +137,7 @@ public class TrainingAttributeBar : MonoBehaviour
     private void OnArrowFlashUpdate(float value)
     {
         value %= 2;
-        arrowSprite.rectMesh.alpha = Mathf.Abs( value - 1);
+        arrowSprite.meshWrapper.alpha = Mathf.Abs( value - 1);
     }
 
     private void OnArrowFlashComplete()
@@ -158,6 +158,6 @@ public class TrainingAttributeBar : MonoBehaviour
 
     private void OnBarValueTo(float value)
     {
-        this.progressSpirit.rectMesh.uv = new Rect(0, 0, value, 1);
+        this.progressSpirit.meshWrapper.uv = new Rect(0, 0, value, 1);
     }
 }

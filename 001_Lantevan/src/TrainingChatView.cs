@@ -50,7 +50,7 @@ public class TrainingChatView : MonoBehaviour
     public void SetRaceEvent(System.Action callback)
     {
         // Each call replaces the earlier click handler.
-        buttonRace.touchable.SetClickEvent(() => {
+        buttonRace.touchableObject.SetClickEvent(() => {
             callback();
         });
     }

@@ -280,7 +280,7 @@ public class TrainningItemView : MonoBehaviour
         labelPrice.textMesh.alpha = value;
         labelCarName.textMesh.alpha = value;
         priceInfo.fAlpha = value;
-        pointCar.rectMesh.alpha = value;
+        pointCar.meshWrapper.alpha = value;
         brandLogo.GetComponent<RectMesh>().alpha = value;
     }
 

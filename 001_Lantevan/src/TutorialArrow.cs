@@ -19,13 +19,13 @@ public class TutorialArrow : MonoBehaviour
         startPos = setting.StartPosition;
         endPos = setting.EndPosition;
         // Starts invisible until Show fades it in.
-        arrow.GetComponent<Sprite>().rectMesh.alpha = 0;
+        arrow.GetComponent<Sprite>().meshWrapper.alpha = 0;
     }
 
     public void Show()
     {
         arrow.localPosition = startPos;
-        arrow.GetComponent<Sprite>().rectMesh.alpha = 0;
+        arrow.GetComponent<Sprite>().meshWrapper.alpha = 0;
         gameObject.SetActive(true);
         // Stops any running tween so repeated Show calls do not stack animations.
         iTween.Stop(gameObject);
@@ -39,7 +39,7 @@ public class TutorialArrow : MonoBehaviour
         // Position and alpha follow the same value, so the arrow is clearest at the end position.
         Vector3 destPos = Vector3.Lerp(startPos, endPos, percentage);
         arrow.localPosition = destPos;
-        arrow.GetComponent<Sprite>().rectMesh.alpha = percentage;
+        arrow.GetComponent<Sprite>().meshWrapper.alpha = percentage;
     }
 
     public void Hide()

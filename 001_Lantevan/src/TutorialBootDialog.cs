@@ -42,7 +42,7 @@ public class TutorialBootDialog : MonoBehaviour {
 
 	void Awake () {
 		// Swallows touch-down on the backdrop so taps do not reach UI beneath the dialog.
-		rRectBack.touchable.SetDownEvent(()=>{return true;});
+		rRectBack.touchableObject.SetDownEvent(()=>{return true;});
 		// Z of -180 keeps the dialog in front of the start icon, which sits at -170.
 		transform.localPosition = new Vector3(0,0,-180f);
 		// Starts hidden; Show activates it and runs the fade-in.
@@ -60,7 +60,7 @@ public class TutorialBootDialog : MonoBehaviour {
 	/// active.
 	/// </summary>
 	void SetOkEvent(System.Action okEvent){
-		okbtn.touchable.SetClickEvent(()=>{
+		okbtn.touchableObject.SetClickEvent(()=>{
 			if(okEvent != null) okEvent();
 			Hide();
 		});
@@ -73,10 +73,10 @@ public class TutorialBootDialog : MonoBehaviour {
 	/// it.
 	/// </summary>
 	void OnAlphaUpdate(float v){
-		rRectBack.rectMesh.alpha = v*0.8f;
-		animationBootBarBack.rectMesh.alpha = v;
-		animationPerformiceBar.rectMesh.alpha = v;
-		garage.rectMesh.alpha = v;
+		rRectBack.meshWrapper.alpha = v*0.8f;
+		animationBootBarBack.meshWrapper.alpha = v;
+		animationPerformiceBar.meshWrapper.alpha = v;
+		garage.meshWrapper.alpha = v;
 		labelTitle.textMesh.alpha = v;
 		labelTips.textMesh.alpha = v;
 	}
@@ -96,7 +96,7 @@ public class TutorialBootDialog : MonoBehaviour {
 		sale.gameObject.SetActive(false);
 		okbtn.gameObject.SetActive(false);
 		// Taps are ignored until the OK button's fade-in completes in OnAniOKBtnComplete.
-		okbtn.touchable.IsTouchEnable = false;
+		okbtn.touchableObject.IsTouchEnable = false;
 	}
 	
 	/// <summary>
@@ -170,7 +170,7 @@ public class TutorialBootDialog : MonoBehaviour {
 		// The bar starts with a Y scale of 0 and grows to 0.65. A second tween shrinks it back
 		// after a 1 s delay.
 		animationPerformice.transform.localScale = new Vector3(0.65f, 0, 1);
-		animationPerformiceCursor.rectMesh.alpha = 0;
+		animationPerformiceCursor.meshWrapper.alpha = 0;
 		animationPerformiceCursor.transform.localPosition = new Vector3(-28.5f, 99, -1);
 		iTween.ScaleTo(animationPerformice.gameObject, iTween.Hash("scale",new Vector3(0.65f, 0.65f, 1), "time", 0.5f, "islocal", true, "easetype",iTween.EaseType.easeOutExpo));
 		// When the shrink finishes, the whole boot sequence restarts, so the animation loops until
@@ -191,7 +191,7 @@ public class TutorialBootDialog : MonoBehaviour {
 	}
 	
 	void OnAniLabel(float v){
-		animationPerformiceCursor.rectMesh.alpha = v;
+		animationPerformiceCursor.meshWrapper.alpha = v;
 	}
 	
 	void ShowOKBtn(){
@@ -199,17 +199,17 @@ public class TutorialBootDialog : MonoBehaviour {
 		if(okbtn.gameObject.activeSelf) return;
 		
 		okbtn.gameObject.SetActive(true);
-		okbtn.sprite.rectMesh.alpha = 0f;
+		okbtn.sprite.meshWrapper.alpha = 0f;
 		labelOK.textMesh.alpha = 0f;
 		iTween.ValueTo(gameObject, iTween.Hash("from",0, "to", 1, "time",0.5f, "easetype",iTween.EaseType.easeOutExpo, "onupdate","OnAniOKBtn", "oncomplete","OnAniOKBtnComplete"));
 	}
 	
 	void OnAniOKBtnComplete(){
-		okbtn.touchable.IsTouchEnable = true;
+		okbtn.touchableObject.IsTouchEnable = true;
 	}
 	
 	void OnAniOKBtn(float v){
-		okbtn.sprite.rectMesh.alpha = v;
+		okbtn.sprite.meshWrapper.alpha = v;
 		labelOK.textMesh.alpha = v;
 	}
 	

@@ -11,27 +11,27 @@ public class TutorialBootStrap : BaseMonoBehaviour {
 	/// </summary>
 	public void Setup(TutorialBootStrapSetting setting){
 		transform.localPosition = new Vector3(setting.m_strapType.x,setting.m_strapType.y,-170);
-		sprite.rectMesh.alpha = 0;
+		sprite.meshWrapper.alpha = 0;
 		// Without a touch event the icon is display-only and does not take taps.
 		if(setting.m_onExitTutorial != null){
-			touchable.IsTouchEnable = true;
+			touchableObject.IsTouchEnable = true;
 			SetTouchEvent(setting.m_onExitTutorial);
 		}else{
-			touchable.IsTouchEnable = false;
+			touchableObject.IsTouchEnable = false;
 		}
 	}
 	
 	void SetTouchEvent(System.Action cEvent){
 		var clickEvent = cEvent;
 		// Claims touch-down so taps do not fall through to the UI below.
-		touchable.SetDownEvent(()=>{return true;});
-		touchable.SetClickEvent(()=>{
+		touchableObject.SetDownEvent(()=>{return true;});
+		touchableObject.SetClickEvent(()=>{
 			if(clickEvent != null) clickEvent();
 		});
 	}
 	
 	public void Show(){
-		sprite.rectMesh.alpha = 0;
+		sprite.meshWrapper.alpha = 0;
 		gameObject.SetActive(true);
 		
 		iTween.Stop(gameObject);
@@ -49,7 +49,7 @@ public class TutorialBootStrap : BaseMonoBehaviour {
 	}
 	
 	void OnAnimUpdate(float v){
-		sprite.rectMesh.alpha = v;
+		sprite.meshWrapper.alpha = v;
 	}
 	
 	public void Hide(){

@@ -89,7 +89,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	
 	void ShowBuyCarMask(){
 		var mask = TutorialController.LoadMask();
-		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 200f/255f);
+		mask.MaskRectangle.meshWrapper.Color = new Color(0, 0, 0, 200f/255f);
 		
 		// FitPosition adapts the screen-bottom point to the aspect ratio. Adding 240+341 moves the
 		// mask up by 581 from that point.
@@ -168,7 +168,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 		// The mask cut-out is the deliver button area, 167x55. Its Y of -101 is written as
 		// -161+60.
 		mask.HighLightedRect = new Rect(241.5f, -161f+60f, 167, 55);
-		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
 		
 		var highLight = TutorialController.LoadHighLight();
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
@@ -269,7 +269,7 @@ public class TutorialBoothBinding : MonoBehaviour {
 	
 	void ShowMask(){
 		var mask = TutorialController.LoadMask();
-		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
 		mask.transform.localPosition = new Vector3(0, 0, -150f);
 		
 		// An empty rect means no cut-out, so the mask dims the whole screen.

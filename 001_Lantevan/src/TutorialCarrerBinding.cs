@@ -39,7 +39,7 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		Vector3 v = Camera2D.Instance.FitPosition(new Vector3(0f, 240f, 0f));
 		
 		var mask = TutorialController.LoadMask();
-		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
 		
 		var commonDialog = TutorialController.LoadCommonDialog1();
 		var commonDialogSetting = new TutorialCommonDialogSetting();
@@ -85,7 +85,7 @@ public class TutorialCarrerBinding : MonoBehaviour {
 		// The cut-out is centred at 42 above the adapted bottom edge, with half of its 42.5 height
 		// subtracted to get the rect's Y.
 		mask.HighLightedRect = new Rect(212.5f, v.y + 42f - 42.5f/2f, 175, 42.5f);
-		mask.MaskRectangle.rectMesh.color = new Color(0, 0, 0, 100f/255f);
+		mask.MaskRectangle.meshWrapper.Color = new Color(0, 0, 0, 100f/255f);
 		// A tap on the cut-out clears every overlay and advances the step.
 		mask.okAction = ()=>{
 			TutorialController.UnloadAll();

@@ -202,7 +202,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The rect is the clickable hole in the mask. The highlight at x = -212 is the centre of
         // this 140-wide rect, which starts at -282.
         mask.HighLightedRect = new Rect(-282f, pos.y + 47 - 50, 140, 100);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
         };
 
@@ -232,7 +232,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The hole is the first-upgrade rect moved right by 27.5 and widened to 169, so its centre
         // is at -170, where the highlight sits.
         mask.HighLightedRect = new Rect(-282f + 27.5f, pos.y + 47 - 50, 169, 100);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
         };
 
@@ -291,7 +291,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         mask.HighLightedRect = new Rect(316f - 79.5f, -112, 177, 104);
         // Alpha is 0, so this mask is see-through and only its click rect matters. The 255 RGB
         // values have no visible effect.
-        mask.MaskRectangle.rectMesh.color = new Color(255f, 255f, 255f, 0f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(255f, 255f, 255f, 0f);
         mask.okAction = () => {
         };
 
@@ -356,7 +356,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowDeliverUpgradeTip() {
         var mask = TutorialController.LoadMask();
         mask.HighLightedRect = new Rect(316 - 74.5f, -114.5f, 167, 55);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
 
         };
@@ -439,7 +439,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The mask rect starts at 295 and is 130 wide, so its centre is at 360, where the
         // highlight and arrow sit. Its Y spans 50 on either side of the centre.
         mask.HighLightedRect = new Rect(295, pos.y - 50, 130, 100);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
 
         var highLight = TutorialController.LoadHighLight();
         var highLightSetting = new TutorialHighLightSetting();
@@ -491,7 +491,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The hole is centred on the fitted profile-button point: 185 by 62, hence the offsets of
         // -92.5 and -31.
         mask.HighLightedRect = new Rect(pos.x - 92.5f, pos.y - 31, 185, 62);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
             ShowMask(isMade: true, noDown: true);
         };
@@ -528,7 +528,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowClickAvatarTip() {
         var mask = TutorialController.LoadMask();
         mask.HighLightedRect = new Rect(-335, -65, 150, 150);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
             ShowMask(isMade: false, noDown: true);
         };
@@ -574,7 +574,7 @@ public class TutorialGarageBinding : MonoBehaviour {
         // The hole is 230 by 40 and starts at (-115, 115.5), so its centre is (0, 135.5), where
         // the highlight sits.
         mask.HighLightedRect = new Rect(-230f / 2, 231f / 2, 230, 40);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
             ShowSelectYourAvatarTip();
         };
@@ -612,7 +612,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowSelectYourAvatarTip() {
         var mask = TutorialController.LoadMask();
         mask.HighLightedRect = new Rect(-427, -117.5f, 854, 200);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
 
 
         // Tapping the avatar area ends profile editing. The step is advanced before the save tip
@@ -668,7 +668,7 @@ public class TutorialGarageBinding : MonoBehaviour {
     private void ShowSaveTip() {
         var mask = TutorialController.LoadMask();
         mask.HighLightedRect = new Rect(-427, -230, 854, 400);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         mask.okAction = () => {
         };
 
@@ -931,7 +931,7 @@ public class TutorialGarageBinding : MonoBehaviour {
 
     private void ShowMask(bool isMade = false, bool noDown = true) {
         var mask = TutorialController.LoadMask();
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 100f / 255f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 100f / 255f);
         if (!isMade) {
             mask.transform.localPosition = new Vector3(0f, 0f, -150f);
         } else {

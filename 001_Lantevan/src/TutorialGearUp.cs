@@ -7,12 +7,12 @@ public class TutorialGearUp : BaseMonoBehaviour
 		// The depth is fixed at -170 so the hint sits between the highlight frame (-160) and the
 		// guide dialog (-180).
 		base.transform.localPosition = new Vector3(setting.position.x, setting.position.y, -170f);
-		base.sprite.rectMesh.alpha = 0f;
+		base.sprite.meshWrapper.alpha = 0f;
 	}
 
 	public void Show()
 	{
-		base.sprite.rectMesh.alpha = 0f;
+		base.sprite.meshWrapper.alpha = 0f;
 		base.gameObject.SetActive(true);
 		// Stopping first keeps repeated Show calls from stacking pulse tweens on the same object.
 		iTween.Stop(base.gameObject);
@@ -23,7 +23,7 @@ public class TutorialGearUp : BaseMonoBehaviour
 
 	private void OnAnimUpdate(float alpha)
 	{
-		base.sprite.rectMesh.alpha = alpha;
+		base.sprite.meshWrapper.alpha = alpha;
 	}
 
 	public void Hide()

@@ -93,7 +93,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void Awake()
 	{
-		((BaseMonoBehaviour)maskRect).touchable.SetDownEvent(() => true);
+		((BaseMonoBehaviour)maskRect).touchableObject.SetDownEvent(() => true);
 		// At -180 the dialog is layered apart from the mask (-150), highlight (-160) and hint
 		// sprites (-170).
 		base.transform.localPosition = new Vector3(0f, 0f, -180f);
@@ -102,7 +102,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void SetOkEvent(Action okAction)
 	{
-		okButton.touchable.SetClickEvent(delegate()
+		okButton.touchableObject.SetClickEvent(delegate()
 		{
 			if (okAction != null)
 			{
@@ -161,14 +161,14 @@ public class TutorialGuideDialog : MonoBehaviour
 		if (showOkButton)
 		{
 			iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 1, "time", 0.5f, "onupdate", "SetAlphaAll", "ignoretimescale", true));
-			okButton.touchable.IsTouchEnable = true;
+			okButton.touchableObject.IsTouchEnable = true;
 		}
 		else
 		{
 			// Without the OK button, its sprite and text stay at alpha 0 and its touch is turned
 			// off.
 			iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 1, "time", 0.5f, "onupdate", "SetAlphaWithoutOK", "ignoretimescale", true));
-			okButton.touchable.IsTouchEnable = false;
+			okButton.touchableObject.IsTouchEnable = false;
 		}
 		if (((Component)timeTxt).gameObject.activeSelf)
 		{
@@ -203,44 +203,44 @@ public class TutorialGuideDialog : MonoBehaviour
 	private void SetAlphaAll(float alpha)
 	{
 		// The mask never gets fully opaque. At full fade with maskAlpha 0.8 it reaches 0.8.
-		maskRect.rectMesh.alpha = alpha * maskAlpha;
-		boardSprite.rectMesh.alpha = alpha;
-		messageForLeft.rectMesh.alpha = alpha;
+		maskRect.meshWrapper.alpha = alpha * maskAlpha;
+		boardSprite.meshWrapper.alpha = alpha;
+		messageForLeft.meshWrapper.alpha = alpha;
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.rectMesh.alpha = alpha;
-		tierIcon.rectMesh.alpha = alpha;
-		okButton.sprite.rectMesh.alpha = alpha;
+		raceIcon.meshWrapper.alpha = alpha;
+		tierIcon.meshWrapper.alpha = alpha;
+		okButton.sprite.meshWrapper.alpha = alpha;
 		okButtonText.textMesh.alpha = alpha;
 	}
 
 	private void SetAlphaWithoutOK(float alpha)
 	{
-		maskRect.rectMesh.alpha = alpha * maskAlpha;
-		boardSprite.rectMesh.alpha = alpha;
-		messageForLeft.rectMesh.alpha = alpha;
+		maskRect.meshWrapper.alpha = alpha * maskAlpha;
+		boardSprite.meshWrapper.alpha = alpha;
+		messageForLeft.meshWrapper.alpha = alpha;
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.rectMesh.alpha = alpha;
-		tierIcon.rectMesh.alpha = alpha;
+		raceIcon.meshWrapper.alpha = alpha;
+		tierIcon.meshWrapper.alpha = alpha;
 	}
 
 	private void OnMaskUpdate(float alpha)
 	{
-		maskRect.rectMesh.color = new Color(0f, 0f, 0f, alpha);
+		maskRect.meshWrapper.Color = new Color(0f, 0f, 0f, alpha);
 	}
 
 	private void OnMessageUpdate(float alpha)
 	{
 		guideMessageTxt.textMesh.alpha = alpha;
 		timeTxt.textMesh.alpha = alpha;
-		raceIcon.rectMesh.alpha = alpha;
-		tierIcon.rectMesh.alpha = alpha;
+		raceIcon.meshWrapper.alpha = alpha;
+		tierIcon.meshWrapper.alpha = alpha;
 	}
 
 	private void OnOKButtonUpdate(float alpha)
 	{
-		okButton.sprite.rectMesh.alpha = alpha;
+		okButton.sprite.meshWrapper.alpha = alpha;
 		okButtonText.textMesh.alpha = alpha;
 	}
 
@@ -261,7 +261,7 @@ public class TutorialGuideDialog : MonoBehaviour
 
 	private void OnEnableOK()
 	{
-		okButton.touchable.IsTouchEnable = true;
+		okButton.touchableObject.IsTouchEnable = true;
 	}
 
 	public void Hide()

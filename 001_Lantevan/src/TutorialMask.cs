@@ -18,8 +18,8 @@ public class TutorialMask : BaseMonoBehaviour
 	{
 		// A touch inside the highlighted rect returns false, so the mask lets it through. A touch
 		// anywhere else follows TouchEnable.
-		base.touchable.SetDownEvent((TouchWrapper touch) => highLightedRect.Contains(touch.CurPosition) ? false : TouchEnable);
-		base.touchable.SetClickEvent(delegate(TouchWrapper position)
+		base.touchableObject.SetDownEvent((TouchWrapper touch) => highLightedRect.Contains(touch.CurPosition) ? false : TouchEnable);
+		base.touchableObject.SetClickEvent(delegate(TouchWrapper position)
 		{
 			// okAction fires only for clicks inside the highlighted rect, and only when it is set.
 			if (highLightedRect.Contains(position.CurPosition) && okAction != null)

@@ -6,12 +6,12 @@ public class TutorialNitro : BaseMonoBehaviour
 	{
 		// The depth is fixed at -170 to match the gear-up hint layer.
 		base.transform.localPosition = new Vector3(setting.position.x, setting.position.y, -170f);
-		base.sprite.rectMesh.alpha = 0f;
+		base.sprite.meshWrapper.alpha = 0f;
 	}
 
 	public void Show()
 	{
-		base.sprite.rectMesh.alpha = 0f;
+		base.sprite.meshWrapper.alpha = 0f;
 		base.gameObject.SetActive(true);
 		// Stopping first keeps repeated Show calls from stacking pulse tweens on the same object.
 		iTween.Stop(base.gameObject);
@@ -22,7 +22,7 @@ public class TutorialNitro : BaseMonoBehaviour
 
 	private void OnAnimUpdate(float alpha)
 	{
-		base.sprite.rectMesh.alpha = alpha;
+		base.sprite.meshWrapper.alpha = alpha;
 	}
 
 	public void Hide()

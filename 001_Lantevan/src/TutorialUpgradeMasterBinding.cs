@@ -15,8 +15,8 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 	/// Both highlights start hidden.
 	/// </summary>
 	void Awake () {
-		masterHighLight.rectMesh.alpha = 0;
-		attribremoveHighLight.rectMesh.alpha = 0;
+		masterHighLight.meshWrapper.alpha = 0;
+		attribremoveHighLight.meshWrapper.alpha = 0;
 	}
 
 	public void Show () {
@@ -35,8 +35,8 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 	public void Hide () {
 		iTween.Stop(gameObject);
 
-		masterHighLight.rectMesh.alpha = 0;
-		attribremoveHighLight.rectMesh.alpha = 0;
+		masterHighLight.meshWrapper.alpha = 0;
+		attribremoveHighLight.meshWrapper.alpha = 0;
 
 		isEnableToMove = false;
 	}
@@ -45,7 +45,7 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 		// Stopped by name first so repeated calls do not stack tweens.
 		iTween.StopByName(gameObject, "AniMasterHighLight");
 
-		masterHighLight.rectMesh.alpha = 0;
+		masterHighLight.meshWrapper.alpha = 0;
 		iTween.ValueTo(gameObject, iTween.Hash(
 			"from", 0,
 			"to", 1,
@@ -59,7 +59,7 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 	}
 
 	private void OnAniMasterUpdate (float alpha) {
-		masterHighLight.rectMesh.alpha = alpha;
+		masterHighLight.meshWrapper.alpha = alpha;
 	}
 
 	public void AniAttributeHighLight () {
@@ -80,7 +80,7 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 
 		iTween.StopByName(gameObject, "AniAttributeHighLight");
 
-		attribremoveHighLight.rectMesh.alpha = 0;
+		attribremoveHighLight.meshWrapper.alpha = 0;
 		iTween.ValueTo(gameObject, iTween.Hash(
 			"from", 0,
 			"to", 1,
@@ -95,11 +95,11 @@ public class TutorialUpgradeMasterBinding : MonoBehaviour {
 
 	public void HideAttributeHighLight () {
 		iTween.StopByName(gameObject, "AniAttributeHighLight");
-		attribremoveHighLight.rectMesh.alpha = 0;
+		attribremoveHighLight.meshWrapper.alpha = 0;
 	}
 
 	private void OnAniAttributeUpdate (float alpha) {
-		attribremoveHighLight.rectMesh.alpha = alpha;
+		attribremoveHighLight.meshWrapper.alpha = alpha;
 	}
 
 

@@ -139,7 +139,7 @@ public class TutorialWorldMapBinding : MonoBehaviour
         // Rect takes its lower-left corner, so half the width and height is subtracted from the
         // centre used by the highlight below.
         mask.HighLightedRect = new Rect(button.x + 0.9f - 143f * basePanelScaleY / 2f, button.y + 12.89f * basePanelScaleY - 45f * basePanelScaleY / 2f, 143f * basePanelScaleY, 45f * basePanelScaleY);
-        mask.MaskRectangle.rectMesh.color = new Color(0f, 0f, 0f, 0.39215687f);
+        mask.MaskRectangle.meshWrapper.Color = new Color(0f, 0f, 0f, 0.39215687f);
         // Left empty so that clicks outside the hole do nothing; the step only advances through
         // the button itself.
         mask.okAction = () =>

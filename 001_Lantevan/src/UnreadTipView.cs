@@ -26,6 +26,6 @@ public class UnreadTipView : BaseMonoBehaviour
 
 	public void SetClick(Action cb)
 	{
-		this.touchable.SetClickEvent (cb);
+		this.touchableObject.SetClickEvent (cb);
 	}
 }

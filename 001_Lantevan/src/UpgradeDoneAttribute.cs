@@ -36,26 +36,26 @@ public class UpgradeDoneAttribute : MonoBehaviour
             // for UpRedDownGreen.
             if(oldValue < newValue)
             {
-                _arrow.rectMesh.color = Color.green;
-                _newValue.textMesh.color = Color.green;
+                _arrow.meshWrapper.Color = Color.green;
+                _newValue.textMesh.Color = Color.green;
             }
             else
             {
-                _arrow.rectMesh.color = Color.red;
-                _newValue.textMesh.color = Color.red;
+                _arrow.meshWrapper.Color = Color.red;
+                _newValue.textMesh.Color = Color.red;
             }
         }
         else if(type == AttributeType.UpRedDownGreen)
         {
             if (oldValue < newValue)
             {
-                _arrow.rectMesh.color = Color.red;
-                _newValue.textMesh.color = Color.red;
+                _arrow.meshWrapper.Color = Color.red;
+                _newValue.textMesh.Color = Color.red;
             }
             else
             {
-                _arrow.rectMesh.color = Color.green;
-                _newValue.textMesh.color = Color.green;
+                _arrow.meshWrapper.Color = Color.green;
+                _newValue.textMesh.Color = Color.green;
             }
         }
 

@@ -37,7 +37,7 @@ public class UpgradeDoneDialog : IDialog
 	{
 		// Returning true from the down handler lets the full-screen mask take every touch, so
 		// input behind the dialog is blocked while it is open.
-		mask.touchable.SetDownEvent (delegate() {
+		mask.touchableObject.SetDownEvent (delegate() {
 			return true;
 		});
 
@@ -50,7 +50,7 @@ public class UpgradeDoneDialog : IDialog
 		// Each call replaces the previous click handler, so Setup can be run again for a new
 		// upgrade without stacking callbacks. The dialog hides after the callback runs, even when
 		// no callback is given.
-		okButton.touchable.SetClickEvent (delegate() {
+		okButton.touchableObject.SetClickEvent (delegate() {
 			if(a != null){
 				a();
 			}
@@ -60,7 +60,7 @@ public class UpgradeDoneDialog : IDialog
 
 	public void SetNoEvent (System.Action a)
 	{
-		noButton.touchable.SetClickEvent (delegate() {
+		noButton.touchableObject.SetClickEvent (delegate() {
 			if(a != null){
 				a();
 			}
@@ -188,7 +188,7 @@ public class UpgradeDoneDialog : IDialog
 	{
 		gameObject.SetActive(true);
 		iTween.Stop(upgradeDoneDialogSprite.gameObject);
-		mask.rectMesh.color = new UnityEngine.Color(0, 0, 0, 0);
+		mask.meshWrapper.Color = new UnityEngine.Color(0, 0, 0, 0);
 		
 		// The title starts off to the left at x = -660 and slides in to x = -260.
 		titleSprite.transform.localPosition = new UnityEngine.Vector3(-660, 205, -1);
@@ -205,7 +205,7 @@ public class UpgradeDoneDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		mask.rectMesh.color = new Color(0, 0, 0, alpha);
+		mask.meshWrapper.Color = new Color(0, 0, 0, alpha);
 	}
 	
 	protected override void OnHide ()

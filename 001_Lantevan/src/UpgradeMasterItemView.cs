@@ -36,7 +36,7 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
                 // Shader swap reaches every child with a ChangeShaderTo receiver; children without
                 // one are ignored.
                 BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                levelText.textMesh.color = Color.white;
+                levelText.textMesh.Color = Color.white;
                 Color fromColor = Color.white;
                 Color toColor = Color.white;
                 // Uses the currency last given to SetPrice, Gold until then; other currencies keep
@@ -62,8 +62,8 @@ public class UpgradeMasterItemView : BaseMonoBehaviour
             {
                 BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
                 priceText.textMesh.useGradient = false;
-                priceText.textMesh.color = Color.red;
-                levelText.textMesh.color = Color.gray;
+                priceText.textMesh.Color = Color.red;
+                levelText.textMesh.Color = Color.gray;
             }
         }
     }

@@ -62,7 +62,7 @@ public class UpgradeMasterView : MonoBehaviour
 
 	     // The panel only returns to the previous garage page when ConfirmUpgrade reports success;
 	     // otherwise it stays open.
-	     _upgradeButton.touchable.SetClickEvent(delegate()
+	     _upgradeButton.touchableObject.SetClickEvent(delegate()
 	     {
 	         if (GarageController.ConfirmUpgrade())
 	         {

@@ -24,7 +24,7 @@ public class VIPLevelUpDialog : IDialog
 	void Awake ()
 	{
 		// Swallows every touch so that nothing behind the dialog reacts.
-		blackMask.touchable.SetDownEvent(() => true);
+		blackMask.touchableObject.SetDownEvent(() => true);
 	}
 
     #region Public
@@ -122,7 +122,7 @@ public class VIPLevelUpDialog : IDialog
 
 	void SetMoreEvent (System.Action onMoreclick)
 	{
-		moreButton.touchable.SetClickEvent (delegate() {
+		moreButton.touchableObject.SetClickEvent (delegate() {
 			if(onMoreclick != null){
 				onMoreclick ();
 			}
@@ -133,7 +133,7 @@ public class VIPLevelUpDialog : IDialog
 
 	void SetOKEvent (System.Action onOkClick)
 	{
-		okButton.touchable.SetClickEvent (delegate() {
+		okButton.touchableObject.SetClickEvent (delegate() {
 
 			if(onOkClick != null){
 				onOkClick ();
@@ -153,7 +153,7 @@ public class VIPLevelUpDialog : IDialog
 		//init
 		Vector3 dialogPos = Camera2D.Instance.FitPosition (new Vector3 (0, 500, -1));
 		dialog.transform.localPosition = dialogPos;
-		blackMask.rectMesh.color = new Color (0, 0, 0, 0);
+		blackMask.meshWrapper.Color = new Color (0, 0, 0, 0);
 		// The sequence runs mask fade (0.5 s), then the dialog drop via AniDialog, then the VIP
 		// bar stamp. Each step starts in the oncomplete of the one before.
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.902f, "time", 0.5f,
@@ -162,7 +162,7 @@ public class VIPLevelUpDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		blackMask.rectMesh.color = new Color (0, 0, 0, alpha);
+		blackMask.meshWrapper.Color = new Color (0, 0, 0, alpha);
 	}
 	
 	void AniDialog ()

@@ -238,7 +238,7 @@ public class VSPanelRacerView : MonoBehaviour
     /// </summary>
     private void SetTextColor(Color color)
     {
-        textFinishTime.textMesh.color = color;
+        textFinishTime.textMesh.Color = color;
     }
 
     public void SingleInitForMine()
@@ -309,10 +309,10 @@ public class VSPanelRacerView : MonoBehaviour
         // whenever it is.
         if (trisImage != null)
         {
-            trisImage.rectMesh.alpha = 0;
-            fourthImage.rectMesh.alpha = 0;
-            fullImage.rectMesh.alpha = 0;
-            beatImage.rectMesh.alpha = 0;
+            trisImage.meshWrapper.alpha = 0;
+            fourthImage.meshWrapper.alpha = 0;
+            fullImage.meshWrapper.alpha = 0;
+            beatImage.meshWrapper.alpha = 0;
         }
     }
 
@@ -405,10 +405,10 @@ public class VSPanelRacerView : MonoBehaviour
 
     private void OnAniNewRecords(float value)
     {
-        trisImage.rectMesh.alpha = value;
-        fourthImage.rectMesh.alpha = value;
-        fullImage.rectMesh.alpha = value;
-        beatImage.rectMesh.alpha = value;
+        trisImage.meshWrapper.alpha = value;
+        fourthImage.meshWrapper.alpha = value;
+        fullImage.meshWrapper.alpha = value;
+        beatImage.meshWrapper.alpha = value;
     }
     #endregion
 }

@@ -110,7 +110,7 @@ public class VSPanelView : MonoBehaviour
         opponent.AniInit();
 
         // init all bars' scale
-        leftTopMask.rectMesh.uv = new Rect(0, 1, 1, 0);
+        leftTopMask.meshWrapper.uv = new Rect(0, 1, 1, 0);
         // VS sprite starts at zero size so the ScaleTo in _AniScaleBars pops it up to 1.
         middleVSSprite.transform.localScale = new Vector3(0, 0, 1);
     }
@@ -214,7 +214,7 @@ public class VSPanelView : MonoBehaviour
 
     private void OnAniMiddleLine(float value)
     {
-        leftTopMask.rectMesh.uv = new Rect(0, value, 1, 1 - value);
+        leftTopMask.meshWrapper.uv = new Rect(0, value, 1, 1 - value);
     }
 
     /// <summary>
@@ -223,7 +223,7 @@ public class VSPanelView : MonoBehaviour
     /// </summary>
     private void OnAniMiddleVS(float value)
     {
-        middleVSSprite.rectMesh.uv = new Rect(0, value, 1, 1 - value);
+        middleVSSprite.meshWrapper.uv = new Rect(0, value, 1, 1 - value);
     }
 
     #endregion

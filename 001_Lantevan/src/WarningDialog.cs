@@ -20,7 +20,7 @@ public class WarningDialog : IDialog
 
 	void Awake()
 	{
-		mask.touchable.SetDownEvent (() => {
+		mask.touchableObject.SetDownEvent (() => {
 			if(maskClickClose){
 				Hide();
 			}
@@ -30,7 +30,7 @@ public class WarningDialog : IDialog
 	
 	public void SetOkEvent (System.Action onOkClick)
 	{
-		buttonOk.touchable.SetClickEvent (delegate() {
+		buttonOk.touchableObject.SetClickEvent (delegate() {
 
 			if(onOkClick != null){
 				onOkClick();
@@ -42,7 +42,7 @@ public class WarningDialog : IDialog
 	
 	public void SetNoEvent (System.Action onNoClick)
 	{
-		buttonNo.touchable.SetClickEvent (delegate() {
+		buttonNo.touchableObject.SetClickEvent (delegate() {
 			
 			if(onNoClick != null){
 				onNoClick();
@@ -100,7 +100,7 @@ public class WarningDialog : IDialog
 		iTween.Stop (warningDialog.gameObject);
 		//init
 		warningDialog.transform.localScale = new Vector3 (0, 0, 1);
-		mask.rectMesh.color = new Color (0, 0, 0, 0);
+		mask.meshWrapper.Color = new Color (0, 0, 0, 0);
 		//scale
 		iTween.ScaleTo(warningDialog.gameObject, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.7f, "time", 0.2f,
@@ -109,7 +109,7 @@ public class WarningDialog : IDialog
 	
 	void OnMaskUpdate (float alpha)
 	{
-		mask.rectMesh.color = new Color (0, 0, 0, alpha);
+		mask.meshWrapper.Color = new Color (0, 0, 0, alpha);
 	}
 	
 	protected override void OnHide ()

@@ -51,7 +51,7 @@ public class WindowTransform : BaseMonoBehaviour
 			//change one deltaTime
 			for(int i=0;i<mas.Length;i++)
 			{
-				mas[i].color=from;
+				mas[i].Color=from;
 			}
 			from+=vel*Time.deltaTime;
 			yield return 0;
@@ -59,7 +59,7 @@ public class WindowTransform : BaseMonoBehaviour
 		//when time is up,set the final color.
 		for(int i=0;i<mas.Length;i++)
 		{
-			mas[i].color=to;
+			mas[i].Color=to;
 		}
 	}
 }

@@ -372,16 +372,16 @@ public class WorldChallengeEventView : BaseMonoBehaviour
 				// ChangeShaderTo are skipped without error.
 				BroadcastMessage("ChangeShaderTo","DragRacing/GreyScale",SendMessageOptions.DontRequireReceiver);
 
-				text_EventName.textMesh.color = Color.white;
-				text_PlayedInfo.textMesh.color = Color.white;
+				text_EventName.textMesh.Color = Color.white;
+				text_PlayedInfo.textMesh.Color = Color.white;
 			}
 			else
 			{
 				_AvatarView.isGreyScale = false;
 				BroadcastMessage("ChangeShaderTo","Lantevan2D/UnlitTransparentVertexColor",SendMessageOptions.DontRequireReceiver);
 
-				text_EventName.textMesh.color = Color.white;
-				text_PlayedInfo.textMesh.color = Color.white;
+				text_EventName.textMesh.Color = Color.white;
+				text_PlayedInfo.textMesh.Color = Color.white;
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public class WorldChallengePanelView : BaseMonoBehaviour
     {
         // Returning true from the down handler keeps touches on the panel from reaching the map
         // below.
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
 
 			return true;

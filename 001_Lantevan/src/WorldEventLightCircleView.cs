@@ -27,7 +27,7 @@ public class WorldEventLightCircleView : MonoBehaviour
 		{
 			a.SetActive(true);
 			a.transform.localScale = Vector3.one;
-			a.GetComponent<Sprite>().rectMesh.color = Color.white;
+			a.GetComponent<Sprite>().meshWrapper.Color = Color.white;
 		};
 		circlesPool.FreeCallback = (a) =>
 		{
@@ -105,7 +105,7 @@ public class WorldEventLightCircleView : MonoBehaviour
 		while (scale < time)
 		{
 			circle.transform.localScale = new Vector3(scale,scale,1f);
-			circle.GetComponent<Sprite>().rectMesh.color = new Color(1f,1f,1f,(time - scale)/time);
+			circle.GetComponent<Sprite>().meshWrapper.Color = new Color(1f,1f,1f,(time - scale)/time);
 			scale = scale + Time.deltaTime;
 			yield return 0;
 		}

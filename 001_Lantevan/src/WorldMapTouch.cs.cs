@@ -111,9 +111,9 @@ public class WorldMapTouch : BaseMonoBehaviour
         this.maxRateBoundary = scaleMin * 3;
         this.transform.localScale = new Vector3(scaleMin, scaleMin, 1);
 
-        this.touchable.SetDownEvent(TouchDown);
-        this.touchable.SetMoveEvent(TouchMove);
-        this.touchable.SetUpEvent(TouchUp);
+        this.touchableObject.SetDownEvent(TouchDown);
+        this.touchableObject.SetMoveEvent(TouchMove);
+        this.touchableObject.SetUpEvent(TouchUp);
         LateUpdateMoveRange = rectangle.worldRect.width;
         LateUpdateMoveRangeY = rectangle.worldRect.height;
     }

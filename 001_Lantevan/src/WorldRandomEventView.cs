@@ -258,14 +258,14 @@ public class WorldRandomEventView : BaseMonoBehaviour
             if (value)
             {
                 BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                eventNameText.textMesh.color = Color.white;
-                levelText.textMesh.color = Color.white;
+                eventNameText.textMesh.Color = Color.white;
+                levelText.textMesh.Color = Color.white;
             }
 
             else{
                 BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                eventNameText.textMesh.color = Color.white;
-                levelText.textMesh.color = Color.white;
+                eventNameText.textMesh.Color = Color.white;
+                levelText.textMesh.Color = Color.white;
             }
             
         }

@@ -58,7 +58,7 @@ public class WorldRandomPanelView : BaseMonoBehaviour
     void Awake()
     {
 
-		this.touchable.SetDownEvent(() =>
+		this.touchableObject.SetDownEvent(() =>
 			{
             	// Returning true from down, unlike the markers, which return false.
             	return true;
@@ -104,11 +104,11 @@ public class WorldRandomPanelView : BaseMonoBehaviour
 		set
 		{
 			levelText.text = "T" + value;
-			float tempAlpha = this.rectMesh.color.a;
+			float tempAlpha = this.rectMesh.Color.a;
 			// value must be 1 or more and within TIER_COLOR, or the index throws. Only RGB
 			// changes, and the panel's alpha is kept.
 			Color tempColor = GameConstant.TIER_COLOR[value - 1];
-			this.rectMesh.color = new Color(tempColor.r, tempColor.g, tempColor.b, tempAlpha);
+			this.rectMesh.Color = new Color(tempColor.r, tempColor.g, tempColor.b, tempAlpha);
 		}
 	}
 
@@ -181,7 +181,7 @@ public class WorldRandomPanelView : BaseMonoBehaviour
 	
 	public void SetRaceEvent(Action raceEvent)
 	{
-		button.touchable.SetClickEvent (raceEvent);
+		button.touchableObject.SetClickEvent (raceEvent);
 	}
 
     public void Show()

@@ -74,7 +74,7 @@ public class BaseMonoBehaviour : MonoBehaviour
 		}
 	}
 
-	public TouchableObject touchable
+	public TouchableObject touchableObject
 	{
 		get
 		{

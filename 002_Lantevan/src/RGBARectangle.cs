@@ -18,7 +18,7 @@ public class RGBARectangle : BaseMonoBehaviour
         Reset();
     }
 
-    public RectMesh rectMesh
+    public RectMesh meshWrapper
     {
         get
         {
@@ -33,20 +33,20 @@ public class RGBARectangle : BaseMonoBehaviour
 
 	public void SetSize(float width, float height)
 	{
-		rectMesh.SetSize(width, height);
+		meshWrapper.SetSize(width, height);
 		rectangle.size = new Vector2(width, height);
 	}
 
     public Rect rect
     {
-        get { return rectMesh.uv; }
+        get { return meshWrapper.uv; }
         set
         {
             // Skips equal values; a zero width or height hides the renderer, and any other size
             // shows it again.
             if (rect == value)
                 return;
-            rectMesh.uv = value;
+            meshWrapper.uv = value;
             if (rect.width == 0 || rect.height == 0)
             {
                 renderer.enabled = false;

@@ -53,7 +53,7 @@ public class RectMesh : MonoBehaviour
 				if(mUseGradient){
 					ApplyGradient();
 				}else{
-					color = mColor;
+					Color = mColor;
 				}
 				if(hasUV){
 					SetUV(mUV.x,mUV.y,mUV.width,mUV.height,mSwapUV);
@@ -195,7 +195,7 @@ public class RectMesh : MonoBehaviour
 			if(value){
 				ApplyGradient();
 			}else{
-				color = mColor;
+				Color = mColor;
 			}
 		}
 	}
@@ -207,12 +207,12 @@ public class RectMesh : MonoBehaviour
 				botColor.a = value;
 				ApplyGradient();
 			}else{
-				color = new Color(mColor.r,mColor.g,mColor.b,value);
+				Color = new Color(mColor.r,mColor.g,mColor.b,value);
 			}
 		}
 	}
 
-	public Color color{
+	public Color Color{
 		get{
 			return mColor;
 		}

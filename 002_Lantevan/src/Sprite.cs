@@ -14,7 +14,7 @@ public class Sprite : BaseMonoBehaviour
 		get { return renderer.sharedMaterial.mainTexture; }
 	}
 
-	public RectMesh rectMesh
+	public RectMesh meshWrapper
 	{
 		get
 		{
@@ -84,8 +84,8 @@ public class Sprite : BaseMonoBehaviour
 		m_ImageRegion = null;
 		renderer.sharedMaterial = null;
 		
-		rectMesh.SetUV(0, 0, 0, 0, false);
-		rectMesh.SetSize(0, 0);
+		meshWrapper.SetUV(0, 0, 0, 0, false);
+		meshWrapper.SetSize(0, 0);
 		rectangle.size = Vector2.zero;
 	}
 
@@ -108,13 +108,13 @@ public class Sprite : BaseMonoBehaviour
 		renderer.sharedMaterial = imgRegion.GetMaterial(shaderIndex);
 
 		Rect rect = imgRegion.realFrame;
-		rectMesh.SetUV(rect.x, rect.y, rect.width, rect.height, imgRegion.rotation);
+		meshWrapper.SetUV(rect.x, rect.y, rect.width, rect.height, imgRegion.rotation);
 
-		rectMesh.SetSize(imgRegion.realWidth, imgRegion.realHeight);
+		meshWrapper.SetSize(imgRegion.realWidth, imgRegion.realHeight);
 
 		// Bounds follow the mesh size so touch and clip logic see the same extent as what is
 		// drawn.
-		rectangle.size = rectMesh.size;
+		rectangle.size = meshWrapper.size;
 	}
 
 	public void ChangeShaderTo(int index)
@@ -201,7 +201,7 @@ public class Sprite : BaseMonoBehaviour
 
 	private void Enable()
 	{
-		Mesh aa = rectMesh.mesh;
+		Mesh aa = meshWrapper.mesh;
 	}
 	
 	[ContextMenu("DebugPrint")]

@@ -343,7 +343,7 @@ public class TextMeshWrapper : MonoBehaviour {
 			if(value){
 				ApplyGradient();
 			}else{
-				color = mColor;
+				Color = mColor;
 			}
 		}
 	}
@@ -355,12 +355,12 @@ public class TextMeshWrapper : MonoBehaviour {
 				botColor.a = value;
 				ApplyGradient();
 			}else{
-				color = new Color(mColor.r,mColor.g,mColor.b,value);
+				Color = new Color(mColor.r,mColor.g,mColor.b,value);
 			}
 		}
 	}
 
-	public Color color{
+	public Color Color{
 		get{
 			return mColor;
 		}

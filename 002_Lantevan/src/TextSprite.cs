@@ -108,11 +108,11 @@ public class TextSprite : BaseMonoBehaviour
 	{
 		get
 		{
-			return meshWapper.color;
+			return meshWapper.Color;
 		}
 		set
 		{
-			meshWapper.color = value;
+			meshWapper.Color = value;
 		}
 	}
 

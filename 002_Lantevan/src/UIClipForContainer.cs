@@ -28,7 +28,7 @@ public class UIClipForContainer : BaseMonoBehaviour {
 			// mask.
 			rectangle.delegateOnSizeChange += (size) =>
 			{
-				rectMesh.SetSize(size.x, size.y);
+				meshWrapper.SetSize(size.x, size.y);
 			};
 			renderer.material = Resources.Load("Materials/Mask", typeof(Material)) as Material;
 			
@@ -38,7 +38,7 @@ public class UIClipForContainer : BaseMonoBehaviour {
 
 	private RectMesh m_RectMesh;
 	
-	public RectMesh rectMesh
+	public RectMesh meshWrapper
 	{
 		get
 		{

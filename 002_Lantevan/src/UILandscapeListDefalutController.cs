@@ -45,7 +45,7 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 	}
 
 	private void InitDownEvent(){
-		touchable.SetDownEvent(()=>{
+		touchableObject.SetDownEvent(()=>{
 			speed = 0;
 			status = Status.Stop;
 			return false;
@@ -65,7 +65,7 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 	}
 	
 	private void InitMoveEvent(){
-		touchable.SetMoveEvent((TouchWrapper touch)=>{
+		touchableObject.SetMoveEvent((TouchWrapper touch)=>{
 			if(status == Status.Stop)
 			{
 				Vector2 currentPosition = touch.CurPosition;
@@ -110,7 +110,7 @@ public class UILandscapeListDefalutController : BaseMonoBehaviour {
 	}
 
 	private void InitUpEvent(){
-		touchable.SetUpEvent(()=>{
+		touchableObject.SetUpEvent(()=>{
 			float over = list.leftOffset;
 			bool overFlow = list.overFlow;
 			// A list narrower than its clip always springs back to its left edge; speed 5 per unit

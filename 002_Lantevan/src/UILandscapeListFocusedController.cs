@@ -54,7 +54,7 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 
 	private void InitDownEvent(){
-		touchable.SetDownEvent(()=>{
+		touchableObject.SetDownEvent(()=>{
 			m_Speed = 0;
 			status = Status.UnderControl;
 			moving = false;
@@ -63,7 +63,7 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 	
 	private void InitMoveEvent(){
-		touchable.SetMoveEvent((TouchWrapper touch)=>{
+		touchableObject.SetMoveEvent((TouchWrapper touch)=>{
 			if(!moving)
 			{
 				Vector2 currentPosition = touch.CurPosition;
@@ -88,7 +88,7 @@ public class UILandscapeListFocusedController : BaseMonoBehaviour {
 	}
 
 	private void InitUpEvent(){
-		touchable.SetUpEvent(()=>{
+		touchableObject.SetUpEvent(()=>{
 			// Scales the per-event drag average into a speed per second.
 			m_Speed *= 30;
 			// Dragging past the first or last item toward the centre point forces a snap with a

@@ -56,7 +56,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
 
     private void InitDownEvent()
     {
-        touchable.SetDownEvent((down) =>
+        touchableObject.SetDownEvent((down) =>
         {
             // Records the item nearest x = 0 when the finger goes down; OnUp pages relative to
             // this, not to where the drag ended.
@@ -67,7 +67,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
     }
 
     private void InitMoveEvent() {
-        touchable.SetMoveEvent((move) => {
+        touchableObject.SetMoveEvent((move) => {
             if (!mbCantDrag) {
                 // Drags of mRange (5) units or less between two samples do not count as movement,
                 // so mOnMoveStart fires only once a real drag begins.
@@ -85,7 +85,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
 
     private void InitUpEvent()
     {
-        touchable.SetUpEvent(OnUp);
+        touchableObject.SetUpEvent(OnUp);
     }
 
     private float startPosition
@@ -203,7 +203,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
         if ((mReboundGoal - Time.deltaTime * mSpeed) * mReboundGoal < 0) {
             mUILandscapeList.MoveChildren(mReboundGoal);
             mStatus = Status.StopPaging;
-            touchable.IsTouchDown = true;
+            touchableObject.IsTouchDown = true;
         } else {
             mUILandscapeList.MoveChildren(Time.deltaTime * mSpeed);
             mReboundGoal -= Time.deltaTime * mSpeed;
@@ -302,7 +302,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
                     mStatus = Status.RightPaging;
                     mSpeed = mDefaultPagingSpeed;
                     mDistance = -mContainer[mTargetIndex].cachedTransform.localPosition.x;
-                    touchable.IsTouchDown = false;
+                    touchableObject.IsTouchDown = false;
                 }
                 else
                 {
@@ -317,7 +317,7 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
                     mStatus = Status.LeftPaging;
                     mSpeed = -mDefaultPagingSpeed;
                     mDistance = -mContainer[mTargetIndex].cachedTransform.localPosition.x;
-                    touchable.IsTouchDown = false;
+                    touchableObject.IsTouchDown = false;
                 }
                 else
                 {

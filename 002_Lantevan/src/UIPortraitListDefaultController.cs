@@ -76,7 +76,7 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
     void InitDownEvent()
     {
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             mSpeed = 0;
             mStatus = Status.Stop;
@@ -93,7 +93,7 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
     void InitMoveEvent()
     {
-        touchable.SetMoveEvent((move) =>
+        touchableObject.SetMoveEvent((move) =>
         {
             if (mStatus == Status.Stop)
             {
@@ -120,7 +120,7 @@ public class UIPortraitListDefaultController : BaseMonoBehaviour {
 
     void InitUpEvent()
     {
-        touchable.SetUpEvent(() =>
+        touchableObject.SetUpEvent(() =>
         {
             var top = mUIPortraitList.retriveBottomOutHeight;
             var isOut = mUIPortraitList.isOutOfTop;

@@ -82,12 +82,12 @@ public class UITextInput : BaseMonoBehaviour {
 
 	void Awake ()
     {
-        touchable.SetDownEvent(() =>
+        touchableObject.SetDownEvent(() =>
         {
             // Returning true claims the touch so that the click event can follow.
             return true;
         });
-        touchable.SetClickEvent(() =>
+        touchableObject.SetClickEvent(() =>
         {
             // 输入框得到焦点
             mInput = true;

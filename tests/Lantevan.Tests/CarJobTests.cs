@@ -29,7 +29,7 @@ public class CarJobTests
 	{
 		T dialog = Find<T>();
 		Assert.False(dialog.IsHide);
-		Click(Field<CommonButton>(dialog, "btn_ok").touchable);
+		Click(Field<CommonButton>(dialog, "btn_ok").touchableObject);
 	}
 
 	static bool Shows<T>() where T : IDialog
@@ -83,7 +83,7 @@ public class CarJobTests
 			GarageLicenseDesign page = Find<GarageLicenseDesign>();
 			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
 			int gold = UserProfile.Gold;
-			Click(Field<CommonButton>(page, "cbtnSave").touchable);
+			Click(Field<CommonButton>(page, "cbtnSave").touchableObject);
 			ClickOk<PriceDialog>();
 			GameSession.StepUntil(() => CustomizeOrderRecoder._beOrderedLicense == "FAST 1");
 			Assert.Equal(gold - EconomyData.BuyLicenseCost, UserProfile.Gold);
@@ -121,11 +121,11 @@ public class CarJobTests
 			BoothController.s_CurrentCarId = 27;
 			BoothUI ui = Find<BoothUI>();
 			int dollar = UserProfile.Dollar - BoothController.DollarPrice(GameConfig.FindCarByID(27));
-			Click(ui.m_tBoothBuyButton.buttonDollar.touchable);
+			Click(ui.m_tBoothBuyButton.buttonDollar.touchableObject);
 			GameSession.StepUntil(() => DeliverController.Contains(27));
 			Assert.Equal(dollar, UserProfile.Dollar);
 
-			Click(Field<DeliverButtonView>(ui, "m_tDelierButton").touchable);
+			Click(Field<DeliverButtonView>(ui, "m_tDelierButton").touchableObject);
 			GameSession.StepUntil(() => GarageProfile.FindCar(27) != null);
 			Assert.False(DeliverController.Contains(27));
 		}
@@ -139,7 +139,7 @@ public class CarJobTests
 			SceneController.ToScene(SceneController.Type.Booth);
 			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
 			BoothController.s_CurrentCarId = 27;
-			Click(Find<BoothUI>().m_tBoothBuyButton.buttonGold.touchable);
+			Click(Find<BoothUI>().m_tBoothBuyButton.buttonGold.touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());
 			Assert.False(DeliverController.Contains(27));
 		}

@@ -73,7 +73,7 @@ public class EconomyJobTests
 		using (Boot(s => { state = s; s.user.loginRewardCollected = false; s.user.loginDay = 2; }))
 		{
 			GameSession.StepUntil(() => Shows<LoginRewardDialog>());
-			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchable);
+			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchableObject);
 			GameSession.StepUntil(() => UserProfile.HasReceivedLoginReward);
 			Assert.Equal(62000, UserProfile.Dollar);
 			Assert.True(state.user.loginRewardCollected);
@@ -100,7 +100,7 @@ public class EconomyJobTests
 		using (Boot(s => s.user.vipRemainSeconds = 3600))
 		{
 			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
-			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchable);
+			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
 			GameSession.StepUntil(() => UserProfile.Gold == 20);
 			Assert.True(UserProfile.VIPRemain > TimeSpan.FromDays(7));
 		}
@@ -125,7 +125,7 @@ public class EconomyJobTests
 		using (Boot(s => state = s))
 		{
 			GiftPackageController.BuyPackage(7);
-			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchable);
+			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
 			GameSession.StepUntil(() => UserProfile.Gold == 10);
 			Assert.Null(GiftPackageController.FindPackageByGiftID(7));
 			Assert.True(GarageProfile.IsOwnedOrOnDeliver(38));
@@ -140,7 +140,7 @@ public class EconomyJobTests
 		{
 			RandomRaceController.ToRace();
 			Assert.True(Shows<NoEnoughFuelDialog>());
-			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchable);
+			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
 			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
 			Assert.Equal(35, UserProfile.Gold);
 		}
@@ -152,7 +152,7 @@ public class EconomyJobTests
 		using (Boot(s => { s.user.oil = 0; s.user.gold = 2; }))
 		{
 			RandomRaceController.ToRace();
-			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchable);
+			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());
 			Assert.Equal(0, UserProfile.FuelCount);
 		}
@@ -182,7 +182,7 @@ public class EconomyJobTests
 			editor.nameInput.mText = "Speedy";
 			editor.picker.LocateTo(2);
 			editor.picker.GetType().GetMethod("Focused", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.picker, null);
-			Click(Field<CommonButton>(editor, "buttonSave").touchable);
+			Click(Field<CommonButton>(editor, "buttonSave").touchableObject);
 			GameSession.StepUntil(() => state.user.nickname == "Speedy" && state.user.avatalType == 2);
 			Assert.Equal(2, UserProfile.avatarID);
 			Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
@@ -198,7 +198,7 @@ public class EconomyJobTests
 			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
 			ProfileEditorView editor = Find<ProfileEditorView>();
 			editor.nameInput.mText = "";
-			Click(Field<CommonButton>(editor, "buttonSave").touchable);
+			Click(Field<CommonButton>(editor, "buttonSave").touchableObject);
 			Assert.True(Shows<WarningDialog>());
 			Assert.Equal("Racer", UserProfile.nickname);
 			GaragePageController.Back();
@@ -210,7 +210,7 @@ public class EconomyJobTests
 	{
 		using (Boot())
 		{
-			Click(Field<Sprite>(Find<EntryEventView>(), "mRedeemCodeButton").touchable);
+			Click(Field<Sprite>(Find<EntryEventView>(), "mRedeemCodeButton").touchableObject);
 			GameSession.StepUntil(() => UserProfile.redeemCode != null);
 			Assert.Equal("000003E9", UserProfile.redeemCode);
 			Assert.Equal("000003E9", Field<NativeTextSprite>(Find<RedeemCodeCheckDialog>(), "_message").text);
@@ -226,8 +226,8 @@ public class EconomyJobTests
 			GaragePageController.ToPage(GaragePageController.PageType.Setting, false);
 			GameSession.StepUntil(() => Shows<SettingPanelView>());
 			SettingPanelView settings = Find<SettingPanelView>();
-			Click(Field<Sprite>(settings, "m_MusicButton").touchable);
-			Click(Field<Sprite>(settings, "m_PushNotificationButton").touchable);
+			Click(Field<Sprite>(settings, "m_MusicButton").touchableObject);
+			Click(Field<Sprite>(settings, "m_PushNotificationButton").touchableObject);
 			Assert.False(GlobalAudioSetting.IsMuteMusic);
 			Assert.False(settings.musicStatu);
 			Assert.True(OffLineNotificationController.IsPushAd);

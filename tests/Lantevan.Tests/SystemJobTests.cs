@@ -61,7 +61,7 @@ public class SystemJobTests
 		{
 			Assert.True(DiscountController.HasCarSale(27));
 			GameSession.StepUntil(() => Find<LongMessageDialog>() != null && !Find<LongMessageDialog>().IsHide);
-			Click(Field<CommonButton>(Find<LongMessageDialog>(), "_okButton").touchable);
+			Click(Field<CommonButton>(Find<LongMessageDialog>(), "_okButton").touchableObject);
 			GameSession.StepUntil(() => server.init.Inform.informDic.Count == 0);
 		}
 	}
@@ -158,17 +158,17 @@ public class SystemJobTests
 		{
 			int gold = UserProfile.Gold;
 			SettingPanelView settings = OpenSettings();
-			Click(Field<Sprite>(settings, "m_RateButton").touchable);
+			Click(Field<Sprite>(settings, "m_RateButton").touchableObject);
 			GameSession.StepUntil(() => UserProfile.hasRate);
 			Assert.Equal(gold + EconomyData.RateGameCount, UserProfile.Gold);
 
-			Click(Field<Sprite>(settings, "m_HelpButton").touchable);
+			Click(Field<Sprite>(settings, "m_HelpButton").touchableObject);
 			HelpDialog help = Find<HelpDialog>();
 			Assert.False(help.IsHide);
 
 			AppController.Exit();
 			Assert.False(Engine.quitRequested);
-			Click(Field<Sprite>(settings, "m_QuitButton").touchable);
+			Click(Field<Sprite>(settings, "m_QuitButton").touchableObject);
 			Assert.True(Engine.quitRequested);
 		}
 	}
