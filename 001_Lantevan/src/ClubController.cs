@@ -200,12 +200,20 @@ public static class ClubController
 	public static void CreateClub(string name, int logoID)
 	{
 		if (string.IsNullOrEmpty(name)) return;
+		if (UserProfile.Gold < EconomyData.CreateClubPrice)
+		{
+			NoEnoughDialog noEnough = DialogManager.LoadDialog<NoEnoughDialog>();
+			noEnough.CurrencyType = PurchaseType.Gold;
+			noEnough.Show();
+			return;
+		}
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestCreateGuild(name, logoID, delegate(ResponseGuildInfo response)
 		{
 			DialogManager.HideNetworking();
 			SetClub(response);
 			if (!IsJoinedClub) return;
+			UserProfile.Gold -= EconomyData.CreateClubPrice;
 			DataAnalysis.LogCreateClub(UserProfile.IsVip);
 			GaragePageController.ToPage(GaragePageController.PageType.ClubMain, true);
 		});

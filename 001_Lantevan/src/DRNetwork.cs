@@ -25,9 +25,9 @@ using UnityEngine;
 /// <summary>
 /// The game's side of the server: each request builds its message, sends it through the BrariRio
 /// client and hands the answer to its callback on the main thread, through a coroutine that the
-/// returned Coroutine waits on. A request with no answer in time gets null, and so does one
-/// answered with ServerError unless the member takes an error callback; a callback without an
-/// argument is then not called.
+/// returned Coroutine waits on. A request with no answer in time gets null. One answered with
+/// ServerError goes to the member's error callback, or else hides the networking overlay and shows
+/// a warning, and its callback is not called.
 /// </summary>
 public static class DRNetwork
 {
@@ -133,11 +133,29 @@ public static class DRNetwork
 			{
 				onError((ServerError)result);
 			}
+			else if (result is ServerError)
+			{
+				ShowServerError((ServerError)result);
+			}
 			else if (callback != null)
 			{
 				callback(result as T);
 			}
 		});
+	}
+
+	/// <summary>
+	/// A refusal with no error callback: the networking overlay goes and the player is told.
+	/// </summary>
+	static void ShowServerError(ServerError error)
+	{
+		DialogManager.HideNetworking();
+		WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
+		WarningDialogSetting setting = new WarningDialogSetting();
+		setting.warningStr = "Server Error: " + error.Code;
+		setting.showOneOption = true;
+		dialog.Setup(setting);
+		dialog.Show();
 	}
 
 	static Coroutine Send(ServiceIDs service, TBase request, Action callback)

@@ -212,6 +212,8 @@ public static class DailyRankController {
 			UserProfile.m_nowCarProfile = response.m_car;
 			UserProfile.m_heartInfo = response.m_heart;
 			UserProfile.Glory = response.Glory;
+			UserProfile.Gold = response.CurrentGold;
+			UserProfile.Dollar = response.CurrentDollar;
 			if (response.Award.Gold != 0 || response.Award.Cash != 0 || response.Award.Glory != 0) {
 				MainThreadRunner.RunCoroutine(StartCollectAward(response, beforeGlory));
 			} else {
@@ -390,11 +392,15 @@ public static class DailyRankController {
 		}
 
 		// Props are read and reset before the request, so the same selection is not applied twice.
+		var propsGold = PropsController.totalGold;
+		var propsDollar = PropsController.totalDiamond;
 		var usePropsSetting = PropsController.generateInfoAndReset();
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestDailyRankOpponent(m_nowGroupID, usePropsSetting.GetSet(), responseOpponent => {
 			DialogManager.HideNetworking();
 			UserProfile.FuelCount--;
+			UserProfile.Gold -= propsGold;
+			UserProfile.Dollar -= propsDollar;
 			UserProfile.m_nowCarProfile = responseOpponent.m_losserCar;
 			UserProfile.m_heartInfo = responseOpponent.m_heart;
 			m_nowOpponentID = responseOpponent.m_oppentId;

@@ -280,7 +280,7 @@ public class RankingController
 
 	/// <summary>
 	/// Requires the player to be in a club, because it reads the club's guild id directly. The dice
-	/// totals come from the server reply, and the pending award is cleared.
+	/// totals come from the server reply; the pending award is added to the profile and cleared.
 	/// </summary>
 	public static void CollectClubAward(Action act)
 	{
@@ -292,6 +292,14 @@ public class RankingController
 			DialogManager.HideNetworking();
 			UserProfile.freeDice = response.freeDice;
 			UserProfile.diceNum = response.diceNum;
+			// The answer carries no money: the award the weekly ranking told of is what the server paid.
+			SimpleGuildInfo award = _publishGuildAward.mysurelist;
+			switch (award.reward_type)
+			{
+			case AwardType.Gold: UserProfile.Gold += award.reward_num; break;
+			case AwardType.Dollor: UserProfile.Dollar += award.reward_num; break;
+			case AwardType.Glory: UserProfile.Glory += award.reward_num; break;
+			}
 			_publishGuildAward = null;
 			a();
 		});

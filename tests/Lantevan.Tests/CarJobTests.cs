@@ -144,4 +144,21 @@ public class CarJobTests
 			Assert.False(DeliverController.Contains(27));
 		}
 	}
+
+	[Fact]
+	public void APlateTheServerRefusesForWantOfGoldEndsInAWarning()
+	{
+		using (GameSession.Boot(state => state.user.gold = 0))
+		{
+			GaragePageController.ToPage(GaragePageController.PageType.DesignLicense);
+			GameSession.StepUntil(() => Find<GarageLicenseDesign>() != null);
+			GarageLicenseDesign page = Find<GarageLicenseDesign>();
+			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
+			Click(Field<CommonButton>(page, "cbtnSave").touchableObject);
+			ClickOk<PriceDialog>();
+			GameSession.StepUntil(() => Shows<WarningDialog>());
+			Assert.False(Shows<NetworkingDialog>());
+			Assert.NotEqual("FAST 1", CustomizeOrderRecoder._beOrderedLicense);
+		}
+	}
 }

@@ -1,21 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using GameServer;
+using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using Xunit;
 
 public class RankJobTests
 {
+	const string Issue16 = "The daily-rank views' inspector values (props icons, award labels, the Go button's oil station) are issue 16's";
+
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	// The world map's daily ladder, from the bottom bar's world button.
+	static DailyRankPanelView ToDailyRank()
+	{
+		SceneController.ToScene(SceneController.Type.Online, null, true);
+		GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
+		WorldMapController.Select(1, 0);
+		WorldMapController.ToRace();
+		GameSession.StepUntil(() => Engine.loadedScene == "dailyRank");
+		return Field<DailyRankPanelView>(UnityEngine.Object.FindObjectOfType(typeof(DailyRankUI)), "panel");
+	}
+
 	[Fact]
 	public void JoiningTheDailyRankOpensItsGroupWithThePlayerNotYetRanked()
 	{
 		using (GameSession.Boot())
 		{
-			SceneController.ToScene(SceneController.Type.Online, null, true);
-			GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
-			WorldMapController.Select(1, 0);
-			WorldMapController.ToRace();
-			GameSession.StepUntil(() => Engine.loadedScene == "dailyRank");
+			ToDailyRank();
 			Assert.NotNull(DailyRankController.m_groupID);
 			// Unranked, the place shown is the group's size: the three known players and the player.
 			Assert.Equal(4, DailyRankController.m_playerRank);
+		}
+	}
+
+	[Fact(Skip = Issue16)]
+	public void TheDailyRankRaceIsStartedWithPropsPaidAsTheServerTakesThem()
+	{
+		PlayerState player = null;
+		using (GameSession.Boot(state => player = state))
+		{
+			DailyRankPanelView panel = ToDailyRank();
+			Click(Field<Sprite>(panel, "joinButton").touchableObject);
+			DailyRankPropsPanelView props = Field<DailyRankPropsPanelView>(UnityEngine.Object.FindObjectOfType(typeof(DailyRankUI)), "cardPanel");
+			Dictionary<ToolType, DailyRankPropsItemView> items = Field<Dictionary<ToolType, DailyRankPropsItemView>>(props, "m_dailyRankItemDict");
+			Click(Field<TouchableObject>(items[ToolType.ECU], "checkbox"));
+			Click(Field<TouchableObject>(items[ToolType.Fuel], "checkbox"));
+			int gold = player.user.gold;
+			Click(Field<CommonButton>(props, "m_go").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "race");
+			Assert.Equal(gold - 3, player.user.gold);
+			Assert.Equal(player.user.gold, UserProfile.Gold);
+			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+		}
+	}
+
+	[Fact(Skip = Issue16)]
+	public void TheDailyRankAwardIsCollectedIntoTheGamesMoney()
+	{
+		PlayerState player = null;
+		using (GameSession session = GameSession.Boot(state =>
+		{
+			// The player raced in this round already and leads it.
+			player = state;
+			state.players.Add(state.Me());
+			state.rankTimes[state.user.userId] = 11000;
+		}))
+		{
+			DailyRankPanelView panel = ToDailyRank();
+			int dollar = player.user.dollar;
+			Assert.True(session.game.rules.EndRank());
+			session.game.SendPushes();
+			Sprite achieve = Field<Sprite>(panel, "achieveButton");
+			GameSession.StepUntil(() => achieve.gameObject.activeSelf);
+			Click(achieve.touchableObject);
+			GameSession.StepUntil(() => UnityEngine.Object.FindObjectOfType(typeof(LeagueAwardDialog)) != null);
+			Assert.Equal(dollar + 3000, player.user.dollar);
+			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+			Assert.Equal(player.user.gold, UserProfile.Gold);
 		}
 	}
 }
