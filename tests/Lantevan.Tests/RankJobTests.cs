@@ -15,6 +15,11 @@ public class RankJobTests
 		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 	}
 
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
 	// A tap on a touchable, as the touch manager delivers it.
 	static void Click(TouchableObject touchable)
 	{
@@ -87,6 +92,35 @@ public class RankJobTests
 			GameSession.StepUntil(() => UnityEngine.Object.FindObjectOfType(typeof(LeagueAwardDialog)) != null);
 			Assert.Equal(dollar + 3000, player.user.dollar);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+			Assert.Equal(player.user.gold, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void AClubCreatedAndItsWeeklyAwardCollectedLeaveTheGamesGoldAsTheServers()
+	{
+		PlayerState player = null;
+		using (GameSession.Boot(state => { player = state; state.init.GuildInfo = null; state.user.gold = 150; }))
+		{
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+			// The bottom bar's club button, then the entry page's create button.
+			ClubController.Load();
+			GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
+			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
+			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
+			ClubCreateView create = Find<ClubCreateView>();
+			Field<UITextInput>(create, "_claimInput").mText = "Apex";
+			Click(Field<Sprite>(create, "_createButton").touchableObject);
+			GameSession.StepUntil(() => ClubController.IsJoinedClub);
+			Assert.Equal(50, player.user.gold);
+			Assert.Equal(player.user.gold, UserProfile.Gold);
+			// What the ranking page's weekly club tab asks, then collecting the award it tells of.
+			RankingController.RefreshClubRankWeek();
+			GameSession.StepUntil(() => RankingController.hasAwardClub);
+			bool collected = false;
+			RankingController.CollectClubAward(() => collected = true);
+			GameSession.StepUntil(() => collected);
+			Assert.Equal(70, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
 		}
 	}
