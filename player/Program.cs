@@ -84,6 +84,47 @@ namespace Player
 				camera2D.designedHeight = 854;
 				camera2D.designedWidth = 480;
 			}
+			// The world map (WorldMapUI): the markers sit on the map that WorldMapTouch drags, a blank map image
+			// 690 high (as WorldMapTouch's sizing assumes) and the drag's flick and rebound speeds.
+			WorldMap worldMap = component as WorldMap;
+			if (worldMap != null)
+			{
+				worldMap.rankRace = worldMap.transform.Find("Map/rankRace");
+				worldMap.kickoutRace = worldMap.transform.Find("Map/kickoutRace");
+				worldMap.deadlyRace = worldMap.transform.Find("Map/deadlyRace");
+				worldMap.friendRace = worldMap.transform.Find("Map/friendRace");
+				worldMap.strangerRace = worldMap.transform.Find("Map/strangerRace");
+			}
+			WorldMapTouch mapTouch = component as WorldMapTouch;
+			if (mapTouch != null)
+			{
+				Texture mapImage = new Texture();
+				mapImage.width = 1380;
+				mapImage.height = 690;
+				TextureRegion mapRegion = ScriptableObject.CreateInstance<TextureRegion>();
+				mapRegion.Init(mapImage);
+				mapTouch.sprite.SetImageRegion(mapRegion);
+				mapTouch.maxVelocity = 2000f;
+				mapTouch.boundaryWidth = 2000f;
+				mapTouch.reboundMaxVelocity = 1000f;
+				mapTouch.reboundBoundaryWidth = 4000f;
+			}
+			RacingInfoAwardView award = component as RacingInfoAwardView;
+			if (award != null)
+			{
+				// The three ranks' icons and amounts the league panel fills.
+				Sprite[] icons = new Sprite[3];
+				NativeTextSprite[] amounts = new NativeTextSprite[3];
+				for (int i = 0; i < icons.Length; i++)
+				{
+					icons[i] = new GameObject("icon" + i).AddComponent<Sprite>();
+					icons[i].transform.SetParent(award.transform, false);
+					amounts[i] = new GameObject("amount" + i).AddComponent<NativeTextSprite>();
+					amounts[i].transform.SetParent(award.transform, false);
+				}
+				typeof(RacingInfoAwardView).GetField("hgj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, icons);
+				typeof(RacingInfoAwardView).GetField("ࡽ", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, amounts);
+			}
 			AvatarFrameView avatarFrame = component as AvatarFrameView;
 			if (avatarFrame != null)
 			{
