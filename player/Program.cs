@@ -120,10 +120,25 @@ namespace Player
 					icons[i] = new GameObject("icon" + i).AddComponent<Sprite>();
 					icons[i].transform.SetParent(award.transform, false);
 					amounts[i] = new GameObject("amount" + i).AddComponent<NativeTextSprite>();
+					amounts[i].font = new Font();
 					amounts[i].transform.SetParent(award.transform, false);
 				}
 				typeof(RacingInfoAwardView).GetField("hgj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, icons);
 				typeof(RacingInfoAwardView).GetField("ࡽ", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, amounts);
+			}
+			WorldMapDesPanel desPanel = component as WorldMapDesPanel;
+			if (desPanel != null)
+			{
+				// The time count's font materials: its label's font, with no other materials.
+				BindingFlags fields = BindingFlags.Instance | BindingFlags.NonPublic;
+				object timeCount = typeof(WorldMapDesPanel).GetField("m_timeCount", fields).GetValue(desPanel);
+				NativeTextSprite label = (NativeTextSprite)typeof(SaleTimeCountView).GetField("textCount", fields).GetValue(timeCount);
+				FontMaterialManager.CustomFont labelFont = new FontMaterialManager.CustomFont();
+				typeof(FontMaterialManager.CustomFont).GetField("font", fields).SetValue(labelFont, label.font);
+				typeof(FontMaterialManager.CustomFont).GetField("materials", fields).SetValue(labelFont, new Material[0]);
+				FontMaterialManager fontMaterials = ScriptableObject.CreateInstance<FontMaterialManager>();
+				typeof(FontMaterialManager).GetField("customFonts", fields).SetValue(fontMaterials, new FontMaterialManager.CustomFont[] { labelFont });
+				typeof(SaleTimeCountView).GetField("m_fontMaterialMgr", fields).SetValue(timeCount, fontMaterials);
 			}
 			AvatarFrameView avatarFrame = component as AvatarFrameView;
 			if (avatarFrame != null)
