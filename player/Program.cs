@@ -140,6 +140,34 @@ namespace Player
 				}
 				typeof(CarStageWindow).GetField("_stageSprits", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(stageWindow, pips);
 			}
+			DailyRankPropsPanelView propsPanel = component as DailyRankPropsPanelView;
+			if (propsPanel != null)
+			{
+				// The six props' icons.
+				typeof(DailyRankPropsPanelView).GetField("iconTextureRegions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propsPanel, new TextureRegion[6]);
+			}
+			LeagueAwardDialog leagueAward = component as LeagueAwardDialog;
+			if (leagueAward != null)
+			{
+				// The medals of the first three places.
+				typeof(LeagueAwardDialog).GetField("m_rankNumberImage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(leagueAward, new TextureRegion[3]);
+			}
+			RacingInfoAwardView awardView = component as RacingInfoAwardView;
+			if (awardView != null)
+			{
+				// The three places' icons and amounts.
+				Sprite[] icons = new Sprite[3];
+				NativeTextSprite[] amounts = new NativeTextSprite[3];
+				for (int i = 0; i < icons.Length; i++)
+				{
+					icons[i] = new GameObject("icon" + i).AddComponent<Sprite>();
+					icons[i].transform.SetParent(awardView.transform, false);
+					amounts[i] = new GameObject("amount" + i).AddComponent<NativeTextSprite>();
+					amounts[i].transform.SetParent(awardView.transform, false);
+				}
+				typeof(RacingInfoAwardView).GetField("hgj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(awardView, icons);
+				typeof(RacingInfoAwardView).GetField("ࡽ", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(awardView, amounts);
+			}
 		}
 
 		public static string FindDataFolder()

@@ -26,6 +26,7 @@ namespace GameServer
 		public GameService(Rules rules)
 		{
 			mRules = rules;
+			mRules.sendPushes = SendPushes;
 		}
 
 		// The other players' side: what a test or the console has them do.

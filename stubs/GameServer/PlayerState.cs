@@ -46,6 +46,8 @@ namespace GameServer
 		// The leagues of the world map, and the times (ms) the known players ran in today's daily rank.
 		public List<RacingInfo> leagues = new List<RacingInfo>();
 		public Dictionary<int, int> rankTimes = new Dictionary<int, int>();
+		// The times (ms) the known players run a knockout race in.
+		public Dictionary<int, int> raceTimes = new Dictionary<int, int>();
 
 		// When each car on delivery (by car id) and each part upgrade (by car uuid and part) is done.
 		public Dictionary<int, DateTime> carDeliveries = new Dictionary<int, DateTime>();

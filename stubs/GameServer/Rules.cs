@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.JallaBex.Service;
 using Lantevan.Jallabex.Protocol.Error;
@@ -28,7 +29,12 @@ namespace GameServer
 		Dictionary<Type, Func<TBase, TBase>> mRules = new Dictionary<Type, Func<TBase, TBase>>();
 		// Pushes a rule starts; the service sends them after its answer.
 		List<KeyValuePair<ServiceIDs, TBase>> mPushes = new List<KeyValuePair<ServiceIDs, TBase>>();
+		// The knockout match the player is in, and its league's tier.
 		EliminationRacingDetail mElimination;
+		byte mEliminationTier;
+		Timer mEliminationClose;
+		// Sends the pushes rules start outside an answer (the service sets it).
+		public Action sendPushes;
 		int mRandomRaces;
 		// The daily rank round the player is in: league, tier, group id, end, places by time, car.
 		RacingInfo mRankLeague;
@@ -97,7 +103,7 @@ namespace GameServer
 			Rule<ReqStartElimination>(StartElimination);
 			Rule<CarReplayData>(SubmitReplay);
 			Rule<RequestReplay>(Replay);
-			Rule<RequestCollectRacingAward>(request => mRankGroup != null && request.RacingUUID == mRankGroup ? CollectRankAward(request) : EmptyAnswer(request));
+			Rule<RequestCollectRacingAward>(request => mRankGroup != null && request.RacingUUID == mRankGroup ? CollectRankAward(request) : mElimination != null && request.RacingUUID == mElimination.topicId ? CollectEliminationAward(request) : Error(ErrorCodes.NoAwardPossible));
 			Rule<BindRequest>(Bind);
 			Rule<UnbindRequest>(request => { Bind(request.bindType, null); return new UnbindResponse(); });
 			Rule<ReqAwardAction>(AwardSpread);
@@ -1091,49 +1097,245 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player takes the first seat of a match against the known players; every change of the
-		/// match is pushed to the game.
+		/// The player takes the first seat of a sixteen-seat match and the known players the others;
+		/// asking with the open match's id goes back into it. Every change of the match is pushed
+		/// to the game.
 		/// </summary>
 		TBase JoinElimination(RequestJoinRacing request)
 		{
-			mElimination = new EliminationRacingDetail();
-			mElimination.topicId = request.RacingUUID;
-			mElimination.levelId = request.RacingInfoID;
-			mElimination.users = new Dictionary<byte, EliminationRacingUser>();
-			mElimination.race_16 = new List<EliminationRacingMatcher>();
-			List<FriendInfo> seats = new List<FriendInfo>(mState.players);
-			seats.Insert(0, null);
-			for (int seat = 0; seat < seats.Count; seat++)
+			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == request.RacingInfoID);
+			if (league == null || league.Type == RacingType.DailyLadder || mState.FindCar(request.CarUUID) == null)
 			{
-				EliminationRacingUser user = new EliminationRacingUser();
-				user.PlayerID = seat == 0 ? mState.user.userId : seats[seat].UserID;
-				user.UserName = seat == 0 ? mState.user.nickname : seats[seat].Name;
-				mElimination.users[(byte)seat] = user;
-				if (seat % 2 == 1)
+				return Error(ErrorCodes.RaceUnavailable);
+			}
+			if (mElimination == null || mElimination.topicId != request.RacingUUID)
+			{
+				mElimination = new EliminationRacingDetail();
+				mElimination.topicId = "elimination-" + league.RacingInfoID + "-" + request.Level + "-" + DateTime.UtcNow.Ticks;
+				mElimination.levelId = request.RacingInfoID;
+				mElimination.deletion_state = 1;
+				mElimination.users = new Dictionary<byte, EliminationRacingUser>();
+				mElimination.race_16 = new List<EliminationRacingMatcher>();
+				mElimination.race_8 = new List<EliminationRacingMatcher>();
+				mElimination.race_4 = new List<EliminationRacingMatcher>();
+				mElimination.race_2 = new List<EliminationRacingMatcher>();
+				mEliminationTier = request.Level;
+				List<FriendInfo> seats = new List<FriendInfo>(mState.players);
+				seats.Insert(0, mState.Me());
+				List<byte> first = new List<byte>();
+				for (byte seat = 0; seat < 16 && seat < seats.Count; seat++)
 				{
-					EliminationRacingMatcher match = new EliminationRacingMatcher();
-					match.seat_A = (byte)(seat - 1);
-					match.seat_B = (byte)seat;
-					mElimination.race_16.Add(match);
+					EliminationRacingUser user = new EliminationRacingUser();
+					user.PlayerID = seats[seat].UserID;
+					user.UserName = seats[seat].Name;
+					user.UserLevel = seats[seat].Level;
+					user.Model = seats[seat].AvatarID;
+					mElimination.users[seat] = user;
+					first.Add(seat);
 				}
+				mElimination.race_16.AddRange(NextRound(first));
+				RacingTierDetail tier = new RacingTierDetail();
+				tier.RaceUUID = mElimination.topicId;
+				tier.Status = RaceStatus.Waiting;
+				league.TMap[request.Level] = tier;
 			}
 			ResponseJoinElimination answer = new ResponseJoinElimination();
 			answer.RacingDetail = mElimination;
-			Push(ServiceIDs.PublishResult, mElimination);
 			return answer;
 		}
 
+		List<List<EliminationRacingMatcher>> EliminationRounds()
+		{
+			return new List<List<EliminationRacingMatcher>> { mElimination.race_16, mElimination.race_8, mElimination.race_4, mElimination.race_2 };
+		}
+
+		/// <summary>
+		/// The matches of a round, seats paired in order; the known players run theirs at once, at
+		/// their recorded times.
+		/// </summary>
+		List<EliminationRacingMatcher> NextRound(List<byte> seats)
+		{
+			List<EliminationRacingMatcher> matches = new List<EliminationRacingMatcher>();
+			for (int i = 0; i + 1 < seats.Count; i += 2)
+			{
+				EliminationRacingMatcher match = new EliminationRacingMatcher();
+				match.seat_A = seats[i];
+				match.seat_B = seats[i + 1];
+				match.raceId_A = RecordedRace(seats[i]);
+				match.status_A = match.raceId_A == null ? MathResult.UNKNOWN : MathResult.SUBMITTED;
+				match.raceId_B = RecordedRace(seats[i + 1]);
+				match.status_B = match.raceId_B == null ? MathResult.UNKNOWN : MathResult.SUBMITTED;
+				matches.Add(match);
+			}
+			return matches;
+		}
+
+		// The replay id of a known player's race (null for the player's own seat).
+		string RecordedRace(byte seat)
+		{
+			FriendInfo player = mState.FindPlayer(mElimination.users[seat].PlayerID);
+			int time;
+			if (player == null || !mState.raceTimes.TryGetValue(player.UserID, out time))
+			{
+				return null;
+			}
+			CarReplayData replay = RecordedReplay((short)player.CarID, time);
+			mReplays[replay.Uuid] = replay;
+			return replay.Uuid;
+		}
+
+		// A player who never sent a replay runs their car at its recorded time.
+		static CarReplayData RecordedReplay(short carID, int time)
+		{
+			CarReplayData replay = new CarReplayData();
+			replay.Uuid = Guid.NewGuid().ToString();
+			replay.CarID = carID;
+			replay.modelId = carID;
+			replay.Level = new List<byte>(new byte[7]);
+			replay.Operators = new List<CarOperator>();
+			replay.WholeTime = time;
+			return replay;
+		}
+
+		/// <summary>
+		/// The player's race, sent before as a replay, joins their match.
+		/// </summary>
 		TBase SubmitElimination(RequestSubmitEliminationResult request)
 		{
 			if (mElimination == null || mElimination.topicId != request.RacingUuid)
 			{
 				return Error(ErrorCodes.NotInEliminationRace);
 			}
-			EliminationRacingMatcher match = mElimination.race_16[0];
-			match.status_A = MathResult.SUBMITTED;
-			match.raceId_A = request.ReplayId;
+			if (request.ReplayId == null || !mReplays.ContainsKey(request.ReplayId))
+			{
+				return Error(ErrorCodes.FailUploadReplay);
+			}
+			List<List<EliminationRacingMatcher>> rounds = EliminationRounds();
+			int round = mElimination.deletion_state - 1;
+			EliminationRacingMatcher match = round < rounds.Count ? rounds[round].Find(m => m.seat_A == 0 || m.seat_B == 0) : null;
+			if (match == null || (match.seat_A == 0 ? match.raceId_A : match.raceId_B) != null)
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			if (match.seat_A == 0)
+			{
+				match.raceId_A = request.ReplayId;
+				match.status_A = MathResult.SUBMITTED;
+			}
+			else
+			{
+				match.raceId_B = request.ReplayId;
+				match.status_B = MathResult.SUBMITTED;
+			}
+			// The round closes a moment after its last race is in.
+			mEliminationClose = new Timer(state =>
+			{
+				lock (mState)
+				{
+					DecideEliminationRounds();
+				}
+				if (sendPushes != null)
+				{
+					sendPushes();
+				}
+			}, null, 1000, Timeout.Infinite);
+			ResponseSubmitEliminationResult answer = new ResponseSubmitEliminationResult();
+			answer.CurrentGold = mState.user.gold;
+			answer.CurrentDollar = mState.user.dollar;
+			answer.LV = mState.user.level;
+			return answer;
+		}
+
+		/// <summary>
+		/// Each round whose races are all in is decided by the faster times, and its winners meet
+		/// in the next round, until the player's next race is awaited or the final is decided.
+		/// </summary>
+		void DecideEliminationRounds()
+		{
+			if (mElimination == null)
+			{
+				return;
+			}
+			List<List<EliminationRacingMatcher>> rounds = EliminationRounds();
+			int round = mElimination.deletion_state - 1;
+			while (round < rounds.Count && rounds[round].TrueForAll(m => m.raceId_A != null && m.raceId_B != null))
+			{
+				List<byte> winners = new List<byte>();
+				foreach (EliminationRacingMatcher decided in rounds[round])
+				{
+					bool winA = mReplays[decided.raceId_A].WholeTime <= mReplays[decided.raceId_B].WholeTime;
+					decided.status_A = winA ? MathResult.WIN : MathResult.LOST;
+					decided.status_B = winA ? MathResult.LOST : MathResult.WIN;
+					winners.Add(winA ? decided.seat_A : decided.seat_B);
+				}
+				round++;
+				mElimination.deletion_state = round + 1;
+				if (round < rounds.Count)
+				{
+					rounds[round].AddRange(NextRound(winners));
+				}
+			}
 			Push(ServiceIDs.PublishResult, mElimination);
-			return new ResponseSubmitEliminationResult();
+			foreach (EliminationRacingMatcher match in round < rounds.Count ? rounds[round] : new List<EliminationRacingMatcher>())
+			{
+				PublishRace(match.seat_A, match.raceId_A, round + 1);
+				PublishRace(match.seat_B, match.raceId_B, round + 1);
+			}
+		}
+
+		// The game is told of another player's race in the round.
+		void PublishRace(byte seat, string raceId, int round)
+		{
+			if (seat != 0 && raceId != null)
+			{
+				PublishSubmitEliminationResult push = new PublishSubmitEliminationResult();
+				push.topicId = mElimination.topicId;
+				push.round = (byte)round;
+				push.seat = seat;
+				push.raceId = raceId;
+				Push(ServiceIDs.PublishSubmitEliminationResult, push);
+			}
+		}
+
+		/// <summary>
+		/// Once the final is decided, the player's place pays its award once: 1 the winner, 2 the
+		/// other finalist, 3 the semi-finalists.
+		/// </summary>
+		TBase CollectEliminationAward(RequestCollectRacingAward request)
+		{
+			if (mElimination.deletion_state < 5)
+			{
+				return Error(ErrorCodes.EliminationNotFinished);
+			}
+			int rank = 0;
+			List<List<EliminationRacingMatcher>> rounds = EliminationRounds();
+			for (int round = 2; round < rounds.Count && rank == 0; round++)
+			{
+				EliminationRacingMatcher match = rounds[round].Find(m => m.seat_A == 0 || m.seat_B == 0);
+				MathResult result = match == null ? MathResult.UNKNOWN : match.seat_A == 0 ? match.status_A : match.status_B;
+				rank = result == MathResult.LOST ? 5 - round : round == 3 && result == MathResult.WIN ? 1 : 0;
+			}
+			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == mElimination.levelId);
+			Award award = LeagueAward(league, mEliminationTier, rank);
+			if (rank == 0)
+			{
+				return Error(ErrorCodes.NoAwardPossible);
+			}
+			UserInfo user = mState.user;
+			user.dollar += award.Cash;
+			user.gold += award.Gold;
+			user.glory += award.Glory;
+			league.TMap.Remove(mEliminationTier);
+			ResponseCollectRacingAward answer = new ResponseCollectRacingAward();
+			answer.RacingUuid = mElimination.topicId;
+			answer.Rank = rank;
+			answer.Award = award;
+			answer.Glory = user.glory;
+			answer.CurrentGold = user.gold;
+			answer.CurrentDollar = user.dollar;
+			answer.m_heart = user.oil;
+			mElimination = null;
+			return answer;
 		}
 
 		/// <summary>
@@ -1219,16 +1421,20 @@ namespace GameServer
 		// What the player's place pays when the round ends, in the league's currency and glory.
 		Award RankAward()
 		{
+			return LeagueAward(mRankLeague, mRankTier, MyRank());
+		}
+
+		static Award LeagueAward(RacingInfo league, byte tier, int rank)
+		{
 			Award award = new Award();
 			Dictionary<int, int> table;
 			int value;
-			int rank = MyRank();
-			if (mRankLeague.RankAward.TryGetValue(mRankTier, out table) && table.TryGetValue(rank, out value))
+			if (league.RankAward.TryGetValue(tier, out table) && table.TryGetValue(rank, out value))
 			{
-				award.Cash = mRankLeague.AwardType == AwardType.Gold ? 0 : value;
-				award.Gold = mRankLeague.AwardType == AwardType.Gold ? value : 0;
+				award.Cash = league.AwardType == AwardType.Gold ? 0 : value;
+				award.Gold = league.AwardType == AwardType.Gold ? value : 0;
 			}
-			if (mRankLeague.GloryAward.TryGetValue(mRankTier, out table) && table.TryGetValue(rank, out value))
+			if (league.GloryAward.TryGetValue(tier, out table) && table.TryGetValue(rank, out value))
 			{
 				award.Glory = value;
 			}
@@ -1299,14 +1505,7 @@ namespace GameServer
 			CarReplayData replay;
 			if (opponent.ReplayID == null || !mReplays.TryGetValue(opponent.ReplayID, out replay))
 			{
-				// A player who never sent a replay runs their car at its recorded time.
-				replay = new CarReplayData();
-				replay.Uuid = Guid.NewGuid().ToString();
-				replay.CarID = opponent.CarID;
-				replay.modelId = opponent.CarID;
-				replay.Level = new List<byte>(new byte[7]);
-				replay.Operators = new List<CarOperator>();
-				replay.WholeTime = opponent.WholeTime;
+				replay = RecordedReplay(opponent.CarID, opponent.WholeTime);
 			}
 			RspStartRank answer = new RspStartRank();
 			answer.m_oppentId = opponent.UserID;

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using Lantevan.Jallabex.Protocol.Race;
+using UnityEngine;
+using Xunit;
+
+// The knockout match from the world map against the game-server stand-in: joining, racing its
+// rounds, collecting its award and watching a decided round's replay.
+public class EliminationJobTests
+{
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	// Boots with the other players running each race in the given time, and joins the map's knockout league.
+	static GameSession Join(int othersTime, out PlayerState player)
+	{
+		PlayerState state = null;
+		GameSession session = GameSession.Boot(seed =>
+		{
+			state = seed;
+			foreach (int userID in seed.raceTimes.Keys.ToList())
+			{
+				seed.raceTimes[userID] = othersTime;
+			}
+		});
+		player = state;
+		SceneController.ToScene(SceneController.Type.Online, null, true);
+		GameSession.StepUntil(() => WorldSetting.GetLeague(2) != null);
+		WorldMapController.Select(2, 0);
+		WorldMapController.ToRace();
+		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && Find<EliminationBottomView>() != null);
+		return session;
+	}
+
+	// The bottom view's race button, then the props page's go: the round's race starts; its end
+	// submits the player's race (as EliminationRacingBinding does) and the end page leads back.
+	static void RaceRound(int time)
+	{
+		Click(Field<CommonButtonWithIconAndLabel>(Find<EliminationBottomView>(), "btnLeft").touchableObject);
+		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
+		GameSession.StepUntil(() => Engine.loadedScene == "race");
+		CarReplayData replay = new CarReplayData();
+		replay.Uuid = Guid.NewGuid().ToString();
+		replay.CarID = 26;
+		replay.Level = new List<byte>(new byte[7]);
+		replay.Operators = new List<CarOperator>();
+		replay.WholeTime = time;
+		bool submitted = false;
+		EliminationMatchController.SubmitResult(replay, response => submitted = true);
+		GameSession.StepUntil(() => submitted);
+		EndPageController.ToNext();
+		// The round closes a moment later.
+		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && EliminationMatchController.myResult != MathResult.SUBMITTED);
+	}
+
+	[Fact]
+	public void A_knockout_is_joined_raced_round_by_round_to_its_final_and_its_award_collected()
+	{
+		PlayerState player;
+		using (Join(20000, out player))
+		{
+			int fuel = player.user.oil;
+			RaceRound(12000);
+			Assert.Equal(fuel - 1, player.user.oil);
+			Assert.Equal(EliminationMatchController.Progress.Top8, EliminationMatchController.currentProgress);
+			RaceRound(12000);
+			RaceRound(12000);
+			RaceRound(12000);
+			Assert.Equal(EliminationMatchController.Progress.Top1, EliminationMatchController.currentProgress);
+			int dollar = UserProfile.Dollar;
+			Click(Field<AwardView>(Find<EliminationBottomView>(), "awardView").touchableObject);
+			GameSession.StepUntil(() => UserProfile.Dollar == dollar + 5000);
+			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+		}
+	}
+
+	[Fact]
+	public void A_decided_rounds_replay_shows_both_sides_races()
+	{
+		PlayerState player;
+		using (Join(20000, out player))
+		{
+			RaceRound(12000);
+			List<MatcherResultView> firstRound = Field<List<MatcherResultView>>(Find<EliminationMatchView>(), "Top8PlayCells");
+			Click(Field<Sprite>(firstRound[0], "replayButton").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "race" && RacingController.Replay2 != null);
+			Assert.Equal(12000, RacingController.Replay1.finalData.WholeTime);
+			Assert.Equal(20000, RacingController.Replay2.finalData.WholeTime);
+		}
+	}
+}
