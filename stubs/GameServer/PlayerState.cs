@@ -49,6 +49,9 @@ namespace GameServer
 		// The times (ms) the known players run a knockout race in.
 		public Dictionary<int, int> raceTimes = new Dictionary<int, int>();
 
+		// When the count towards the next unit of fuel started (the last spend from a full tank).
+		public DateTime fuelTime;
+
 		// When each car on delivery (by car id) and each part upgrade (by car uuid and part) is done.
 		public Dictionary<int, DateTime> carDeliveries = new Dictionary<int, DateTime>();
 		public Dictionary<string, DateTime> upgradeDeliveries = new Dictionary<string, DateTime>();
@@ -63,6 +66,7 @@ namespace GameServer
 			using (JsonDocument document = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }))
 			{
 				PlayerState state = (PlayerState)Read(document.RootElement, typeof(PlayerState));
+				state.fuelTime = DateTime.UtcNow.AddSeconds(state.init.OilRemainRecoverTime - state.init.OilRecoverPeriod);
 				foreach (CarDeliverInfo deliver in state.init.Garage.Delivers.CarInfo.Values)
 				{
 					state.carDeliveries[deliver.CarId] = DateTime.UtcNow.AddMilliseconds(deliver.LeftTime);

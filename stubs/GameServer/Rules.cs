@@ -92,6 +92,7 @@ namespace GameServer
 			Rule<RefreshIAPItems>(request => { RspRefreshIAPItems answer = new RspRefreshIAPItems(); answer.iapItems = mState.iapItems; return answer; });
 			Rule<ReqInitRandomRace>(request => RandomRace(request.RandomAI));
 			Rule<ReqSubmitRandomRace>(SubmitRandomRace);
+			Rule<RequestStartTraining>(StartTraining);
 			Rule<RequestTraining>(Training);
 			Rule<RequestJoinRacing>(JoinElimination);
 			Rule<RequestSubmitEliminationResult>(SubmitElimination);
@@ -118,6 +119,7 @@ namespace GameServer
 		{
 			lock (mState)
 			{
+				RestoreFuel();
 				Func<TBase, TBase> rule;
 				if (mRules.TryGetValue(request.GetType(), out rule))
 				{
@@ -271,7 +273,45 @@ namespace GameServer
 		ResponseInit Init()
 		{
 			mState.RefreshTimes();
+			UserInfo user = mState.user;
+			double waited = (DateTime.UtcNow - mState.fuelTime).TotalSeconds;
+			mState.init.OilRemainRecoverTime = user.oil >= user.oilMax ? 0 : Math.Max(0, (int)Math.Ceiling(mState.init.OilRecoverPeriod - waited));
 			return mState.init;
+		}
+
+		/// <summary>
+		/// Fuel comes back a unit each recover period, counted from when it was spent from a full
+		/// tank, up to the tank's capacity; a full tank starts the count again when spent.
+		/// </summary>
+		void RestoreFuel()
+		{
+			UserInfo user = mState.user;
+			int period = mState.init.OilRecoverPeriod;
+			if (user.oil >= user.oilMax || period <= 0)
+			{
+				mState.fuelTime = DateTime.UtcNow;
+				return;
+			}
+			int units = Math.Min(user.oilMax - user.oil, (int)((DateTime.UtcNow - mState.fuelTime).TotalSeconds / period));
+			user.oil += units;
+			mState.fuelTime = mState.fuelTime.AddSeconds(units * period);
+		}
+
+		/// <summary>
+		/// A career race takes its unit of fuel when it starts.
+		/// </summary>
+		TBase StartTraining(RequestStartTraining request)
+		{
+			UserInfo user = mState.user;
+			if (!user.unlimitedOil && user.oil < 1)
+			{
+				return Error(ErrorCodes.NotEnoughUserPower);
+			}
+			if (!user.unlimitedOil)
+			{
+				user.oil--;
+			}
+			return new ResponseStatus();
 		}
 
 		TBase BuyCar(RequestBuyCar request)
@@ -1064,13 +1104,12 @@ namespace GameServer
 
 		/// <summary>
 		/// A passed training race pays its gold award in money and leads to the next race, each
-		/// fourth one to the next level; a failed one is raced again. Either costs its fuel.
+		/// fourth one to the next level; a failed one is raced again. Its fuel was taken at its start.
 		/// </summary>
 		TBase Training(RequestTraining request)
 		{
 			UserInfo user = mState.user;
 			TrainingLevel level = mState.init.Training;
-			user.oil = Math.Max(0, user.oil - request.FuelCost);
 			PVPAward award = new PVPAward();
 			LvUpResult lvUp = new LvUpResult();
 			lvUp.energy = user.oil;
