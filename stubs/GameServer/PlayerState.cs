@@ -27,6 +27,11 @@ namespace GameServer
 		// The player's ranking score; the clubs besides the player's own (init.GuildInfo); the
 		// weekly club award still to collect.
 		public int score;
+		// This week's scores, of players and clubs by id; the awards of the week's places and the
+		// place of last week that still waits to be collected (0 for none).
+		public Dictionary<int, int> weeklyScores = new Dictionary<int, int>();
+		public Dictionary<int, LeagueAward> weeklyAwards = new Dictionary<int, LeagueAward>();
+		public int awardPlace;
 		public List<ResponseGuildInfo> clubs = new List<ResponseGuildInfo>();
 		public PublishGuildAward clubAward;
 		// How often each player's car was praised, and when the player may praise it again.
@@ -41,8 +46,10 @@ namespace GameServer
 		public List<IAPItem> iapItems = new List<IAPItem>();
 		public int deliverSeconds = 60;
 		public int upgradeSeconds = 30;
-		// A won random race pays this much money, a lost one a third of it.
+		// A won random or ladder race pays this much money (and a ladder race this much experience),
+		// a lost one a third of it.
 		public int raceAward = 500;
+		public int raceExp = 30;
 		// The leagues of the world map, and the times (ms) the known players ran in today's daily rank.
 		public List<RacingInfo> leagues = new List<RacingInfo>();
 		public Dictionary<int, int> rankTimes = new Dictionary<int, int>();

@@ -43,6 +43,7 @@ namespace GameServer
 		DateTime mRankEnd;
 		List<RankBean> mRankList;
 		string mRankCar;
+		int mRankOpponentTime;
 		// The replays the game sent, by id.
 		Dictionary<string, CarReplayData> mReplays = new Dictionary<string, CarReplayData>();
 
@@ -74,8 +75,9 @@ namespace GameServer
 			Rule<ReqDelPrivateInform>(DeletePrivateInform);
 			Rule<RequestOtherGarage>(OtherGarage);
 			Rule<ReqPraiseCar>(PraiseCar);
-			Rule<RequestGetUserRank>(request => { ResponseGetUserRank answer = new ResponseGetUserRank(); answer.usersort_list = PlayerRanking(); return answer; });
+			Rule<RequestGetUserRank>(request => { ResponseGetUserRank answer = new ResponseGetUserRank(); answer.usersort_list = PlayerRanking(player => player.Score); return answer; });
 			Rule<RequestGetUserWeeklyRank>(PlayerWeeklyRank);
+			Rule<RequestCollectUserSortAward>(CollectPlayerAward);
 			Rule<RequestGetGuildRank>(request => { ResponseGetGuildRank answer = new ResponseGetGuildRank(); answer.guildRankList = ClubRanking(); answer.guildOthersRankList = new List<GuildInfo>(); return answer; });
 			Rule<RequestGetGuildWeeklyRank>(ClubWeeklyRank);
 			Rule<RequestCollectGuildAward>(CollectClubAward);
@@ -805,32 +807,67 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player and the known players, highest score first.
+		/// The player and the known players, highest score first (the total or the week's).
 		/// </summary>
-		List<UserRankBean> PlayerRanking()
+		List<UserRankBean> PlayerRanking(Func<FriendInfo, int> score)
 		{
 			List<FriendInfo> players = new List<FriendInfo>(mState.players);
 			players.Add(mState.Me());
-			players.Sort((a, b) => b.Score.CompareTo(a.Score));
+			players.Sort((a, b) => score(b).CompareTo(score(a)));
 			return players.ConvertAll(player =>
 			{
 				UserRankBean bean = new UserRankBean();
 				bean.rank = players.IndexOf(player) + 1;
-				bean.total = player.Score;
+				bean.total = score(player);
 				bean.userSortBean = player;
 				return bean;
 			});
 		}
 
+		int WeeklyScore(int id)
+		{
+			int score;
+			mState.weeklyScores.TryGetValue(id, out score);
+			return score;
+		}
+
+		/// <summary>
+		/// The week's list, the player's total place, the awards of the week's places and last
+		/// week's award while it waits.
+		/// </summary>
 		TBase PlayerWeeklyRank(RequestGetUserWeeklyRank request)
 		{
 			ResponseGetUserWeeklyRank answer = new ResponseGetUserWeeklyRank();
-			answer.userList = PlayerRanking();
+			answer.userList = PlayerRanking(player => WeeklyScore(player.UserID));
 			answer.othersUserList = new List<UserRankBean>();
-			answer.userPlace = answer.userList.Find(bean => bean.userSortBean.UserID == mState.user.userId).rank;
+			answer.userPlace = PlayerRanking(player => player.Score).Find(bean => bean.userSortBean.UserID == mState.user.userId).rank;
 			answer.remainTime = SecondsToWeekEnd();
-			answer.clubSortAwards = new Dictionary<int, LeagueAward>();
+			answer.clubSortAwards = mState.weeklyAwards;
+			answer.placeaward = mState.awardPlace > 0 ? new UserSortAward() : null;
 			return answer;
+		}
+
+		/// <summary>
+		/// Last week's place pays its award once; giving it up drops it.
+		/// </summary>
+		TBase CollectPlayerAward(RequestCollectUserSortAward request)
+		{
+			LeagueAward award;
+			if (!mState.weeklyAwards.TryGetValue(mState.awardPlace, out award))
+			{
+				return Error(ErrorCodes.NoAwardPossible);
+			}
+			mState.awardPlace = 0;
+			if (request.Collect)
+			{
+				switch (award.awardType)
+				{
+				case AwardType.Gold: mState.user.gold += award.awardnum; break;
+				case AwardType.Dollor: mState.user.dollar += award.awardnum; break;
+				case AwardType.Glory: mState.user.glory += award.awardnum; break;
+				}
+			}
+			return new ResponseCollectUserSortAward();
 		}
 
 		ResponseGuildInfo PlayersClub()
@@ -867,7 +904,25 @@ namespace GameServer
 		TBase ClubWeeklyRank(RequestGetGuildWeeklyRank request)
 		{
 			ResponseGetGuildWeeklyRank answer = new ResponseGetGuildWeeklyRank();
-			answer.guildList = ClubRanking();
+			// The clubs as the week scores them.
+			answer.guildList = ClubRanking().ConvertAll(club =>
+			{
+				GuildInfo week = new GuildInfo();
+				week.GuildID = club.GuildID;
+				week.Name = club.Name;
+				week.Level = club.Level;
+				week.Count = club.Count;
+				week.MaxCount = club.MaxCount;
+				week.iconid = club.iconid;
+				week.nationId = club.nationId;
+				week.guildScore = WeeklyScore(club.GuildID);
+				return week;
+			});
+			answer.guildList.Sort((a, b) => b.guildScore.CompareTo(a.guildScore));
+			for (int i = 0; i < answer.guildList.Count; i++)
+			{
+				answer.guildList[i].Rank = i + 1;
+			}
 			answer.othersGuildList = new List<GuildInfo>();
 			answer.remainTime = SecondsToWeekEnd();
 			answer.clubSortAwards = new Dictionary<int, LeagueAward>();
@@ -1553,6 +1608,7 @@ namespace GameServer
 			answer.m_heart = user.oil;
 			answer.m_losserCar = mState.FindCar(mRankCar);
 			answer.m_firstCar = replay;
+			mRankOpponentTime = replay.WholeTime;
 			return answer;
 		}
 
@@ -1584,8 +1640,15 @@ namespace GameServer
 				mine.ReplayID = replay.Uuid;
 			}
 			mRankList.Sort((a, b) => a.WholeTime.CompareTo(b.WholeTime));
+			// The race against the opponent's replay pays as a random race does, in money and
+			// experience.
+			bool won = replay.WholeTime < mRankOpponentTime;
 			RspSubmitRankResult answer = new RspSubmitRankResult();
 			answer.RankingAward = new PVPAward();
+			answer.RankingAward.SelfCreditAward = won ? mState.raceAward : mState.raceAward / 3;
+			answer.RankingAward.SelfExpAward = won ? mState.raceExp : mState.raceExp / 3;
+			user.dollar += answer.RankingAward.SelfCreditAward;
+			user.exp += answer.RankingAward.SelfExpAward;
 			answer.LvUp = new LvUpResult();
 			answer.LvUp.LadderInfo = MyRank();
 			answer.LvUp.energy = user.oil;
