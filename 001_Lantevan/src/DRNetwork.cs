@@ -204,7 +204,7 @@ public static class DRNetwork
 	public static Coroutine CheckVersion(Action<VersionResponse> callback)
 	{
 		Answer<VersionResponse> answer = new Answer<VersionResponse>();
-		NewVersionCheck().asynCheckVersion(GameConstant.package, GameConstant.client_version, Application.systemLanguage.ToString(), (response, arg) =>
+		NewVersionCheck().asynCheckVersion(GameConstant.package, Application.systemLanguage.ToString(), GameConstant.client_version, (response, arg) =>
 		{
 			answer.value = response;
 			answer.done = true;

@@ -6,6 +6,7 @@ namespace GameServer
 {
 	/// <summary>
 	/// GameServer [--port 9090] [--http-port 8080] [--player player.json] [--assets folder] [--asset-version 1]
+	/// [--game-version 1.0.5]
 	/// Point the game at it with LANTEVAN_SERVER=127.0.0.1:port and
 	/// LANTEVAN_VERSION_SERVER=http://127.0.0.1:http-port. Lines on standard input play the other
 	/// players: "friend ID" asks the player to be friends, "chat ID TEXT" writes to the player,
@@ -21,6 +22,7 @@ namespace GameServer
 			string player = Path.Combine(AppContext.BaseDirectory, "player.json");
 			string assets = null;
 			int assetVersion = 1;
+			string gameVersion = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				switch (args[i])
@@ -30,6 +32,7 @@ namespace GameServer
 				case "--player": player = args[i + 1]; break;
 				case "--assets": assets = Path.GetFullPath(args[i + 1]); break;
 				case "--asset-version": assetVersion = int.Parse(args[i + 1]); break;
+				case "--game-version": gameVersion = args[i + 1]; break;
 				default:
 					Console.Error.WriteLine("unknown option " + args[i]);
 					return 2;
@@ -39,6 +42,7 @@ namespace GameServer
 			GameService game = new GameService(rules);
 			game.Start(port);
 			VersionServer version = new VersionServer(httpPort, "127.0.0.1:" + game.port, assets, assetVersion);
+			version.gameVersion = gameVersion;
 			version.Start();
 			Console.WriteLine("game server on 127.0.0.1:" + game.port + ", version server on http://127.0.0.1:" + httpPort);
 			string line;

@@ -23,6 +23,9 @@ namespace GameServer
 		string mGameServer;
 		string mAssetFolder;
 		int mAssetVersion;
+		// The current game version; a game holding an older one is told to update (null: the
+		// game's own version is current).
+		public string gameVersion;
 
 		public VersionServer(int port, string gameServer, string assetFolder, int assetVersion)
 		{
@@ -68,12 +71,13 @@ namespace GameServer
 			{
 				if (path[0] == "version" && path.Length >= 4)
 				{
-					// The version the game has is the current one.
-					response.Headers["version"] = path[path.Length - 1];
-					response.Headers["url"] = "";
-					response.Headers["update"] = "false";
+					string current = gameVersion != null ? gameVersion : path[path.Length - 1];
+					bool update = new Version(current) > new Version(path[path.Length - 1]);
+					response.Headers["version"] = current;
+					response.Headers["url"] = update ? mAddress + "download" : "";
+					response.Headers["update"] = update ? "true" : "false";
 					response.Headers["resource"] = mAssetVersion.ToString();
-					response.Headers["notes"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("Version " + path[path.Length - 1]));
+					response.Headers["notes"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("Version " + current));
 					response.Headers["serverUrl"] = mGameServer;
 				}
 				else if (path[0] == "resourceversion" && path.Length == 4)
