@@ -1,4 +1,4 @@
-// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaProxy, AndroidJavaRunnable): no Java device is here, so calls return defaults, except on a Java class played by a loaded C# class of the same full name.
+// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaProxy, AndroidJavaRunnable): no Java device is here, so calls return defaults, except on a Java class played by a loaded C# class of the same full name (its static members for CallStatic).
 using System;
 using System.Reflection;
 
@@ -9,8 +9,10 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		const BindingFlags AnyStatic = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-		// The C# object playing the Java one, or null.
+		// The C# class playing the Java one and its object, or null.
+		readonly Type mType;
 		readonly object mInstance;
 
 		static AndroidJavaObject()
@@ -31,7 +33,9 @@ namespace UnityEngine
 				Type type = assembly.GetType(className.Replace('$', '+'));
 				if (type != null)
 				{
-					mInstance = Activator.CreateInstance(type, AnyInstance, null, args, null);
+					mType = type;
+					// A static class plays a Java class of static members only.
+					mInstance = type.IsAbstract && type.IsSealed ? null : Activator.CreateInstance(type, AnyInstance, null, args, null);
 					return;
 				}
 			}
@@ -39,16 +43,21 @@ namespace UnityEngine
 
 		bool TryCall(string methodName, object[] args, out object result)
 		{
+			return TryCall(mInstance, AnyInstance, methodName, args, out result);
+		}
+
+		bool TryCall(object instance, BindingFlags flags, string methodName, object[] args, out object result)
+		{
 			result = null;
-			if (mInstance == null)
+			if (mType == null || (instance == null && flags == AnyInstance))
 			{
 				return false;
 			}
-			foreach (MethodInfo method in mInstance.GetType().GetMethods(AnyInstance))
+			foreach (MethodInfo method in mType.GetMethods(flags))
 			{
 				if (method.Name == methodName && method.GetParameters().Length == args.Length)
 				{
-					result = method.Invoke(mInstance, args);
+					result = method.Invoke(instance, args);
 					return true;
 				}
 			}
@@ -86,11 +95,14 @@ namespace UnityEngine
 
 		public void CallStatic(string methodName, params object[] args)
 		{
+			object result;
+			TryCall(null, AnyStatic, methodName, args, out result);
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
-			return Default<T>(methodName);
+			object result;
+			return TryCall(null, AnyStatic, methodName, args, out result) ? (T)result : Default<T>(methodName);
 		}
 
 		public T Get<T>(string fieldName)
