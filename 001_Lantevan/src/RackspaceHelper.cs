@@ -97,6 +97,7 @@ public static class RackspaceHelper
               // The profile takes the server's file name and expiry, not the key sent, since the
               // server response is the record kept.
               var keyReturned = responseUploadAvatar.FileName;
+              UserProfile.Gold -= racing;
               UserProfile.customAvatarVersion = keyReturned;
               UserProfile.CacheDate = responseUploadAvatar.Expired;
 

@@ -43,6 +43,7 @@ namespace GameServer
 			game.Start(port);
 			VersionServer version = new VersionServer(httpPort, "127.0.0.1:" + game.port, assets, assetVersion);
 			version.gameVersion = gameVersion;
+			rules.storage = version;
 			version.Start();
 			Console.WriteLine("game server on 127.0.0.1:" + game.port + ", version server on http://127.0.0.1:" + httpPort);
 			string line;

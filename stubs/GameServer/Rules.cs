@@ -35,6 +35,8 @@ namespace GameServer
 		Timer mEliminationClose;
 		// Sends the pushes rules start outside an answer (the service sets it).
 		public Action sendPushes;
+		// Where the players' avatars are uploaded (the version server), when the stand-in has one.
+		public VersionServer storage;
 		int mRandomRaces;
 		// The daily rank round the player is in: league, tier, group id, end, places by time, car.
 		RacingInfo mRankLeague;
@@ -65,6 +67,8 @@ namespace GameServer
 			Rule<ReqPurchaseVipTool>(BuyVipTool);
 			Rule<RequestBuyGiftPackage>(BuyGiftPackage);
 			Rule<RequestUpdateAvatar>(request => { mState.user.avatalType = (byte)request.AvatarID; return new ResponseUpdateAvatar(); });
+			Rule<ReqRSToken>(StorageToken);
+			Rule<RequestUploadAvatar>(UploadAvatar);
 			Rule<Lantevan.Jallabex.Protocol.UniqueCode.ReqGetUniqueCode>(request => { Lantevan.Jallabex.Protocol.UniqueCode.RspGetUniqueCode answer = new Lantevan.Jallabex.Protocol.UniqueCode.RspGetUniqueCode(); answer.uniqueCode = mState.user.userId.ToString("X8"); return answer; });
 			Rule<ReqQueryTask>(request => { RspQueryTask answer = new RspQueryTask(); answer.taskDetails = mState.init.CurrentTaskDetailMap; return answer; });
 			Rule<ReqCollectTaskAward>(CollectTaskAward);
@@ -149,10 +153,6 @@ namespace GameServer
 		{
 			Type type = request.GetType();
 			string name = type.Name;
-			if (type == typeof(ReqRSToken))
-			{
-				return new RspToken();
-			}
 			if (type == typeof(RequestReplay))
 			{
 				return new CarReplayData();
@@ -269,6 +269,42 @@ namespace GameServer
 			answer.diamondNum = mState.user.dollar;
 			answer.libertyStatueNum = mState.user.gold;
 			answer.gold = mState.user.gold;
+			return answer;
+		}
+
+		/// <summary>
+		/// The avatar storage as the game's uploader reads it: the address first, the folder
+		/// second, the token third.
+		/// </summary>
+		TBase StorageToken(ReqRSToken request)
+		{
+			RspToken answer = new RspToken();
+			if (storage != null)
+			{
+				answer.UrlAuth = storage.address.TrimEnd('/');
+				answer.Token = "avatars";
+				answer.UrlStorage = storage.storageToken;
+			}
+			return answer;
+		}
+
+		/// <summary>
+		/// The uploaded picture becomes the player's avatar, for the gold the game data sets (none
+		/// for a VIP).
+		/// </summary>
+		TBase UploadAvatar(RequestUploadAvatar request)
+		{
+			if (string.IsNullOrEmpty(request.FileName))
+			{
+				return Error(ErrorCodes.InvalidOperation);
+			}
+			if (!Pay(PurchaseType.Gold, mState.user.vipLevel >= 1 ? 0 : mState.init.ServerGameData.CustomAvatarCost))
+			{
+				return Error(ErrorCodes.NotEnoughGold);
+			}
+			mState.user.avatarPicVersion = request.FileName;
+			ResponseUploadAvatar answer = new ResponseUploadAvatar();
+			answer.FileName = request.FileName;
 			return answer;
 		}
 

@@ -13,7 +13,8 @@ namespace GameServer
 	/// <summary>
 	/// Answers the paths HttpClient.VersionCheck posts to and serves the asset files. Every file (or
 	/// folder, sent as a zip) in the asset folder is one asset of the current asset version, named
-	/// without its extension.
+	/// without its extension. It is also the players' avatar storage: PUT avatars/NAME with the
+	/// storage token keeps a picture, GET avatars/NAME gives it back.
 	/// </summary>
 	public class VersionServer
 	{
@@ -26,6 +27,14 @@ namespace GameServer
 		// The current game version; a game holding an older one is told to update (null: the
 		// game's own version is current).
 		public string gameVersion;
+		// The cloud storage of the players' avatars: an upload needs this token.
+		public readonly string storageToken = Guid.NewGuid().ToString("N");
+		Dictionary<string, byte[]> mAvatars = new Dictionary<string, byte[]>();
+
+		public string address
+		{
+			get { return mAddress; }
+		}
 
 		public VersionServer(int port, string gameServer, string assetFolder, int assetVersion)
 		{
@@ -83,6 +92,32 @@ namespace GameServer
 				else if (path[0] == "resourceversion" && path.Length == 4)
 				{
 					Write(response, AssetVersion(int.Parse(path[3])));
+				}
+				else if (path[0] == "avatars" && path.Length == 2 && context.Request.HttpMethod == "PUT")
+				{
+					if (context.Request.Headers["X-Auth-Token"] != storageToken)
+					{
+						response.StatusCode = 401;
+					}
+					else
+					{
+						MemoryStream upload = new MemoryStream();
+						context.Request.InputStream.CopyTo(upload);
+						lock (mAvatars)
+						{
+							mAvatars[path[1]] = upload.ToArray();
+						}
+						response.StatusCode = 201;
+					}
+				}
+				else if (path[0] == "avatars" && path.Length == 2 && mAvatars.ContainsKey(path[1]))
+				{
+					byte[] bytes;
+					lock (mAvatars)
+					{
+						bytes = mAvatars[path[1]];
+					}
+					response.OutputStream.Write(bytes, 0, bytes.Length);
 				}
 				else if (path[0] == "assets" && path.Length == 2 && AssetBytes(path[1]) != null)
 				{
