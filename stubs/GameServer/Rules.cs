@@ -1445,12 +1445,12 @@ namespace GameServer
 				MathResult result = match == null ? MathResult.UNKNOWN : match.seat_A == 0 ? match.status_A : match.status_B;
 				rank = result == MathResult.LOST ? 5 - round : round == 3 && result == MathResult.WIN ? 1 : 0;
 			}
-			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == mElimination.levelId);
-			Award award = LeagueAward(league, mEliminationTier, rank);
 			if (rank == 0)
 			{
 				return Error(ErrorCodes.NoAwardPossible);
 			}
+			RacingInfo league = mState.leagues.Find(l => l.RacingInfoID == mElimination.levelId);
+			Award award = LeagueAward(league, mEliminationTier, rank);
 			UserInfo user = mState.user;
 			user.dollar += award.Cash;
 			user.gold += award.Gold;
