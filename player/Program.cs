@@ -140,6 +140,24 @@ namespace Player
 				}
 				typeof(CarStageWindow).GetField("_stageSprits", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(stageWindow, pips);
 			}
+			RacingUIView racingUI = component as RacingUIView;
+			if (racingUI != null)
+			{
+				// Neutral and the six gears a car has at most.
+				racingUI.gearNumberImages = new TextureRegion[7];
+			}
+			GearLightView gearLight = component as GearLightView;
+			if (gearLight != null)
+			{
+				// The five shift lights Level shows.
+				gearLight.points = new GameObject[5];
+				for (int i = 0; i < gearLight.points.Length; i++)
+				{
+					gearLight.points[i] = new GameObject("point" + i);
+					gearLight.points[i].transform.SetParent(gearLight.transform, false);
+					gearLight.points[i].AddComponent<Sprite>();
+				}
+			}
 		}
 
 		public static string FindDataFolder()

@@ -268,7 +268,7 @@ public class Car : MonoBehaviour
 
     void Arrived(float arriveTime)
     {
-        m_PerformanceData.arriveTime = arriveTime;
+        m_PerformanceData.Clutch = arriveTime;
         // Converts the speed from GetSpeed to the shown top speed with factor 2.2374146; casting
         // truncates, so 40.0 gives 89.
         performanceData.topSpeed = (int)(speedHelper.GetSpeed() * 2.2374146f);

@@ -184,7 +184,7 @@ public class EndPageView : MonoBehaviour
 
 	    var myPerforminfo = result.SelfPerformance;
 
-	    vsPanel.mine.raceTime = myPerforminfo.arriveTime;
+	    vsPanel.mine.raceTime = myPerforminfo.Clutch;
         vsPanel.mine.zeroToSixty = myPerforminfo._30MIRT;
         vsPanel.mine.zeroToOneHundred = myPerforminfo._60MIRT;
          vsPanel.mine.trapSpeed = myPerforminfo.topSpeed;
@@ -195,13 +195,13 @@ public class EndPageView : MonoBehaviour
             {
                 // The time is in seconds and is compared in whole milliseconds. The cast
                 // truncates, so 10.4567 s becomes 10456.
-                vsPanel.mine.isTrisRank = UserProfile.CompareForthMileTime((int)(myPerforminfo.arriveTime * 1000f));
+                vsPanel.mine.isTrisRank = UserProfile.CompareForthMileTime((int)(myPerforminfo.Clutch * 1000f));
                 vsPanel.mine.isFourthRank = UserProfile.CompareForthMileFinishSpeed(myPerforminfo.topSpeed);
                 isRaceData = true;
             }
             else
             {
-                vsPanel.mine.isTrisRank = UserProfile.CompareHalfMileTime((int)(myPerforminfo.arriveTime * 1000f));
+                vsPanel.mine.isTrisRank = UserProfile.CompareHalfMileTime((int)(myPerforminfo.Clutch * 1000f));
                 vsPanel.mine.isFourthRank = UserProfile.CompareHalfMileFinishSpeed(myPerforminfo.topSpeed);
                 isRaceData = true;
             }
@@ -226,7 +226,7 @@ public class EndPageView : MonoBehaviour
 	    // only when present.
 	    if (result.PlayerPerformance != null)
 	    {
-	        vsPanel.opponent.raceTime = result.PlayerPerformance.arriveTime;
+	        vsPanel.opponent.raceTime = result.PlayerPerformance.Clutch;
             vsPanel.opponent.zeroToSixty = result.PlayerPerformance._30MIRT;
             vsPanel.opponent.zeroToOneHundred = result.PlayerPerformance._60MIRT;
              vsPanel.opponent.trapSpeed = result.PlayerPerformance.topSpeed;
@@ -266,7 +266,7 @@ public class EndPageView : MonoBehaviour
             // races.
             if (isRaceData)
             {
-                FacebookController.ShareNewRecord(myInfo.UserName, result.SelfPerformance.arriveTime, RacingController.RaceLen);
+                FacebookController.ShareNewRecord(myInfo.UserName, result.SelfPerformance.Clutch, RacingController.RaceLen);
                 return;
             }
             if (isWin)

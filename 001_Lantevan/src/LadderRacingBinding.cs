@@ -50,7 +50,7 @@ public class LadderRacingBinding : MonoBehaviour
         // Duration is sent in whole milliseconds, for example 12.3456 s becomes 12345.
         DailyRankController.Submit(context.Replay.finalData, context.TimeGear.MyPosition.SpeedRank,
                                    context.SelfPerformance.perfectCount, context.SelfPerformance.missCount,
-                                   (int)(context.SelfPerformance.arriveTime * 1000), context.SelfPerformance.topSpeed,
+                                   (int)(context.SelfPerformance.Clutch * 1000), context.SelfPerformance.topSpeed,
                                    delegate(Lantevan.Jallabex.Protocol.RaceRank.RspSubmitRankResult response)
                                    {
                                        ProcessAward(context, response.RankingAward, response.LvUp);

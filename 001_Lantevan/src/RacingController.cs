@@ -43,18 +43,15 @@ public class RacingController
 	}
 	
 	/// <summary>
-	/// The setting is kept only when entering RaceNight or RaceTrack, and any other target clears
-	/// it. A param that is not a RacingLoadSetting also leaves it null.
+	/// The setting is taken when entering RaceNight or RaceTrack and kept while the race scene is
+	/// left, as its objects update until the next scene replaces them. A param that is not a
+	/// RacingLoadSetting leaves it null.
 	/// </summary>
 	static void PreSceneChange(SceneController.Type form, SceneController.Type to,  object param)
 	{		
 		if (to == SceneController.Type.RaceNight || to == SceneController.Type.RaceTrack)
 		{
 			setting = param as RacingLoadSetting;
-		}
-		else
-		{
-			setting = null;
 		}
 	}
 	

@@ -98,6 +98,7 @@ public class RacingObserver : MonoBehaviour
 		
 		// Requires ObserveMyCar to have been called.
 		result.ISRacingEnd = myCar.isCarArrived;
+		result.Replay = myCar.carReplay;
 		
 		result.SelfCar = RacingController.Profile1;
 		result.OppCar = RacingController.Profile2;

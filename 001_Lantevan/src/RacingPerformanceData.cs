@@ -14,9 +14,8 @@ public class RacingPerformanceData
     private float _accelerate;
     private int _slip;
     private float _earlyPenalty;
-    // Live figures of one run: arrival, top speed, launch speed, times to 30 and 60 mph, and the
-    // count of shifts by grade.
-    public float arriveTime;
+    // Live figures of one run: top speed, launch speed, times to 30 and 60 mph, and the count of
+    // shifts by grade.
     public int topSpeed;
     public float bootSpeed;
     public float _30MIRT;
@@ -140,7 +139,6 @@ public class RacingPerformanceData
         _accelerate = 0;
         _earlyPenalty = 0;
         _shiftPerect = 0;
-        arriveTime = 0;
         topSpeed = 0;
         bootSpeed = 0;
         _30MIRT = 0;
@@ -151,14 +149,14 @@ public class RacingPerformanceData
         missCount = 0;
     }
     /// <summary>
-    /// The replay stores the miss time in milliseconds and Clutch holds seconds, so 2350 becomes
+    /// The replay stores the arrival time in milliseconds and Clutch holds seconds, so 2350 becomes
     /// 2.35. Skid is read from Ext0, and ShiftPerfect is truncated to int.
     /// </summary>
     public static RacingPerformanceData FromReplayData(CarReplayData _replayData)
     {
         return new RacingPerformanceData()
         {
-            Clutch = _replayData.TimeWhenMiss / 1000f,
+            Clutch = _replayData.WholeTime / 1000f,
             Grade = _replayData.ShiftGrade,
             ShiftScore = _replayData.ShiftScore,
             ShiftTipCount = _replayData.ShiftTipCount,

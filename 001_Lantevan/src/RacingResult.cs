@@ -149,7 +149,7 @@ public class RacingResult
             TrainingRaceData data = new TrainingRaceData();
             data.PlayerCarSpeed = SelfCar.Level;
             data.PlayerOil = UserProfile.FuelCount;
-            float time = SelfPerformance.arriveTime;
+            float time = SelfPerformance.Clutch;
             data.ScoreCountSpeed = time > 0 ? (int)(RacingController.RaceDistance / time * GameConstant.miPerHourConvertiMpKm) : 0;
             data.ScoreCountShift = SelfPerformance.perfectCount + SelfPerformance.greatCount + SelfPerformance.goodCount;
             data.RaceTime = time;

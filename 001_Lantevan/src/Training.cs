@@ -124,11 +124,17 @@ public class Training
     }
 
     /// <summary>
-    /// Training races award gold only, so the dollar award is always 0.
+    /// The race's award, which the server pays in dollars; 0 when the level has no race.
     /// </summary>
     public int dollar
     {
-        get { return 0; }
+        get
+        {
+            if (level.Race == null)
+                return 0;
+
+            return level.Race.GoldAward;
+        }
     }
 
     public string RivalName

@@ -22,7 +22,7 @@ public class TrainingRacingBinding : MonoBehaviour
         // Copies the server award into the result shown to the player; called before
         // NotifyFinalEnd so the result screen sees these values.
         racingResult.MyDrivingUpExp = award.PlayerExp;
-        racingResult.Coin = award.PlayerGold;
+        racingResult.CoinOfWinning = award.PlayerGold;
         racingResult.Exp = award.CdExp;
         racingResult.MyCoinUpDelta = award.CdGold;
         // 经验或金币变化时使用
@@ -67,6 +67,7 @@ public class TrainingRacingBinding : MonoBehaviour
 													UserProfile.Exp = lvUpResult.CurExp;
 													UserProfile.UserLevel = lvUpResult.CurLv;
 													UserProfile.AddExp(racingResult.Exp);
+													UserProfile.Dollar += racingResult.CoinOfWinning;
                                                 });
         }
         else if (racingResult.StatusResult == RacingResult.Status.Lose)//失败
@@ -78,6 +79,7 @@ public class TrainingRacingBinding : MonoBehaviour
 													  UserProfile.Exp = lvUpResult.CurExp;
 													  UserProfile.UserLevel = lvUpResult.CurLv;
 													  UserProfile.AddExp(racingResult.Exp);
+													  UserProfile.Dollar += racingResult.CoinOfWinning;
                                                   });
         }
     }

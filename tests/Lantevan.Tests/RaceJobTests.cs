@@ -1,15 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using Lantevan.Jallabex.Protocol.Race;
+using Lantevan.Jallabex.Protocol.RaceRank;
 using UnityEngine;
 using Xunit;
 
 public class RaceJobTests
 {
-	const string EngineGap = "engine stand-in: the race scene's RacingObserver/ObserverCamera RequireComponent cycle and the blank fonts of placeholder text";
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
 
-	// The bottom bar's world button, as EntryBottomBarView.ToIndex(5) goes there.
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// A tap, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+	}
+
+	// The bottom bar's race button, its last, once the garage shows its entry page.
 	static void ToWorld()
 	{
-		SceneController.ToScene(SceneController.Type.Online, null, true);
+		GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+		Transform bar = Find<EntryBottomBarView>().transform;
+		GarageEntryItemView world = bar.GetChild(bar.childCount - 1).GetComponent<GarageEntryItemView>();
+		Click(Field<Sprite>(world, "mBackgroundSprite").touchableObject);
 		GameSession.StepUntil(() => Engine.loadedScene == "world");
 	}
 
@@ -19,7 +41,7 @@ public class RaceJobTests
 		using (GameSession.Boot())
 		{
 			ToWorld();
-			WorldMapController.ToCareerRacing();
+			Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			Assert.Equal(SceneController.Type.Training, SceneController.currentType);
 			TrainingController.Back();
@@ -45,27 +67,136 @@ public class RaceJobTests
 		}
 	}
 
-	[Fact(Skip = "Passes alone; after an earlier boot in the same process the race does not always reach its end page in time")]
-	public void A_race_counts_down_runs_until_both_cars_arrive_and_pays_the_career_award()
+	// From the map's next-race button into the career race, as the career page's race button
+	// goes there after its fuel effect (its OilStationView is not in the placeholder page yet).
+	static void ToCareerRace()
+	{
+		ToWorld();
+		Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
+		GameSession.StepUntil(() => Engine.loadedScene == "training");
+		TrainingController.ToTraining();
+	}
+
+	// A finger down or up, as the touch manager delivers it: SetDownEvent keeps its handler in
+	// OnUpHandler, SetUpEvent in OnDownHandler.
+	static void Touch(TouchableObject touchable, bool down)
+	{
+		Field<Func<TouchWrapper, bool>>(touchable, down ? "OnUpHandler" : "OnDownHandler")(null);
+	}
+
+	// Runs the race to its end page. Shifting holds the start button up to the launch point while
+	// the lights count down, then taps gear-up at each gear's best shift point.
+	static RacingResult RunToEndPage(bool shifting)
+	{
+		GameSession.StepUntil(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Ready, 3000);
+		Car car = Field<Car>(RacingObserver.Instance, "myCar");
+		RacingUIView ui = Find<RacingUIView>();
+		bool pressed = false;
+		RacingResult shown = null;
+		Action<RacingResult> onShow = result => shown = result;
+		EndPageController.delegateOnShow += onShow;
+		GameSession.StepUntil(() =>
+		{
+			SpeedHelper engine = car.speedHelper;
+			if (shifting && RacingObserver.Instance.status == RacingStatus.Ready && pressed != engine.RpmIntake < engine._shiftPoint)
+			{
+				pressed = !pressed;
+				Touch(ui.bootStrapView.touchableObject, pressed);
+			}
+			else if (shifting && engine.isCurrentCanGearUp && engine.RpmIntake >= car.carProfile.GetBestShiftPointByGear(engine.GetCurrentGear()))
+			{
+				Touch(ui.gearUpView.touchableObject, true);
+			}
+			return shown != null;
+		}, 8000);
+		EndPageController.delegateOnShow -= onShow;
+		Assert.True(shown.ISRacingEnd);
+		return shown;
+	}
+
+	[Fact]
+	public void A_career_race_won_by_shifting_pays_its_award_and_unlocks_the_next_race()
+	{
+		GameServer.PlayerState player = null;
+		// A new player's first race, against the first opponent.
+		using (GameSession.Boot(state => { player = state; state.init.Training.TrainingNPC.LvOrder = 0; state.init.Training.Race.LvRace = 0; }))
+		{
+			int dollar = player.user.dollar;
+			ToCareerRace();
+			RacingResult shown = RunToEndPage(true);
+			Assert.Equal(RacingResult.Status.Win, shown.StatusResult);
+			Assert.Equal(dollar + 200, player.user.dollar);
+			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+			Assert.Equal(200, shown.CoinOfWinning);
+			Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			// The next race, as the server counts it.
+			Assert.Equal(1, player.init.Training.Race.LvRace);
+			Assert.Equal(1, UserProfile.TrainingRace);
+		}
+	}
+
+	[Fact]
+	public void A_career_race_without_shifting_is_lost_pays_nothing_and_is_left_cleanly()
 	{
 		GameServer.PlayerState player = null;
 		using (GameSession.Boot(state => player = state))
 		{
-			ToWorld();
-			WorldMapController.ToCareerRacing();
-			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			int dollar = player.user.dollar;
-			TrainingController.ToTraining();
-			GameSession.StepUntil(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Racing, 3000);
-			RacingResult shown = null;
-			EndPageController.delegateOnShow += result => shown = result;
-			GameSession.StepUntil(() => shown != null, 5000);
-			Assert.Equal(RacingStatus.End, RacingObserver.Instance.status);
-			Assert.True(shown.ISRacingEnd);
-			Assert.Equal(shown.StatusResult == RacingResult.Status.Win ? dollar + 200 : dollar, player.user.dollar);
-			Assert.Equal(player.user.dollar - dollar, shown.Coin);
-			EndPageController.ToNext();
-			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			ToCareerRace();
+			RacingResult shown = RunToEndPage(false);
+			Assert.Equal(RacingResult.Status.Lose, shown.StatusResult);
+			Assert.True(shown.SelfPerformance.Clutch > shown.PlayerPerformance.Clutch);
+			Assert.Equal(dollar, player.user.dollar);
+			Assert.Equal(dollar, UserProfile.Dollar);
+			Assert.Equal(1, UserProfile.TrainingRace);
+			// Leaving the race prints no exception while its objects run on.
+			StringWriter printed = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(printed);
+			try
+			{
+				Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+				GameSession.StepUntil(() => Engine.loadedScene == "training");
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			Assert.DoesNotContain("[Exception]", printed.ToString());
+			// Back from the career page's top bar, then from the map as its back event goes.
+			Click(Field<CommonButton>(Field<TopBar>(Find<TrainingView>(), "topBar"), "m_backButton").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "world");
+			SceneController.Back(null);
+			GameSession.StepUntil(() => Engine.loadedScene == "garage");
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+		}
+	}
+
+	[Fact]
+	public void A_ladder_race_against_a_faster_replay_is_lost_and_submits_the_players_replay()
+	{
+		using (GameSession.Boot())
+		{
+			ToWorld();
+			GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
+			WorldMapController.Select(1, 0);
+			WorldMapController.ToRace();
+			GameSession.StepUntil(() => Engine.loadedScene == "dailyRank");
+			// The go button's action after its fuel effect.
+			DailyRankController.StartRacing();
+			RacingResult shown = RunToEndPage(false);
+			// Against the slowest ranked player's 14.1 s.
+			Assert.Equal(14.1f, shown.PlayerPerformance.Clutch);
+			Assert.Equal(RacingResult.Status.Lose, shown.StatusResult);
+			// The server ranks the player by the time the submitted replay carries.
+			int time = (int)(shown.SelfPerformance.Clutch * 1000);
+			bool ranked = false;
+			for (IEnumerator<RankBean> ranks = DailyRankController.GetTopRankIterator(); ranks.MoveNext(); )
+			{
+				ranked |= ranks.Current.UserID == UserProfile.userID && ranks.Current.WholeTime == time;
+			}
+			Assert.True(ranked);
 		}
 	}
 

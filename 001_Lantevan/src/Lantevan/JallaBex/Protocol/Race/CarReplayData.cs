@@ -52,7 +52,6 @@ namespace Lantevan.Jallabex.Protocol.Race
       public bool shiftTime;
       public bool reactionTime;
       public bool raceId;
-      public bool timeWhenMiss;
       public bool shiftGrade;
       public bool shiftScore;
       public bool shiftTipCount;
@@ -91,7 +90,6 @@ namespace Lantevan.Jallabex.Protocol.Race
     private double _shiftTime;
     private int _reactionTime;
     private string _raceId;
-    private int _timeWhenMiss;
     private int _shiftGrade;
     private int _shiftScore;
     private int _shiftTipCount;
@@ -401,16 +399,6 @@ namespace Lantevan.Jallabex.Protocol.Race
       set {
         __isset.raceId = true;
         this._raceId = value;
-      }
-    }
-
-    public int TimeWhenMiss {
-      get {
-        return _timeWhenMiss;
-      }
-      set {
-        __isset.timeWhenMiss = true;
-        this._timeWhenMiss = value;
       }
     }
 
@@ -740,13 +728,6 @@ namespace Lantevan.Jallabex.Protocol.Race
           case 30:
             if (field.Type == TType.String) {
               raceId = iprot.ReadString();
-            } else { 
-              TProtocolUtil.Skip(iprot, field.Type);
-            }
-            break;
-          case 31:
-            if (field.Type == TType.I32) {
-              TimeWhenMiss = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -1086,14 +1067,6 @@ namespace Lantevan.Jallabex.Protocol.Race
         field.ID = 30;
         oprot.WriteFieldBegin(field);
         oprot.WriteString(raceId);
-        oprot.WriteFieldEnd();
-      }
-      if (__isset.timeWhenMiss) {
-        field.Name = "timeWhenMiss";
-        field.Type = TType.I32;
-        field.ID = 31;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteI32(TimeWhenMiss);
         oprot.WriteFieldEnd();
       }
       if (__isset.shiftGrade) {
