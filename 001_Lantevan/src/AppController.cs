@@ -58,6 +58,8 @@ public class AppController {
             });
         });
 
+        setting.carUUID = deliveredData.carUUID;
+        setting.carAssembly = deliveredData.assembly;
         setting.oldLvl = deliveredData.m_oldLevel;
         setting.expGot = deliveredData.m_expAdded;
         UpgradeDoneDialog upgradeDialog = DialogManager.LoadDialog<UpgradeDoneDialog>();
