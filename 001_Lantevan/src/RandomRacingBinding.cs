@@ -49,6 +49,7 @@ public class RandomRacingBinding : MonoBehaviour
             UserProfile.FuelCount = _LvUpResult.energy;
             UserProfile.AddExp(mFinalResult.Exp);
             UserProfile.Glory += mFinalResult.AddMileageFactor;
+            UserProfile.Dollar += mFinalResult.CoinOfWinning;
         });
     }
 }

@@ -201,9 +201,10 @@ public class RaceJobTests
 	}
 
 	[Fact]
-	public void A_random_race_starts_against_the_drawn_car_for_a_unit_of_fuel()
+	public void A_random_race_starts_against_the_drawn_car_for_a_unit_of_fuel_and_pays_the_servers_award()
 	{
-		using (GameSession.Boot())
+		GameServer.PlayerState player = null;
+		using (GameSession.Boot(state => player = state))
 		{
 			GameSession.StepUntil(() => RandomRaceController.ramdonCar != null);
 			int fuel = UserProfile.FuelCount;
@@ -212,6 +213,10 @@ public class RaceJobTests
 			Assert.Equal(fuel - 1, UserProfile.FuelCount);
 			Assert.Equal(RacingType.RandomRace, RacingController.RaceType);
 			Assert.Same(RandomRaceController.ramdonCar, RacingController.Profile2);
+			int dollar = player.user.dollar;
+			RacingResult shown = RunToEndPage(false);
+			Assert.Equal(dollar + shown.CoinOfWinning, player.user.dollar);
+			Assert.Equal(player.user.dollar, UserProfile.Dollar);
 		}
 	}
 }
