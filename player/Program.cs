@@ -208,21 +208,23 @@ namespace Player
 				// The medals of the first three places.
 				typeof(LeagueAwardDialog).GetField("m_rankNumberImage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(leagueAward, new TextureRegion[3]);
 			}
-			RacingInfoAwardView awardView = component as RacingInfoAwardView;
-			if (awardView != null)
+			RacingUIView racingUI = component as RacingUIView;
+			if (racingUI != null)
 			{
-				// The three places' icons and amounts.
-				Sprite[] icons = new Sprite[3];
-				NativeTextSprite[] amounts = new NativeTextSprite[3];
-				for (int i = 0; i < icons.Length; i++)
+				// Neutral and the six gears a car has at most.
+				racingUI.gearNumberImages = new TextureRegion[7];
+			}
+			GearLightView gearLight = component as GearLightView;
+			if (gearLight != null)
+			{
+				// The five shift lights Level shows.
+				gearLight.points = new GameObject[5];
+				for (int i = 0; i < gearLight.points.Length; i++)
 				{
-					icons[i] = new GameObject("icon" + i).AddComponent<Sprite>();
-					icons[i].transform.SetParent(awardView.transform, false);
-					amounts[i] = new GameObject("amount" + i).AddComponent<NativeTextSprite>();
-					amounts[i].transform.SetParent(awardView.transform, false);
+					gearLight.points[i] = new GameObject("point" + i);
+					gearLight.points[i].transform.SetParent(gearLight.transform, false);
+					gearLight.points[i].AddComponent<Sprite>();
 				}
-				typeof(RacingInfoAwardView).GetField("hgj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(awardView, icons);
-				typeof(RacingInfoAwardView).GetField("ࡽ", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(awardView, amounts);
 			}
 		}
 
