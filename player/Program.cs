@@ -94,6 +94,8 @@ namespace Player
 			if (upgradeMaster != null)
 			{
 				upgradeMaster.ImageMasters = new TextureRegion[3];
+				// Its tutorial binding, on a child (a placeholder's named child carries what is asked of it).
+				upgradeMaster.transform.Find("TutorialUpgradeMasterBinding").GetComponent<TutorialUpgradeMasterBinding>();
 			}
 			TextSprite text = component as TextSprite;
 			if (text != null)
@@ -140,6 +142,106 @@ namespace Player
 				}
 				typeof(CarStageWindow).GetField("_stageSprits", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(stageWindow, pips);
 			}
+			SocialView social = component as SocialView;
+			if (social != null)
+			{
+				// Friends, random players, requests.
+				SetField(social, "sTabIcon", new TextureRegion[3]);
+				social.sTabIconSelected = new TextureRegion[3];
+			}
+			ClubSocialPanelView clubSocial = component as ClubSocialPanelView;
+			if (clubSocial != null)
+			{
+				// Club info, members, applications.
+				SetField(clubSocial, "tab", Children<Sprite>(clubSocial, "tab", 3));
+				SetField(clubSocial, "tabIcon", new TextureRegion[3]);
+				SetField(clubSocial, "tabLabel", new TextureRegion[3]);
+			}
+			ClubEditorPanelView clubEditor = component as ClubEditorPanelView;
+			if (clubEditor != null)
+			{
+				// One glory icon for every sixteen of the thirty glory levels.
+				SetField(clubEditor, "_gloryIconTextureRegions", new TextureRegion[2]);
+			}
+			RankingView ranking = component as RankingView;
+			if (ranking != null)
+			{
+				// Clubs, players.
+				SetField(ranking, "m_Tabs", Children<Sprite>(ranking, "tab", 2));
+			}
+			ClubRankControlView clubRank = component as ClubRankControlView;
+			if (clubRank != null)
+			{
+				// Weekly, all-time.
+				SetField(clubRank, "m_tabs", Children<Sprite>(clubRank, "tab", 2));
+			}
+			PlayerRankControlView playerRank = component as PlayerRankControlView;
+			if (playerRank != null)
+			{
+				// Friends, weekly, all-time.
+				SetField(playerRank, "m_tabs", Children<Sprite>(playerRank, "tab", 3));
+			}
+			ShopEntryPanelView shopEntry = component as ShopEntryPanelView;
+			if (shopEntry != null)
+			{
+				// The four entries.
+				SetField(shopEntry, "_regions", new TextureRegion[4]);
+			}
+			ShopView shop = component as ShopView;
+			if (shop != null)
+			{
+				// The icons repeat every four items.
+				SetField(shop, "goldIcons", new TextureRegion[4]);
+				SetField(shop, "dollarIcons", new TextureRegion[4]);
+			}
+			ShopVIPPanelView shopVIP = component as ShopVIPPanelView;
+			if (shopVIP != null)
+			{
+				// One image a VIP status.
+				SetField(shopVIP, "vipImages", new TextureRegion[4]);
+			}
+			SaleLabelView saleLabel = component as SaleLabelView;
+			if (saleLabel != null)
+			{
+				SetField(saleLabel, "m_fontMaterialMgr", FontMaterials(GetField<NativeTextSprite>(saleLabel, "m_textGo").font));
+			}
+			SaleTimeCountView saleTimeCount = component as SaleTimeCountView;
+			if (saleTimeCount != null)
+			{
+				SetField(saleTimeCount, "m_fontMaterialMgr", FontMaterials(GetField<NativeTextSprite>(saleTimeCount, "textCount").font));
+			}
+		}
+
+		// A font material list naming the font with the two materials the sale labels switch between.
+		static FontMaterialManager FontMaterials(Font font)
+		{
+			FontMaterialManager.CustomFont custom = new FontMaterialManager.CustomFont();
+			SetField(custom, "font", font);
+			SetField(custom, "materials", new Material[] { new Material((Shader)null) { name = "AdobeHeitiStd-Regular_ZGreater" }, new Material((Shader)null) { name = "AdobeHeitiStd-Regular_GUI" } });
+			FontMaterialManager manager = ScriptableObject.CreateInstance<FontMaterialManager>();
+			SetField(manager, "customFonts", new FontMaterialManager.CustomFont[] { custom });
+			return manager;
+		}
+
+		// Components of a type on count named children of a placeholder, as its inspector lists them.
+		static T[] Children<T>(Component owner, string name, int count) where T : Component
+		{
+			T[] children = new T[count];
+			for (int i = 0; i < count; i++)
+			{
+				children[i] = owner.transform.Find(name + i).GetComponent<T>();
+			}
+			return children;
+		}
+
+		static T GetField<T>(object target, string name)
+		{
+			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+
+		static void SetField(object target, string name, object value)
+		{
+			target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 		}
 
 		public static string FindDataFolder()

@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		// Entry path without extension (lower case) -> file name and bytes.
 		readonly Dictionary<string, KeyValuePair<string, byte[]>> mEntries = new Dictionary<string, KeyValuePair<string, byte[]>>();
-		// An empty archive stands for a bundle of art the project does not ship: it holds every asset asked of it.
-		readonly bool mShipsNothing;
 
 		internal AssetBundle(byte[] data)
 		{
@@ -33,7 +31,6 @@ namespace UnityEngine
 					}
 				}
 			}
-			mShipsNothing = mEntries.Count == 0;
 		}
 
 		internal AssetBundle(string folder)
@@ -42,7 +39,6 @@ namespace UnityEngine
 			{
 				Add(Path.GetRelativePath(folder, file), File.ReadAllBytes(file));
 			}
-			mShipsNothing = mEntries.Count == 0;
 		}
 
 		void Add(string path, byte[] bytes)
@@ -80,7 +76,7 @@ namespace UnityEngine
 		public bool Contains(string name)
 		{
 			string extension;
-			return mShipsNothing || Read(name, out extension) != null;
+			return Read(name, out extension) != null;
 		}
 
 		// The entry named after the bundle's file, else its only entry.
