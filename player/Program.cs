@@ -200,6 +200,54 @@ namespace Player
 				// One image a VIP status.
 				SetField(shopVIP, "vipImages", new TextureRegion[4]);
 			}
+			BoothListTab boothList = component as BoothListTab;
+			if (boothList != null)
+			{
+				// The car item the list copies: a list item the tab's code looks up.
+				boothList.itemCarPrefab.GetComponent<BoothListItemView>();
+			}
+			TopNotificationChecker notifications = component as TopNotificationChecker;
+			if (notifications != null)
+			{
+				// The garage pops every kind of banner.
+				notifications.checkFriendRequest = true;
+				notifications.checkChatMessage = true;
+				notifications.checkChallenge = true;
+				notifications.checkCommon = true;
+				notifications.checkTask = true;
+				notifications.checkToast = true;
+			}
+			NotiClaimView claim = component as NotiClaimView;
+			if (claim != null)
+			{
+				// Ranking, end of round, league, task.
+				SetField(claim, "iconRegions", new TextureRegion[4]);
+			}
+			TopBar topBar = component as TopBar;
+			if (topBar != null)
+			{
+				// Its fuel gauge, which the race buttons flash.
+				topBar.transform.Find("OilStation").GetComponent<OilStationView>();
+			}
+			DailyRankPropsPanelView props = component as DailyRankPropsPanelView;
+			if (props != null)
+			{
+				// One icon a prop.
+				SetField(props, "iconTextureRegions", new TextureRegion[5]);
+			}
+			RacingInfoAwardView award = component as RacingInfoAwardView;
+			if (award != null)
+			{
+				// The three places' icons and amounts.
+				SetField(award, "hgj", Children<Sprite>(award, "icon", 3));
+				SetField(award, "ࡽ", Children<NativeTextSprite>(award, "amount", 3));
+			}
+			LeagueAwardDialog leagueAward = component as LeagueAwardDialog;
+			if (leagueAward != null)
+			{
+				// The first three places.
+				SetField(leagueAward, "m_rankNumberImage", new TextureRegion[3]);
+			}
 			SaleLabelView saleLabel = component as SaleLabelView;
 			if (saleLabel != null)
 			{
