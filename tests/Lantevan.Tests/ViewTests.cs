@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -65,5 +67,114 @@ public class ViewTests
 
 		Assert.Null(badge.m_TextureRegion);
 		Assert.All(stars, s => Assert.False(s.gameObject.activeSelf));
+	}
+
+	// The pages and dialogs, opened from the boot by the player's taps: none may throw while opening.
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	static T Get<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	// A tap, as the touch manager delivers it, and the frames until what it opens holds.
+	static void Tap(TouchableObject touchable, Func<bool> opened)
+	{
+		Get<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+		GameSession.StepUntil(opened);
+	}
+
+	static void Tap(GarageEntryItemView item, GaragePageController.PageType page)
+	{
+		Tap(Get<Sprite>(item, "mBackgroundSprite").touchableObject, () => GaragePageController.CurrentPage == page);
+	}
+
+	static void Back(GaragePageController.PageType to)
+	{
+		Tap(Get<CommonButton>(Get<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject, () => GaragePageController.CurrentPage == to);
+	}
+
+	// What the game printed while the player played.
+	static string Printed(Action play)
+	{
+		TextWriter output = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(TextWriter.Synchronized(printed));
+		try
+		{
+			play();
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		return printed.ToString();
+	}
+
+	static GameSession BootToGarage()
+	{
+		return GameSession.Boot().Until(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+	}
+
+	[Fact]
+	public void EachGaragePageAndTabOpensByTapsWithoutAnException()
+	{
+		string printed = Printed(() =>
+		{
+			using (GameSession session = BootToGarage())
+			{
+				GarageEntryItemView[] bar = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
+				Tap(bar[0], GaragePageController.PageType.MyCar);
+				Back(GaragePageController.PageType.Entry);
+				Tap(bar[1], GaragePageController.PageType.Remodel);
+				GarageEntryItemView[] remodel = Find<RemodelEntryMenuView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
+				Tap(remodel[1], GaragePageController.PageType.Upgrade);
+				Back(GaragePageController.PageType.Remodel);
+				Tap(remodel[2], GaragePageController.PageType.DesignColorAndDecal);
+				Back(GaragePageController.PageType.Remodel);
+				Tap(remodel[3], GaragePageController.PageType.DesignLicense);
+				Back(GaragePageController.PageType.Remodel);
+				Back(GaragePageController.PageType.Entry);
+
+				Tap(bar[3], GaragePageController.PageType.Social);
+				GameSession.StepUntil(() => Find<SocialView>() != null);
+				foreach (int tab in new[] { 1, 2, 0 })
+				{
+					Tap(Get<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject, () => SocialView.DefaultID == tab);
+				}
+				Back(GaragePageController.PageType.Entry);
+
+				Tap(bar[2], GaragePageController.PageType.ClubMain);
+				GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+				ClubSocialPanelView club = Find<ClubSocialPanelView>();
+				Tap(Get<Sprite[]>(club, "tab")[1].touchableObject, () => club.clubMemberPanel.gameObject.activeSelf && !club.clubBaseInfoPanel.gameObject.activeSelf);
+				Tap(Get<Sprite[]>(club, "tab")[0].touchableObject, () => club.clubBaseInfoPanel.gameObject.activeSelf);
+				Back(GaragePageController.PageType.Entry);
+
+				Tap(Find<EntryRankView>().touchableObject, () => Find<RankingView>() != null);
+				Tap(Get<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject, () => RankingController.currentTab == 0);
+				Tap(Get<Sprite[]>(Find<ClubRankControlView>(), "m_tabs")[1].touchableObject, () => RankingController.currentClubTab == 1);
+				Tap(Get<Sprite[]>(Find<RankingView>(), "m_Tabs")[1].touchableObject, () => RankingController.currentTab == 1);
+				Tap(Get<Sprite[]>(Find<PlayerRankControlView>(), "m_tabs")[2].touchableObject, () => RankingController.currentPlayerTab == 2);
+				Back(GaragePageController.PageType.Entry);
+
+				Tap(Find<EntryMissionView>().touchableObject, () => Find<TaskPanelView>() != null);
+				Back(GaragePageController.PageType.Entry);
+				// A friend's message pops its banner, which opens the chat showing it.
+				session.game.rules.SendChat(1002, "hi there");
+				session.game.SendPushes();
+				GameSession.StepUntil(() => Find<NotiMessageView>() != null);
+				Tap(Get<CommonButton>(Find<NotiMessageView>(), "buttonOK").touchableObject, () => Find<CommonChatMessageItemView>() != null);
+				Back(GaragePageController.PageType.Entry);
+				// The device's back key on the entry page.
+				BackController.Excute();
+				GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+			}
+		});
+		Assert.DoesNotContain("[Exception]", printed);
 	}
 }
