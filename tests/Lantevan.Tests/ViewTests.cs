@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -175,6 +176,51 @@ public class ViewTests
 				GameSession.StepUntil(() => Find<SettingPanelView>() != null);
 			}
 		});
+		Assert.DoesNotContain("[Exception]", printed);
+	}
+
+	static bool Warns()
+	{
+		WarningDialog warning = Find<WarningDialog>();
+		return warning != null && !warning.IsHide;
+	}
+
+	[Fact]
+	public void TheShopsEntriesAndCardsAndTheDealersCarsAnswerTheirTaps()
+	{
+		ShopController.Page page = ShopController.Page.Empty;
+		Action<ShopController.Page, ShopController.Page> onPage = (from, to) => page = to;
+		ShopController.delegateOnPageChange += onPage;
+		string printed = Printed(() =>
+		{
+			using (BootToGarage())
+			{
+				Tap(Get<CommonButton>(Get<TopBar>(Find<GarageUI>(), "topbar_"), "m_goldPlus").touchableObject, () => Find<ShopItemView>() != null);
+				// The billing answers unpaid: the purchase ends in a warning.
+				Tap(Find<ShopItemView>().touchableObject, Warns);
+				Tap(Get<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject, () => !Warns());
+				CommonButton back = Get<CommonButton>(Find<ShopUI>(), "_back");
+				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+				List<ShopEntryItemView> entries = Get<List<ShopEntryItemView>>(Find<ShopEntryPanelView>(), "_entryItemViews");
+				Tap(entries[2].touchableObject, () => page == ShopController.Page.VIP && Find<ShopVIPItemView>() != null);
+				// Not a VIP yet: a warning.
+				Tap(Get<CommonButton>(Find<ShopVIPItemView>(), "_button").touchableObject, Warns);
+				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+				Tap(entries[1].touchableObject, () => page == ShopController.Page.Package);
+				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+				Tap(entries[3].touchableObject, () => page == ShopController.Page.Free);
+				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+				Tap(back.touchableObject, () => Engine.loadedScene == "garage" && Find<EntryBottomBarView>() != null);
+
+				GarageEntryItemView dealer = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true)[4];
+				Tap(Get<Sprite>(dealer, "mBackgroundSprite").touchableObject, () => Find<BoothBottomList>() != null);
+				BoothListTab[] tabs = Get<BoothListTab[]>(Find<BoothBottomList>(), "tabs");
+				Tap(tabs[1].touchableObject, () => Get<UILandscapeListDefalutController>(tabs[1], "listCars").gameObject.activeSelf);
+				Tap(tabs[0].touchableObject, () => Get<UILandscapeListDefalutController>(tabs[0], "listCars").gameObject.activeSelf);
+				Tap(Get<List<GameObject>>(tabs[0], "itemList")[1].GetComponent<TouchableObject>(), () => BoothController.s_CurrentCarId == 27);
+			}
+		});
+		ShopController.delegateOnPageChange -= onPage;
 		Assert.DoesNotContain("[Exception]", printed);
 	}
 }
