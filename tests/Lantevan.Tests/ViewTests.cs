@@ -223,4 +223,71 @@ public class ViewTests
 		ShopController.delegateOnPageChange -= onPage;
 		Assert.DoesNotContain("[Exception]", printed);
 	}
+
+	// The world map's pick of a league (its own taps are the map's).
+	static void ToWorld()
+	{
+		SceneController.ToScene(SceneController.Type.Online, null, true);
+		GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
+	}
+
+	[Fact]
+	public void TheTrainingPagesRaceButtonStartsTheRaceWithoutAnException()
+	{
+		string printed = Printed(() =>
+		{
+			using (BootToGarage())
+			{
+				ToWorld();
+				WorldMapController.ToCareerRacing();
+				GameSession.StepUntil(() => Find<TrainingView>() != null);
+				Tap(Get<CommonButton>(Find<TrainingView>().chatView, "buttonRace").touchableObject, () => Engine.loadedScene == "race");
+			}
+		});
+		Assert.DoesNotContain("[Exception]", printed);
+	}
+
+	[Fact]
+	public void TheDailyRanksPropsPageAndGoButtonStartTheRaceWithoutAnException()
+	{
+		string printed = Printed(() =>
+		{
+			using (BootToGarage())
+			{
+				ToWorld();
+				WorldMapController.Select(1, 0);
+				WorldMapController.ToRace();
+				GameSession.StepUntil(() => Find<DailyRankPanelView>() != null);
+				Tap(Get<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject, () => Find<DailyRankPropsPanelView>() != null);
+				Assert.Equal(5, Find<DailyRankPropsPanelView>().gameObject.GetComponentsInChildren<DailyRankPropsItemView>(true).Length);
+				Tap(Get<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject, () => Engine.loadedScene == "race");
+			}
+		});
+		Assert.DoesNotContain("[Exception]", printed);
+	}
+
+	[Fact(Skip = "The race view's gear images and shift lights are issue 18's: until then its load handler throws first")]
+	public void ANewPlayersTutorialRaceLoadsBothCarsAndIsReadiedByAPressWithoutAnException()
+	{
+		bool loaded = false;
+		Action<RacingLoader.Context> onLoaded = context => loaded = Get<Car>(context, "myCar") != null && Get<Car>(context, "oppCar") != null;
+		RacingLoader.delegateOnLoadFinished += onLoaded;
+		string printed = Printed(() =>
+		{
+			using (GameSession.Boot(state =>
+			{
+				state.user.firstLogin = true;
+				state.user.mainCarGuid = "";
+				state.init.Garage.Cars.Clear();
+			}, "race"))
+			{
+				GameSession.StepUntil(() => loaded);
+				// A press on the start pedal (SetDownEvent keeps its handler in OnUpHandler).
+				Get<Func<TouchWrapper, bool>>(Find<RacingUIView>().bootStrapView.touchableObject, "OnUpHandler")(null);
+				GameSession.StepUntil(() => RacingObserver.Instance.status == RacingStatus.Ready);
+			}
+		});
+		RacingLoader.delegateOnLoadFinished -= onLoaded;
+		Assert.DoesNotContain("[Exception]", printed);
+	}
 }
