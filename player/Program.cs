@@ -75,7 +75,8 @@ namespace Player
 		}
 
 		// What the scenes' and prefabs' inspectors set that the code relies on: the 2D camera's designed size (the
-		// UI's 854x480, as Camera2D.Reset sets it up) and the image slots the code indexes (left blank: no art).
+		// UI's 854x480, as Camera2D.Reset sets it up), the image slots the code indexes (left blank: no art), and the
+		// child parts, font materials and flags the code looks up.
 		static void SetInspectorValues(Component component)
 		{
 			Camera2D camera2D = component as Camera2D;
