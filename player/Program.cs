@@ -75,7 +75,8 @@ namespace Player
 		}
 
 		// What the scenes' and prefabs' inspectors set that the code relies on: the 2D camera's designed size (the
-		// UI's 854x480, as Camera2D.Reset sets it up) and the image slots the code indexes (left blank: no art).
+		// UI's 854x480, as Camera2D.Reset sets it up), the image slots the code indexes (left blank: no art), and the
+		// child parts, font materials and flags the code looks up.
 		static void SetInspectorValues(Component component)
 		{
 			Camera2D camera2D = component as Camera2D;
@@ -109,37 +110,6 @@ namespace Player
 				mapTouch.reboundMaxVelocity = 1000f;
 				mapTouch.reboundBoundaryWidth = 4000f;
 			}
-			RacingInfoAwardView award = component as RacingInfoAwardView;
-			if (award != null)
-			{
-				// The three ranks' icons and amounts the league panel fills.
-				Sprite[] icons = new Sprite[3];
-				NativeTextSprite[] amounts = new NativeTextSprite[3];
-				for (int i = 0; i < icons.Length; i++)
-				{
-					icons[i] = new GameObject("icon" + i).AddComponent<Sprite>();
-					icons[i].transform.SetParent(award.transform, false);
-					amounts[i] = new GameObject("amount" + i).AddComponent<NativeTextSprite>();
-					amounts[i].font = new Font();
-					amounts[i].transform.SetParent(award.transform, false);
-				}
-				typeof(RacingInfoAwardView).GetField("hgj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, icons);
-				typeof(RacingInfoAwardView).GetField("ࡽ", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(award, amounts);
-			}
-			WorldMapDesPanel desPanel = component as WorldMapDesPanel;
-			if (desPanel != null)
-			{
-				// The time count's font materials: its label's font, with no other materials.
-				BindingFlags fields = BindingFlags.Instance | BindingFlags.NonPublic;
-				object timeCount = typeof(WorldMapDesPanel).GetField("m_timeCount", fields).GetValue(desPanel);
-				NativeTextSprite label = (NativeTextSprite)typeof(SaleTimeCountView).GetField("textCount", fields).GetValue(timeCount);
-				FontMaterialManager.CustomFont labelFont = new FontMaterialManager.CustomFont();
-				typeof(FontMaterialManager.CustomFont).GetField("font", fields).SetValue(labelFont, label.font);
-				typeof(FontMaterialManager.CustomFont).GetField("materials", fields).SetValue(labelFont, new Material[0]);
-				FontMaterialManager fontMaterials = ScriptableObject.CreateInstance<FontMaterialManager>();
-				typeof(FontMaterialManager).GetField("customFonts", fields).SetValue(fontMaterials, new FontMaterialManager.CustomFont[] { labelFont });
-				typeof(SaleTimeCountView).GetField("m_fontMaterialMgr", fields).SetValue(timeCount, fontMaterials);
-			}
 			AvatarFrameView avatarFrame = component as AvatarFrameView;
 			if (avatarFrame != null)
 			{
@@ -150,6 +120,8 @@ namespace Player
 			if (upgradeMaster != null)
 			{
 				upgradeMaster.ImageMasters = new TextureRegion[3];
+				// Its tutorial binding, on a child (a placeholder's named child carries what is asked of it).
+				upgradeMaster.transform.Find("TutorialUpgradeMasterBinding").GetComponent<TutorialUpgradeMasterBinding>();
 			}
 			TextSprite text = component as TextSprite;
 			if (text != null)
@@ -196,17 +168,111 @@ namespace Player
 				}
 				typeof(CarStageWindow).GetField("_stageSprits", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(stageWindow, pips);
 			}
-			DailyRankPropsPanelView propsPanel = component as DailyRankPropsPanelView;
-			if (propsPanel != null)
+			SocialView social = component as SocialView;
+			if (social != null)
 			{
-				// The six props' icons.
-				typeof(DailyRankPropsPanelView).GetField("iconTextureRegions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propsPanel, new TextureRegion[6]);
+				// Friends, random players, requests.
+				SetField(social, "sTabIcon", new TextureRegion[3]);
+				social.sTabIconSelected = new TextureRegion[3];
+			}
+			ClubSocialPanelView clubSocial = component as ClubSocialPanelView;
+			if (clubSocial != null)
+			{
+				// Club info, members, applications.
+				SetField(clubSocial, "tab", Children<Sprite>(clubSocial, "tab", 3));
+				SetField(clubSocial, "tabIcon", new TextureRegion[3]);
+				SetField(clubSocial, "tabLabel", new TextureRegion[3]);
+			}
+			ClubEditorPanelView clubEditor = component as ClubEditorPanelView;
+			if (clubEditor != null)
+			{
+				// One glory icon for every sixteen of the thirty glory levels.
+				SetField(clubEditor, "_gloryIconTextureRegions", new TextureRegion[2]);
+			}
+			RankingView ranking = component as RankingView;
+			if (ranking != null)
+			{
+				// Clubs, players.
+				SetField(ranking, "m_Tabs", Children<Sprite>(ranking, "tab", 2));
+			}
+			ClubRankControlView clubRank = component as ClubRankControlView;
+			if (clubRank != null)
+			{
+				// Weekly, all-time.
+				SetField(clubRank, "m_tabs", Children<Sprite>(clubRank, "tab", 2));
+			}
+			PlayerRankControlView playerRank = component as PlayerRankControlView;
+			if (playerRank != null)
+			{
+				// Friends, weekly, all-time.
+				SetField(playerRank, "m_tabs", Children<Sprite>(playerRank, "tab", 3));
+			}
+			ShopEntryPanelView shopEntry = component as ShopEntryPanelView;
+			if (shopEntry != null)
+			{
+				// The four entries.
+				SetField(shopEntry, "_regions", new TextureRegion[4]);
+			}
+			ShopView shop = component as ShopView;
+			if (shop != null)
+			{
+				// The icons repeat every four items.
+				SetField(shop, "goldIcons", new TextureRegion[4]);
+				SetField(shop, "dollarIcons", new TextureRegion[4]);
+			}
+			ShopVIPPanelView shopVIP = component as ShopVIPPanelView;
+			if (shopVIP != null)
+			{
+				// One image a VIP status.
+				SetField(shopVIP, "vipImages", new TextureRegion[4]);
+			}
+			BoothListTab boothList = component as BoothListTab;
+			if (boothList != null)
+			{
+				// The car item the list copies: a list item the tab's code looks up.
+				boothList.itemCarPrefab.GetComponent<BoothListItemView>();
+			}
+			TopNotificationChecker notifications = component as TopNotificationChecker;
+			if (notifications != null)
+			{
+				// The garage pops every kind of banner.
+				notifications.checkFriendRequest = true;
+				notifications.checkChatMessage = true;
+				notifications.checkChallenge = true;
+				notifications.checkCommon = true;
+				notifications.checkTask = true;
+				notifications.checkToast = true;
+			}
+			NotiClaimView claim = component as NotiClaimView;
+			if (claim != null)
+			{
+				// Ranking, end of round, league, task.
+				SetField(claim, "iconRegions", new TextureRegion[4]);
+			}
+			TopBar topBar = component as TopBar;
+			if (topBar != null)
+			{
+				// Its fuel gauge, which the race buttons flash.
+				topBar.transform.Find("OilStation").GetComponent<OilStationView>();
+			}
+			DailyRankPropsPanelView props = component as DailyRankPropsPanelView;
+			if (props != null)
+			{
+				// One icon a prop.
+				SetField(props, "iconTextureRegions", new TextureRegion[5]);
+			}
+			RacingInfoAwardView award = component as RacingInfoAwardView;
+			if (award != null)
+			{
+				// The three places' icons and amounts.
+				SetField(award, "hgj", Children<Sprite>(award, "icon", 3));
+				SetField(award, "ࡽ", Children<NativeTextSprite>(award, "amount", 3));
 			}
 			LeagueAwardDialog leagueAward = component as LeagueAwardDialog;
 			if (leagueAward != null)
 			{
-				// The medals of the first three places.
-				typeof(LeagueAwardDialog).GetField("m_rankNumberImage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(leagueAward, new TextureRegion[3]);
+				// The first three places.
+				SetField(leagueAward, "m_rankNumberImage", new TextureRegion[3]);
 			}
 			RacingUIView racingUI = component as RacingUIView;
 			if (racingUI != null)
@@ -226,6 +292,48 @@ namespace Player
 					gearLight.points[i].AddComponent<Sprite>();
 				}
 			}
+			SaleLabelView saleLabel = component as SaleLabelView;
+			if (saleLabel != null)
+			{
+				SetField(saleLabel, "m_fontMaterialMgr", FontMaterials(GetField<NativeTextSprite>(saleLabel, "m_textGo").font));
+			}
+			SaleTimeCountView saleTimeCount = component as SaleTimeCountView;
+			if (saleTimeCount != null)
+			{
+				SetField(saleTimeCount, "m_fontMaterialMgr", FontMaterials(GetField<NativeTextSprite>(saleTimeCount, "textCount").font));
+			}
+		}
+
+		// A font material list naming the font with the two materials the sale labels switch between.
+		static FontMaterialManager FontMaterials(Font font)
+		{
+			FontMaterialManager.CustomFont custom = new FontMaterialManager.CustomFont();
+			SetField(custom, "font", font);
+			SetField(custom, "materials", new Material[] { new Material((Shader)null) { name = "AdobeHeitiStd-Regular_ZGreater" }, new Material((Shader)null) { name = "AdobeHeitiStd-Regular_GUI" } });
+			FontMaterialManager manager = ScriptableObject.CreateInstance<FontMaterialManager>();
+			SetField(manager, "customFonts", new FontMaterialManager.CustomFont[] { custom });
+			return manager;
+		}
+
+		// Components of a type on count named children of a placeholder, as its inspector lists them.
+		static T[] Children<T>(Component owner, string name, int count) where T : Component
+		{
+			T[] children = new T[count];
+			for (int i = 0; i < count; i++)
+			{
+				children[i] = owner.transform.Find(name + i).GetComponent<T>();
+			}
+			return children;
+		}
+
+		static T GetField<T>(object target, string name)
+		{
+			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+
+		static void SetField(object target, string name, object value)
+		{
+			target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 		}
 
 		public static string FindDataFolder()
