@@ -8,7 +8,6 @@ using Xunit;
 
 public class RankJobTests
 {
-	const string Issue16 = "The daily-rank views' inspector values (props icons, award labels, the Go button's oil station) are issue 16's";
 
 	static T Field<T>(object owner, string name)
 	{
@@ -49,7 +48,7 @@ public class RankJobTests
 		}
 	}
 
-	[Fact(Skip = Issue16)]
+	[Fact]
 	public void TheDailyRankRaceIsStartedWithPropsPaidAsTheServerTakesThem()
 	{
 		PlayerState player = null;
@@ -70,7 +69,7 @@ public class RankJobTests
 		}
 	}
 
-	[Fact(Skip = Issue16)]
+	[Fact]
 	public void TheDailyRankAwardIsCollectedIntoTheGamesMoney()
 	{
 		PlayerState player = null;

@@ -266,7 +266,7 @@ public class ViewTests
 		Assert.DoesNotContain("[Exception]", printed);
 	}
 
-	[Fact(Skip = "The race view's gear images and shift lights are issue 18's: until then its load handler throws first")]
+	[Fact]
 	public void ANewPlayersTutorialRaceLoadsBothCarsAndIsReadiedByAPressWithoutAnException()
 	{
 		bool loaded = false;
