@@ -5,7 +5,7 @@ public class ButtonWithTremble : BaseMonoBehaviour
 	// Use this for initialization
     void Awake()
     {
-        // The touch area is a 60 by 60 box centred on the button.
+        // The touch area is a 60 by 60 box centred on the button, accepting multiple touches.
         touchableObject.touchableBoundsIsCustomed = true;
         touchableObject.touchableBoundsRect = new Rect(-30f, -30f, 60f, 60f);
         touchableObject.SetDownEvent(() =>

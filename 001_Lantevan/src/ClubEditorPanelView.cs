@@ -362,7 +362,7 @@ public class ClubEditorPanelView : MonoBehaviour
 
 		_logoView.gameObject.SetActive(true);
 		_clubPickerPanel.Hide();
-		// Takes the picker's current GetCurrentClubLogoID, including when called from Reset.
+		// Takes the picker's current TempLogoID, including when called from Reset.
 		_logoView.LogoID = _clubPickerPanel.GetCurrentClubLogoID;
 	}
 

@@ -193,7 +193,7 @@ public class DRIAPHelper
     /// </summary>
     public static void LaunchPurchase(IAPItem item)
     {
-        // This reads AndroidIab.IsInitDone, not m_isSetupSuccess. Both are set by setup.
+        // This reads AndroidIab.IsSetupSuccess, not m_isSetupSuccess. Both are set by setup.
         if (!AndroidIab.IsInitDone)
         {
             ShowNotSupport();

@@ -114,7 +114,7 @@ public class DailyRankPanelView : MonoBehaviour
 		racingGloryAwardView.AType = AwardType.Glory;
 		SetAwardInfo(DailyRankController.GetTopThreeAwards(), DailyRankController.GetTopThreeGloryAwards());
 		SetRankInfo(DailyRankController.m_playerRank);
-		// The shown reward count is the group size times the hit-rate factor, cut to an int; for
+		// The shown reward count is TotalJoinTimes times the hit-rate factor, cut to an int; for
 		// example 7 joins at 0.5 shows 3.
 		missedRewardInfo.text = string.Format(StringConfig.GetString("RewardRankMode"), (int)(DailyRankController.m_playerLearningGlory * EconomyData.DailyRankHitRatefactor));
 		base.transform.localPosition = new Vector3(-26f, -33f, -10f);
@@ -208,7 +208,7 @@ public class DailyRankPanelView : MonoBehaviour
 
 	/// <summary>
 	/// Top ranks are numbered from 0; if a nearby block exists, a divider row comes first and the
-	/// numbering restarts at m_nearbyPlayerRank - 1.
+	/// numbering restarts at CurrentRankIndex - 1.
 	/// </summary>
 	private void GenerateRankItems()
 	{

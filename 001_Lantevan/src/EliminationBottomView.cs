@@ -103,7 +103,7 @@ public class EliminationBottomView : MonoBehaviour
         TouchableObject leftTouch = this.btnLeft.touchableObject;
         leftTouch.SetClickEvent(delegate() {
             AudioController.PlayButtonClick();
-            // Left button only acts while this view is NotFinished; otherwise it just
+            // Left button only acts while the match controller is NotFinished; otherwise it just
             // logs an error.
             if (Status.NotFinished != status)
             {

@@ -619,7 +619,7 @@ public class EliminationMatchView : MonoBehaviour
                 });
             playcell.SetHighLight(tempUser.PlayerID, tempUser.Achivement);
         }
-        // This line sets UnknowVisible again from the same null test as above, so it always matches
+        // This line sets IsTrainee again from the same null test as above, so it always matches
         // whichever branch ran.
         playcell.UnknowVisible = user == null;
 
@@ -802,7 +802,7 @@ public class EliminationMatchView : MonoBehaviour
             case EliminationMatchController.Progress.Top16:
                 EliminationMatchController.isFinishedLastMatch = bottomUserPlayCells[userId].submit;
                 break;
-            // Only the stages listed above leave isFinishedLastMatch unchanged.
+            // Only the stages listed above leave userMissed unchanged.
             default://不可能
                 break;
         }

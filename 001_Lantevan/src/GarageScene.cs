@@ -167,7 +167,7 @@ public class GarageScene : MonoBehaviour
             Debug.LogError("Can't Load Setting of " + car.car_battle_data.modelName);
         }
         this.displayCar.PrepareForLoad(car);
-        // Once IsLoaded is set, loads the materials and common parts once and leaves the loop,
+        // If loadBackCar is set, loads the materials and common parts once and leaves the loop,
         // whether or not it is ready.
         while (!this.displayCar.isReadyForGarage)
         {

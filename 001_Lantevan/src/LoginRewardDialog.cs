@@ -347,7 +347,7 @@ public class LoginRewardDialog : IDialog
 
 	static IEnumerator ShowDeliverDone(CarDataObject car)
 	{
-		// No delivery dialog when the car is the player's current car.
+		// No delivery dialog when the car matches the owner's current master id.
 		if(car.carId == UserProfile.CurrentCar.car_id)
 		{
 			yield break;

@@ -186,7 +186,7 @@ public class NoEnoughFuelDialog : IDialog
 		coinText.textMesh.botColor = color2;
 		coinText.textMesh.ApplyGradient();
 
-        // The video button is available only when a video ad is ready and the player lacks unlimited
+        // The video button is available only when ads are enabled and the player lacks unlimited
         // gas.
         ShowVideo = ADController.isVideoReady && !UserProfile.HaveUnlimitedGas;
 		// Refilling is offered only while the tank is below max; with a full tank the button greys

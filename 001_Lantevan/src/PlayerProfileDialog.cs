@@ -632,7 +632,7 @@ public class PlayerProfileDialog : IDialog
 
 	public int garageIndex
 	{
-		// Every coloured record compares this with UserProfile.userID, so set it before the
+		// Every coloured record compares this with UserProfile.myGarageIndex, so set it before the
 		// record values or their colours use the old index.
 		get
 		{

@@ -82,7 +82,7 @@ public class PushIAPItemView : UIContainerItem
 
     void SetupForDollor(IAPItem item)
     {
-        // Id % 4 selects one of four icon regions and one of four title keys; for example Id 5
+        // Type % 4 selects one of four icon regions and one of four title keys; for example Type 5
         // gives icon index 1 and key "ShopCash2".
         _iapTitle.text = StringConfig.GetString(purchaseDollarIAPTitle + (item.Id % 4 + 1));
         _goldIconBG.SetImageRegion(_dollarIcons[item.Id % 4]);
@@ -94,8 +94,8 @@ public class PushIAPItemView : UIContainerItem
 
     void SetupForGold(IAPItem item)
     {
-        // Unlike the dollar title, the title key here uses Id + 1 without % 4, while the icons
-        // still use Id % 4.
+        // Unlike the dollar title, the title key here uses Type + 1 without % 4, while the icons
+        // still use Type % 4.
         _iapTitle.text = StringConfig.GetString(purchaseGoldIAPTitle + (item.Id + 1));
         _goldIconBG.SetImageRegion(_goldIcons[item.Id % 4]);
         _dollarIconBG.SetImageRegion(_goldIcons[item.Id % 4]);

@@ -47,7 +47,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         hgn.delegateOnItemSelected += OnCarSelected;
         InitTabBar();
         hgm.touchableObject.SetClickEvent(delegate() {
-            // The start button races at once when the current tier's hasElimination flag is set, otherwise it
+            // The start button races at once when the current tier's jrn flag is set, otherwise it
             // opens car picking first.
             if (WorldMapController.CurrentRS.currentTier.hasElimination) {
                 WorldMapController.ToRace();
@@ -107,7 +107,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         // Six tiers, matching the six tabs from InitTabBar.
         for (int i = 0; i < 6; i++) {
             LeagueTierSetting tier = league.GetTierSetting(i);
-            // Checks run in priority order: Exit, then ToAward, then the isHurry flag, then Unknown.
+            // Checks run in priority order: Exit, then ToAward, then the jrp flag, then Unknown.
             // Any other race status leaves the tab's previous status.
             if (tier.hasElimination) {
                 if (tier.raceStatus == RaceStatus.Exit) {
@@ -166,7 +166,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// tier.tierIndex is used as the tab index and must lie in 0..5.
+    /// tier.jrr is used as the tab index and must lie in 0..5.
     /// </summary>
     private void SelectT(LeagueTierSetting tier)
     {
@@ -196,7 +196,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         // Reads the tab's status, so it must run after the tab statuses have been set.
         ࡪ.status = tabs[tier.tierIndex].ࠋ;
         if (tier.hasElimination) {
-            // Counts down to tier.expireTime using local clock time; a time already past yields a
+            // Counts down to tier.jrj using local clock time; a time already past yields a
             // negative span.
             ࡪ.StartTimeCount(tier.expireTime - DateTime.Now, delegate {
             });

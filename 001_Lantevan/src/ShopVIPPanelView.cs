@@ -36,7 +36,7 @@ public class ShopVIPPanelView : MonoBehaviour
         // Children are built while the panel starts hidden; Show activates it.
         gameObject.SetActive(false);
 
-        // The index sets position, status and image, so vipImages needs at least Count
+        // The index sets position, status and image, so vipImages needs at least VipPackageCount
         // entries.
         for (int i = 0; i < VIPPackageController.Count; i++)
         {

@@ -166,7 +166,7 @@ public class TaskController  {
 	
 	private static void ShowVIPLevelUp(VIPFavour vipFavour) {
 		VIPLevelUpDialog dialog = DialogManager.LoadDialog<VIPLevelUpDialog>();
-		// A null hide callback is replaced by an empty action, so quitHandler is never null.
+		// A null hide callback is replaced by an empty action, so onConfirm is never null.
 		VIPLevelUpDialogSetting setting = new VIPLevelUpDialogSetting() { favour = vipFavour, quitHandler = _onHideEnd ?? (() => { }), levelUpHandler = () => { HelpCenter.LoadProfile(); } };
 		dialog.Setup(setting);
 		dialog.Show();

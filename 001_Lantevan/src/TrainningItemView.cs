@@ -147,7 +147,7 @@ public class TrainningItemView : MonoBehaviour
     }
 
     /// <summary>
-    /// Requires t.TrainingCar to be non-null. The name and price labels are left unchanged.
+    /// Requires t.targetCar to be non-null. The name and price labels are left unchanged.
     /// </summary>
     public void StartValueAniminationTo(Training t)
     {

@@ -111,7 +111,7 @@ public class TutorialController
     private static GameObject _bootDialogGo = null;
 
     /// <summary>
-    /// Thresholds are compared with UserProfile.UserLevel.
+    /// Thresholds are compared with UserProfile.GarageMoneyMax.
     /// </summary>
     static int _needTutorialToFriends = 4;
     static int _needTutorialToClub = 6;
@@ -620,7 +620,7 @@ public class TutorialController
     public static RaceTutorialInfo CheckTutorialRaceInfo()
     {
         // Checked in a fixed priority: friend challenge, world challenge, random race, then
-        // leagues in WorldSetting.LeagueIds order. The first tip not yet done wins, and null means
+        // leagues in WorldSetting.IDList order. The first tip not yet done wins, and null means
         // none is due.
         RaceTutorialInfo tutorial = new RaceTutorialInfo();
         

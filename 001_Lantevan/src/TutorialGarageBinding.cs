@@ -4,7 +4,7 @@ using System.Collections;
 
 /// <summary>
 /// Drives the garage part of the first-run walkthrough. It reacts to garage page, load, upgrade and
-/// animation events and branches each time on TutorialController.Step, so one instance
+/// animation events and branches each time on TutorialController.currentStep, so one instance
 /// serves every step.
 /// </summary>
 public class TutorialGarageBinding : MonoBehaviour {

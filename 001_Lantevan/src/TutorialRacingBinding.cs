@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Hooks racing and racing-UI events to drive the tutorial flow; each handler checks
-/// TutorialController.Step, so nothing happens once the step is past the racing steps.
+/// TutorialController.currentStep, so nothing happens once the step is past the racing steps.
 /// </summary>
 public class TutorialRacingBinding : MonoBehaviour {
 	

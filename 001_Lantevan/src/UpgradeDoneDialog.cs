@@ -76,7 +76,7 @@ public class UpgradeDoneDialog : IDialog
 		SetOkEvent(setting.buyHandler);
 		SetNoEvent(setting.quitHandler);
 
-		// A carAssembly with no matching case leaves the icon that was set last.
+		// An upgradeItem with no matching case leaves the icon that was set last.
 		switch (setting.carAssembly) {
 		case CarAssembly.Body:
 			bodyLightSprite.SetImageRegion(BodyIconTexture);

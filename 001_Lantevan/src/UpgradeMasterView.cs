@@ -3,7 +3,7 @@ using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>
 /// Garage panel for picking the upgrade technician tier; tiers are the indices 0, 1 and 2 shared
-/// with GarageController.CurrentMasterIndex.
+/// with GarageController.SelectedMaster.
 /// </summary>
 public class UpgradeMasterView : MonoBehaviour 
 {
@@ -40,7 +40,7 @@ public class UpgradeMasterView : MonoBehaviour
          _itemMiddle.levelName = StringConfig.GetString("MasterExperienced");
          _itemHigh.levelName = StringConfig.GetString("MasterProfessional");
 
-		 // The lowest tier is always shown free and is never given a gold price.
+		 // The lowest tier is always shown locked and is never given a gold price.
 		 _itemLow.isFree = true;
 
 		 // Each tier click replaces the previous selection and writes its index back to
@@ -187,7 +187,7 @@ public class UpgradeMasterView : MonoBehaviour
 			 SelectHigh();
 		 }
 
-		 // Prices come from the car's tier and the current assembly, for tiers 1 and 2 only.
+		 // Prices come from the owner's gold and the current car assembly, for tiers 1 and 2 only.
 		 UpdateMasterPrice(GarageController.CurrentCarProfile.car_battle_data.collectionType, GarageController.CurrentAssembly);
 	 }
 

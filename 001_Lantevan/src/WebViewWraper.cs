@@ -70,7 +70,7 @@ public class WebViewWraper : MonoBehaviour {
         float horizontalCofe;
         float verticalCofe;
 
-        // Layout assumes an 854x480 design. Scale fit scales each axis on its own, while
+        // Layout assumes an 854x480 design. BottomLeft fit scales each axis on its own, while
         // other fits use the width scale for both axes.
         if (Camera2D.Instance.fitType == Camera2D.FitType.Scale){
             horizontalCofe = Screen.width / 854f;
