@@ -191,6 +191,7 @@ public class LogonController : MonoBehaviour
 	{
 		SceneController.Reset();
 		EventQueue.Clear();
+		GaragePageController.Clear();
 		SceneController.ToScene(SceneController.Type.Logon, null, true);
 	}
 	

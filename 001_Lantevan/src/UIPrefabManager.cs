@@ -13,9 +13,8 @@ public class UIPrefabManager
 
 	public static void AddBundle(SceneController.AssetsObject bundle)
 	{
-		// Dictionary.Add throws on a duplicate path, so a package must be removed before it is
-		// added again.
-		prefabBundle.Add(bundle.assetPath, bundle.assetBundle);	
+		// A package loaded again (on a relogon) replaces the one kept under its path.
+		prefabBundle[bundle.assetPath] = bundle.assetBundle;	
 	}
 
 	public static void Remove(SceneController.AssetsObject bundle)

@@ -32,26 +32,10 @@ public class EconomyJobTests
 		return dialog != null && !dialog.IsHide;
 	}
 
-	// The boot into the garage, waited on until the garage has picked its page.
-	static GameSession Boot(Action<PlayerState> seed = null)
-	{
-		bool loaded = false;
-		Action onLoaded = () => loaded = true;
-		GaragePageController.delegateOnLoadDone += onLoaded;
-		try
-		{
-			return GameSession.Boot(seed).Until(() => loaded);
-		}
-		finally
-		{
-			GaragePageController.delegateOnLoadDone -= onLoaded;
-		}
-	}
-
 	[Fact]
 	public void CollectingACompletedTaskPaysItsAwardAndTakesItOffThePanel()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);
 			GameSession.StepUntil(() => Find<TaskPanelView>() != null);
@@ -70,7 +54,7 @@ public class EconomyJobTests
 	public void TodaysLoginRewardIsCollectedOnceFromTheDialogThatTheBootQueues()
 	{
 		PlayerState state = null;
-		using (Boot(s => { state = s; s.user.loginRewardCollected = false; s.user.loginDay = 2; }))
+		using (GameSession.Boot(s => { state = s; s.user.loginRewardCollected = false; s.user.loginDay = 2; }))
 		{
 			GameSession.StepUntil(() => Shows<LoginRewardDialog>());
 			Click(Field<CommonButton>(Find<LoginRewardDialog>(), "_getRewardButton").touchableObject);
@@ -83,7 +67,7 @@ public class EconomyJobTests
 	[Fact]
 	public void TheShopOpensFromTheTopBarWithTheServersItems()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			ShopController.Load(() => { }, ShopController.Page.Entry, ShopController.Page.Currency);
 			GameSession.StepUntil(() => Engine.loadedScene == "shop");
@@ -97,7 +81,7 @@ public class EconomyJobTests
 	[Fact]
 	public void AVipPlayerBuysAVipPackageWithGoldAndGetsItsTime()
 	{
-		using (Boot(s => s.user.vipRemainSeconds = 3600))
+		using (GameSession.Boot(s => s.user.vipRemainSeconds = 3600))
 		{
 			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
 			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
@@ -109,7 +93,7 @@ public class EconomyJobTests
 	[Fact]
 	public void APlayerWithoutVipIsToldToBecomeVipAndPaysNothing()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
 			Assert.True(Shows<WarningDialog>());
@@ -122,7 +106,7 @@ public class EconomyJobTests
 	public void BuyingAGiftPackageTakesItsGoldAndAddsItsCar()
 	{
 		PlayerState state = null;
-		using (Boot(s => state = s))
+		using (GameSession.Boot(s => state = s))
 		{
 			GiftPackageController.BuyPackage(7);
 			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
@@ -136,7 +120,7 @@ public class EconomyJobTests
 	[Fact]
 	public void AnEmptyTankStopsTheRaceAndGoldFillsIt()
 	{
-		using (Boot(s => s.user.oil = 0))
+		using (GameSession.Boot(s => s.user.oil = 0))
 		{
 			RandomRaceController.ToRace();
 			Assert.True(Shows<NoEnoughFuelDialog>());
@@ -149,7 +133,7 @@ public class EconomyJobTests
 	[Fact]
 	public void WithTooLittleGoldTheFuelDialogLeadsToTheShopOffer()
 	{
-		using (Boot(s => { s.user.oil = 0; s.user.gold = 2; }))
+		using (GameSession.Boot(s => { s.user.oil = 0; s.user.gold = 2; }))
 		{
 			RandomRaceController.ToRace();
 			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
@@ -161,7 +145,7 @@ public class EconomyJobTests
 	[Fact]
 	public void AWatchedVideoFillsTheTank()
 	{
-		using (Boot(s => s.user.oil = 0))
+		using (GameSession.Boot(s => s.user.oil = 0))
 		{
 			RandomRaceController.ToRace();
 			ADController.NotifyVideoApproved();
@@ -174,7 +158,7 @@ public class EconomyJobTests
 	public void TheProfileEditorSavesTheNewNameAndAvatar()
 	{
 		PlayerState state = null;
-		using (Boot(s => state = s))
+		using (GameSession.Boot(s => state = s))
 		{
 			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
 			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
@@ -192,7 +176,7 @@ public class EconomyJobTests
 	[Fact]
 	public void AnEmptyNameIsNotSaved()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
 			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
@@ -208,7 +192,7 @@ public class EconomyJobTests
 	[Fact]
 	public void TheRedeemCodeButtonShowsThePlayersCodeFromTheServer()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			Click(Field<Sprite>(Find<EntryEventView>(), "mRedeemCodeButton").touchableObject);
 			GameSession.StepUntil(() => UserProfile.redeemCode != null);
@@ -221,7 +205,7 @@ public class EconomyJobTests
 	[Fact]
 	public void TheSettingsTurnMusicOffAndNotificationsOn()
 	{
-		using (Boot())
+		using (GameSession.Boot())
 		{
 			GaragePageController.ToPage(GaragePageController.PageType.Setting, false);
 			GameSession.StepUntil(() => Shows<SettingPanelView>());

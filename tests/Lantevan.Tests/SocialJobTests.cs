@@ -6,13 +6,13 @@ using Xunit;
 
 public class SocialJobTests
 {
-	// The boot, until the garage shows its entry page, where the player's touches start.
+	// The boot, with the server's state of the player.
 	static GameSession Boot(out PlayerState state)
 	{
 		PlayerState seeded = null;
 		GameSession session = GameSession.Boot(s => seeded = s);
 		state = seeded;
-		return session.Until(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+		return session;
 	}
 
 	[Fact]

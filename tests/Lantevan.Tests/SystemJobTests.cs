@@ -40,7 +40,7 @@ public class SystemJobTests
 		return Find<SettingPanelView>();
 	}
 
-	[Fact(Skip = "Passes alone; after an earlier boot in the same process the dialog queue does not always show it yet")]
+	[Fact]
 	public void AServerMessageIsShownAfterBootAndDeletedOnTheServerOnceClosed()
 	{
 		PlayerState server = null;

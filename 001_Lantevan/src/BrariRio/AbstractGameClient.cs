@@ -231,10 +231,11 @@ namespace BrariRio
 			}
 			Thread reconnect = new Thread(() =>
 			{
-				while (!mClosed)
+				// Ends once closed, or once a close and connect (a new logon) have made a connection meanwhile.
+				while (!mClosed && !mResponsor.isConnected)
 				{
 					Thread.Sleep(RECONNECT_DELAY);
-					if (!mClosed && mResponsor.connect(mHost, mPort, CONNECT_TIMEOUT))
+					if (!mClosed && !mResponsor.isConnected && mResponsor.connect(mHost, mPort, CONNECT_TIMEOUT))
 					{
 						if (onReconnected != null)
 						{
