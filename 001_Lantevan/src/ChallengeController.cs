@@ -25,7 +25,7 @@ public static class ChallengeController
 	{
 		if (challenge == null) return;
 		string text = StringConfig.GetString("NoticeChallenge");
-		TopNotificationController.PushChallenge(text);
+		TopNotificationController.PushChallenge(challenge.UserName);
 		MessageController.PublishMessage(MessageController.MessageType.Challenge, text);
 	}
 

@@ -10,6 +10,7 @@ public class FirstLoadingEntry : MonoBehaviour
 	void Start()
 	{
 		AppController.Setup();
+		new GameObject("AppFrameRunner").AddComponent<AppFrameRunner>();
 		DRIAPHelper.Setup();
 		ADController.Setup();
 		PlayGamePlugin.Setup();

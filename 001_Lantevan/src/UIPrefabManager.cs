@@ -46,7 +46,8 @@ public class UIPrefabManager
 
     static IEnumerator RoutineLoadAsync(string name, Action<GameObject> cb)
     {
-		foreach(AssetBundle bundle in prefabBundle.Values)
+		// A copy: the packages may change (a scene switch reloads them) while a load is waited on.
+		foreach(AssetBundle bundle in new List<AssetBundle>(prefabBundle.Values))
 		{
 			if(bundle.Contains(name))
 			{

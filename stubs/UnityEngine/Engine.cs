@@ -115,6 +115,7 @@ namespace UnityEngine
 			sScenes.Clear();
 			ClearAssets();
 			PlayerPrefs.Forget();
+			Input.Forget();
 			Time.Reset();
 			frameStep = 1f / 30f;
 			sQuit = false;

@@ -53,6 +53,14 @@ namespace UnityEngine
 			presses[id] = press;
 		}
 
+		// What is pressed belongs to the run that pressed it (the frame count starts again).
+		internal static void Forget()
+		{
+			sTouches = new Touch[0];
+			sButtons.Clear();
+			sKeys.Clear();
+		}
+
 		static bool Changed<T>(Dictionary<T, Press> presses, T id, bool held)
 		{
 			Press press;

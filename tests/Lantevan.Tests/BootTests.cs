@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,19 @@ public class BootTests
 			Assert.Equal("Racer", UserProfile.nickname);
 			Assert.Equal(60000, UserProfile.Dollar);
 			Assert.Equal("car-26-1", UserProfile.CurrentCar.car_profile_id);
+		}
+	}
+
+	[Fact]
+	public void ARelogonInTheSameRunReachesTheGarageAgainOnItsEntryPage()
+	{
+		using (GameSession session = GameSession.Boot(GameSession.TutorialDone))
+		{
+			GameSession.PressBack();
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Setting);
+			session.UntilGarageLoaded(LogonController.Relogon);
+			Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
+			Assert.Equal("Racer", UserProfile.nickname);
 		}
 	}
 }

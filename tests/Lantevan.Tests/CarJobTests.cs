@@ -112,7 +112,7 @@ public class CarJobTests
 	}
 
 	[Fact]
-	public void ACarBoughtAtTheDealerIsDeliveredForGoldAndOwned()
+	public void ACarBoughtForDollarsAtTheDealerIsDeliveredAtOnceForGoldAndOwned()
 	{
 		using (GameSession.Boot())
 		{

@@ -205,9 +205,10 @@ public class EconomyJobTests
 	[Fact]
 	public void TheSettingsTurnMusicOffAndNotificationsOn()
 	{
-		using (GameSession.Boot())
+		using (GameSession.Boot(GameSession.TutorialDone))
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.Setting, false);
+			// The back key on the garage's entry page.
+			GameSession.PressBack();
 			GameSession.StepUntil(() => Shows<SettingPanelView>());
 			SettingPanelView settings = Find<SettingPanelView>();
 			Click(Field<Sprite>(settings, "m_MusicButton").touchableObject);

@@ -9,6 +9,9 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
+// The engine stand-in is one static world, so no two tests may run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The game as player runs it, against the game-server stand-in on loopback: Boot() runs the
 /// real boot into the garage; Dispose stops the servers. What the game throws while a session runs
@@ -79,10 +82,11 @@ public class GameSession : IDisposable
 			watch.exceptions.Clear();
 		}
 		// A new run starts as a relogon does: no queued garage events (the last session's may wait on its
-		// destroyed dialogs) and no garage page.
+		// destroyed dialogs) and no garage page; and as a new process does, with the back key on.
 		EventQueue.Clear();
 		EventQueue.IsEnable = true;
 		GaragePageController.Clear();
+		BackController.isEnable = true;
 		GameSession session = new GameSession();
 		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, "player.json"));
 		if (seed != null)
@@ -97,19 +101,44 @@ public class GameSession : IDisposable
 		Environment.SetEnvironmentVariable(DRNetwork.SERVER_SETTING, "127.0.0.1:" + session.game.port);
 		Environment.SetEnvironmentVariable(DRNetwork.VERSION_SERVER_SETTING, "http://127.0.0.1:" + httpPort);
 		session.persistent = Path.Combine(Path.GetTempPath(), "LantevanBoot" + Guid.NewGuid().ToString("N"));
+		if (scene == "garage")
+		{
+			return session.UntilGarageLoaded(() => Player.Program.Start(Player.Program.FindDataFolder(), session.persistent));
+		}
+		Player.Program.Start(Player.Program.FindDataFolder(), session.persistent);
+		return session.Until(() => Engine.loadedScene == scene);
+	}
+
+	/// <summary>Runs start, then steps until the garage it leads to is done loading (has picked its page).</summary>
+	public GameSession UntilGarageLoaded(Action start)
+	{
 		bool loaded = false;
 		Action onLoaded = () => loaded = true;
 		GaragePageController.delegateOnLoadDone += onLoaded;
 		try
 		{
-			Player.Program.Start(Player.Program.FindDataFolder(), session.persistent);
-			// The garage has picked its first page once it is done loading.
-			return session.Until(() => Engine.loadedScene == scene && (scene != "garage" || loaded));
+			start();
+			return Until(() => Engine.loadedScene == "garage" && loaded);
 		}
 		finally
 		{
 			GaragePageController.delegateOnLoadDone -= onLoaded;
 		}
+	}
+
+	/// <summary>A player past the tutorial, to whom the back key and what the server pushes are open.</summary>
+	public static void TutorialDone(PlayerState state)
+	{
+		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
+	}
+
+	/// <summary>The back key (Escape on Android), pressed and let go a frame apart.</summary>
+	public static void PressBack()
+	{
+		Input.SetKey(KeyCode.Escape, true);
+		Engine.Step();
+		Input.SetKey(KeyCode.Escape, false);
+		Engine.Step();
 	}
 
 	/// <summary>Steps until done holds; a session that doesn't get there is stopped, so the next one starts clean.</summary>

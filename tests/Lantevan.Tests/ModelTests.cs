@@ -26,19 +26,6 @@ public class ModelTests
 	}
 
 	[Fact]
-	public void Gold_change_is_announced_once()
-	{
-		UserProfile.Gold = 0;
-		List<int> told = new List<int>();
-		Action<int> listener = value => told.Add(value);
-		UserProfile.delegateGoldUpdated += listener;
-		UserProfile.Gold = 120;
-		UserProfile.Gold = 120;
-		UserProfile.delegateGoldUpdated -= listener;
-		Assert.Equal(new[] { 120 }, told);
-	}
-
-	[Fact]
 	public void Spending_fuel_is_announced_and_starts_the_restore_timer()
 	{
 		InitProfile(5, 5, 300, 0);

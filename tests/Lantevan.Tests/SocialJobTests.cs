@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
@@ -6,6 +7,16 @@ using Xunit;
 
 public class SocialJobTests
 {
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
 	// The boot, with the server's state of the player.
 	static GameSession Boot(out PlayerState state)
 	{
@@ -188,6 +199,18 @@ public class SocialJobTests
 			GameSession.StepUntil(() => collected);
 			Assert.False(RankingController.hasAwardClub);
 			Assert.Equal(60, state.user.gold);
+		}
+	}
+
+	[Fact]
+	public void APushedChallengeShowsABannerWithTheChallengersName()
+	{
+		using (GameSession session = GameSession.Boot(GameSession.TutorialDone))
+		{
+			Assert.True(session.game.rules.SendChallenge(1004));
+			session.game.SendPushes();
+			GameSession.StepUntil(() => Find<NotiChallengeRequestView>() != null && Find<NotiChallengeRequestView>().gameObject.activeSelf);
+			Assert.Equal("Jon", Field<NativeTextSprite>(Find<NotiChallengeRequestView>(), "nameText").text);
 		}
 	}
 }

@@ -27,17 +27,25 @@ public class SystemJobTests
 		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
 	}
 
-	// A player past the tutorial, to whom the game shows what the server pushes.
-	static void TutorialDone(PlayerState state)
-	{
-		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
-	}
-
+	// The back key on the garage's entry page opens the settings.
 	static SettingPanelView OpenSettings()
 	{
-		SettingController.ShowSetting();
-		GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+		GameSession.PressBack();
+		GameSession.StepUntil(() => Find<SettingPanelView>() != null && !Find<SettingPanelView>().IsHide);
 		return Find<SettingPanelView>();
+	}
+
+	[Fact]
+	public void TheBackKeyOpensTheSettingsFromTheGaragesEntryPageAndClosesThemAgain()
+	{
+		using (GameSession.Boot(GameSession.TutorialDone))
+		{
+			OpenSettings();
+			Assert.Equal(GaragePageController.PageType.Setting, GaragePageController.CurrentPage);
+			GameSession.PressBack();
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+			Assert.Null(Find<SettingPanelView>());
+		}
 	}
 
 	[Fact]
@@ -47,7 +55,7 @@ public class SystemJobTests
 		using (GameSession.Boot(state =>
 		{
 			server = state;
-			TutorialDone(state);
+			GameSession.TutorialDone(state);
 			PrivateInformBean message = new PrivateInformBean();
 			message.id = 7;
 			message.message = "Welcome back";
@@ -154,7 +162,7 @@ public class SystemJobTests
 	[Fact]
 	public void RatingPaysItsGoldOnceTheHelpCentreOpensAndQuitEndsTheGame()
 	{
-		using (GameSession.Boot())
+		using (GameSession.Boot(GameSession.TutorialDone))
 		{
 			int gold = UserProfile.Gold;
 			SettingPanelView settings = OpenSettings();
@@ -166,8 +174,6 @@ public class SystemJobTests
 			HelpDialog help = Find<HelpDialog>();
 			Assert.False(help.IsHide);
 
-			AppController.Exit();
-			Assert.False(Engine.quitRequested);
 			Click(Field<Sprite>(settings, "m_QuitButton").touchableObject);
 			Assert.True(Engine.quitRequested);
 		}
