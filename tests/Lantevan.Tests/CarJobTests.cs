@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.RaceBasic;
@@ -38,17 +39,36 @@ public class CarJobTests
 		return dialog != null && !dialog.IsHide;
 	}
 
+	// At the dealer: the tab of the car's class, then the car's item in it.
+	static void PickAtTheDealer(int carId)
+	{
+		CarDataObject car = GameConfig.FindCarByID(carId);
+		BoothListTab tab = Field<BoothListTab[]>(Find<BoothBottomList>(), "tabs")[car.collectionType];
+		Click(tab.touchableObject);
+		int index = 0;
+		while (GameConfig.Instance.carOption.FindByIndex((CarDataCollection.Collection)car.collectionType, index).carId != carId)
+		{
+			index++;
+		}
+		Click(Field<List<GameObject>>(tab, "itemList")[index].GetComponent<TouchableObject>());
+		Assert.Equal(carId, BoothController.s_CurrentCarId);
+	}
+
 	[Fact]
 	public void FinishingAnUpgradeNowWithTooLittleGoldOffersGoldAndKeepsWaiting()
 	{
 		using (GameSession.Boot(state => state.user.gold = 0))
 		{
-			GarageController.SelectAssembly(CarAssembly.Tires);
-			GarageController.UpradeAssembly();
+			GameSession.TapTile("LabelRefit");
+			GameSession.TapTile("LabelUpgrade");
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Upgrade);
+			GarageUI garage = Find<GarageUI>();
+			Click(Field<Dictionary<CarAssembly, GarageSoftKey>>(garage.bottomBar, "_softKeys")[CarAssembly.Tires].touchableObject);
+			Click(Field<GarageUpgradeButton>(garage, "upgradeButton_").touchableObject);
 			ClickOk<PriceDialog>();
 			string car = GarageController.MyCarProfile.car_profile_id;
 			GameSession.StepUntil(() => UpgradeController.FindDeliver(car, CarAssembly.Tires) != null);
-			Assert.False(GarageController.DeliverRightNow());
+			Click(Field<DeliverButtonView>(garage, "deliverButton_").touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());
 			Assert.NotNull(UpgradeController.FindDeliver(car, CarAssembly.Tires));
 		}
@@ -59,12 +79,13 @@ public class CarJobTests
 	{
 		using (GameSession.Boot())
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.DesignColorAndDecal);
+			GameSession.TapTile("LabelRefit");
+			GameSession.TapTile("LabelCustomize");
 			DesignView design = Field<DesignView>(Find<GarageUI>(), "designView_");
-			Field<ColorDesignBox>(design, "colorDesignBox").Select(1);
-			Field<DecalDesignBox>(design, "decalDesignBox").Select(1);
+			Click(Field<List<DesignColorItemView>>(Field<ColorDesignBox>(design, "colorDesignBox"), "_itemList")[1].touchableObject);
+			Click(Field<List<DesignDecalItemView>>(Field<DecalDesignBox>(design, "decalDesignBox"), "_itemList")[1].touchableObject);
 			int dollar = UserProfile.Dollar;
-			GarageController.ConfirmDesign();
+			Click(Field<Sprite>(Find<GarageOrderList>(), "spriteBtnSave").touchableObject);
 			ClickOk<PriceDialog>();
 			CarProfile car = GarageController.MyCarProfile;
 			GameSession.StepUntil(() => car.ContainsDecal(1));
@@ -78,7 +99,8 @@ public class CarJobTests
 	{
 		using (GameSession.Boot())
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.DesignLicense);
+			GameSession.TapTile("LabelRefit");
+			GameSession.TapTile("LabelPlates");
 			GameSession.StepUntil(() => Find<GarageLicenseDesign>() != null);
 			GarageLicenseDesign page = Find<GarageLicenseDesign>();
 			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
@@ -103,9 +125,14 @@ public class CarJobTests
 		{
 			GameSession.StepUntil(() => GarageProfile.FindCar(27) != null);
 			Assert.False(DeliverController.Contains(27));
-			GaragePageController.ToPage(GaragePageController.PageType.MyCar);
+			GameSession.StepUntil(() => Shows<CarDeliverDoneDialog>());
+			Click(Field<CommonButton>(Find<CarDeliverDoneDialog>(), "m_okButton").touchableObject);
+			GameSession.TapTile("LabelGarage");
 			GameSession.StepUntil(() => Find<MyCarsWindow>() != null);
-			MyCarsController.Select(27);
+			// The tab of the car's class, then the car.
+			Click(Field<List<TouchableObject>>(Find<MyCarsWindow>(), "allTabsObject")[GameConfig.FindCarByID(27).collectionType]);
+			MyCarPage page = Array.Find(UnityEngine.Object.FindObjectsOfType<MyCarPage>(), p => Field<Dictionary<int, MyCarItem>>(p, "_items").ContainsKey(27));
+			Click(Field<Dictionary<int, MyCarItem>>(page, "_items")[27].touchableObject);
 			GameSession.StepUntil(() => GarageController.MyCarProfile.car_id == 27);
 			Assert.Same(GarageProfile.FindCar(27), UserProfile.CurrentCar);
 		}
@@ -116,9 +143,9 @@ public class CarJobTests
 	{
 		using (GameSession.Boot())
 		{
-			SceneController.ToScene(SceneController.Type.Booth);
+			GameSession.TapTile("LabelDealership");
 			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
-			BoothController.s_CurrentCarId = 27;
+			PickAtTheDealer(27);
 			BoothUI ui = Find<BoothUI>();
 			int dollar = UserProfile.Dollar - BoothController.DollarPrice(GameConfig.FindCarByID(27));
 			Click(ui.m_tBoothBuyButton.buttonDollar.touchableObject);
@@ -136,9 +163,9 @@ public class CarJobTests
 	{
 		using (GameSession.Boot())
 		{
-			SceneController.ToScene(SceneController.Type.Booth);
+			GameSession.TapTile("LabelDealership");
 			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
-			BoothController.s_CurrentCarId = 27;
+			PickAtTheDealer(27);
 			Click(Find<BoothUI>().m_tBoothBuyButton.buttonGold.touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());
 			Assert.False(DeliverController.Contains(27));

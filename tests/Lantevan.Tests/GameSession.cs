@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using GameServer;
@@ -130,6 +131,23 @@ public class GameSession : IDisposable
 	public static void TutorialDone(PlayerState state)
 	{
 		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
+	}
+
+	/// <summary>A tap on a touchable, as the touch manager delivers it.</summary>
+	public static void Tap(TouchableObject touchable)
+	{
+		FieldInfo onClick = typeof(TouchableObject).GetField("OnClickHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+		((Func<TouchWrapper, bool>)onClick.GetValue(touchable))(null);
+	}
+
+	/// <summary>A tap on the shown tile of a garage menu (the entry page's or the remodel page's bar) labelled with that string.</summary>
+	public static void TapTile(string labelID)
+	{
+		BindingFlags inspector = BindingFlags.Instance | BindingFlags.NonPublic;
+		GarageEntryItemView tile = null;
+		StepUntil(() => (tile = Array.Find(UnityEngine.Object.FindObjectsOfType<GarageEntryItemView>(), item => item.gameObject.activeInHierarchy
+			&& ((NativeTextSprite)typeof(GarageEntryItemView).GetField("mTextCmp", inspector).GetValue(item)).text == StringConfig.GetString(labelID))) != null);
+		Tap(((Sprite)typeof(GarageEntryItemView).GetField("mBackgroundSprite", inspector).GetValue(tile)).touchableObject);
 	}
 
 	/// <summary>The back key (Escape on Android), pressed and let go a frame apart.</summary>
