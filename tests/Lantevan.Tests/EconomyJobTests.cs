@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using GameServer;
 using Lantevan.JallaBex.Protocol.Common;
@@ -32,17 +33,54 @@ public class EconomyJobTests
 		return dialog != null && !dialog.IsHide;
 	}
 
+	// The top bar's gold plus: the shop on its currency page.
+	static void OpenShop()
+	{
+		Click(Field<CommonButton>(Find<TopBar>(), "m_goldPlus").touchableObject);
+		GameSession.StepUntil(() => Engine.loadedScene == "shop" && Find<ShopEntryPanelView>() != null);
+	}
+
+	// In the shop, its back button to its entry page, then an entry (1 packages, 2 VIP).
+	static void OpenShopEntry(int index)
+	{
+		Click(Field<CommonButton>(Find<ShopUI>(), "_back").touchableObject);
+		Click(Field<List<ShopEntryItemView>>(Find<ShopEntryPanelView>(), "_entryItemViews")[index].touchableObject);
+	}
+
+	// The world map's next-race button, then the career race's button: a race that takes fuel.
+	static void ToACareerRace()
+	{
+		GameSession.TapTile("LabelRace");
+		GameSession.StepUntil(() => Engine.loadedScene == "world" && Find<WorldMap>() != null);
+		Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
+		GameSession.StepUntil(() => Engine.loadedScene == "training" && Find<TrainingView>() != null);
+		Click(Field<CommonButton>(Find<TrainingView>().chatView, "buttonRace").touchableObject);
+		GameSession.StepUntil(() => Shows<NoEnoughFuelDialog>());
+	}
+
+	// The garage header's profile, then its avatar: the profile editor.
+	static ProfileEditorView OpenProfileEditor()
+	{
+		Click(Find<GarageUserProfileBinding>().touchableObject);
+		GameSession.StepUntil(() => Find<PlayerProfileDialog>() != null);
+		Click(Field<TouchableObject>(Find<PlayerProfileDialog>(), "avatar"));
+		GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
+		return Find<ProfileEditorView>();
+	}
+
 	[Fact]
 	public void CollectingACompletedTaskPaysItsAwardAndTakesItOffThePanel()
 	{
 		using (GameSession.Boot())
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.Task, false, null);
+			Click(Find<EntryMissionView>().touchableObject);
 			GameSession.StepUntil(() => Find<TaskPanelView>() != null);
 			UIContainer cards = Find<TaskPanelView>().taskList.container;
 			Assert.Equal(2, cards.itemCount);
 
-			TaskController.CompleteTask(TaskController.dailyTask);
+			// The receive button of the one card done (the daily task).
+			TaskItemView done = Array.Find(UnityEngine.Object.FindObjectsOfType<TaskItemView>(), item => Field<CommonButton>(item, "_buttonReceive").touchableObject.IsTouchEnable);
+			Click(Field<CommonButton>(done, "_buttonReceive").touchableObject);
 			GameSession.StepUntil(() => cards.itemCount == 1);
 			Assert.Equal(60500, UserProfile.Dollar);
 			Assert.Equal(41, UserProfile.Gold);
@@ -69,11 +107,10 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot())
 		{
-			ShopController.Load(() => { }, ShopController.Page.Entry, ShopController.Page.Currency);
-			GameSession.StepUntil(() => Engine.loadedScene == "shop");
+			OpenShop();
 			Assert.Equal(3, ShopController.iapItems.Count);
-			ShopController.Back();
-			ShopController.Back();
+			Click(Field<CommonButton>(Find<ShopUI>(), "_back").touchableObject);
+			Click(Field<CommonButton>(Find<ShopUI>(), "_back").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "garage");
 		}
 	}
@@ -83,7 +120,9 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot(s => s.user.vipRemainSeconds = 3600))
 		{
-			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
+			OpenShop();
+			OpenShopEntry(2);
+			Click(Field<CommonButton>(UnityEngine.Object.FindObjectsOfType<ShopVIPItemView>()[0], "_button").touchableObject);
 			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
 			GameSession.StepUntil(() => UserProfile.Gold == 20);
 			Assert.True(UserProfile.VIPRemain > TimeSpan.FromDays(7));
@@ -95,7 +134,9 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot())
 		{
-			VIPPackageController.Buy(VIPPackageController.GetPackage(0));
+			OpenShop();
+			OpenShopEntry(2);
+			Click(Field<CommonButton>(UnityEngine.Object.FindObjectsOfType<ShopVIPItemView>()[0], "_button").touchableObject);
 			Assert.True(Shows<WarningDialog>());
 			Assert.False(Shows<PriceDialog>());
 			Assert.Equal(40, UserProfile.Gold);
@@ -108,7 +149,10 @@ public class EconomyJobTests
 		PlayerState state = null;
 		using (GameSession.Boot(s => state = s))
 		{
-			GiftPackageController.BuyPackage(7);
+			OpenShop();
+			OpenShopEntry(1);
+			ShopPackageItemView package = Array.Find(UnityEngine.Object.FindObjectsOfType<ShopPackageItemView>(), item => item.Id == 7);
+			Click(Field<Sprite>(package, "_del").touchableObject);
 			Click(Field<CommonButton>(Find<PriceDialog>(), "btn_ok").touchableObject);
 			GameSession.StepUntil(() => UserProfile.Gold == 10);
 			Assert.Null(GiftPackageController.FindPackageByGiftID(7));
@@ -122,8 +166,7 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot(s => s.user.oil = 0))
 		{
-			RandomRaceController.ToRace();
-			Assert.True(Shows<NoEnoughFuelDialog>());
+			ToACareerRace();
 			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
 			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
 			Assert.Equal(35, UserProfile.Gold);
@@ -135,7 +178,7 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot(s => { s.user.oil = 0; s.user.gold = 2; }))
 		{
-			RandomRaceController.ToRace();
+			ToACareerRace();
 			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());
 			Assert.Equal(0, UserProfile.FuelCount);
@@ -147,7 +190,9 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot(s => s.user.oil = 0))
 		{
-			RandomRaceController.ToRace();
+			ToACareerRace();
+			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_watch").touchableObject);
+			// What the video ad's network tells once the video is watched.
 			ADController.NotifyVideoApproved();
 			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
 			Assert.Equal(40, UserProfile.Gold);
@@ -160,16 +205,14 @@ public class EconomyJobTests
 		PlayerState state = null;
 		using (GameSession.Boot(s => state = s))
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
-			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
-			ProfileEditorView editor = Find<ProfileEditorView>();
+			ProfileEditorView editor = OpenProfileEditor();
 			editor.nameInput.mText = "Speedy";
 			editor.picker.LocateTo(2);
 			editor.picker.GetType().GetMethod("Focused", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.picker, null);
 			Click(Field<CommonButton>(editor, "buttonSave").touchableObject);
 			GameSession.StepUntil(() => state.user.nickname == "Speedy" && state.user.avatalType == 2);
 			Assert.Equal(2, UserProfile.avatarID);
-			Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
+			Assert.Equal(GaragePageController.PageType.ProfileView, GaragePageController.CurrentPage);
 		}
 	}
 
@@ -178,14 +221,11 @@ public class EconomyJobTests
 	{
 		using (GameSession.Boot())
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.ProfileEditor, false, null);
-			GameSession.StepUntil(() => Find<ProfileEditorView>() != null);
-			ProfileEditorView editor = Find<ProfileEditorView>();
+			ProfileEditorView editor = OpenProfileEditor();
 			editor.nameInput.mText = "";
 			Click(Field<CommonButton>(editor, "buttonSave").touchableObject);
 			Assert.True(Shows<WarningDialog>());
 			Assert.Equal("Racer", UserProfile.nickname);
-			GaragePageController.Back();
 		}
 	}
 
