@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,9 +11,10 @@ public class PluginTests
 		{
 			int gold = UserProfile.Gold;
 			// The top bar's gold plus opens the shop on its currency page, then an item's tap pays for it.
-			ShopController.Load(() => { }, ShopController.Page.Entry, ShopController.Page.Currency);
-			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.Shop);
-			ShopController.Pay(ShopController.iapItems[0].Id);
+			TopBar topBar = (TopBar)UnityEngine.Object.FindObjectOfType(typeof(TopBar));
+			GameSession.Tap(((CommonButton)typeof(TopBar).GetField("m_goldPlus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(topBar)).touchableObject);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.Shop && UnityEngine.Object.FindObjectsOfType<ShopItemView>().Length > 0);
+			GameSession.Tap(UnityEngine.Object.FindObjectsOfType<ShopItemView>()[0].touchableObject);
 			GameSession.StepUntil(() => DialogManager.GetDialog<WarningDialog>() != null);
 
 			WarningDialog warning = DialogManager.GetDialog<WarningDialog>();

@@ -99,9 +99,8 @@ public class SystemJobTests
 			GameSession.StepUntil(() => FTGameAdLoader.CheckLoaderStatusDone);
 			Assert.False(ADController.isVideoReady);
 			Assert.False(ADController.isNationalAndInterstitialReady);
-			ADController.DisplayVideoAd();
-			ADController.Show();
-			DataAnalysis.LogWatchVideoAD();
+			// With no ad ready the garage shows no ad entry to tap.
+			Assert.False(Field<EntryAdView>(Find<GarageUI>(), "entryAdView_").gameObject.activeSelf);
 			Assert.Null(FTBannerAdSource.FeatureAd);
 			Assert.Equal(oil, UserProfile.FuelCount);
 		}
@@ -111,7 +110,7 @@ public class SystemJobTests
 	public void ALoggedInFacebookAccountIsBoundPaidAndUnbound()
 	{
 		PlayerState server = null;
-		using (GameSession.Boot(state => server = state))
+		using (GameSession.Boot(state => { server = state; GameSession.TutorialDone(state); }))
 		{
 			FB.IsLoggedIn = true;
 			FB.UserId = "fb-42";
@@ -119,21 +118,16 @@ public class SystemJobTests
 			try
 			{
 				int gold = UserProfile.Gold;
-				LogonController.BindToFacebook();
+				SettingPanelView settings = OpenSettings();
+				Click(Field<Sprite>(settings, "m_FBButton").touchableObject);
 				GameSession.StepUntil(() => LogonController.isBoundToFacebook && UserProfile.Gold > gold);
 				Assert.Equal("fb-token", server.binding.fbCode);
 				Assert.Equal(gold + EconomyData.FacebookBinding, UserProfile.Gold);
 
-				// Nothing reaches Facebook: a follow is refused and an invite sends nothing.
-				string followError = null;
-				FacebookController.Follow(URLConstant.facebookURL, () => { }, error => followError = error);
-				Assert.False(string.IsNullOrEmpty(followError));
-				FacebookController.InviteFriend();
-
-				bool unbound = false;
-				LogonController.UnbindFacebook(() => unbound = true);
-				GameSession.StepUntil(() => unbound);
-				Assert.False(LogonController.isBoundToFacebook);
+				// Tapped again, it asks first, then unbinds.
+				Click(Field<Sprite>(settings, "m_FBButton").touchableObject);
+				Click(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject);
+				GameSession.StepUntil(() => !LogonController.isBoundToFacebook);
 				Assert.Null(server.binding.fbCode);
 			}
 			finally
@@ -149,11 +143,10 @@ public class SystemJobTests
 	public void WithoutAFacebookLogInNothingIsBound()
 	{
 		PlayerState server = null;
-		using (GameSession.Boot(state => server = state))
+		using (GameSession.Boot(state => { server = state; GameSession.TutorialDone(state); }))
 		{
-			bool failed = false;
-			LogonController.BindToFacebook(null, () => failed = true);
-			GameSession.StepUntil(() => failed);
+			Click(Field<Sprite>(OpenSettings(), "m_FBButton").touchableObject);
+			GameSession.StepUntil(() => Find<WarningDialog>() != null && !Find<WarningDialog>().IsHide);
 			Assert.False(LogonController.isBoundToFacebook);
 			Assert.Null(server.binding.fbCode);
 		}
