@@ -17,6 +17,36 @@ public class SocialJobTests
 		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 	}
 
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		GameSession.Tap(touchable);
+	}
+
+	// The entry page's friends tile, then a tab of the social page (0 friends, 1 players, 2 requests).
+	static void OpenSocialTab(int tab)
+	{
+		GameSession.TapTile("LabelFriends");
+		GameSession.StepUntil(() => Find<SocialView>() != null);
+		Click(Field<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject);
+	}
+
+	// The item of the list named, for the player of that name.
+	static T Item<T>(IEnumerable<T> items, string name) where T : Component
+	{
+		foreach (T item in items)
+		{
+			foreach (PlayerNameView nameView in item.gameObject.GetComponentsInChildren<PlayerNameView>(true))
+			{
+				if (nameView.GetComponent<NativeTextSprite>().text == name)
+				{
+					return item;
+				}
+			}
+		}
+		return null;
+	}
+
 	// The boot, with the server's state of the player.
 	static GameSession Boot(out PlayerState state)
 	{
@@ -33,15 +63,14 @@ public class SocialJobTests
 		using (Boot(out state))
 		{
 			RankingController.playWeekPlace = 0;
-			// The garage's ranking button.
-			RankingController.currentTab = (int)RankingController.Category.FriendWhoCheckedMeMost;
 			RankingController.currentPlayerTab = 1;
-			GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
+			Click(Find<EntryRankView>().touchableObject);
 			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
-			// What the club tab's all-time tab asks.
-			bool answered = false;
-			RankingController.RefreshClubRankTotal(() => answered = true);
-			GameSession.StepUntil(() => answered);
+			// The club tab, then its all-time tab.
+			RankingView ranking = Find<RankingView>();
+			Click(Field<Sprite[]>(ranking, "m_Tabs")[0].touchableObject);
+			Click(Field<Sprite[]>(Field<ClubRankControlView>(ranking, "m_ClubRankControlView"), "m_tabs")[1].touchableObject);
+			GameSession.StepUntil(() => Names(RankingController.GetClubTopRankIterator()).Count == 3);
 			Assert.Equal(new[] { "Redline", "Night Owls", "Slow Burn" }, Names(RankingController.GetClubTopRankIterator()));
 		}
 	}
@@ -65,10 +94,9 @@ public class SocialJobTests
 			Assert.True(session.game.rules.SendFriendRequest(1003));
 			session.game.SendPushes();
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
-			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
-			requests.MoveNext();
-			// The request's accept button.
-			SocialController.AcceptFriendPending(requests.Current);
+			OpenSocialTab(2);
+			RequestItemView request = Field<List<RequestItemView>>(Find<RequestPanelView>(), "requestItems")[0];
+			Click(Field<Sprite>(request, "acceptSprite").touchableObject);
 			GameSession.StepUntil(() => SocialController.IsFriend(1003));
 			Assert.Equal(0, SocialController.FriendRequestCount);
 			Assert.Contains(state.friends, f => f.UserID == 1003);
@@ -84,9 +112,9 @@ public class SocialJobTests
 			session.game.rules.SendFriendRequest(1004);
 			session.game.SendPushes();
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
-			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
-			requests.MoveNext();
-			SocialController.DeclineFriendPending(requests.Current);
+			OpenSocialTab(2);
+			RequestItemView request = Field<List<RequestItemView>>(Find<RequestPanelView>(), "requestItems")[0];
+			Click(Field<Sprite>(request, "refuseSprite").touchableObject);
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 0);
 			Assert.False(SocialController.IsFriend(1004));
 			Assert.Empty(state.pending);
@@ -100,19 +128,22 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			// A player of the random list.
-			SceneController.ToOtherGarage(1004);
+			// The visit button of a player of the random list.
+			OpenSocialTab(1);
+			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
+			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
 			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && OtherGarageController.userInfo != null);
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
-			OtherGarageController.PraiseCar();
+			FriendGarageBtns buttons = Find<GarageUI>().friendGarageButtons;
+			Click(Field<TouchableObject>(buttons, "_appreciate"));
 			GameSession.StepUntil(() => state.charms.ContainsKey(1004));
 			Assert.Equal(1, OtherGarageController.userInfo.charm);
-			OtherGarageController.AddFriend();
+			Click(Field<TouchableObject>(buttons, "_addFriend"));
 			GameSession.StepUntil(() => SocialController.IsFriend(1004));
-			// And the unfriend dialog's OK.
-			bool removed = false;
-			SocialController.RequestRemoveFriend(1004, () => removed = true);
-			GameSession.StepUntil(() => removed);
+			// And the unfriend button, with its dialog's OK.
+			Click(Field<CommonButton>(buttons, "_deleteFriend").touchableObject);
+			Click(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject);
+			GameSession.StepUntil(() => !SocialController.IsFriend(1004));
 			Assert.False(SocialController.IsFriend(1004));
 			Assert.DoesNotContain(state.friends, f => f.UserID == 1004);
 		}
@@ -128,9 +159,11 @@ public class SocialJobTests
 			session.game.SendPushes();
 			GameSession.StepUntil(() => UnreadMessageController.UnreadChatCount == 1);
 			Assert.Equal("race tonight?", MessageController.GetMessage(MessageController.MessageType.Chat));
-			// The friend list's chat button.
-			ChatController.ChatTo(1002);
-			GaragePageController.ToPage(GaragePageController.PageType.Chat, false);
+			// The chat button of the friend in the friend list.
+			OpenSocialTab(0);
+			FriendItemView friend = Item(Field<List<FriendItemView>>(Find<FriendPanelView>(), "friendItems"), "Mika");
+			Click(Field<Sprite>(friend, "_talkBtn").touchableObject);
+			Assert.Equal(GaragePageController.PageType.Chat, GaragePageController.CurrentPage);
 			Assert.Equal(0, UnreadMessageController.UnreadChatCount);
 		}
 	}
@@ -141,8 +174,7 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			// The garage's club button.
-			ClubController.Load();
+			GameSession.TapTile("LabelClub");
 			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
 			ClubController.DeleteClub();
 			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
