@@ -83,11 +83,13 @@ public class GameSession : IDisposable
 			watch.exceptions.Clear();
 		}
 		// A new run starts as a relogon does: no queued garage events (the last session's may wait on its
-		// destroyed dialogs) and no garage page; and as a new process does, with the back key on.
+		// destroyed dialogs) and no garage page; and as a new process does, with the back key on and none of
+		// the last session's back-key actions (a dialog shown while inactive keeps its own).
 		EventQueue.Clear();
 		EventQueue.IsEnable = true;
 		GaragePageController.Clear();
 		BackController.isEnable = true;
+		BackController.Clear();
 		GameSession session = new GameSession();
 		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, "player.json"));
 		if (seed != null)
