@@ -47,6 +47,25 @@ public class SocialJobTests
 		return null;
 	}
 
+	// The entry page's club tile: the club's page, on a tab (0 the club, 1 members, 2 applications).
+	static ClubSocialPanelView OpenClubTab(int tab)
+	{
+		GameSession.TapTile("LabelClub");
+		GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+		Click(Field<Sprite[]>(Find<ClubSocialPanelView>(), "tab")[tab].touchableObject);
+		return Find<ClubSocialPanelView>();
+	}
+
+	// The leader's edit button on the club's page, then the editor's disband button.
+	static void DisbandTheClub()
+	{
+		ClubSocialPanelView club = OpenClubTab(0);
+		Click(Field<Sprite>(Field<ClubLeaderController>(club.clubBaseInfoPanel, "clubLeaderController"), "_editButton").touchableObject);
+		GameSession.StepUntil(() => Find<ClubEditorPanelView>() != null);
+		Click(Field<Sprite>(Find<ClubEditorPanelView>(), "_disbandButton").touchableObject);
+		GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+	}
+
 	// The boot, with the server's state of the player.
 	static GameSession Boot(out PlayerState state)
 	{
@@ -174,10 +193,7 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			GameSession.TapTile("LabelClub");
-			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
-			ClubController.DeleteClub();
-			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+			DisbandTheClub();
 			Assert.Null(state.init.GuildInfo);
 			// The join button of a club of the ranking list.
 			ClubController.JoinClub(502);
@@ -194,8 +210,7 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			ClubController.DeleteClub();
-			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+			DisbandTheClub();
 			ClubController.JoinClub(503);
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
@@ -218,9 +233,14 @@ public class SocialJobTests
 			Assert.True(session.game.rules.SendClubJoinRequest(1003));
 			session.game.SendPushes();
 			GameSession.StepUntil(() => ClubController.ApplicationCount == 1);
-			ClubController.AcceptApplicant(ClubController.ClubInfo.Applicants[0]);
+			ClubSocialPanelView club = OpenClubTab(2);
+			Click(Field<Sprite>(Field<List<RequestItemView>>(club.clubApplicationPanel, "m_items")[0], "acceptSprite").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 3);
-			ClubController.KickMember(1002);
+			// The member's row, then the kick of its menu.
+			Click(Field<Sprite[]>(club, "tab")[1].touchableObject);
+			ClubMemberItemView member = Field<List<ClubMemberItemView>>(club.clubMemberPanel, "clubMemberItems").Find(item => item.clubMemberID == 1002);
+			Click(member.touchableObject);
+			Click(Field<CommonButton>(Find<ClubMenuItem>(), "_btnTopLeft").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 2);
 			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);
 			// The weekly club ranking tells of the award; collecting pays it.
