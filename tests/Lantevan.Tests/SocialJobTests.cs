@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using GameServer;
@@ -64,6 +65,18 @@ public class SocialJobTests
 		GameSession.StepUntil(() => Find<ClubEditorPanelView>() != null);
 		Click(Field<Sprite>(Find<ClubEditorPanelView>(), "_disbandButton").touchableObject);
 		GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+	}
+
+	// Out of a club, the club tile's entry page: its ranking button, the club's row, the join button.
+	static void JoinFromTheRanking(string club)
+	{
+		GameSession.TapTile("LabelClub");
+		GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
+		Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_rankButton").touchableObject);
+		GameSession.StepUntil(() => Array.Exists(UnityEngine.Object.FindObjectsOfType<GuildRankingItemView>(), row => row.clubName == club));
+		GuildRankingItemView item = Array.Find(UnityEngine.Object.FindObjectsOfType<GuildRankingItemView>(), row => row.clubName == club);
+		Click(Field<TouchableObject>(item, "guildRankTouchableObject"));
+		Click(Field<CommonButton>(Find<ClubInfoPanelView>(), "_joinButton").touchableObject);
 	}
 
 	// The boot, with the server's state of the player.
@@ -195,8 +208,7 @@ public class SocialJobTests
 		{
 			DisbandTheClub();
 			Assert.Null(state.init.GuildInfo);
-			// The join button of a club of the ranking list.
-			ClubController.JoinClub(502);
+			JoinFromTheRanking("Redline");
 			GameSession.StepUntil(() => ClubController.IsJoinedClub);
 			Assert.Equal("Redline", ClubController.ClubInfo.UserGuildData.Name);
 			Assert.Equal(2, ClubController.MemberCount);
@@ -211,11 +223,15 @@ public class SocialJobTests
 		using (Boot(out state))
 		{
 			DisbandTheClub();
-			ClubController.JoinClub(503);
+			JoinFromTheRanking("Slow Burn");
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
-			// 40 gold of the 100 a club costs.
-			ClubController.CreateClub("Apex", 2);
+			// The entry page's create button, a name and the create button: 40 gold of the 100 a club costs.
+			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
+			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
+			Field<UITextInput>(Find<ClubCreateView>(), "_claimInput").mText = "Apex";
+			Click(Field<Sprite>(Find<ClubCreateView>(), "_createButton").touchableObject);
+			// A later request's answer: the create's has come before it.
 			bool answered = false;
 			RankingController.RefreshClubRankTotal(() => answered = true);
 			GameSession.StepUntil(() => answered);
