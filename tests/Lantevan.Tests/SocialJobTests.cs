@@ -259,8 +259,12 @@ public class SocialJobTests
 			Click(Field<CommonButton>(Find<ClubMenuItem>(), "_btnTopLeft").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 2);
 			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);
-			// The weekly club ranking tells of the award; collecting pays it.
-			RankingController.RefreshClubRankWeek();
+			// The ranking's weekly club tab tells of the award; collecting (nothing in the game taps it yet) pays it.
+			Click(Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject);
+			Click(Find<EntryRankView>().touchableObject);
+			GameSession.StepUntil(() => Find<RankingView>() != null);
+			Click(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject);
+			Click(Field<Sprite[]>(Field<ClubRankControlView>(Find<RankingView>(), "m_ClubRankControlView"), "m_tabs")[0].touchableObject);
 			GameSession.StepUntil(() => RankingController.hasAwardClub);
 			bool collected = false;
 			RankingController.CollectClubAward(() => collected = true);
