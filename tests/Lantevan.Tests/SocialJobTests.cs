@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
@@ -6,13 +8,84 @@ using Xunit;
 
 public class SocialJobTests
 {
-	// The boot, until the garage shows its entry page, where the player's touches start.
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// A tap on a touchable, as the touch manager delivers it.
+	static void Click(TouchableObject touchable)
+	{
+		GameSession.Tap(touchable);
+	}
+
+	// The entry page's friends tile, then a tab of the social page (0 friends, 1 players, 2 requests).
+	static void OpenSocialTab(int tab)
+	{
+		GameSession.TapTile("LabelFriends");
+		GameSession.StepUntil(() => Find<SocialView>() != null);
+		Click(Field<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject);
+	}
+
+	// The item of the list named, for the player of that name.
+	static T Item<T>(IEnumerable<T> items, string name) where T : Component
+	{
+		foreach (T item in items)
+		{
+			foreach (PlayerNameView nameView in item.gameObject.GetComponentsInChildren<PlayerNameView>(true))
+			{
+				if (nameView.GetComponent<NativeTextSprite>().text == name)
+				{
+					return item;
+				}
+			}
+		}
+		return null;
+	}
+
+	// The entry page's club tile: the club's page, on a tab (0 the club, 1 members, 2 applications).
+	static ClubSocialPanelView OpenClubTab(int tab)
+	{
+		GameSession.TapTile("LabelClub");
+		GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+		Click(Field<Sprite[]>(Find<ClubSocialPanelView>(), "tab")[tab].touchableObject);
+		return Find<ClubSocialPanelView>();
+	}
+
+	// The leader's edit button on the club's page, then the editor's disband button.
+	static void DisbandTheClub()
+	{
+		ClubSocialPanelView club = OpenClubTab(0);
+		Click(Field<Sprite>(Field<ClubLeaderController>(club.clubBaseInfoPanel, "clubLeaderController"), "_editButton").touchableObject);
+		GameSession.StepUntil(() => Find<ClubEditorPanelView>() != null);
+		Click(Field<Sprite>(Find<ClubEditorPanelView>(), "_disbandButton").touchableObject);
+		GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+	}
+
+	// Out of a club, the club tile's entry page: its ranking button, the club's row, the join button.
+	static void JoinFromTheRanking(string club)
+	{
+		GameSession.TapTile("LabelClub");
+		GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
+		Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_rankButton").touchableObject);
+		GameSession.StepUntil(() => Array.Exists(UnityEngine.Object.FindObjectsOfType<GuildRankingItemView>(), row => row.clubName == club));
+		GuildRankingItemView item = Array.Find(UnityEngine.Object.FindObjectsOfType<GuildRankingItemView>(), row => row.clubName == club);
+		Click(Field<TouchableObject>(item, "guildRankTouchableObject"));
+		Click(Field<CommonButton>(Find<ClubInfoPanelView>(), "_joinButton").touchableObject);
+	}
+
+	// The boot, with the server's state of the player.
 	static GameSession Boot(out PlayerState state)
 	{
 		PlayerState seeded = null;
 		GameSession session = GameSession.Boot(s => seeded = s);
 		state = seeded;
-		return session.Until(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+		return session;
 	}
 
 	[Fact]
@@ -22,15 +95,14 @@ public class SocialJobTests
 		using (Boot(out state))
 		{
 			RankingController.playWeekPlace = 0;
-			// The garage's ranking button.
-			RankingController.currentTab = (int)RankingController.Category.FriendWhoCheckedMeMost;
 			RankingController.currentPlayerTab = 1;
-			GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false, null);
+			Click(Find<EntryRankView>().touchableObject);
 			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
-			// What the club tab's all-time tab asks.
-			bool answered = false;
-			RankingController.RefreshClubRankTotal(() => answered = true);
-			GameSession.StepUntil(() => answered);
+			// The club tab, then its all-time tab.
+			RankingView ranking = Find<RankingView>();
+			Click(Field<Sprite[]>(ranking, "m_Tabs")[0].touchableObject);
+			Click(Field<Sprite[]>(Field<ClubRankControlView>(ranking, "m_ClubRankControlView"), "m_tabs")[1].touchableObject);
+			GameSession.StepUntil(() => Names(RankingController.GetClubTopRankIterator()).Count == 3);
 			Assert.Equal(new[] { "Redline", "Night Owls", "Slow Burn" }, Names(RankingController.GetClubTopRankIterator()));
 		}
 	}
@@ -54,10 +126,9 @@ public class SocialJobTests
 			Assert.True(session.game.rules.SendFriendRequest(1003));
 			session.game.SendPushes();
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
-			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
-			requests.MoveNext();
-			// The request's accept button.
-			SocialController.AcceptFriendPending(requests.Current);
+			OpenSocialTab(2);
+			RequestItemView request = Field<List<RequestItemView>>(Find<RequestPanelView>(), "requestItems")[0];
+			Click(Field<Sprite>(request, "acceptSprite").touchableObject);
 			GameSession.StepUntil(() => SocialController.IsFriend(1003));
 			Assert.Equal(0, SocialController.FriendRequestCount);
 			Assert.Contains(state.friends, f => f.UserID == 1003);
@@ -73,9 +144,9 @@ public class SocialJobTests
 			session.game.rules.SendFriendRequest(1004);
 			session.game.SendPushes();
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 1);
-			IEnumerator<FriendInfo> requests = SocialController.GetRequestIterator();
-			requests.MoveNext();
-			SocialController.DeclineFriendPending(requests.Current);
+			OpenSocialTab(2);
+			RequestItemView request = Field<List<RequestItemView>>(Find<RequestPanelView>(), "requestItems")[0];
+			Click(Field<Sprite>(request, "refuseSprite").touchableObject);
 			GameSession.StepUntil(() => SocialController.FriendRequestCount == 0);
 			Assert.False(SocialController.IsFriend(1004));
 			Assert.Empty(state.pending);
@@ -89,19 +160,22 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			// A player of the random list.
-			SceneController.ToOtherGarage(1004);
+			// The visit button of a player of the random list.
+			OpenSocialTab(1);
+			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
+			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
 			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && OtherGarageController.userInfo != null);
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
-			OtherGarageController.PraiseCar();
+			FriendGarageBtns buttons = Find<GarageUI>().friendGarageButtons;
+			Click(Field<TouchableObject>(buttons, "_appreciate"));
 			GameSession.StepUntil(() => state.charms.ContainsKey(1004));
 			Assert.Equal(1, OtherGarageController.userInfo.charm);
-			OtherGarageController.AddFriend();
+			Click(Field<TouchableObject>(buttons, "_addFriend"));
 			GameSession.StepUntil(() => SocialController.IsFriend(1004));
-			// And the unfriend dialog's OK.
-			bool removed = false;
-			SocialController.RequestRemoveFriend(1004, () => removed = true);
-			GameSession.StepUntil(() => removed);
+			// And the unfriend button, with its dialog's OK.
+			Click(Field<CommonButton>(buttons, "_deleteFriend").touchableObject);
+			Click(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject);
+			GameSession.StepUntil(() => !SocialController.IsFriend(1004));
 			Assert.False(SocialController.IsFriend(1004));
 			Assert.DoesNotContain(state.friends, f => f.UserID == 1004);
 		}
@@ -117,9 +191,11 @@ public class SocialJobTests
 			session.game.SendPushes();
 			GameSession.StepUntil(() => UnreadMessageController.UnreadChatCount == 1);
 			Assert.Equal("race tonight?", MessageController.GetMessage(MessageController.MessageType.Chat));
-			// The friend list's chat button.
-			ChatController.ChatTo(1002);
-			GaragePageController.ToPage(GaragePageController.PageType.Chat, false);
+			// The chat button of the friend in the friend list.
+			OpenSocialTab(0);
+			FriendItemView friend = Item(Field<List<FriendItemView>>(Find<FriendPanelView>(), "friendItems"), "Mika");
+			Click(Field<Sprite>(friend, "_talkBtn").touchableObject);
+			Assert.Equal(GaragePageController.PageType.Chat, GaragePageController.CurrentPage);
 			Assert.Equal(0, UnreadMessageController.UnreadChatCount);
 		}
 	}
@@ -130,14 +206,9 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			// The garage's club button.
-			ClubController.Load();
-			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
-			ClubController.DeleteClub();
-			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+			DisbandTheClub();
 			Assert.Null(state.init.GuildInfo);
-			// The join button of a club of the ranking list.
-			ClubController.JoinClub(502);
+			JoinFromTheRanking("Redline");
 			GameSession.StepUntil(() => ClubController.IsJoinedClub);
 			Assert.Equal("Redline", ClubController.ClubInfo.UserGuildData.Name);
 			Assert.Equal(2, ClubController.MemberCount);
@@ -151,13 +222,16 @@ public class SocialJobTests
 		PlayerState state;
 		using (Boot(out state))
 		{
-			ClubController.DeleteClub();
-			GameSession.StepUntil(() => !ClubController.IsJoinedClub);
-			ClubController.JoinClub(503);
+			DisbandTheClub();
+			JoinFromTheRanking("Slow Burn");
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
-			// 40 gold of the 100 a club costs.
-			ClubController.CreateClub("Apex", 2);
+			// The entry page's create button, a name and the create button: 40 gold of the 100 a club costs.
+			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
+			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
+			Field<UITextInput>(Find<ClubCreateView>(), "_claimInput").mText = "Apex";
+			Click(Field<Sprite>(Find<ClubCreateView>(), "_createButton").touchableObject);
+			// A later request's answer: the create's has come before it.
 			bool answered = false;
 			RankingController.RefreshClubRankTotal(() => answered = true);
 			GameSession.StepUntil(() => answered);
@@ -175,19 +249,40 @@ public class SocialJobTests
 			Assert.True(session.game.rules.SendClubJoinRequest(1003));
 			session.game.SendPushes();
 			GameSession.StepUntil(() => ClubController.ApplicationCount == 1);
-			ClubController.AcceptApplicant(ClubController.ClubInfo.Applicants[0]);
+			ClubSocialPanelView club = OpenClubTab(2);
+			Click(Field<Sprite>(Field<List<RequestItemView>>(club.clubApplicationPanel, "m_items")[0], "acceptSprite").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 3);
-			ClubController.KickMember(1002);
+			// The member's row, then the kick of its menu.
+			Click(Field<Sprite[]>(club, "tab")[1].touchableObject);
+			ClubMemberItemView member = Field<List<ClubMemberItemView>>(club.clubMemberPanel, "clubMemberItems").Find(item => item.clubMemberID == 1002);
+			Click(member.touchableObject);
+			Click(Field<CommonButton>(Find<ClubMenuItem>(), "_btnTopLeft").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 2);
 			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);
-			// The weekly club ranking tells of the award; collecting pays it.
-			RankingController.RefreshClubRankWeek();
+			// The ranking's weekly club tab tells of the award; collecting (nothing in the game taps it yet) pays it.
+			Click(Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject);
+			Click(Find<EntryRankView>().touchableObject);
+			GameSession.StepUntil(() => Find<RankingView>() != null);
+			Click(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject);
+			Click(Field<Sprite[]>(Field<ClubRankControlView>(Find<RankingView>(), "m_ClubRankControlView"), "m_tabs")[0].touchableObject);
 			GameSession.StepUntil(() => RankingController.hasAwardClub);
 			bool collected = false;
 			RankingController.CollectClubAward(() => collected = true);
 			GameSession.StepUntil(() => collected);
 			Assert.False(RankingController.hasAwardClub);
 			Assert.Equal(60, state.user.gold);
+		}
+	}
+
+	[Fact]
+	public void APushedChallengeShowsABannerWithTheChallengersName()
+	{
+		using (GameSession session = GameSession.Boot(GameSession.TutorialDone))
+		{
+			Assert.True(session.game.rules.SendChallenge(1004));
+			session.game.SendPushes();
+			GameSession.StepUntil(() => Find<NotiChallengeRequestView>() != null && Find<NotiChallengeRequestView>().gameObject.activeSelf);
+			Assert.Equal("Jon", Field<NativeTextSprite>(Find<NotiChallengeRequestView>(), "nameText").text);
 		}
 	}
 }

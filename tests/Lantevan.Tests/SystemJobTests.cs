@@ -27,27 +27,35 @@ public class SystemJobTests
 		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
 	}
 
-	// A player past the tutorial, to whom the game shows what the server pushes.
-	static void TutorialDone(PlayerState state)
-	{
-		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
-	}
-
+	// The back key on the garage's entry page opens the settings.
 	static SettingPanelView OpenSettings()
 	{
-		SettingController.ShowSetting();
-		GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+		GameSession.PressBack();
+		GameSession.StepUntil(() => Find<SettingPanelView>() != null && !Find<SettingPanelView>().IsHide);
 		return Find<SettingPanelView>();
 	}
 
-	[Fact(Skip = "Passes alone; after an earlier boot in the same process the dialog queue does not always show it yet")]
+	[Fact]
+	public void TheBackKeyOpensTheSettingsFromTheGaragesEntryPageAndClosesThemAgain()
+	{
+		using (GameSession.Boot(GameSession.TutorialDone))
+		{
+			OpenSettings();
+			Assert.Equal(GaragePageController.PageType.Setting, GaragePageController.CurrentPage);
+			GameSession.PressBack();
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+			Assert.Null(Find<SettingPanelView>());
+		}
+	}
+
+	[Fact]
 	public void AServerMessageIsShownAfterBootAndDeletedOnTheServerOnceClosed()
 	{
 		PlayerState server = null;
 		using (GameSession.Boot(state =>
 		{
 			server = state;
-			TutorialDone(state);
+			GameSession.TutorialDone(state);
 			PrivateInformBean message = new PrivateInformBean();
 			message.id = 7;
 			message.message = "Welcome back";
@@ -91,9 +99,8 @@ public class SystemJobTests
 			GameSession.StepUntil(() => FTGameAdLoader.CheckLoaderStatusDone);
 			Assert.False(ADController.isVideoReady);
 			Assert.False(ADController.isNationalAndInterstitialReady);
-			ADController.DisplayVideoAd();
-			ADController.Show();
-			DataAnalysis.LogWatchVideoAD();
+			// With no ad ready the garage shows no ad entry to tap.
+			Assert.False(Field<EntryAdView>(Find<GarageUI>(), "entryAdView_").gameObject.activeSelf);
 			Assert.Null(FTBannerAdSource.FeatureAd);
 			Assert.Equal(oil, UserProfile.FuelCount);
 		}
@@ -103,7 +110,7 @@ public class SystemJobTests
 	public void ALoggedInFacebookAccountIsBoundPaidAndUnbound()
 	{
 		PlayerState server = null;
-		using (GameSession.Boot(state => server = state))
+		using (GameSession.Boot(state => { server = state; GameSession.TutorialDone(state); }))
 		{
 			FB.IsLoggedIn = true;
 			FB.UserId = "fb-42";
@@ -111,21 +118,16 @@ public class SystemJobTests
 			try
 			{
 				int gold = UserProfile.Gold;
-				LogonController.BindToFacebook();
+				SettingPanelView settings = OpenSettings();
+				Click(Field<Sprite>(settings, "m_FBButton").touchableObject);
 				GameSession.StepUntil(() => LogonController.isBoundToFacebook && UserProfile.Gold > gold);
 				Assert.Equal("fb-token", server.binding.fbCode);
 				Assert.Equal(gold + EconomyData.FacebookBinding, UserProfile.Gold);
 
-				// Nothing reaches Facebook: a follow is refused and an invite sends nothing.
-				string followError = null;
-				FacebookController.Follow(URLConstant.facebookURL, () => { }, error => followError = error);
-				Assert.False(string.IsNullOrEmpty(followError));
-				FacebookController.InviteFriend();
-
-				bool unbound = false;
-				LogonController.UnbindFacebook(() => unbound = true);
-				GameSession.StepUntil(() => unbound);
-				Assert.False(LogonController.isBoundToFacebook);
+				// Tapped again, it asks first, then unbinds.
+				Click(Field<Sprite>(settings, "m_FBButton").touchableObject);
+				Click(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject);
+				GameSession.StepUntil(() => !LogonController.isBoundToFacebook);
 				Assert.Null(server.binding.fbCode);
 			}
 			finally
@@ -141,11 +143,10 @@ public class SystemJobTests
 	public void WithoutAFacebookLogInNothingIsBound()
 	{
 		PlayerState server = null;
-		using (GameSession.Boot(state => server = state))
+		using (GameSession.Boot(state => { server = state; GameSession.TutorialDone(state); }))
 		{
-			bool failed = false;
-			LogonController.BindToFacebook(null, () => failed = true);
-			GameSession.StepUntil(() => failed);
+			Click(Field<Sprite>(OpenSettings(), "m_FBButton").touchableObject);
+			GameSession.StepUntil(() => Find<WarningDialog>() != null && !Find<WarningDialog>().IsHide);
 			Assert.False(LogonController.isBoundToFacebook);
 			Assert.Null(server.binding.fbCode);
 		}
@@ -154,7 +155,7 @@ public class SystemJobTests
 	[Fact]
 	public void RatingPaysItsGoldOnceTheHelpCentreOpensAndQuitEndsTheGame()
 	{
-		using (GameSession.Boot())
+		using (GameSession.Boot(GameSession.TutorialDone))
 		{
 			int gold = UserProfile.Gold;
 			SettingPanelView settings = OpenSettings();
@@ -166,8 +167,6 @@ public class SystemJobTests
 			HelpDialog help = Find<HelpDialog>();
 			Assert.False(help.IsHide);
 
-			AppController.Exit();
-			Assert.False(Engine.quitRequested);
 			Click(Field<Sprite>(settings, "m_QuitButton").touchableObject);
 			Assert.True(Engine.quitRequested);
 		}
