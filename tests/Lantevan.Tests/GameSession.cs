@@ -96,11 +96,13 @@ public class GameSession : IDisposable
 		{
 			seed(state);
 		}
-		session.game = new GameService(new Rules(state));
+		Rules rules = new Rules(state);
+		session.game = new GameService(rules);
 		session.game.Start(0);
 		int httpPort = FreePort();
 		session.version = new VersionServer(httpPort, "127.0.0.1:" + session.game.port, null, 1);
 		session.version.Start();
+		rules.storage = session.version;
 		Environment.SetEnvironmentVariable(DRNetwork.SERVER_SETTING, "127.0.0.1:" + session.game.port);
 		Environment.SetEnvironmentVariable(DRNetwork.VERSION_SERVER_SETTING, "http://127.0.0.1:" + httpPort);
 		session.persistent = Path.Combine(Path.GetTempPath(), "LantevanBoot" + Guid.NewGuid().ToString("N"));
