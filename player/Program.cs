@@ -116,6 +116,12 @@ namespace Player
 				avatarFrame.frameBackground = new TextureRegion[4];
 				avatarFrame.frameBoosterBackground = new TextureRegion[3];
 			}
+			MyCarPage carPage = component as MyCarPage;
+			if (carPage != null)
+			{
+				// The six pages, one a car class: page0 to page5.
+				carPage.T = int.Parse(carPage.name.Substring("page".Length));
+			}
 			UpgradeMasterView upgradeMaster = component as UpgradeMasterView;
 			if (upgradeMaster != null)
 			{

@@ -177,7 +177,8 @@ public class CarJobTests
 	{
 		using (GameSession.Boot(state => state.user.gold = 0))
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.DesignLicense);
+			GameSession.TapTile("LabelRefit");
+			GameSession.TapTile("LabelPlates");
 			GameSession.StepUntil(() => Find<GarageLicenseDesign>() != null);
 			GarageLicenseDesign page = Find<GarageLicenseDesign>();
 			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
