@@ -49,6 +49,18 @@ public class SystemJobTests
 	}
 
 	[Fact]
+	public void WhileAGuidedStepHoldsTheBackKeyItAsksToExitAndYesQuits()
+	{
+		using (GameSession.Boot(state => state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.Upgrade))))
+		{
+			GameSession.PressBack();
+			Assert.NotNull(android.app.AlertDialog.shown);
+			android.app.AlertDialog.shown.Press(android.app.AlertDialog.BUTTON_POSITIVE);
+			Assert.True(Engine.quitRequested);
+		}
+	}
+
+	[Fact]
 	public void AServerMessageIsShownAfterBootAndDeletedOnTheServerOnceClosed()
 	{
 		PlayerState server = null;
