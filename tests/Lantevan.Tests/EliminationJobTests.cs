@@ -47,40 +47,36 @@ public class EliminationJobTests
 		return session;
 	}
 
-	// The bottom view's race button, then the props page's go: the round's race starts; its end
-	// submits the player's race (as EliminationRacingBinding does) and the end page leads back.
-	static void RaceRound(int time)
+	// The bottom view's race button, then the props page's go: the round's race runs to its end page,
+	// whose end submits the player's race (EliminationRacingBinding); its next button leads back.
+	static RacingResult RaceRound()
 	{
 		Click(Field<CommonButtonWithIconAndLabel>(Find<EliminationBottomView>(), "btnLeft").touchableObject);
 		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
-		GameSession.StepUntil(() => Engine.loadedScene == "race");
-		CarReplayData replay = new CarReplayData();
-		replay.Uuid = Guid.NewGuid().ToString();
-		replay.CarID = 26;
-		replay.Level = new List<byte>(new byte[7]);
-		replay.Operators = new List<CarOperator>();
-		replay.WholeTime = time;
-		bool submitted = false;
-		EliminationMatchController.SubmitResult(replay, response => submitted = true);
-		GameSession.StepUntil(() => submitted);
-		EndPageController.ToNext();
+		RacingResult shown = null;
+		Action<RacingResult> onShow = result => shown = result;
+		EndPageController.delegateOnShow += onShow;
+		GameSession.StepUntil(() => shown != null, 8000);
+		EndPageController.delegateOnShow -= onShow;
+		Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
 		// The round closes a moment later.
 		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && EliminationMatchController.myResult != MathResult.SUBMITTED);
+		return shown;
 	}
 
 	[Fact]
 	public void A_knockout_is_joined_raced_round_by_round_to_its_final_and_its_award_collected()
 	{
 		PlayerState player;
-		using (Join(20000, out player))
+		using (Join(30000, out player))
 		{
 			int fuel = player.user.oil;
-			RaceRound(12000);
+			RaceRound();
 			Assert.Equal(fuel - 1, player.user.oil);
 			Assert.Equal(EliminationMatchController.Progress.Top8, EliminationMatchController.currentProgress);
-			RaceRound(12000);
-			RaceRound(12000);
-			RaceRound(12000);
+			RaceRound();
+			RaceRound();
+			RaceRound();
 			Assert.Equal(EliminationMatchController.Progress.Top1, EliminationMatchController.currentProgress);
 			int dollar = UserProfile.Dollar;
 			Click(Field<AwardView>(Find<EliminationBottomView>(), "awardView").touchableObject);
@@ -95,11 +91,11 @@ public class EliminationJobTests
 		PlayerState player;
 		using (Join(20000, out player))
 		{
-			RaceRound(12000);
+			RacingResult raced = RaceRound();
 			List<MatcherResultView> firstRound = Field<List<MatcherResultView>>(Find<EliminationMatchView>(), "Top8PlayCells");
 			Click(Field<Sprite>(firstRound[0], "replayButton").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "race" && RacingController.Replay2 != null);
-			Assert.Equal(12000, RacingController.Replay1.finalData.WholeTime);
+			Assert.Equal((int)(raced.SelfPerformance.Clutch * 1000), RacingController.Replay1.finalData.WholeTime);
 			Assert.Equal(20000, RacingController.Replay2.finalData.WholeTime);
 		}
 	}
