@@ -97,7 +97,8 @@ public class SocialJobTests
 			RankingController.playWeekPlace = 0;
 			RankingController.currentPlayerTab = 1;
 			Click(Find<EntryRankView>().touchableObject);
-			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
+			// The week's scores: only Ana's 150 is above the player's 120.
+			GameSession.StepUntil(() => RankingController.playWeekPlace == 2);
 			// The club tab, then its all-time tab.
 			RankingView ranking = Find<RankingView>();
 			Click(Field<Sprite[]>(ranking, "m_Tabs")[0].touchableObject);
