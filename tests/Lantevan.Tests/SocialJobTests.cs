@@ -227,17 +227,18 @@ public class SocialJobTests
 			JoinFromTheRanking("Slow Burn");
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
-			// The entry page's create button, a name and the create button: 40 gold of the 100 a club costs.
+			// The ranking's back to the entry page, its create button, a name and the create button:
+			// 40 gold of the 100 a club costs is not enough.
+			Click(Field<CommonButton>(Find<RankingView>(), "m_BackButton").touchableObject);
+			GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
 			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
 			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
 			Field<UITextInput>(Find<ClubCreateView>(), "_claimInput").mText = "Apex";
 			Click(Field<Sprite>(Find<ClubCreateView>(), "_createButton").touchableObject);
-			// A later request's answer: the create's has come before it.
-			bool answered = false;
-			RankingController.RefreshClubRankTotal(() => answered = true);
-			GameSession.StepUntil(() => answered);
+			GameSession.StepUntil(() => Find<NoEnoughDialog>() != null);
 			Assert.False(ClubController.IsJoinedClub);
 			Assert.Equal(40, state.user.gold);
+			Assert.Equal(state.user.gold, UserProfile.Gold);
 		}
 	}
 
