@@ -53,6 +53,8 @@ public class SocialJobTests
 	{
 		GameSession.TapTile("LabelClub");
 		GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+		// Its Start (tab 0, the lists filled) runs with the next frame, before a tap can come.
+		Engine.Step();
 		Click(Field<Sprite[]>(Find<ClubSocialPanelView>(), "tab")[tab].touchableObject);
 		return Find<ClubSocialPanelView>();
 	}
@@ -165,7 +167,7 @@ public class SocialJobTests
 			OpenSocialTab(1);
 			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
 			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
-			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && OtherGarageController.userInfo != null);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
 			FriendGarageBtns buttons = Find<GarageUI>().friendGarageButtons;
 			Click(Field<TouchableObject>(buttons, "_appreciate"));
@@ -273,6 +275,7 @@ public class SocialJobTests
 			GameSession.StepUntil(() => collected);
 			Assert.False(RankingController.hasAwardClub);
 			Assert.Equal(60, state.user.gold);
+			Assert.Equal(state.user.gold, UserProfile.Gold);
 		}
 	}
 
