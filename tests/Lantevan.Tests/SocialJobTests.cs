@@ -53,6 +53,8 @@ public class SocialJobTests
 	{
 		GameSession.TapTile("LabelClub");
 		GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+		// Its Start (tab 0, the lists filled) runs with the next frame, before a tap can come.
+		Engine.Step();
 		Click(Field<Sprite[]>(Find<ClubSocialPanelView>(), "tab")[tab].touchableObject);
 		return Find<ClubSocialPanelView>();
 	}
@@ -97,7 +99,8 @@ public class SocialJobTests
 			RankingController.playWeekPlace = 0;
 			RankingController.currentPlayerTab = 1;
 			Click(Find<EntryRankView>().touchableObject);
-			GameSession.StepUntil(() => RankingController.playWeekPlace == 3);
+			// The week's scores: only Ana's 150 is above the player's 120.
+			GameSession.StepUntil(() => RankingController.playWeekPlace == 2);
 			// The club tab, then its all-time tab.
 			RankingView ranking = Find<RankingView>();
 			Click(Field<Sprite[]>(ranking, "m_Tabs")[0].touchableObject);
@@ -164,7 +167,7 @@ public class SocialJobTests
 			OpenSocialTab(1);
 			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
 			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
-			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && OtherGarageController.userInfo != null);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
 			FriendGarageBtns buttons = Find<GarageUI>().friendGarageButtons;
 			Click(Field<TouchableObject>(buttons, "_appreciate"));
@@ -226,17 +229,18 @@ public class SocialJobTests
 			JoinFromTheRanking("Slow Burn");
 			GameSession.StepUntil(() => state.clubs[1].Applicants.Count == 1);
 			Assert.False(ClubController.IsJoinedClub);
-			// The entry page's create button, a name and the create button: 40 gold of the 100 a club costs.
+			// The ranking's back to the entry page, its create button, a name and the create button:
+			// 40 gold of the 100 a club costs is not enough.
+			Click(Field<CommonButton>(Find<RankingView>(), "m_BackButton").touchableObject);
+			GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
 			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
 			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
 			Field<UITextInput>(Find<ClubCreateView>(), "_claimInput").mText = "Apex";
 			Click(Field<Sprite>(Find<ClubCreateView>(), "_createButton").touchableObject);
-			// A later request's answer: the create's has come before it.
-			bool answered = false;
-			RankingController.RefreshClubRankTotal(() => answered = true);
-			GameSession.StepUntil(() => answered);
+			GameSession.StepUntil(() => Find<NoEnoughDialog>() != null);
 			Assert.False(ClubController.IsJoinedClub);
 			Assert.Equal(40, state.user.gold);
+			Assert.Equal(state.user.gold, UserProfile.Gold);
 		}
 	}
 
@@ -271,6 +275,7 @@ public class SocialJobTests
 			GameSession.StepUntil(() => collected);
 			Assert.False(RankingController.hasAwardClub);
 			Assert.Equal(60, state.user.gold);
+			Assert.Equal(state.user.gold, UserProfile.Gold);
 		}
 	}
 
