@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
@@ -8,37 +7,8 @@ using Xunit;
 
 // The car jobs from the garage against the game-server stand-in: upgrading a part, designing the
 // car, changing the main car and buying one at the dealer.
-public class CarJobTests
+public class CarJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap on a touchable, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
-	static void ClickOk<T>() where T : IDialog
-	{
-		T dialog = Find<T>();
-		Assert.False(dialog.IsHide);
-		Click(Field<CommonButton>(dialog, "btn_ok").touchableObject);
-	}
-
-	static bool Shows<T>() where T : IDialog
-	{
-		T dialog = Find<T>();
-		return dialog != null && !dialog.IsHide;
-	}
-
 	// At the dealer: the tab of the car's class, then the car's item in it.
 	static void PickAtTheDealer(int carId)
 	{

@@ -9,30 +9,8 @@ using Xunit;
 
 // The economy jobs from the garage against the game-server stand-in: tasks, the login reward, the
 // shop's VIP and package buys, fuel, the profile and the settings.
-public class EconomyJobTests
+public class EconomyJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap on a touchable, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
-	static bool Shows<T>() where T : IDialog
-	{
-		T dialog = Find<T>();
-		return dialog != null && !dialog.IsHide;
-	}
-
 	// The top bar's gold plus: the shop on its currency page.
 	static void OpenShop()
 	{
@@ -50,11 +28,8 @@ public class EconomyJobTests
 	// The world map's next-race button, then the career race's button: a race that takes fuel.
 	static void ToACareerRace()
 	{
-		GameSession.TapTile("LabelRace");
-		GameSession.StepUntil(() => Engine.loadedScene == "world" && Find<WorldMap>() != null);
-		Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
-		GameSession.StepUntil(() => Engine.loadedScene == "training" && Find<TrainingView>() != null);
-		Click(Field<CommonButton>(Find<TrainingView>().chatView, "buttonRace").touchableObject);
+		TrainingView career = ToCareerPage(ToWorld().nextRace.GetComponent<TouchableObject>());
+		Click(Field<CommonButton>(career.chatView, "buttonRace").touchableObject);
 		GameSession.StepUntil(() => Shows<NoEnoughFuelDialog>());
 	}
 

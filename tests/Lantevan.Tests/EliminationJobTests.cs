@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.Race;
 using UnityEngine;
@@ -9,24 +8,10 @@ using Xunit;
 
 // The knockout match from the world map against the game-server stand-in: joining, racing its
 // rounds, collecting its award and watching a decided round's replay.
-public class EliminationJobTests
+public class EliminationJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
-	// Boots with the other players running each race in the given time, and joins the map's knockout league.
+	// Boots with the other players running each race in the given time, and joins the knockout league
+	// by the garage's race tile, the map's marker and its panel.
 	static GameSession Join(int othersTime, out PlayerState player)
 	{
 		PlayerState state = null;
@@ -39,10 +24,7 @@ public class EliminationJobTests
 			}
 		});
 		player = state;
-		SceneController.ToScene(SceneController.Type.Online, null, true);
-		GameSession.StepUntil(() => WorldSetting.GetLeague(2) != null);
-		WorldMapController.Select(2, 0);
-		WorldMapController.ToRace();
+		RaceLeague(ToWorld().kickoutRace);
 		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && Find<EliminationBottomView>() != null);
 		return session;
 	}

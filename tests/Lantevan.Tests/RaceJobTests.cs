@@ -1,50 +1,20 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceRank;
 using UnityEngine;
 using Xunit;
 
-public class RaceJobTests
+public class RaceJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
-	// The bottom bar's race button, its last, once the garage shows its entry page.
-	static void ToWorld()
-	{
-		GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
-		Transform bar = Find<EntryBottomBarView>().transform;
-		GarageEntryItemView world = bar.GetChild(bar.childCount - 1).GetComponent<GarageEntryItemView>();
-		Click(Field<Sprite>(world, "mBackgroundSprite").touchableObject);
-		GameSession.StepUntil(() => Engine.loadedScene == "world");
-	}
-
 	[Fact]
 	public void The_maps_next_race_button_opens_the_career_races_and_back_returns_to_the_map()
 	{
 		using (GameSession.Boot())
 		{
-			ToWorld();
-			Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
-			GameSession.StepUntil(() => Engine.loadedScene == "training");
+			TrainingView career = ToCareerPage(ToWorld().nextRace.GetComponent<TouchableObject>());
 			Assert.Equal(SceneController.Type.Training, SceneController.currentType);
-			TrainingController.Back();
+			Click(Field<CommonButton>(Field<TopBar>(career, "topBar"), "m_backButton").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "world");
 		}
 	}
@@ -54,11 +24,8 @@ public class RaceJobTests
 	{
 		using (GameSession.Boot())
 		{
-			ToWorld();
-			WorldMapController.ToCareerRacing();
-			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			int fuel = UserProfile.FuelCount;
-			TrainingController.ToTraining();
+			ToCareerRace();
 			GameSession.StepUntil(() => Engine.loadedScene == "race");
 			Assert.Equal(fuel - 1, UserProfile.FuelCount);
 			Assert.Equal(RacingType.Trainning, RacingController.RaceType);
@@ -67,14 +34,11 @@ public class RaceJobTests
 		}
 	}
 
-	// From the map's next-race button into the career race, as the career page's race button
-	// goes there after its fuel effect (its OilStationView is not in the placeholder page yet).
+	// From the map's next-race marker into the career race by the career page's race button.
 	static void ToCareerRace()
 	{
-		ToWorld();
-		Click(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
-		GameSession.StepUntil(() => Engine.loadedScene == "training");
-		TrainingController.ToTraining();
+		TrainingView career = ToCareerPage(ToWorld().nextRace.GetComponent<TouchableObject>());
+		Click(Field<CommonButton>(career.chatView, "buttonRace").touchableObject);
 	}
 
 	// A finger down or up, as the touch manager delivers it: SetDownEvent keeps its handler in
@@ -151,23 +115,11 @@ public class RaceJobTests
 			Assert.Equal(dollar, UserProfile.Dollar);
 			Assert.Equal(1, UserProfile.TrainingRace);
 			// Leaving the race prints no exception while its objects run on.
-			StringWriter printed = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(printed);
-			try
-			{
-				Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
-				GameSession.StepUntil(() => Engine.loadedScene == "training");
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			Assert.DoesNotContain("[Exception]", printed.ToString());
-			// Back from the career page's top bar, then from the map as its back event goes.
-			Click(Field<CommonButton>(Field<TopBar>(Find<TrainingView>(), "topBar"), "m_backButton").touchableObject);
-			GameSession.StepUntil(() => Engine.loadedScene == "world");
-			SceneController.Back(null);
+			TrainingView career = ToCareerPage(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+			// Back from the career page's top bar, then from the map by the back key.
+			Click(Field<CommonButton>(Field<TopBar>(career, "topBar"), "m_backButton").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "world" && Find<SceneLoadingDialog>() == null);
+			GameSession.PressBack();
 			GameSession.StepUntil(() => Engine.loadedScene == "garage");
 			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
 		}
@@ -178,13 +130,11 @@ public class RaceJobTests
 	{
 		using (GameSession.Boot())
 		{
-			ToWorld();
-			GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
-			WorldMapController.Select(1, 0);
-			WorldMapController.ToRace();
-			GameSession.StepUntil(() => Engine.loadedScene == "dailyRank");
-			// The go button's action after its fuel effect.
-			DailyRankController.StartRacing();
+			RaceLeague(ToWorld().rankRace);
+			GameSession.StepUntil(() => Engine.loadedScene == "dailyRank" && Find<DailyRankPanelView>() != null);
+			// The ladder's join button, then the props page's go.
+			Click(Field<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject);
+			Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
 			RacingResult shown = RunToEndPage(false);
 			// Against the slowest ranked player's 14.1 s.
 			Assert.Equal(14.1f, shown.PlayerPerformance.Clutch);
@@ -208,7 +158,9 @@ public class RaceJobTests
 		{
 			GameSession.StepUntil(() => RandomRaceController.ramdonCar != null);
 			int fuel = UserProfile.FuelCount;
-			RandomRaceController.ToRace();
+			// The map's random-race marker opens its panel, whose button races.
+			Click(Field<TouchableObject>(ToWorld().deadlyRace.GetComponent<WorldRandomEventView>(), "touchableObject"));
+			Click(Field<CommonButton>(Find<WorldRandomPanelView>(), "button").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "race");
 			Assert.Equal(fuel - 1, UserProfile.FuelCount);
 			Assert.Equal(RacingType.RandomRace, RacingController.RaceType);

@@ -1,37 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using Xunit;
 
-public class RankJobTests
+public class RankJobTests : JobTest
 {
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap on a touchable, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
-	// The world map's daily ladder, from the bottom bar's world button.
+	// The garage's race tile, the map's ladder marker and its panel's buttons: the daily ladder.
 	static DailyRankPanelView ToDailyRank()
 	{
-		SceneController.ToScene(SceneController.Type.Online, null, true);
-		GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
-		WorldMapController.Select(1, 0);
-		WorldMapController.ToRace();
+		RaceLeague(ToWorld().rankRace);
 		GameSession.StepUntil(() => Engine.loadedScene == "dailyRank");
 		return Field<DailyRankPanelView>(UnityEngine.Object.FindObjectOfType(typeof(DailyRankUI)), "panel");
 	}

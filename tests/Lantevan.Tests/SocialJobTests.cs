@@ -1,29 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
 using Xunit;
 
-public class SocialJobTests
+public class SocialJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap on a touchable, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		GameSession.Tap(touchable);
-	}
-
 	// The entry page's friends tile, then a tab of the social page (0 friends, 1 players, 2 requests).
 	static void OpenSocialTab(int tab)
 	{

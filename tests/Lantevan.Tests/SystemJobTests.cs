@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using Lantevan.BannerAd;
 using Lantevan.Jallabex.Protocol.RaceBasic;
@@ -9,24 +8,8 @@ using Xunit;
 
 // The system jobs from the garage against the game-server stand-in: server notices, the
 // tutorial's start, ads, Facebook, rate/help/exit and reconnecting.
-public class SystemJobTests
+public class SystemJobTests : JobTest
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	// A tap on a touchable, as the touch manager delivers it.
-	static void Click(TouchableObject touchable)
-	{
-		Field<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
-	}
-
 	// The back key on the garage's entry page opens the settings.
 	static SettingPanelView OpenSettings()
 	{

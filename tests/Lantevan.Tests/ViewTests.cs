@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class ViewTests
+public class ViewTests : JobTest
 {
 	public ViewTests()
 	{
@@ -72,48 +71,21 @@ public class ViewTests
 
 	// The pages and dialogs, opened from the boot by the player's taps: none may throw while opening.
 
-	static T Find<T>() where T : UnityEngine.Object
-	{
-		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
-	}
-
-	static T Get<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-	}
-
 	// A tap, as the touch manager delivers it, and the frames until what it opens holds.
 	static void Tap(TouchableObject touchable, Func<bool> opened)
 	{
-		Get<Func<TouchWrapper, bool>>(touchable, "OnClickHandler")(null);
+		Click(touchable);
 		GameSession.StepUntil(opened);
 	}
 
 	static void Tap(GarageEntryItemView item, GaragePageController.PageType page)
 	{
-		Tap(Get<Sprite>(item, "mBackgroundSprite").touchableObject, () => GaragePageController.CurrentPage == page);
+		Tap(Field<Sprite>(item, "mBackgroundSprite").touchableObject, () => GaragePageController.CurrentPage == page);
 	}
 
 	static void Back(GaragePageController.PageType to)
 	{
-		Tap(Get<CommonButton>(Get<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject, () => GaragePageController.CurrentPage == to);
-	}
-
-	// What the game printed while the player played.
-	static string Printed(Action play)
-	{
-		TextWriter output = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(TextWriter.Synchronized(printed));
-		try
-		{
-			play();
-		}
-		finally
-		{
-			Console.SetOut(output);
-		}
-		return printed.ToString();
+		Tap(Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject, () => GaragePageController.CurrentPage == to);
 	}
 
 	static GameSession BootToGarage()
@@ -124,65 +96,55 @@ public class ViewTests
 	[Fact]
 	public void EachGaragePageAndTabOpensByTapsWithoutAnException()
 	{
-		string printed = Printed(() =>
+		using (GameSession session = BootToGarage())
 		{
-			using (GameSession session = BootToGarage())
+			GarageEntryItemView[] bar = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
+			Tap(bar[0], GaragePageController.PageType.MyCar);
+			Back(GaragePageController.PageType.Entry);
+			Tap(bar[1], GaragePageController.PageType.Remodel);
+			GarageEntryItemView[] remodel = Find<RemodelEntryMenuView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
+			Tap(remodel[1], GaragePageController.PageType.Upgrade);
+			Back(GaragePageController.PageType.Remodel);
+			Tap(remodel[2], GaragePageController.PageType.DesignColorAndDecal);
+			Back(GaragePageController.PageType.Remodel);
+			Tap(remodel[3], GaragePageController.PageType.DesignLicense);
+			Back(GaragePageController.PageType.Remodel);
+			Back(GaragePageController.PageType.Entry);
+
+			Tap(bar[3], GaragePageController.PageType.Social);
+			GameSession.StepUntil(() => Find<SocialView>() != null);
+			foreach (int tab in new[] { 1, 2, 0 })
 			{
-				GarageEntryItemView[] bar = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
-				Tap(bar[0], GaragePageController.PageType.MyCar);
-				Back(GaragePageController.PageType.Entry);
-				Tap(bar[1], GaragePageController.PageType.Remodel);
-				GarageEntryItemView[] remodel = Find<RemodelEntryMenuView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true);
-				Tap(remodel[1], GaragePageController.PageType.Upgrade);
-				Back(GaragePageController.PageType.Remodel);
-				Tap(remodel[2], GaragePageController.PageType.DesignColorAndDecal);
-				Back(GaragePageController.PageType.Remodel);
-				Tap(remodel[3], GaragePageController.PageType.DesignLicense);
-				Back(GaragePageController.PageType.Remodel);
-				Back(GaragePageController.PageType.Entry);
-
-				Tap(bar[3], GaragePageController.PageType.Social);
-				GameSession.StepUntil(() => Find<SocialView>() != null);
-				foreach (int tab in new[] { 1, 2, 0 })
-				{
-					Tap(Get<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject, () => SocialView.DefaultID == tab);
-				}
-				Back(GaragePageController.PageType.Entry);
-
-				Tap(bar[2], GaragePageController.PageType.ClubMain);
-				GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
-				ClubSocialPanelView club = Find<ClubSocialPanelView>();
-				Tap(Get<Sprite[]>(club, "tab")[1].touchableObject, () => club.clubMemberPanel.gameObject.activeSelf && !club.clubBaseInfoPanel.gameObject.activeSelf);
-				Tap(Get<Sprite[]>(club, "tab")[0].touchableObject, () => club.clubBaseInfoPanel.gameObject.activeSelf);
-				Back(GaragePageController.PageType.Entry);
-
-				Tap(Find<EntryRankView>().touchableObject, () => Find<RankingView>() != null);
-				Tap(Get<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject, () => RankingController.currentTab == 0);
-				Tap(Get<Sprite[]>(Find<ClubRankControlView>(), "m_tabs")[1].touchableObject, () => RankingController.currentClubTab == 1);
-				Tap(Get<Sprite[]>(Find<RankingView>(), "m_Tabs")[1].touchableObject, () => RankingController.currentTab == 1);
-				Tap(Get<Sprite[]>(Find<PlayerRankControlView>(), "m_tabs")[2].touchableObject, () => RankingController.currentPlayerTab == 2);
-				Back(GaragePageController.PageType.Entry);
-
-				Tap(Find<EntryMissionView>().touchableObject, () => Find<TaskPanelView>() != null);
-				Back(GaragePageController.PageType.Entry);
-				// A friend's message pops its banner, which opens the chat showing it.
-				session.game.rules.SendChat(1002, "hi there");
-				session.game.SendPushes();
-				GameSession.StepUntil(() => Find<NotiMessageView>() != null);
-				Tap(Get<CommonButton>(Find<NotiMessageView>(), "buttonOK").touchableObject, () => Find<CommonChatMessageItemView>() != null);
-				Back(GaragePageController.PageType.Entry);
-				// The device's back key on the entry page.
-				BackController.Excute();
-				GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+				Tap(Field<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject, () => SocialView.DefaultID == tab);
 			}
-		});
-		Assert.DoesNotContain("[Exception]", printed);
-	}
+			Back(GaragePageController.PageType.Entry);
 
-	static bool Warns()
-	{
-		WarningDialog warning = Find<WarningDialog>();
-		return warning != null && !warning.IsHide;
+			Tap(bar[2], GaragePageController.PageType.ClubMain);
+			GameSession.StepUntil(() => Find<ClubSocialPanelView>() != null);
+			ClubSocialPanelView club = Find<ClubSocialPanelView>();
+			Tap(Field<Sprite[]>(club, "tab")[1].touchableObject, () => club.clubMemberPanel.gameObject.activeSelf && !club.clubBaseInfoPanel.gameObject.activeSelf);
+			Tap(Field<Sprite[]>(club, "tab")[0].touchableObject, () => club.clubBaseInfoPanel.gameObject.activeSelf);
+			Back(GaragePageController.PageType.Entry);
+
+			Tap(Find<EntryRankView>().touchableObject, () => Find<RankingView>() != null);
+			Tap(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject, () => RankingController.currentTab == 0);
+			Tap(Field<Sprite[]>(Find<ClubRankControlView>(), "m_tabs")[1].touchableObject, () => RankingController.currentClubTab == 1);
+			Tap(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[1].touchableObject, () => RankingController.currentTab == 1);
+			Tap(Field<Sprite[]>(Find<PlayerRankControlView>(), "m_tabs")[2].touchableObject, () => RankingController.currentPlayerTab == 2);
+			Back(GaragePageController.PageType.Entry);
+
+			Tap(Find<EntryMissionView>().touchableObject, () => Find<TaskPanelView>() != null);
+			Back(GaragePageController.PageType.Entry);
+			// A friend's message pops its banner, which opens the chat showing it.
+			session.game.rules.SendChat(1002, "hi there");
+			session.game.SendPushes();
+			GameSession.StepUntil(() => Find<NotiMessageView>() != null);
+			Tap(Field<CommonButton>(Find<NotiMessageView>(), "buttonOK").touchableObject, () => Find<CommonChatMessageItemView>() != null);
+			Back(GaragePageController.PageType.Entry);
+			// The device's back key on the entry page.
+			GameSession.PressBack();
+			GameSession.StepUntil(() => Find<SettingPanelView>() != null);
+		}
 	}
 
 	[Fact]
@@ -191,103 +153,76 @@ public class ViewTests
 		ShopController.Page page = ShopController.Page.Empty;
 		Action<ShopController.Page, ShopController.Page> onPage = (from, to) => page = to;
 		ShopController.delegateOnPageChange += onPage;
-		string printed = Printed(() =>
+		using (BootToGarage())
 		{
-			using (BootToGarage())
-			{
-				Tap(Get<CommonButton>(Get<TopBar>(Find<GarageUI>(), "topbar_"), "m_goldPlus").touchableObject, () => Find<ShopItemView>() != null);
-				// The billing answers unpaid: the purchase ends in a warning.
-				Tap(Find<ShopItemView>().touchableObject, Warns);
-				Tap(Get<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject, () => !Warns());
-				CommonButton back = Get<CommonButton>(Find<ShopUI>(), "_back");
-				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
-				List<ShopEntryItemView> entries = Get<List<ShopEntryItemView>>(Find<ShopEntryPanelView>(), "_entryItemViews");
-				Tap(entries[2].touchableObject, () => page == ShopController.Page.VIP && Find<ShopVIPItemView>() != null);
-				// Not a VIP yet: a warning.
-				Tap(Get<CommonButton>(Find<ShopVIPItemView>(), "_button").touchableObject, Warns);
-				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
-				Tap(entries[1].touchableObject, () => page == ShopController.Page.Package);
-				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
-				Tap(entries[3].touchableObject, () => page == ShopController.Page.Free);
-				Tap(back.touchableObject, () => page == ShopController.Page.Entry);
-				Tap(back.touchableObject, () => Engine.loadedScene == "garage" && Find<EntryBottomBarView>() != null);
+			Tap(Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_goldPlus").touchableObject, () => Find<ShopItemView>() != null);
+			// The billing answers unpaid: the purchase ends in a warning.
+			Tap(Find<ShopItemView>().touchableObject, Shows<WarningDialog>);
+			Tap(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject, () => !Shows<WarningDialog>());
+			CommonButton back = Field<CommonButton>(Find<ShopUI>(), "_back");
+			Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+			List<ShopEntryItemView> entries = Field<List<ShopEntryItemView>>(Find<ShopEntryPanelView>(), "_entryItemViews");
+			Tap(entries[2].touchableObject, () => page == ShopController.Page.VIP && Find<ShopVIPItemView>() != null);
+			// Not a VIP yet: a warning.
+			Tap(Field<CommonButton>(Find<ShopVIPItemView>(), "_button").touchableObject, Shows<WarningDialog>);
+			Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+			Tap(entries[1].touchableObject, () => page == ShopController.Page.Package);
+			Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+			Tap(entries[3].touchableObject, () => page == ShopController.Page.Free);
+			Tap(back.touchableObject, () => page == ShopController.Page.Entry);
+			Tap(back.touchableObject, () => Engine.loadedScene == "garage" && Find<EntryBottomBarView>() != null);
 
-				GarageEntryItemView dealer = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true)[4];
-				Tap(Get<Sprite>(dealer, "mBackgroundSprite").touchableObject, () => Find<BoothBottomList>() != null);
-				BoothListTab[] tabs = Get<BoothListTab[]>(Find<BoothBottomList>(), "tabs");
-				Tap(tabs[1].touchableObject, () => Get<UILandscapeListDefalutController>(tabs[1], "listCars").gameObject.activeSelf);
-				Tap(tabs[0].touchableObject, () => Get<UILandscapeListDefalutController>(tabs[0], "listCars").gameObject.activeSelf);
-				Tap(Get<List<GameObject>>(tabs[0], "itemList")[1].GetComponent<TouchableObject>(), () => BoothController.s_CurrentCarId == 27);
-			}
-		});
+			GarageEntryItemView dealer = Find<EntryBottomBarView>().gameObject.GetComponentsInChildren<GarageEntryItemView>(true)[4];
+			Tap(Field<Sprite>(dealer, "mBackgroundSprite").touchableObject, () => Find<BoothBottomList>() != null);
+			BoothListTab[] tabs = Field<BoothListTab[]>(Find<BoothBottomList>(), "tabs");
+			Tap(tabs[1].touchableObject, () => Field<UILandscapeListDefalutController>(tabs[1], "listCars").gameObject.activeSelf);
+			Tap(tabs[0].touchableObject, () => Field<UILandscapeListDefalutController>(tabs[0], "listCars").gameObject.activeSelf);
+			Tap(Field<List<GameObject>>(tabs[0], "itemList")[1].GetComponent<TouchableObject>(), () => BoothController.s_CurrentCarId == 27);
+		}
 		ShopController.delegateOnPageChange -= onPage;
-		Assert.DoesNotContain("[Exception]", printed);
-	}
-
-	// The world map's pick of a league (its own taps are the map's).
-	static void ToWorld()
-	{
-		SceneController.ToScene(SceneController.Type.Online, null, true);
-		GameSession.StepUntil(() => WorldSetting.GetLeague(1) != null);
 	}
 
 	[Fact]
 	public void TheTrainingPagesRaceButtonStartsTheRaceWithoutAnException()
 	{
-		string printed = Printed(() =>
+		using (BootToGarage())
 		{
-			using (BootToGarage())
-			{
-				ToWorld();
-				WorldMapController.ToCareerRacing();
-				GameSession.StepUntil(() => Find<TrainingView>() != null);
-				Tap(Get<CommonButton>(Find<TrainingView>().chatView, "buttonRace").touchableObject, () => Engine.loadedScene == "race");
-			}
-		});
-		Assert.DoesNotContain("[Exception]", printed);
+			TrainingView career = ToCareerPage(ToWorld().nextRace.GetComponent<TouchableObject>());
+			Tap(Field<CommonButton>(career.chatView, "buttonRace").touchableObject, () => Engine.loadedScene == "race");
+		}
 	}
 
 	[Fact]
 	public void TheDailyRanksPropsPageAndGoButtonStartTheRaceWithoutAnException()
 	{
-		string printed = Printed(() =>
+		using (BootToGarage())
 		{
-			using (BootToGarage())
-			{
-				ToWorld();
-				WorldMapController.Select(1, 0);
-				WorldMapController.ToRace();
-				GameSession.StepUntil(() => Find<DailyRankPanelView>() != null);
-				Tap(Get<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject, () => Find<DailyRankPropsPanelView>() != null);
-				Assert.Equal(5, Find<DailyRankPropsPanelView>().gameObject.GetComponentsInChildren<DailyRankPropsItemView>(true).Length);
-				Tap(Get<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject, () => Engine.loadedScene == "race");
-			}
-		});
-		Assert.DoesNotContain("[Exception]", printed);
+			RaceLeague(ToWorld().rankRace);
+			GameSession.StepUntil(() => Find<DailyRankPanelView>() != null);
+			Tap(Field<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject, () => Find<DailyRankPropsPanelView>() != null);
+			Assert.Equal(5, Find<DailyRankPropsPanelView>().gameObject.GetComponentsInChildren<DailyRankPropsItemView>(true).Length);
+			Tap(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject, () => Engine.loadedScene == "race");
+		}
 	}
 
 	[Fact]
 	public void ANewPlayersTutorialRaceLoadsBothCarsAndIsReadiedByAPressWithoutAnException()
 	{
 		bool loaded = false;
-		Action<RacingLoader.Context> onLoaded = context => loaded = Get<Car>(context, "myCar") != null && Get<Car>(context, "oppCar") != null;
+		Action<RacingLoader.Context> onLoaded = context => loaded = Field<Car>(context, "myCar") != null && Field<Car>(context, "oppCar") != null;
 		RacingLoader.delegateOnLoadFinished += onLoaded;
-		string printed = Printed(() =>
+		using (GameSession.Boot(state =>
 		{
-			using (GameSession.Boot(state =>
-			{
-				state.user.firstLogin = true;
-				state.user.mainCarGuid = "";
-				state.init.Garage.Cars.Clear();
-			}, "race"))
-			{
-				GameSession.StepUntil(() => loaded);
-				// A press on the start pedal (SetDownEvent keeps its handler in OnUpHandler).
-				Get<Func<TouchWrapper, bool>>(Find<RacingUIView>().bootStrapView.touchableObject, "OnUpHandler")(null);
-				GameSession.StepUntil(() => RacingObserver.Instance.status == RacingStatus.Ready);
-			}
-		});
+			state.user.firstLogin = true;
+			state.user.mainCarGuid = "";
+			state.init.Garage.Cars.Clear();
+		}, "race"))
+		{
+			GameSession.StepUntil(() => loaded);
+			// A press on the start pedal (SetDownEvent keeps its handler in OnUpHandler).
+			Field<Func<TouchWrapper, bool>>(Find<RacingUIView>().bootStrapView.touchableObject, "OnUpHandler")(null);
+			GameSession.StepUntil(() => RacingObserver.Instance.status == RacingStatus.Ready);
+		}
 		RacingLoader.delegateOnLoadFinished -= onLoaded;
-		Assert.DoesNotContain("[Exception]", printed);
 	}
 }

@@ -1,0 +1,77 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>What the job tests share: a view's wired parts, the views shown, and the taps that reach the jobs.</summary>
+public abstract class JobTest
+{
+	// A serialized or private field of a view, by its name.
+	protected static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+	}
+
+	protected static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	protected static void Click(TouchableObject touchable)
+	{
+		GameSession.Tap(touchable);
+	}
+
+	protected static bool Shows<T>() where T : IDialog
+	{
+		T dialog = Find<T>();
+		return dialog != null && !dialog.IsHide;
+	}
+
+	protected static void ClickOk<T>() where T : IDialog
+	{
+		T dialog = Find<T>();
+		Assert.False(dialog.IsHide);
+		Click(Field<CommonButton>(dialog, "btn_ok").touchableObject);
+	}
+
+	// The garage's race tile: the world map, once it holds the server's leagues.
+	protected static WorldMap ToWorld()
+	{
+		GameSession.TapTile("LabelRace");
+		GameSession.StepUntil(() => Engine.loadedScene == "world" && Find<WorldMap>() != null && WorldSetting.LeagueIds.Count > 0);
+		return Find<WorldMap>();
+	}
+
+	// A league's marker on the map, then its panel's start button and, where that opens the car list, the list's race button.
+	protected static void RaceLeague(Transform marker)
+	{
+		Click(marker.GetComponent<TouchableObject>());
+		RacingInfoPanelView panel = Find<RacingInfoPanelView>();
+		Click(Field<Sprite>(panel, "hgm").touchableObject);
+		Sprite race = Field<Sprite>(panel, "ࣉ");
+		if (race.gameObject.activeSelf)
+		{
+			Click(race.touchableObject);
+		}
+	}
+
+	// A tap that leads to the career page (the map's next-race marker, a race's end page's next button):
+	// the page, once its Start has laid it out.
+	protected static TrainingView ToCareerPage(TouchableObject button)
+	{
+		bool loaded = false;
+		Action onLoaded = () => loaded = true;
+		TrainingController.delegateOnLoadDone += onLoaded;
+		try
+		{
+			Click(button);
+			GameSession.StepUntil(() => loaded);
+		}
+		finally
+		{
+			TrainingController.delegateOnLoadDone -= onLoaded;
+		}
+		return Find<TrainingView>();
+	}
+}
