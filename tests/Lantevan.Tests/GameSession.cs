@@ -90,6 +90,10 @@ public class GameSession : IDisposable
 		GaragePageController.Clear();
 		BackController.isEnable = true;
 		BackController.Clear();
+		// Nor a bundle load of the last session's left under way: its coroutine went with the engine, and a
+		// later load of that bundle would wait on it for ever.
+		HashSet<string> loading = (HashSet<string>)typeof(AssetBundleManager).GetField("s_loading", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		loading.Clear();
 		GameSession session = new GameSession();
 		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, "player.json"));
 		if (seed != null)
