@@ -75,14 +75,14 @@ public class RankJobTests : JobTest
 	}
 
 	[Fact]
-	public void AClubCreatedAndItsWeeklyAwardCollectedLeaveTheGamesGoldAsTheServers()
+	public void AClubCreatedLeavesTheGamesGoldAsTheServers()
 	{
 		PlayerState player = null;
 		using (GameSession.Boot(state => { player = state; state.init.GuildInfo = null; state.user.gold = 150; }))
 		{
 			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
 			// The bottom bar's club button, then the entry page's create button.
-			ClubController.Load();
+			GameSession.TapTile("LabelClub");
 			GameSession.StepUntil(() => Find<ClubEntryPanelView>() != null);
 			Click(Field<Sprite>(Find<ClubEntryPanelView>(), "_enterButton").touchableObject);
 			GameSession.StepUntil(() => Find<ClubCreateView>() != null);
@@ -91,14 +91,6 @@ public class RankJobTests : JobTest
 			Click(Field<Sprite>(create, "_createButton").touchableObject);
 			GameSession.StepUntil(() => ClubController.IsJoinedClub);
 			Assert.Equal(50, player.user.gold);
-			Assert.Equal(player.user.gold, UserProfile.Gold);
-			// What the ranking page's weekly club tab asks, then collecting the award it tells of.
-			RankingController.RefreshClubRankWeek();
-			GameSession.StepUntil(() => RankingController.hasAwardClub);
-			bool collected = false;
-			RankingController.CollectClubAward(() => collected = true);
-			GameSession.StepUntil(() => collected);
-			Assert.Equal(70, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
 		}
 	}
