@@ -169,6 +169,7 @@ public class RaceJobTests : JobTest
 			RacingResult shown = RunToEndPage(false);
 			Assert.Equal(dollar + shown.CoinOfWinning, player.user.dollar);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+			Assert.Equal(player.user.oil, UserProfile.FuelCount);
 		}
 	}
 }
