@@ -166,8 +166,9 @@ public class EconomyJobTests : JobTest
 		using (GameSession.Boot(s => s.user.oil = 0))
 		{
 			ToACareerRace();
-			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_watch").touchableObject);
-			// What the video ad's network tells once the video is watched.
+			// The ad stand-ins never have a video ready, so the watch button is greyed out and can't be
+			// pressed; the test plays the ad network's part: it tells the game a video was watched.
+			Assert.False(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_watch").touchableObject.IsTouchEnable);
 			ADController.NotifyVideoApproved();
 			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
 			Assert.Equal(40, UserProfile.Gold);

@@ -141,9 +141,25 @@ public class GameSession : IDisposable
 		state.properties["TutorialStep"] = new List<byte>(OperatorUtil.IntToBytes((int)TutorialController.TutorialStep.End));
 	}
 
+	/// <summary>Whether a player can press the touchable: shown, enabled and taking touches.</summary>
+	public static bool Pressable(TouchableObject touchable)
+	{
+		return touchable.gameObject.activeInHierarchy && touchable.enabled && touchable.IsTouchEnable;
+	}
+
+	/// <summary>A finger down or up, as the touch manager delivers it: SetDownEvent keeps its handler in
+	/// OnUpHandler, SetUpEvent in OnDownHandler.</summary>
+	public static void Touch(TouchableObject touchable, bool down)
+	{
+		Assert.True(Pressable(touchable), "not pressable: " + touchable.name);
+		FieldInfo handler = typeof(TouchableObject).GetField(down ? "OnUpHandler" : "OnDownHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+		((Func<TouchWrapper, bool>)handler.GetValue(touchable))(null);
+	}
+
 	/// <summary>A tap on a touchable, as the touch manager delivers it.</summary>
 	public static void Tap(TouchableObject touchable)
 	{
+		Assert.True(Pressable(touchable), "not pressable: " + touchable.name);
 		FieldInfo onClick = typeof(TouchableObject).GetField("OnClickHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		((Func<TouchWrapper, bool>)onClick.GetValue(touchable))(null);
 	}

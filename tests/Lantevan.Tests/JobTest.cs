@@ -22,6 +22,13 @@ public abstract class JobTest
 		GameSession.Tap(touchable);
 	}
 
+	// A tap once the control can be pressed (one that comes in by an animation is enabled at its end).
+	protected static void ClickWhenPressable(TouchableObject touchable)
+	{
+		GameSession.StepUntil(() => GameSession.Pressable(touchable));
+		Click(touchable);
+	}
+
 	protected static bool Shows<T>() where T : IDialog
 	{
 		T dialog = Find<T>();

@@ -41,11 +41,9 @@ public class RaceJobTests : JobTest
 		Click(Field<CommonButton>(career.chatView, "buttonRace").touchableObject);
 	}
 
-	// A finger down or up, as the touch manager delivers it: SetDownEvent keeps its handler in
-	// OnUpHandler, SetUpEvent in OnDownHandler.
 	static void Touch(TouchableObject touchable, bool down)
 	{
-		Field<Func<TouchWrapper, bool>>(touchable, down ? "OnUpHandler" : "OnDownHandler")(null);
+		GameSession.Touch(touchable, down);
 	}
 
 	// Runs the race to its end page. Shifting holds the start button up to the launch point while

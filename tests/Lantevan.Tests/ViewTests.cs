@@ -219,8 +219,8 @@ public class ViewTests : JobTest
 		}, "race"))
 		{
 			GameSession.StepUntil(() => loaded);
-			// A press on the start pedal (SetDownEvent keeps its handler in OnUpHandler).
-			Field<Func<TouchWrapper, bool>>(Find<RacingUIView>().bootStrapView.touchableObject, "OnUpHandler")(null);
+			// A press on the start pedal.
+			GameSession.Touch(Find<RacingUIView>().bootStrapView.touchableObject, true);
 			GameSession.StepUntil(() => RacingObserver.Instance.status == RacingStatus.Ready);
 		}
 		RacingLoader.delegateOnLoadFinished -= onLoaded;
