@@ -151,7 +151,7 @@ public class GameSession : IDisposable
 	/// OnUpHandler, SetUpEvent in OnDownHandler.</summary>
 	public static void Touch(TouchableObject touchable, bool down)
 	{
-		Assert.True(Pressable(touchable), "not pressable: " + touchable.name);
+		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
 		FieldInfo handler = typeof(TouchableObject).GetField(down ? "OnUpHandler" : "OnDownHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		((Func<TouchWrapper, bool>)handler.GetValue(touchable))(null);
 	}
@@ -159,7 +159,7 @@ public class GameSession : IDisposable
 	/// <summary>A tap on a touchable, as the touch manager delivers it.</summary>
 	public static void Tap(TouchableObject touchable)
 	{
-		Assert.True(Pressable(touchable), "not pressable: " + touchable.name);
+		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
 		FieldInfo onClick = typeof(TouchableObject).GetField("OnClickHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		((Func<TouchWrapper, bool>)onClick.GetValue(touchable))(null);
 	}

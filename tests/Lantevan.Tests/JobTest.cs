@@ -72,7 +72,7 @@ public abstract class JobTest
 		TrainingController.delegateOnLoadDone += onLoaded;
 		try
 		{
-			Click(button);
+			ClickWhenPressable(button);
 			GameSession.StepUntil(() => loaded);
 		}
 		finally

@@ -60,12 +60,15 @@ public class RaceJobTests : JobTest
 		GameSession.StepUntil(() =>
 		{
 			SpeedHelper engine = car.speedHelper;
-			if (shifting && RacingObserver.Instance.status == RacingStatus.Ready && pressed != engine.RpmIntake < engine._shiftPoint)
+			// The pedal and the gear-up button take touches once the cars' roll-in is done.
+			if (shifting && RacingObserver.Instance.status == RacingStatus.Ready && pressed != engine.RpmIntake < engine._shiftPoint
+				&& GameSession.Pressable(ui.bootStrapView.touchableObject))
 			{
 				pressed = !pressed;
 				Touch(ui.bootStrapView.touchableObject, pressed);
 			}
-			else if (shifting && engine.isCurrentCanGearUp && engine.RpmIntake >= car.carProfile.GetBestShiftPointByGear(engine.GetCurrentGear()))
+			else if (shifting && engine.isCurrentCanGearUp && engine.RpmIntake >= car.carProfile.GetBestShiftPointByGear(engine.GetCurrentGear())
+				&& GameSession.Pressable(ui.gearUpView.touchableObject))
 			{
 				Touch(ui.gearUpView.touchableObject, true);
 			}
@@ -90,7 +93,7 @@ public class RaceJobTests : JobTest
 			Assert.Equal(dollar + 200, player.user.dollar);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
 			Assert.Equal(200, shown.CoinOfWinning);
-			Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+			ClickWhenPressable(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			// The next race, as the server counts it.
 			Assert.Equal(1, player.init.Training.Race.LvRace);

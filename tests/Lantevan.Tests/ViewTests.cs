@@ -131,7 +131,8 @@ public class ViewTests : JobTest
 			Tap(Field<Sprite[]>(Find<ClubRankControlView>(), "m_tabs")[1].touchableObject, () => RankingController.currentClubTab == 1);
 			Tap(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[1].touchableObject, () => RankingController.currentTab == 1);
 			Tap(Field<Sprite[]>(Find<PlayerRankControlView>(), "m_tabs")[2].touchableObject, () => RankingController.currentPlayerTab == 2);
-			Back(GaragePageController.PageType.Entry);
+			// The ranking covers the top bar and has its own back button.
+			Tap(Field<CommonButton>(Find<RankingView>(), "m_BackButton").touchableObject, () => GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
 
 			Tap(Find<EntryMissionView>().touchableObject, () => Find<TaskPanelView>() != null);
 			Back(GaragePageController.PageType.Entry);
@@ -218,9 +219,12 @@ public class ViewTests : JobTest
 			state.init.Garage.Cars.Clear();
 		}, "race"))
 		{
-			GameSession.StepUntil(() => loaded);
-			// A press on the start pedal.
-			GameSession.Touch(Find<RacingUIView>().bootStrapView.touchableObject, true);
+			GameSession.StepUntil(() => loaded && Find<TutorialGuideDialog>() != null);
+			// The welcome guide holds the race until its OK, then the pedal takes touches.
+			ClickWhenPressable(Field<CommonButton>(Find<TutorialGuideDialog>(), "okButton").touchableObject);
+			TouchableObject pedal = Find<RacingUIView>().bootStrapView.touchableObject;
+			GameSession.StepUntil(() => GameSession.Pressable(pedal));
+			GameSession.Touch(pedal, true);
 			GameSession.StepUntil(() => RacingObserver.Instance.status == RacingStatus.Ready);
 		}
 		RacingLoader.delegateOnLoadFinished -= onLoaded;
