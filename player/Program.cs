@@ -55,20 +55,22 @@ namespace Player
 		// first scene loads the boot bundles, then the logon scene runs the boot (again on relogon); a
 		// scene with a 2D UI has its Camera2D, first, as the UI looks for it while waking; the model
 		// scenes load additively over the garage and the race; the booth and the race move their own 3D
-		// camera, next, as they reach it through Camera.main while waking.
+		// camera, next, as they reach it through Camera.main while waking; each tutorial binding is in the
+		// scene whose controllers it hooks (the booth's and the map's on that scene's UI, whose parts they
+		// look up: Prefabs.json).
 		static void RegisterScenes()
 		{
 			Engine.RegisterScene("firstLoading", typeof(Camera2D), typeof(FirstLoadingEntry));
 			Engine.RegisterScene("logon", typeof(Camera2D), typeof(LogonBoot));
 			Engine.RegisterScene("FirstMenu");
-			Engine.RegisterScene("garage", typeof(Camera2D), typeof(GarageSceneEntry));
+			Engine.RegisterScene("garage", typeof(Camera2D), typeof(GarageSceneEntry), typeof(TutorialGarageBinding));
 			Engine.RegisterScene("garageModel", typeof(GarageScene));
 			Engine.RegisterScene("carbooth", typeof(Camera2D), typeof(Camera), typeof(BoothSceneEntry), typeof(BoothScene));
 			Engine.RegisterScene("world", typeof(Camera2D), typeof(WorldSceneEntry));
 			Engine.RegisterScene("race", typeof(Camera2D), typeof(Camera), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(Camera), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("nightCityModel");
-			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry));
+			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry), typeof(TutorialCarrerBinding));
 			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));
 			Engine.RegisterScene("eliminationMatch", typeof(Camera2D), typeof(EliminationSceneEntry));
 			Engine.RegisterScene("shop", typeof(Camera2D), typeof(ShopSceneEntry));
@@ -297,6 +299,13 @@ namespace Player
 					gearLight.points[i].transform.SetParent(gearLight.transform, false);
 					gearLight.points[i].AddComponent<Sprite>();
 				}
+			}
+			TutorialGuideDialog guide = component as TutorialGuideDialog;
+			if (guide != null)
+			{
+				// One icon a race kind (RaceIconStatus but Null), one a tier (T2 to T6).
+				SetField(guide, "raceIconRegion", new TextureRegion[8]);
+				SetField(guide, "tierIconRegion", new TextureRegion[5]);
 			}
 			SaleLabelView saleLabel = component as SaleLabelView;
 			if (saleLabel != null)

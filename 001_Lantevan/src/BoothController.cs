@@ -60,11 +60,12 @@ public static class BoothController
 	}
 
 	/// <summary>
-	/// The car on show; setting another one tells the scene and the UI to switch to it.
+	/// The car on show (from the booth's opening, as its UI reads it while waking); setting another
+	/// one tells the scene and the UI to switch to it.
 	/// </summary>
 	public static int s_CurrentCarId
 	{
-		get { return _currentCarId; }
+		get { return displayCar; }
 		set
 		{
 			if (_currentCarId == value) return;

@@ -310,16 +310,13 @@ public static class WorldMapController
 	}
 
 	/// <summary>
-	/// The map's next-race button: tells the tutorial, then opens the career races unless the
-	/// tutorial holds the button.
+	/// The map's next-race button: tells the tutorial, then opens the career races (the tutorial
+	/// holds the rest of the map, leaving this button its one way forward).
 	/// </summary>
 	public static void ToCareerRacing()
 	{
 		if (delegateOnClickCareerRacing != null) delegateOnClickCareerRacing();
-		if (isNextRaceClickEnable)
-		{
-			SceneController.ToScene(SceneController.Type.Training);
-		}
+		SceneController.ToScene(SceneController.Type.Training);
 	}
 	#endregion
 

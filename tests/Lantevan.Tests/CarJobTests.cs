@@ -114,7 +114,7 @@ public class CarJobTests : JobTest
 		using (GameSession.Boot())
 		{
 			GameSession.TapTile("LabelDealership");
-			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && Find<SceneLoadingDialog>() == null);
 			PickAtTheDealer(27);
 			BoothUI ui = Find<BoothUI>();
 			int dollar = UserProfile.Dollar - BoothController.DollarPrice(GameConfig.FindCarByID(27));
@@ -134,7 +134,7 @@ public class CarJobTests : JobTest
 		using (GameSession.Boot())
 		{
 			GameSession.TapTile("LabelDealership");
-			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && Find<SceneLoadingDialog>() == null);
 			PickAtTheDealer(27);
 			Click(Find<BoothUI>().m_tBoothBuyButton.buttonGold.touchableObject);
 			Assert.True(Shows<NoEnoughDialog>());

@@ -156,12 +156,18 @@ public class GameSession : IDisposable
 		((Func<TouchWrapper, bool>)handler.GetValue(touchable))(null);
 	}
 
-	/// <summary>A tap on a touchable, as the touch manager delivers it.</summary>
-	public static void Tap(TouchableObject touchable)
+	/// <summary>A tap on a touchable, as the touch manager delivers it (with where it lands, to one that asks).</summary>
+	public static void Tap(TouchableObject touchable, Vector2? at = null)
 	{
 		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
 		FieldInfo onClick = typeof(TouchableObject).GetField("OnClickHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-		((Func<TouchWrapper, bool>)onClick.GetValue(touchable))(null);
+		TouchWrapper touch = null;
+		if (at != null)
+		{
+			touch = new TouchWrapper(0);
+			touch.CurPosition = at.Value;
+		}
+		((Func<TouchWrapper, bool>)onClick.GetValue(touchable))(touch);
 	}
 
 	/// <summary>A tap on the shown tile of a garage menu (the entry page's or the remodel page's bar) labelled with that string.</summary>
