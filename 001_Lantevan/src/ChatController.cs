@@ -37,6 +37,8 @@ public static class ChatController
 	public static void LoadChat()
 	{
 		if (sChatView != null) return;
+		// Opened with no friend chosen (the garage's chat button): the chat with unread lines.
+		if (sChattingUserID < 0) sChattingUserID = UnreadMessageController.UnreadChatFriendID;
 		UnreadMessageController.MarkChatRead(sChattingUserID);
 		DialogManager.ShowNetworking();
 		WithCache(delegate
@@ -65,6 +67,7 @@ public static class ChatController
 		if (sChatView == null) return;
 		UnityEngine.Object.Destroy(sChatView);
 		sChatView = null;
+		sChattingUserID = -1;
 		Resources.UnloadUnusedAssets();
 	}
 

@@ -53,6 +53,7 @@ public class ClubApplicationPanelView : MonoBehaviour
 		RequestItemView item = ((GameObject)Instantiate(PrefabRequestItem)).GetComponent<RequestItemView>();
 		item.transform.parent = applicationList.transform;
 		item.transform.localPosition = new Vector3(0f, 0f, 9f);
+		item.nameView.SetName(applicant.Name, applicant.UserID);
 		item.avatarView.SetAvatarID((int)applicant.AvatarID, applicant.UserID, applicant.Custom);
 		item.levelStr = applicant.Level;
 		item.glory = applicant.glory_level;

@@ -29,6 +29,9 @@ public static class ClubController
 	static GameObject sCreateView;
 	static GameObject sMainView;
 
+	// A change of club drops the club pages behind it: back leads to the garage's entry page.
+	static readonly List<GaragePageController.PageType> sBackToEntry = new List<GaragePageController.PageType> { GaragePageController.PageType.Entry };
+
 	public static void Init(ResponseInit response)
 	{
 		SetClub(response.GuildInfo);
@@ -215,7 +218,7 @@ public static class ClubController
 			if (!IsJoinedClub) return;
 			UserProfile.Gold -= EconomyData.CreateClubPrice;
 			DataAnalysis.LogCreateClub(UserProfile.IsVip);
-			GaragePageController.ToPage(GaragePageController.PageType.ClubMain, true);
+			GaragePageController.ToPage(GaragePageController.PageType.ClubMain, true, sBackToEntry);
 		});
 	}
 
@@ -232,7 +235,7 @@ public static class ClubController
 			if (response != null && response.GuildInfo != null && response.GuildInfo.UserGuildData != null)
 			{
 				SetClub(response.GuildInfo);
-				GaragePageController.ToPage(GaragePageController.PageType.ClubMain, true);
+				GaragePageController.ToPage(GaragePageController.PageType.ClubMain, true, sBackToEntry);
 			}
 		});
 	}
@@ -409,7 +412,7 @@ public static class ClubController
 		if (GaragePageController.CurrentPage == GaragePageController.PageType.ClubMain
 			|| GaragePageController.CurrentPage == GaragePageController.PageType.ClubEditor)
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.ClubEntry, true);
+			GaragePageController.ToPage(GaragePageController.PageType.ClubEntry, true, sBackToEntry);
 		}
 	}
 	#endregion

@@ -58,6 +58,19 @@ public static class UnreadMessageController
 		}
 	}
 
+	/// <summary>A friend whose chat has unread lines, or -1.</summary>
+	public static int UnreadChatFriendID
+	{
+		get
+		{
+			foreach (int friendID in sUnreadChats.Keys)
+			{
+				return friendID;
+			}
+			return -1;
+		}
+	}
+
 	public static int UnreadFriendRequestCount
 	{
 		get { return Math.Max(0, SocialController.FriendRequestCount - sSeenFriendRequests); }

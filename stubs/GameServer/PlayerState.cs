@@ -38,6 +38,8 @@ namespace GameServer
 		public Dictionary<int, int> charms = new Dictionary<int, int>();
 		public Dictionary<int, DateTime> praiseTimes = new Dictionary<int, DateTime>();
 		public int praiseSeconds = 86400;
+		// The private chat lines the player sent, by their receiver.
+		public Dictionary<int, List<string>> sentChats = new Dictionary<int, List<string>>();
 		public Dictionary<string, List<byte>> properties = new Dictionary<string, List<byte>>();
 		// The social accounts bound to the player, and the spread awards already paid.
 		public BindDetail binding = new BindDetail();

@@ -761,13 +761,21 @@ namespace GameServer
 
 		/// <summary>
 		/// A club or race chat line goes to everyone on its topic, the player too; a private one to
-		/// its receiver, who is never connected here.
+		/// its receiver, who is never connected here: it is kept for them.
 		/// </summary>
 		TBase Chat(IMMessage message)
 		{
 			if (message.MessageType != IMMessageType.CommonMessage)
 			{
 				Push(ServiceIDs.IMMessage, message);
+			}
+			else
+			{
+				if (!mState.sentChats.ContainsKey(message.TargetID))
+				{
+					mState.sentChats[message.TargetID] = new List<string>();
+				}
+				mState.sentChats[message.TargetID].Add(message.Message);
 			}
 			return new ResponseStatus();
 		}

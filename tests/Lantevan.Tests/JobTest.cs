@@ -42,6 +42,20 @@ public abstract class JobTest
 		Click(Field<CommonButton>(dialog, "btn_ok").touchableObject);
 	}
 
+	// The garage top bar's back button.
+	protected static TouchableObject GarageBack()
+	{
+		return Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject;
+	}
+
+	// The garage top bar's back button, leading to the entry page with the game still running.
+	protected static void BackToEntry()
+	{
+		ClickWhenPressable(GarageBack());
+		Assert.False(Engine.quitRequested);
+		Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
+	}
+
 	// The garage's race tile: the world map, once it holds the server's leagues.
 	protected static WorldMap ToWorld()
 	{

@@ -92,6 +92,9 @@ public class RankJobTests : JobTest
 			GameSession.StepUntil(() => ClubController.IsJoinedClub);
 			Assert.Equal(50, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
+			// The new club's page leads back to the entry page, not out of the game.
+			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
+			BackToEntry();
 		}
 	}
 }

@@ -12,7 +12,12 @@ public class SocialJobTests : JobTest
 	{
 		GameSession.TapTile("LabelFriends");
 		GameSession.StepUntil(() => Find<SocialView>() != null);
-		Click(Field<Sprite[]>(Find<SocialView>(), "tabSprites")[tab].touchableObject);
+		// The tab chosen last opens selected, its button hidden in its place.
+		Sprite button = Field<Sprite[]>(Find<SocialView>(), "tabSprites")[tab];
+		if (button.gameObject.activeSelf)
+		{
+			Click(button.touchableObject);
+		}
 	}
 
 	// The item of the list named, for the player of that name.
@@ -50,6 +55,8 @@ public class SocialJobTests : JobTest
 		GameSession.StepUntil(() => Find<ClubEditorPanelView>() != null);
 		Click(Field<Sprite>(Find<ClubEditorPanelView>(), "_disbandButton").touchableObject);
 		GameSession.StepUntil(() => !ClubController.IsJoinedClub);
+		Assert.Equal(GaragePageController.PageType.ClubEntry, GaragePageController.CurrentPage);
+		BackToEntry();
 	}
 
 	// Out of a club, the club tile's entry page: its ranking button, the club's row, the join button.
@@ -158,8 +165,16 @@ public class SocialJobTests : JobTest
 			Assert.Equal(1, OtherGarageController.userInfo.charm);
 			Click(Field<TouchableObject>(buttons, "_addFriend"));
 			GameSession.StepUntil(() => SocialController.IsFriend(1004));
-			// And the unfriend button, with its dialog's OK.
-			Click(Field<CommonButton>(buttons, "_deleteFriend").touchableObject);
+			ClickOk<MessageDialog>();
+			// The garage's buttons are set as a visit begins: the next visit, from the friend list, offers the
+			// unfriend button, with its dialog's OK.
+			Click(GarageBack());
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.Garage && GaragePageController.CurrentPage == GaragePageController.PageType.Entry);
+			OpenSocialTab(0);
+			Click(Field<Sprite>(Item(Field<List<FriendItemView>>(Find<FriendPanelView>(), "friendItems"), "Jon"), "_visitBtn").touchableObject);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
+			buttons = Find<GarageUI>().friendGarageButtons;
+			ClickWhenPressable(Field<CommonButton>(buttons, "_deleteFriend").touchableObject);
 			Click(Field<CommonButton>(Find<WarningDialog>(), "buttonOk").touchableObject);
 			GameSession.StepUntil(() => !SocialController.IsFriend(1004));
 			Assert.False(SocialController.IsFriend(1004));
@@ -183,7 +198,37 @@ public class SocialJobTests : JobTest
 			Click(Field<Sprite>(friend, "_talkBtn").touchableObject);
 			Assert.Equal(GaragePageController.PageType.Chat, GaragePageController.CurrentPage);
 			Assert.Equal(0, UnreadMessageController.UnreadChatCount);
+			// Once the chat has loaded, back to the friend list, two more lines, back to the entry page: its chat
+			// button opens the friend's chat.
+			GameSession.StepUntil(() => Find<LeagueChatPanelView>() != null);
+			Click(GarageBack());
+			session.game.rules.SendChat(1002, "at the docks");
+			session.game.rules.SendChat(1002, "bring the 27");
+			session.game.SendPushes();
+			GameSession.StepUntil(() => UnreadMessageController.UnreadChatCount == 2);
+			BackToEntry();
+			ClickWhenPressable(Field<EntryChatView>(Find<GarageUI>(), "entryChatView_").GetComponent<TouchableObject>());
+			LeagueChatPanelView chat = null;
+			GameSession.StepUntil(() => (chat = Find<LeagueChatPanelView>()) != null);
+			Assert.EndsWith("race tonight?|at the docks|bring the 27", string.Join("|", Lines(chat)));
+			Assert.Equal(0, UnreadMessageController.UnreadMessageCount);
+			// The reply, by the chat's send button, reaches the friend.
+			chat.mInput.mText = "see you there";
+			Click(Field<CommonButton>(chat, "m_sendButton").touchableObject);
+			GameSession.StepUntil(() => state.sentChats.ContainsKey(1002));
+			Assert.Equal(new[] { "see you there" }, state.sentChats[1002]);
 		}
+	}
+
+	// The lines a chat page shows, oldest first.
+	static List<string> Lines(LeagueChatPanelView chat)
+	{
+		List<string> lines = new List<string>();
+		for (int i = 0; i < chat.chatList.mContainer.itemCount; i++)
+		{
+			lines.Add(Field<NativeTextSprite>(chat.chatList.mContainer[i], "content").text);
+		}
+		return lines;
 	}
 
 	[Fact]
@@ -199,6 +244,7 @@ public class SocialJobTests : JobTest
 			Assert.Equal("Redline", ClubController.ClubInfo.UserGuildData.Name);
 			Assert.Equal(2, ClubController.MemberCount);
 			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
+			BackToEntry();
 		}
 	}
 
@@ -237,7 +283,8 @@ public class SocialJobTests : JobTest
 			session.game.SendPushes();
 			GameSession.StepUntil(() => ClubController.ApplicationCount == 1);
 			ClubSocialPanelView club = OpenClubTab(2);
-			Click(Field<Sprite>(Field<List<RequestItemView>>(club.clubApplicationPanel, "m_items")[0], "acceptSprite").touchableObject);
+			// The applicant's row, by the name it shows.
+			Click(Field<Sprite>(Item(Field<List<RequestItemView>>(club.clubApplicationPanel, "m_items"), "Ana"), "acceptSprite").touchableObject);
 			GameSession.StepUntil(() => ClubController.MemberCount == 3);
 			// The member's row, then the kick of its menu.
 			Click(Field<Sprite[]>(club, "tab")[1].touchableObject);
@@ -247,7 +294,7 @@ public class SocialJobTests : JobTest
 			GameSession.StepUntil(() => ClubController.MemberCount == 2);
 			Assert.DoesNotContain(state.init.GuildInfo.UserClubMembers, m => m.UserID == 1002);
 			// The ranking's weekly club tab tells of the award; collecting (nothing in the game taps it yet) pays it.
-			Click(Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject);
+			BackToEntry();
 			Click(Find<EntryRankView>().touchableObject);
 			GameSession.StepUntil(() => Find<RankingView>() != null);
 			Click(Field<Sprite[]>(Find<RankingView>(), "m_Tabs")[0].touchableObject);
