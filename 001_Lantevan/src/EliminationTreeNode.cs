@@ -27,9 +27,20 @@ public class EliminationTreeNode : BaseMonoBehaviour
 	private bool isForceJoin = false;
 
 	/// <summary>
-	/// The player in this slot has submitted the race of the current round.
+	/// The player in this slot has submitted the race of the current round: the away mark, which the
+	/// match detail's race ids also set.
 	/// </summary>
-	[System.NonSerialized] public bool submit;
+	public bool submit
+	{
+		get
+		{
+			return IsForceAway;
+		}
+		set
+		{
+			IsForceAway = value;
+		}
+	}
 
 	private int level = 0;
 	private int index = 0;
