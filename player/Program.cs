@@ -69,8 +69,8 @@ namespace Player
 			Engine.RegisterScene("race_track", typeof(Camera2D), typeof(Camera), typeof(RacingSceneInit), typeof(RacingObserver));
 			Engine.RegisterScene("nightCityModel");
 			Engine.RegisterScene("training", typeof(Camera2D), typeof(TrainingEntry));
-			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry));
-			Engine.RegisterScene("eliminationMatch", typeof(Camera2D), typeof(EliminationSceneEntry));
+			Engine.RegisterScene("dailyRank", typeof(Camera2D), typeof(RankRacingSceneEntry), typeof(TutorialRankRaceBinding));
+			Engine.RegisterScene("eliminationMatch", typeof(Camera2D), typeof(EliminationSceneEntry), typeof(TutorialEliminationBinding));
 			Engine.RegisterScene("shop", typeof(Camera2D), typeof(ShopSceneEntry));
 		}
 

@@ -10,9 +10,10 @@ using Xunit;
 // rounds, collecting its award and watching a decided round's replay.
 public class EliminationJobTests : JobTest
 {
-	// Boots with the other players running each race in the given time, and joins the knockout league
-	// by the garage's race tile, the map's marker and its panel.
-	static GameSession Join(int othersTime, out PlayerState player)
+	// Boots with the other players running each race in the given time (the player's first opponent, seated
+	// next, may be yet to race), and joins the knockout league by the garage's race tile, the map's marker and
+	// its panel.
+	static GameSession Join(int othersTime, out PlayerState player, bool opponentYetToRace = false)
 	{
 		PlayerState state = null;
 		GameSession session = GameSession.Boot(seed =>
@@ -22,16 +23,37 @@ public class EliminationJobTests : JobTest
 			{
 				seed.raceTimes[userID] = othersTime;
 			}
+			if (opponentYetToRace)
+			{
+				seed.raceTimes.Remove(seed.players[0].UserID);
+			}
 		});
 		player = state;
-		RaceLeague(ToWorld().kickoutRace);
-		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && Find<EliminationBottomView>() != null);
+		ToKnockoutPage(() => RaceLeague(ToWorld().kickoutRace));
 		return session;
 	}
 
+	// Taps that lead to the knockout page: the page, once its Start has run (and shown any guide due).
+	static void ToKnockoutPage(Action taps)
+	{
+		bool loaded = false;
+		Action onLoaded = () => loaded = true;
+		EliminationMatchController.delegateOnLoadDone += onLoaded;
+		try
+		{
+			taps();
+			GameSession.StepUntil(() => loaded);
+		}
+		finally
+		{
+			EliminationMatchController.delegateOnLoadDone -= onLoaded;
+		}
+	}
+
 	// The bottom view's race button, then the props page's go: the round's race runs to its end page,
-	// whose end submits the player's race (EliminationRacingBinding); its next button leads back.
-	static RacingResult RaceRound()
+	// whose end submits the player's race (EliminationRacingBinding); its next button leads back, once the
+	// round has closed where all its races are in.
+	static RacingResult RaceRound(bool roundCloses = true)
 	{
 		Click(Field<CommonButtonWithIconAndLabel>(Find<EliminationBottomView>(), "btnLeft").touchableObject);
 		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
@@ -40,9 +62,9 @@ public class EliminationJobTests : JobTest
 		EndPageController.delegateOnShow += onShow;
 		GameSession.StepUntil(() => shown != null, 8000);
 		EndPageController.delegateOnShow -= onShow;
-		Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
-		// The round closes a moment later.
-		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && EliminationMatchController.myResult != MathResult.SUBMITTED);
+		// The round closes a moment later; the player waits for it on the end page.
+		GameSession.StepUntil(() => !roundCloses || EliminationMatchController.myResult != MathResult.SUBMITTED);
+		ToKnockoutPage(() => ClickWhenPressable(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject));
 		return shown;
 	}
 
@@ -74,11 +96,36 @@ public class EliminationJobTests : JobTest
 		using (Join(20000, out player))
 		{
 			RacingResult raced = RaceRound();
+			// The player raced the round lost: no guide of a missed round.
+			Assert.Null(Find<TutorialGuideDialog>());
 			List<MatcherResultView> firstRound = Field<List<MatcherResultView>>(Find<EliminationMatchView>(), "Top8PlayCells");
 			Click(Field<Sprite>(firstRound[0], "replayButton").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "race" && RacingController.Replay2 != null);
 			Assert.Equal((int)(raced.SelfPerformance.Clutch * 1000), RacingController.Replay1.finalData.WholeTime);
 			Assert.Equal(20000, RacingController.Replay2.finalData.WholeTime);
+		}
+	}
+
+	[Fact]
+	public void The_guide_of_a_raced_first_round_shows_once_and_is_kept_done_on_the_server()
+	{
+		PlayerState player;
+		// The player's opponent is yet to race, so the round stays open.
+		using (Join(30000, out player, true))
+		{
+			RaceRound(false);
+			ClickGuideOk();
+			GameSession.StepUntil(() => HeldDone(player, TutorialController.TriggerTutorial.EliminationRaceSubmitted));
+			// Out to the map by the top bar's back and, once the map holds the server's leagues again, in: not shown again.
+			bool mapLoaded = false;
+			Action onMapLoaded = () => mapLoaded = true;
+			WorldMapController.delegateOnLoadDone += onMapLoaded;
+			Click(Field<CommonButton>(Find<TopBar>(), "m_backButton").touchableObject);
+			GameSession.StepUntil(() => mapLoaded);
+			WorldMapController.delegateOnLoadDone -= onMapLoaded;
+			ToKnockoutPage(() => RaceLeague(Find<WorldMap>().kickoutRace));
+			Assert.Equal(MathResult.SUBMITTED, EliminationMatchController.myResult);
+			Assert.Null(Find<TutorialGuideDialog>());
 		}
 	}
 }

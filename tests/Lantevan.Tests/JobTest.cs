@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using GameServer;
+using Lantevan.JallaBex.Protocol.Client;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +30,20 @@ public abstract class JobTest
 	{
 		GameSession.StepUntil(() => GameSession.Pressable(touchable));
 		Click(touchable);
+	}
+
+	// The shown tutorial hint's OK.
+	protected static void ClickGuideOk()
+	{
+		GameSession.StepUntil(() => Find<TutorialGuideDialog>() != null && !Find<TutorialGuideDialog>().IsClose);
+		ClickWhenPressable(Field<CommonButton>(Find<TutorialGuideDialog>(), "okButton").touchableObject);
+	}
+
+	// Whether the server holds the tutorial hint done (TutorialController keeps the hints done as a custom property).
+	protected static bool HeldDone(PlayerState player, TutorialController.TriggerTutorial hint)
+	{
+		List<byte> saved;
+		return player.properties.TryGetValue("Tutorial", out saved) && StorageManager.binaryToTBase<TutorialCustomData>(saved.ToArray()).TutorialTrigger.Contains((int)hint);
 	}
 
 	protected static bool Shows<T>() where T : IDialog

@@ -132,6 +132,7 @@ public class RaceJobTests : JobTest
 			GameSession.StepUntil(() => Engine.loadedScene == "dailyRank" && Find<DailyRankPanelView>() != null);
 			// The ladder's join button, then the props page's go.
 			Click(Field<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject);
+			ClickGuideOk();
 			Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
 			RacingResult shown = RunToEndPage(false);
 			// Against the slowest ranked player's 14.1 s.

@@ -35,6 +35,7 @@ public class RankJobTests : JobTest
 		{
 			DailyRankPanelView panel = ToDailyRank();
 			Click(Field<Sprite>(panel, "joinButton").touchableObject);
+			ClickGuideOk();
 			DailyRankPropsPanelView props = Field<DailyRankPropsPanelView>(UnityEngine.Object.FindObjectOfType(typeof(DailyRankUI)), "cardPanel");
 			Dictionary<ToolType, DailyRankPropsItemView> items = Field<Dictionary<ToolType, DailyRankPropsItemView>>(props, "m_dailyRankItemDict");
 			Click(Field<TouchableObject>(items[ToolType.ECU], "checkbox"));
@@ -45,6 +46,24 @@ public class RankJobTests : JobTest
 			Assert.Equal(gold - 3, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+		}
+	}
+
+	[Fact]
+	public void ThePropsHintIsShownOnceAndNotOnANewBootOnceTheServerHoldsItDone()
+	{
+		PlayerState player = null;
+		using (GameSession.Boot(state => player = state))
+		{
+			Click(Field<Sprite>(ToDailyRank(), "joinButton").touchableObject);
+			ClickGuideOk();
+			GameSession.StepUntil(() => HeldDone(player, TutorialController.TriggerTutorial.Prop));
+		}
+		// The server's properties as the first run left them.
+		using (GameSession.Boot(state => state.properties = player.properties))
+		{
+			Click(Field<Sprite>(ToDailyRank(), "joinButton").touchableObject);
+			Assert.Null(Find<TutorialGuideDialog>());
 		}
 	}
 

@@ -200,6 +200,7 @@ public class ViewTests : JobTest
 			RaceLeague(ToWorld().rankRace);
 			GameSession.StepUntil(() => Find<DailyRankPanelView>() != null);
 			Tap(Field<Sprite>(Find<DailyRankPanelView>(), "joinButton").touchableObject, () => Find<DailyRankPropsPanelView>() != null);
+			ClickGuideOk();
 			Assert.Equal(5, Find<DailyRankPropsPanelView>().gameObject.GetComponentsInChildren<DailyRankPropsItemView>(true).Length);
 			Tap(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject, () => Engine.loadedScene == "race");
 		}
