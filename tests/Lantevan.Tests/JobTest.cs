@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using GameServer;
+using Lantevan.JallaBex.Protocol.Client;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +32,20 @@ public abstract class JobTest
 		Click(touchable);
 	}
 
+	// The shown tutorial hint's OK.
+	protected static void ClickGuideOk()
+	{
+		GameSession.StepUntil(() => Find<TutorialGuideDialog>() != null && !Find<TutorialGuideDialog>().IsClose);
+		ClickWhenPressable(Field<CommonButton>(Find<TutorialGuideDialog>(), "okButton").touchableObject);
+	}
+
+	// Whether the server holds the tutorial hint done (TutorialController keeps the hints done as a custom property).
+	protected static bool HeldDone(PlayerState player, TutorialController.TriggerTutorial hint)
+	{
+		List<byte> saved;
+		return player.properties.TryGetValue("Tutorial", out saved) && StorageManager.binaryToTBase<TutorialCustomData>(saved.ToArray()).TutorialTrigger.Contains((int)hint);
+	}
+
 	protected static bool Shows<T>() where T : IDialog
 	{
 		T dialog = Find<T>();
@@ -40,6 +57,20 @@ public abstract class JobTest
 		T dialog = Find<T>();
 		Assert.False(dialog.IsHide);
 		Click(Field<CommonButton>(dialog, "btn_ok").touchableObject);
+	}
+
+	// The garage top bar's back button.
+	protected static TouchableObject GarageBack()
+	{
+		return Field<CommonButton>(Field<TopBar>(Find<GarageUI>(), "topbar_"), "m_backButton").touchableObject;
+	}
+
+	// The garage top bar's back button, leading to the entry page with the game still running.
+	protected static void BackToEntry()
+	{
+		ClickWhenPressable(GarageBack());
+		Assert.False(Engine.quitRequested);
+		Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.CurrentPage);
 	}
 
 	// The garage's race tile: the world map, once it holds the server's leagues.

@@ -35,6 +35,7 @@ public class RankJobTests : JobTest
 		{
 			DailyRankPanelView panel = ToDailyRank();
 			Click(Field<Sprite>(panel, "joinButton").touchableObject);
+			ClickGuideOk();
 			DailyRankPropsPanelView props = Field<DailyRankPropsPanelView>(UnityEngine.Object.FindObjectOfType(typeof(DailyRankUI)), "cardPanel");
 			Dictionary<ToolType, DailyRankPropsItemView> items = Field<Dictionary<ToolType, DailyRankPropsItemView>>(props, "m_dailyRankItemDict");
 			Click(Field<TouchableObject>(items[ToolType.ECU], "checkbox"));
@@ -45,6 +46,24 @@ public class RankJobTests : JobTest
 			Assert.Equal(gold - 3, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
+		}
+	}
+
+	[Fact]
+	public void ThePropsHintIsShownOnceAndNotOnANewBootOnceTheServerHoldsItDone()
+	{
+		PlayerState player = null;
+		using (GameSession.Boot(state => player = state))
+		{
+			Click(Field<Sprite>(ToDailyRank(), "joinButton").touchableObject);
+			ClickGuideOk();
+			GameSession.StepUntil(() => HeldDone(player, TutorialController.TriggerTutorial.Prop));
+		}
+		// The server's properties as the first run left them.
+		using (GameSession.Boot(state => state.properties = player.properties))
+		{
+			Click(Field<Sprite>(ToDailyRank(), "joinButton").touchableObject);
+			Assert.Null(Find<TutorialGuideDialog>());
 		}
 	}
 
@@ -92,6 +111,9 @@ public class RankJobTests : JobTest
 			GameSession.StepUntil(() => ClubController.IsJoinedClub);
 			Assert.Equal(50, player.user.gold);
 			Assert.Equal(player.user.gold, UserProfile.Gold);
+			// The new club's page leads back to the entry page, not out of the game.
+			Assert.Equal(GaragePageController.PageType.ClubMain, GaragePageController.CurrentPage);
+			BackToEntry();
 		}
 	}
 }
