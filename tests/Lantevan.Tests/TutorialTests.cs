@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GameServer;
-using Lantevan.JallaBex.Protocol.Client;
 using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using Xunit;
@@ -54,13 +53,6 @@ public class TutorialTests : JobTest
 	static void SavedOnServer(PlayerState server)
 	{
 		GameSession.StepUntil(() => OperatorUtil.BytesToInt(server.properties["TutorialStep"].ToArray()) == (int)TutorialController.Step);
-	}
-
-	// The guide's OK, once it takes touches.
-	static void GuideOk()
-	{
-		GameSession.StepUntil(() => Find<TutorialGuideDialog>() != null && Find<TutorialGuideDialog>().gameObject.activeSelf);
-		ClickWhenPressable(Field<CommonButton>(Find<TutorialGuideDialog>(), "okButton").touchableObject);
 	}
 
 	// The guide's hint bubble, shown.
@@ -128,14 +120,14 @@ public class TutorialTests : JobTest
 		{
 			// The race: the welcome guide's OK, the pedal, then each guided gear-up and the nitro; its end guide leads
 			// to the dealer.
-			GuideOk();
+			ClickGuideOk();
 			RaceByTaps();
-			GuideOk();
+			ClickGuideOk();
 			GameSession.StepUntil(() => Engine.loadedScene == "carbooth");
 			Assert.Equal(TutorialController.TutorialStep.BoothEntry, TutorialController.Step);
 			SavedOnServer(server);
 			// The dealer's guide, then car 26 (the one on show) bought and delivered.
-			GuideOk();
+			ClickGuideOk();
 			Assert.Equal(TutorialController.TutorialStep.BoothBuyCar, TutorialController.Step);
 			BoothUI booth = Find<BoothUI>();
 			// The top bar's back holds while the dealer guides.
@@ -169,12 +161,12 @@ public class TutorialTests : JobTest
 			SavedOnServer(server);
 			// Back on the entry page, the guide leads to the race tile: the world map, to the career's next race.
 			ClickWhenPressable(Field<CommonButton>(Find<PlayerProfileDialog>(), "closeBut").touchableObject);
-			GuideOk();
+			ClickGuideOk();
 			GameSession.StepUntil(() => Find<TutorialMask>() != null);
 			TapThroughMask(() => GameSession.TapTile("LabelRace"));
 			Assert.Equal(TutorialController.TutorialStep.CarrerEntry, TutorialController.Step);
 			GameSession.StepUntil(() => Engine.loadedScene == "world");
-			GuideOk();
+			ClickGuideOk();
 			GameSession.StepUntil(() => Find<TutorialMask>() != null);
 			TrainingView career = ToCareerPage(Find<WorldMap>().nextRace.GetComponent<TouchableObject>());
 			Assert.Equal(TutorialController.TutorialStep.CarrerGo, TutorialController.Step);
@@ -189,7 +181,7 @@ public class TutorialTests : JobTest
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			// The career page's guide leads to the garage's upgrade: the refit and upgrade tiles, a part, its upgrade
 			// and its delivery at once.
-			GuideOk();
+			ClickGuideOk();
 			Assert.Equal(TutorialController.TutorialStep.Upgrade, TutorialController.Step);
 			GameSession.StepUntil(() => Engine.loadedScene == "garage" && HoleShown());
 			TapThroughMask(() => GameSession.TapTile("LabelRefit"));
@@ -200,7 +192,7 @@ public class TutorialTests : JobTest
 			GarageUI garage = Find<GarageUI>();
 			TapThroughMask(() => Click(Field<GarageUpgradeButton>(garage, "upgradeButton_").touchableObject));
 			ClickOk<PriceDialog>();
-			GuideOk();
+			ClickGuideOk();
 			Assert.Equal(TutorialController.TutorialStep.UpgradeDeliver, TutorialController.Step);
 			GameSession.StepUntil(HoleShown);
 			TapThroughMask(() => Click(Field<DeliverButtonView>(garage, "deliverButton_").touchableObject));
@@ -208,11 +200,10 @@ public class TutorialTests : JobTest
 			GameSession.StepUntil(() => TutorialController.Step == TutorialController.TutorialStep.AccountBinding);
 			SavedOnServer(server);
 			// Back on the entry page by the top bar, the last guide ends the tutorial.
-			TouchableObject back = Field<CommonButton>(Field<TopBar>(garage, "topbar_"), "m_backButton").touchableObject;
-			ClickWhenPressable(back);
+			ClickWhenPressable(GarageBack());
 			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Remodel);
-			ClickWhenPressable(back);
-			GuideOk();
+			ClickWhenPressable(GarageBack());
+			ClickGuideOk();
 			Assert.Equal(TutorialController.TutorialStep.End, TutorialController.Step);
 			SavedOnServer(server);
 		}
@@ -243,20 +234,19 @@ public class TutorialTests : JobTest
 				state.properties["Tutorial"] = done;
 			}
 		};
-		string mapGuide;
 		using (GameSession.Boot(seed))
 		{
 			GameSession.StepUntil(() => GuideShown() != null);
 			Assert.Equal(StringConfig.GetString("tutorialFriend"), GuideShown());
-			GuideOk();
+			ClickGuideOk();
 			// Its hint points at the friends tile; a tap anywhere takes it away.
 			GameSession.StepUntil(HoleShown);
 			TapThroughMask(() => ToWorld());
-			mapGuide = GuideShown();
-			Assert.NotNull(mapGuide);
-			GuideOk();
-			GameSession.StepUntil(() => server.properties.TryGetValue("Tutorial", out done)
-				&& StorageManager.binaryToTBase<TutorialCustomData>(done.ToArray()).TutorialTrigger.Count == 2);
+			Assert.Equal(StringConfig.GetString("tutorialNpc"), GuideShown());
+			ClickGuideOk();
+			GameSession.StepUntil(() => HeldDone(server, TutorialController.TriggerTutorial.Friends)
+				&& HeldDone(server, TutorialController.TriggerTutorial.RandomRace));
+			done = server.properties["Tutorial"];
 		}
 		using (GameSession.Boot(seed))
 		{
@@ -264,7 +254,7 @@ public class TutorialTests : JobTest
 			GameSession.StepUntil(() => Find<GarageUserProfileView>() != null);
 			Assert.Null(GuideShown());
 			ToWorld();
-			Assert.NotEqual(mapGuide, GuideShown());
+			Assert.NotEqual(StringConfig.GetString("tutorialNpc"), GuideShown());
 		}
 	}
 }
