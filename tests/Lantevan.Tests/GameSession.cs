@@ -90,6 +90,8 @@ public class GameSession : IDisposable
 		GaragePageController.Clear();
 		BackController.isEnable = true;
 		BackController.Clear();
+		// And the friends page opening on its first tab (the friends reminder turns it to the second).
+		SocialView.DefaultID = 0;
 		// Nor a bundle load of the last session's left under way: its coroutine went with the engine, and a
 		// later load of that bundle would wait on it for ever.
 		HashSet<string> loading = (HashSet<string>)typeof(AssetBundleManager).GetField("s_loading", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
