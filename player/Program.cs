@@ -137,6 +137,20 @@ namespace Player
 				font.Apply(new char[0], new Rect[0], new Material[] { new Material((Shader)null) }, 1, 1);
 				text.font = font;
 			}
+			UpgradeDoneDialog upgradeDone = component as UpgradeDoneDialog;
+			if (upgradeDone != null)
+			{
+				// One star a part level, 1 to 5.
+				SetField(upgradeDone, "starLevelTextures", new TextureRegion[5]);
+			}
+			EliminationUI elimination = component as EliminationUI;
+			if (elimination != null)
+			{
+				// One bottom bar: the one the page shows is the one the match view sets.
+				EliminationMatchView matchView = GetField<EliminationMatchView>(elimination, "eliminationMatchView");
+				UnityEngine.Object.DestroyImmediate(matchView.bottomView.gameObject);
+				matchView.bottomView = GetField<EliminationBottomView>(elimination, "bottomView");
+			}
 			LoginRewardDialog loginReward = component as LoginRewardDialog;
 			if (loginReward != null)
 			{

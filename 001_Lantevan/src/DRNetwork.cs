@@ -25,9 +25,9 @@ using UnityEngine;
 /// <summary>
 /// The game's side of the server: each request builds its message, sends it through the BrariRio
 /// client and hands the answer to its callback on the main thread, through a coroutine that the
-/// returned Coroutine waits on. A request with no answer in time gets null. One answered with
-/// ServerError goes to the member's error callback, or else hides the networking overlay and shows
-/// a warning, and its callback is not called.
+/// returned Coroutine waits on. A request with no answer in time only hides the networking overlay.
+/// One answered with ServerError goes to the member's error callback, or else hides the networking
+/// overlay and shows a warning; in neither case is its callback called.
 /// </summary>
 public static class DRNetwork
 {
@@ -136,6 +136,11 @@ public static class DRNetwork
 			else if (result is ServerError)
 			{
 				ShowServerError((ServerError)result);
+			}
+			else if (result == null)
+			{
+				// No answer (timed out or the connection went): the reconnect logs on again.
+				DialogManager.HideNetworking();
 			}
 			else if (callback != null)
 			{

@@ -130,6 +130,8 @@ public static class DeliverController
             DiscountController.RemoveCarSale(carId);
             GarageProfile.AddCar(deliver.Profile);
             _dicDelier.Remove(carId);
+            // A finish-now pickup was paid for in gold: the server's count.
+            UserProfile.Gold = res.Gold;
             if( RandomRaceController.selfRandomInfo == null )
                 RandomRaceController.RequestInitRandomRace();
 

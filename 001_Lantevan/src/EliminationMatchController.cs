@@ -873,6 +873,7 @@ WorldMapController.selectedRaceLen, null);
             raceNightLoadSetting.toolRepair = WorldMapController.toolRepair;
             raceNightLoadSetting.Tools1 = toolsInfo;
             DialogManager.HideNetworking();
+            RacingController.quit = false;
             SceneController.ToScene(SceneController.Type.RaceNight, raceNightLoadSetting, true);
         });
 
@@ -945,6 +946,8 @@ WorldMapController.selectedRaceLen, null);
             yield return 0;
         }
         DialogManager.HideNetworking();
+        // A watched replay is no race of the player's: EliminationRacingBinding submits nothing.
+        RacingController.quit = true;
         SceneController.ToScene(SceneController.Type.RaceNight, setting, true);
     }
 

@@ -207,8 +207,8 @@ public class NoEnoughFuelDialog : IDialog
 		// Capacity has to be set before the current level so the station view can scale the level
 		// against it.
 		stationView.SetCapacity(UserProfile.MaxFuelTank);
-		stationView.oilPoint = UserProfile.FuelCount;
         gameObject.SetActive(true);
+		stationView.oilPoint = UserProfile.FuelCount;
 		iTween.Stop ( item_root.gameObject );
 		item_root.transform.localScale = new Vector3( 0f, 0f, 1f );
 		rect_mask.meshWrapper.Color = new Color( 0f, 0f, 0f, 0f );

@@ -208,8 +208,8 @@ public class RacingController
 		}
 	}
 	
-	// Elimination race: quit when the player left the race, IsFinalOn when the final is already
-	// decided; either way the result is not submitted.
+	// Elimination race: quit when it is no race of the player's (a watched replay), IsFinalOn when
+	// the final is already decided; either way the result is not submitted.
 	public static bool quit;
 	public static bool IsFinalOn;
 	

@@ -375,8 +375,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The car whose delivery ends first becomes the car the game named; watching an ad takes
-		/// what is left of the wait.
+		/// The car whose delivery ends first becomes the car the game named; the game's flag (the
+		/// finish-now button) pays what is left of the wait in gold, at the game's DeliverNowPrice.
 		/// </summary>
 		TBase PickupCar(RequestPickupCar request)
 		{
@@ -392,10 +392,17 @@ namespace GameServer
 			{
 				return Error(ErrorCodes.PickupCarFailed);
 			}
+			double millisecondsLeft = (mState.carDeliveries[carId] - DateTime.UtcNow).TotalMilliseconds;
+			if (millisecondsLeft > 0 && !Pay(PurchaseType.Gold, (int)Math.Ceiling(millisecondsLeft * mState.init.ServerGameData.TimeGoldRatio)))
+			{
+				return Error(ErrorCodes.NotEnoughGold);
+			}
 			mState.carDeliveries.Remove(carId);
 			mState.init.Garage.Delivers.CarInfo.Remove(carId);
 			mState.init.Garage.Cars.Add(NewCar(carId, request.CarUUID));
-			return new ResponsePickupCar();
+			ResponsePickupCar answer = new ResponsePickupCar();
+			answer.Gold = mState.user.gold;
+			return answer;
 		}
 
 		static CarInfo NewCar(int carId, string guid)

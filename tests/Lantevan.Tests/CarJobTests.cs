@@ -111,7 +111,8 @@ public class CarJobTests : JobTest
 	[Fact]
 	public void ACarBoughtForDollarsAtTheDealerIsDeliveredAtOnceForGoldAndOwned()
 	{
-		using (GameSession.Boot())
+		PlayerState server = null;
+		using (GameSession.Boot(state => server = state))
 		{
 			GameSession.TapTile("LabelDealership");
 			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && BoothController.s_CurrentCarId >= 0);
@@ -122,9 +123,42 @@ public class CarJobTests : JobTest
 			GameSession.StepUntil(() => DeliverController.Contains(27));
 			Assert.Equal(dollar, UserProfile.Dollar);
 
-			Click(Field<DeliverButtonView>(ui, "m_tDelierButton").touchableObject);
+			// The price is the time left, so the server's (a moment later) is at most the one shown.
+			DeliverButtonView deliverNow = Field<DeliverButtonView>(ui, "m_tDelierButton");
+			int gold = UserProfile.Gold;
+			int price = deliverNow.currencyValue;
+			Click(deliverNow.touchableObject);
 			GameSession.StepUntil(() => GarageProfile.FindCar(27) != null);
 			Assert.False(DeliverController.Contains(27));
+			Assert.InRange(gold - UserProfile.Gold, 1, price);
+			Assert.Equal(server.user.gold, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void FinishingADeliveryInMyCarsWithTooLittleGoldOffersGoldAndKeepsWaiting()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(state =>
+		{
+			server = state;
+			state.user.gold = 0;
+			CarDeliverInfo deliver = new CarDeliverInfo();
+			deliver.CarId = 27;
+			deliver.LeftTime = 60000;
+			state.init.Garage.Delivers.CarInfo[27] = deliver;
+			state.carDeliveries[27] = DateTime.UtcNow.AddMinutes(1);
+		}))
+		{
+			GameSession.TapTile("LabelGarage");
+			GameSession.StepUntil(() => Find<MyCarsWindow>() != null);
+			Click(Field<List<TouchableObject>>(Find<MyCarsWindow>(), "allTabsObject")[GameConfig.FindCarByID(27).collectionType]);
+			MyCarPage page = Array.Find(UnityEngine.Object.FindObjectsOfType<MyCarPage>(), p => Field<Dictionary<int, MyCarItem>>(p, "_items").ContainsKey(27));
+			Click(Field<Dictionary<int, MyCarItem>>(page, "_items")[27].touchableObject);
+			ClickOk<PriceDialog>();
+			Assert.True(Shows<NoEnoughDialog>());
+			Assert.True(DeliverController.Contains(27));
+			Assert.True(server.carDeliveries.ContainsKey(27));
 		}
 	}
 

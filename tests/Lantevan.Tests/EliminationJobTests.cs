@@ -29,18 +29,32 @@ public class EliminationJobTests : JobTest
 		return session;
 	}
 
-	// The bottom view's race button, then the props page's go: the round's race runs to its end page,
-	// whose end submits the player's race (EliminationRacingBinding); its next button leads back.
-	static RacingResult RaceRound()
+	// The bottom bar the page shows.
+	static EliminationBottomView ShownBar()
 	{
-		Click(Field<CommonButtonWithIconAndLabel>(Find<EliminationBottomView>(), "btnLeft").touchableObject);
-		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
+		return Field<EliminationBottomView>(Find<EliminationUI>(), "bottomView");
+	}
+
+	// A race (the player's or a watched replay) runs to its end page; its next button, enabled at the
+	// end of its animation, leads back.
+	static RacingResult RaceToItsEnd()
+	{
 		RacingResult shown = null;
 		Action<RacingResult> onShow = result => shown = result;
 		EndPageController.delegateOnShow += onShow;
 		GameSession.StepUntil(() => shown != null, 8000);
 		EndPageController.delegateOnShow -= onShow;
-		Click(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+		ClickWhenPressable(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
+		return shown;
+	}
+
+	// The bottom bar's race button, then the props page's go: the round's race runs to its end page,
+	// whose end submits the player's race (EliminationRacingBinding).
+	static RacingResult RaceRound()
+	{
+		Click(Field<CommonButtonWithIconAndLabel>(ShownBar(), "btnLeft").touchableObject);
+		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
+		RacingResult shown = RaceToItsEnd();
 		// The round closes a moment later.
 		GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && EliminationMatchController.myResult != MathResult.SUBMITTED);
 		return shown;
@@ -61,24 +75,33 @@ public class EliminationJobTests : JobTest
 			RaceRound();
 			Assert.Equal(EliminationMatchController.Progress.Top1, EliminationMatchController.currentProgress);
 			int dollar = UserProfile.Dollar;
-			Click(Field<AwardView>(Find<EliminationBottomView>(), "awardView").touchableObject);
+			Click(Field<AwardView>(ShownBar(), "awardView").touchableObject);
 			GameSession.StepUntil(() => UserProfile.Dollar == dollar + 5000);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
 		}
 	}
 
 	[Fact]
-	public void A_decided_rounds_replay_shows_both_sides_races()
+	public void A_decided_rounds_replay_shows_both_sides_races_and_is_not_submitted_as_the_next_round()
 	{
 		PlayerState player;
-		using (Join(20000, out player))
+		using (Join(30000, out player))
 		{
 			RacingResult raced = RaceRound();
 			List<MatcherResultView> firstRound = Field<List<MatcherResultView>>(Find<EliminationMatchView>(), "Top8PlayCells");
 			Click(Field<Sprite>(firstRound[0], "replayButton").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "race" && RacingController.Replay2 != null);
 			Assert.Equal((int)(raced.SelfPerformance.Clutch * 1000), RacingController.Replay1.finalData.WholeTime);
-			Assert.Equal(20000, RacingController.Replay2.finalData.WholeTime);
+			Assert.Equal(30000, RacingController.Replay2.finalData.WholeTime);
+
+			RaceToItsEnd();
+			GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && GameSession.Pressable(Field<CommonButtonWithIconAndLabel>(ShownBar(), "btnLeft").touchableObject));
+			Assert.Equal(MathResult.UNKNOWN, EliminationMatchController.myResult);
+			int fuel = player.user.oil;
+			RaceRound();
+			Assert.Equal(fuel - 1, player.user.oil);
+			Assert.Equal(player.user.oil, UserProfile.FuelCount);
+			Assert.Equal(EliminationMatchController.Progress.Top4, EliminationMatchController.currentProgress);
 		}
 	}
 }

@@ -168,15 +168,31 @@ public class SystemJobTests : JobTest
 	}
 
 	[Fact]
-	public void AfterTheServerDropsTheConnectionTheGameReconnectsAndLogsOnAgain()
+	public void ARequestLeftUnansweredWhenTheServerDropsTheConnectionEndsQuietlyAndTheGameReconnectsAndLogsOnAgain()
 	{
 		PlayerState server = null;
-		using (GameSession session = GameSession.Boot(state => server = state))
+		using (GameSession session = GameSession.Boot(state => { server = state; GameSession.TutorialDone(state); }))
 		{
-			Assert.False(LogonController.isBoundToFacebook);
-			server.binding.fbCode = "bound-elsewhere";
-			session.game.DropConnections();
-			GameSession.StepUntil(() => LogonController.isBoundToFacebook, 3000);
+			FB.IsLoggedIn = true;
+			FB.accessToken = "fb-token";
+			try
+			{
+				Assert.False(LogonController.isBoundToFacebook);
+				server.binding.fbCode = "bound-elsewhere";
+				SettingPanelView settings = OpenSettings();
+				session.game.DropConnections();
+				GameSession.StepUntil(() => !DRNetwork.hasConnected());
+				// The bind goes out with no connection: it gets no answer, and its overlay goes.
+				Click(Field<Sprite>(settings, "m_FBButton").touchableObject);
+				GameSession.StepUntil(() => !Shows<NetworkingDialog>());
+				GameSession.StepUntil(() => LogonController.isBoundToFacebook, 3000);
+				Assert.Equal("bound-elsewhere", server.binding.fbCode);
+			}
+			finally
+			{
+				FB.IsLoggedIn = false;
+				FB.accessToken = null;
+			}
 		}
 	}
 }

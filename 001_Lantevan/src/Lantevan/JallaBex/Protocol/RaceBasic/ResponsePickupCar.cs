@@ -7,6 +7,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	{
 		private bool _hasSeasonInfo;
 		private int _season;
+		private int _gold;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -14,6 +15,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				hasSeasonInfo;
 			public bool
 				season;
+			public bool
+				gold;
 		}
 		
 		public ResponsePickupCar() {
@@ -44,6 +47,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				this._season = value;
 			}
 		}
+		
+		public int Gold
+		{
+			get
+			{
+				return _gold;
+			}
+			set
+			{
+				this.__isset.gold = true;
+				this._gold = value;
+			}
+		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
@@ -66,6 +82,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 					case 2:
 						if (field.Type == Thrift.Protocol.TType.I32) {
 							Season = iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Gold = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -98,6 +121,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Season);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.gold) {
+				field.Name = "gold";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Gold);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
