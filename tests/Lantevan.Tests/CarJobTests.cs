@@ -188,8 +188,8 @@ public class CarJobTests : JobTest
 			Field<UITextInput>(page, "uiPlate").mText = "FAST 1";
 			Click(Field<CommonButton>(page, "cbtnSave").touchableObject);
 			ClickOk<PriceDialog>();
-			GameSession.StepUntil(() => Shows<WarningDialog>());
-			Assert.False(Shows<NetworkingDialog>());
+			// The overlay goes (the garage's car load may still hold it a moment).
+			GameSession.StepUntil(() => Shows<WarningDialog>() && !Shows<NetworkingDialog>());
 			Assert.NotEqual("FAST 1", CustomizeOrderRecoder._beOrderedLicense);
 		}
 	}
