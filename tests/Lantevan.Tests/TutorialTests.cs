@@ -116,6 +116,8 @@ public class TutorialTests : JobTest
 			state.user.mainCarGuid = "";
 			state.init.Garage.Cars.Clear();
 			state.properties.Clear();
+			// Gold enough for the two deliveries the tutorial has finished at once.
+			state.user.gold = 100;
 		}, "race"))
 		{
 			// The race: the welcome guide's OK, the pedal, then each guided gear-up and the nitro; its end guide leads
@@ -198,6 +200,7 @@ public class TutorialTests : JobTest
 			TapThroughMask(() => Click(Field<DeliverButtonView>(garage, "deliverButton_").touchableObject));
 			ClickOk<PriceDialog>();
 			GameSession.StepUntil(() => TutorialController.Step == TutorialController.TutorialStep.AccountBinding);
+			Assert.Equal(server.user.gold, UserProfile.Gold);
 			SavedOnServer(server);
 			// Back on the entry page by the top bar, the last guide ends the tutorial.
 			ClickWhenPressable(GarageBack());
