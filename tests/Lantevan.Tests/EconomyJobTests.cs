@@ -183,8 +183,9 @@ public class EconomyJobTests : JobTest
 		{
 			ProfileEditorView editor = OpenProfileEditor();
 			editor.nameInput.mText = "Speedy";
+			// The avatar list dragged to the third avatar, and the finger let go.
 			editor.picker.LocateTo(2);
-			editor.picker.GetType().GetMethod("Focused", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.picker, null);
+			GameSession.Touch(editor.picker.touchableObject, false);
 			Click(Field<CommonButton>(editor, "buttonSave").touchableObject);
 			GameSession.StepUntil(() => state.user.nickname == "Speedy" && state.user.avatalType == 2);
 			Assert.Equal(2, UserProfile.avatarID);
