@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;

@@ -149,11 +149,16 @@ public class GameSession : IDisposable
 		return touchable.gameObject.activeInHierarchy && touchable.enabled && touchable.IsTouchEnable;
 	}
 
+	static void AssertPressable(TouchableObject touchable)
+	{
+		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
+	}
+
 	/// <summary>A finger down or up, as the touch manager delivers it: SetDownEvent keeps its handler in
 	/// OnUpHandler, SetUpEvent in OnDownHandler.</summary>
 	public static void Touch(TouchableObject touchable, bool down)
 	{
-		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
+		AssertPressable(touchable);
 		FieldInfo handler = typeof(TouchableObject).GetField(down ? "OnUpHandler" : "OnDownHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		((Func<TouchWrapper, bool>)handler.GetValue(touchable))(null);
 	}
@@ -161,7 +166,7 @@ public class GameSession : IDisposable
 	/// <summary>A tap on a touchable, as the touch manager delivers it (with where it lands, to one that asks).</summary>
 	public static void Tap(TouchableObject touchable, Vector2? at = null)
 	{
-		Assert.True(Pressable(touchable), "not pressable: " + touchable.name + " (shown " + touchable.gameObject.activeInHierarchy + ", touch " + touchable.IsTouchEnable + ")");
+		AssertPressable(touchable);
 		FieldInfo onClick = typeof(TouchableObject).GetField("OnClickHandler", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 		TouchWrapper touch = null;
 		if (at != null)
