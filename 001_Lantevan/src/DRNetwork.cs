@@ -487,9 +487,10 @@ public static class DRNetwork
 		return Send(ServiceIDs.ChangePlate, request, callback);
 	}
 
-	public static Coroutine PickUpCar(string carUUID, bool watchedAD, Action<ResponsePickupCar> callback)
+	public static Coroutine PickUpCar(int carID, string carUUID, bool watchedAD, Action<ResponsePickupCar> callback)
 	{
 		RequestPickupCar request = new RequestPickupCar();
+		request.CarID = carID;
 		request.CarUUID = carUUID;
 		request.WatchedAD = watchedAD;
 		return Send(ServiceIDs.PickupCar, request, callback);

@@ -123,7 +123,7 @@ public static class DeliverController
             return;
         }
         DialogManager.ShowNetworking();
-        DRNetwork.PickUpCar(deliver.Profile.car_profile_id, ad, delegate(ResponsePickupCar res)
+        DRNetwork.PickUpCar(carId, deliver.Profile.car_profile_id, ad, delegate(ResponsePickupCar res)
         {
             DialogManager.HideNetworking();
             // The delivered car is now owned, so its sale offer goes away.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>
 /// Static entry point for the My Cars window and the actions on its tiles.
@@ -41,7 +40,7 @@ public class MyCarsController
 
     /// <summary>
     /// Asks the player to pay DeliverNowPrice in diamonds to finish the delivery; PickUp is passed
-    /// true. Too little gold at OK shows the no-money dialog instead.
+    /// true.
     /// </summary>
     public static void ShowDeliverNowDialog(DeliverController.Deliver deliver)
     {
@@ -52,13 +51,6 @@ public class MyCarsController
         setting.goldPrice = deliver.DeliverNowPrice;
         setting.okEvent = delegate()
         {
-            if (UserProfile.Gold < deliver.DeliverNowPrice)
-            {
-                NoEnoughDialog noEnough = DialogManager.LoadDialog<NoEnoughDialog>();
-                noEnough.CurrencyType = PurchaseType.Gold;
-                noEnough.Show();
-                return;
-            }
             DeliverController.PickUp(deliver, true, delegate()
             {
 

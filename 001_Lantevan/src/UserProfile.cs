@@ -273,7 +273,7 @@ public class UserProfile
 	#region fuel
 	/// <summary>
 	/// Fuel comes back one unit per recover period while the tank is below its capacity; the
-	/// count is brought up to date whenever it is read.
+	/// count is brought up to date each frame (RestoreFuel) and whenever it is read.
 	/// </summary>
 	public static int FuelCount
 	{
@@ -318,7 +318,7 @@ public class UserProfile
 		}
 	}
 
-	static void RestoreFuel()
+	public static void RestoreFuel()
 	{
 		if (_fuel >= _maxFuel || _fuelRecoverPeriod <= 0) return;
 		int before = _fuel;

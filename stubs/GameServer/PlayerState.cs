@@ -41,6 +41,8 @@ namespace GameServer
 		// The private chat lines the player sent, by their receiver.
 		public Dictionary<int, List<string>> sentChats = new Dictionary<int, List<string>>();
 		public Dictionary<string, List<byte>> properties = new Dictionary<string, List<byte>>();
+		// The tasks that come after a collected one, by category, in turn.
+		public Dictionary<int, List<TaskDetail>> nextTasks = new Dictionary<int, List<TaskDetail>>();
 		// The social accounts bound to the player, and the spread awards already paid.
 		public BindDetail binding = new BindDetail();
 		public List<AwardAction> awarded = new List<AwardAction>();

@@ -375,20 +375,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The car whose delivery ends first becomes the car the game named; the game's flag (the
-		/// finish-now button) pays what is left of the wait in gold, at the game's DeliverNowPrice.
+		/// The car the game names is handed over under the game's uuid; the game's flag (the
+		/// finish-now button) pays what is left of its wait in gold, at the game's DeliverNowPrice.
 		/// </summary>
 		TBase PickupCar(RequestPickupCar request)
 		{
-			int carId = -1;
-			foreach (KeyValuePair<int, DateTime> deliver in mState.carDeliveries)
-			{
-				if (carId < 0 || deliver.Value < mState.carDeliveries[carId])
-				{
-					carId = deliver.Key;
-				}
-			}
-			if (carId < 0 || (!request.WatchedAD && mState.carDeliveries[carId] > DateTime.UtcNow))
+			int carId = request.CarID;
+			if (!mState.carDeliveries.ContainsKey(carId) || (!request.WatchedAD && mState.carDeliveries[carId] > DateTime.UtcNow))
 			{
 				return Error(ErrorCodes.PickupCarFailed);
 			}
@@ -626,7 +619,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A completed task pays its money and diamonds once and leaves the list.
+		/// A completed task pays its money and diamonds once and leaves the list to the category's next task.
 		/// </summary>
 		TBase CollectTaskAward(ReqCollectTaskAward request)
 		{
@@ -643,9 +636,26 @@ namespace GameServer
 			tasks.Remove(request.TaskId);
 			mState.user.dollar += task.taskOption.money;
 			mState.user.gold += task.taskOption.diamond;
+			// The category's next waiting task takes the collected one's place; the collected one,
+			// started over, waits behind the others.
+			List<TaskDetail> waiting;
+			if (!mState.nextTasks.TryGetValue(request.TaskCategoryId, out waiting))
+			{
+				waiting = mState.nextTasks[request.TaskCategoryId] = new List<TaskDetail>();
+			}
+			task.complete = false;
+			foreach (TaskVar progress in task.taskProgress)
+			{
+				progress.currentVolume = 0;
+			}
+			waiting.Add(task);
+			TaskDetail next = waiting[0];
+			waiting.RemoveAt(0);
+			tasks[next.id] = next;
 			RspCollectTaskAward answer = new RspCollectTaskAward();
 			answer.getMoney = task.taskOption.money;
 			answer.getDiamond = task.taskOption.diamond;
+			answer.updateTask = next;
 			return answer;
 		}
 
@@ -1203,7 +1213,7 @@ namespace GameServer
 			RspInitRandomRace answer = new RspInitRandomRace();
 			answer.RandomAI = opponent;
 			answer.SelfRandomInfo = new RandomNPC();
-			answer.SelfRandomInfo.GameAvatarID = driver.AvatarID.ToString();
+			answer.SelfRandomInfo.GameAvatarID = driver.Name;
 			answer.SelfRandomInfo.Level = driver.Level;
 			return answer;
 		}

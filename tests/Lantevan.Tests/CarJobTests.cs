@@ -136,7 +136,40 @@ public class CarJobTests : JobTest
 	}
 
 	[Fact]
-	public void FinishingADeliveryInMyCarsWithTooLittleGoldOffersGoldAndKeepsWaiting()
+	public void OfTwoCarsOnTheirWayTheOneFinishedNowIsHandedOverAtItsOwnPrice()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(state => { server = state; state.user.gold = 60; }))
+		{
+			GameSession.TapTile("LabelDealership");
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && Find<SceneLoadingDialog>() == null);
+			BoothUI ui = Find<BoothUI>();
+			foreach (int carId in new[] { 29, 30 })
+			{
+				PickAtTheDealer(carId);
+				Click(ui.m_tBoothBuyButton.buttonDollar.touchableObject);
+				GameSession.StepUntil(() => DeliverController.Contains(carId));
+			}
+			// Car 30 (the one shown) finished now, then car 29: each is the car the server hands over, for its own wait.
+			foreach (int carId in new[] { 30, 29 })
+			{
+				PickAtTheDealer(carId);
+				DeliverButtonView deliverNow = Field<DeliverButtonView>(ui, "m_tDelierButton");
+				int gold = UserProfile.Gold;
+				int price = deliverNow.currencyValue;
+				Click(deliverNow.touchableObject);
+				GameSession.StepUntil(() => GarageProfile.FindCar(carId) != null);
+				Assert.InRange(gold - UserProfile.Gold, 1, price);
+				Assert.Equal(server.user.gold, UserProfile.Gold);
+				Assert.Equal(carId, server.FindCar(GarageProfile.FindCar(carId).car_profile_id).hardware_id);
+				Assert.Equal(DeliverController.Contains(29 + 30 - carId), server.carDeliveries.ContainsKey(29 + 30 - carId));
+			}
+			Assert.Empty(server.carDeliveries);
+		}
+	}
+
+	[Fact]
+	public void FinishingADeliveryInMyCarsWithTooLittleGoldIsRefusedByTheServerAndKeepsWaiting()
 	{
 		PlayerState server = null;
 		using (GameSession.Boot(state =>
@@ -156,9 +189,11 @@ public class CarJobTests : JobTest
 			MyCarPage page = Array.Find(UnityEngine.Object.FindObjectsOfType<MyCarPage>(), p => Field<Dictionary<int, MyCarItem>>(p, "_items").ContainsKey(27));
 			Click(Field<Dictionary<int, MyCarItem>>(page, "_items")[27].touchableObject);
 			ClickOk<PriceDialog>();
-			Assert.True(Shows<NoEnoughDialog>());
+			GameSession.StepUntil(() => Shows<WarningDialog>() && !Shows<NetworkingDialog>());
 			Assert.True(DeliverController.Contains(27));
 			Assert.True(server.carDeliveries.ContainsKey(27));
+			Assert.Equal(0, UserProfile.Gold);
+			Assert.Equal(0, server.user.gold);
 		}
 	}
 

@@ -42,23 +42,37 @@ public class EconomyJobTests : JobTest
 		return Find<ProfileEditorView>();
 	}
 
-	[Fact]
-	public void CollectingACompletedTaskPaysItsAwardAndTakesItOffThePanel()
+	// The task panel's card that shows the task named, else null.
+	static TaskItemView TaskCard(string title)
 	{
-		using (GameSession.Boot())
+		return Array.Find(UnityEngine.Object.FindObjectsOfType<TaskItemView>(), item => Field<NativeTextSprite>(item, "_labelTaskName").text == title);
+	}
+
+	[Fact]
+	public void ACollectedTaskPaysItsAwardAndItsCardGivesWayToTheServersNextTask()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(s => server = s))
 		{
 			Click(Find<EntryMissionView>().touchableObject);
 			GameSession.StepUntil(() => Find<TaskPanelView>() != null);
-			UIContainer cards = Find<TaskPanelView>().taskList.container;
-			Assert.Equal(2, cards.itemCount);
+			TaskPanelView panel = Find<TaskPanelView>();
+			UIContainer cards = panel.taskList.container;
+			Assert.Equal(3, cards.itemCount);
 
-			// The receive button of the one card done (the daily task).
-			TaskItemView done = Array.Find(UnityEngine.Object.FindObjectsOfType<TaskItemView>(), item => Field<CommonButton>(item, "_buttonReceive").touchableObject.IsTouchEnable);
-			Click(Field<CommonButton>(done, "_buttonReceive").touchableObject);
-			GameSession.StepUntil(() => cards.itemCount == 1);
-			Assert.Equal(60500, UserProfile.Dollar);
-			Assert.Equal(41, UserProfile.Gold);
-			Assert.Null(TaskController.dailyTask);
+			// The done side task's receive button, then the done daily task's, once the panel's swap is over.
+			foreach (string[] done in new string[][] { new[] { "Drive 5 km", "Win two random races" }, new[] { "Upgrade a part", "Paint a car" } })
+			{
+				GameSession.StepUntil(() => !Field<TouchableObject>(panel, "_maskOfPanelWhenListMoving").gameObject.activeSelf);
+				ClickWhenPressable(Field<CommonButton>(TaskCard(done[0]), "_buttonReceive").touchableObject);
+				GameSession.StepUntil(() => TaskCard(done[0]) == null && TaskCard(done[1]) != null && cards.IndexOf(TaskCard(done[1])) >= 0);
+			}
+			Assert.Equal(3, cards.itemCount);
+			Assert.Equal(60800, UserProfile.Dollar);
+			Assert.Equal(server.user.dollar, UserProfile.Dollar);
+			Assert.Equal(server.user.gold, UserProfile.Gold);
+			Assert.Equal(new[] { 5 }, TaskController.sideTasks.Keys);
+			Assert.Equal(4, TaskController.dailyTask.id);
 		}
 	}
 
@@ -144,6 +158,31 @@ public class EconomyJobTests : JobTest
 			Click(Field<CommonButton>(Find<NoEnoughFuelDialog>(), "btn_fill").touchableObject);
 			GameSession.StepUntil(() => UserProfile.FuelCount == 10);
 			Assert.Equal(35, UserProfile.Gold);
+		}
+	}
+
+	[Fact]
+	public void FuelThatComesBackWhileTheFuelDialogIsOpenShowsInItsTankAndItsCountdownStartsOver()
+	{
+		PlayerState server = null;
+		using (GameSession.Boot(s => { server = s; s.user.oil = 0; s.init.OilRecoverPeriod = 5; s.fuelTime = DateTime.UtcNow; }))
+		{
+			ToACareerRace();
+			NoEnoughFuelDialog dialog = Find<NoEnoughFuelDialog>();
+			OilStationView station = Field<OilStationView>(dialog, "stationView");
+			Assert.Equal(0, station.oilPoint);
+			// Each unit as its time comes: the tank shows it, and the countdown starts over for the next.
+			for (int unit = 1; unit <= 2; unit++)
+			{
+				GameSession.StepUntil(() => station.oilPoint == unit);
+				Assert.InRange(dialog.timeCounterView.timeSpan.TotalSeconds, 4, 5);
+			}
+			// Closed, then the race again: it takes a unit on both sides.
+			Click(Field<CommonButton>(dialog, "btnClose").touchableObject);
+			TrainingView career = Find<TrainingView>();
+			ClickWhenPressable(Field<CommonButton>(career.chatView, "buttonRace").touchableObject);
+			GameSession.StepUntil(() => Engine.loadedScene == "race");
+			Assert.Equal(server.user.oil, UserProfile.FuelCount);
 		}
 	}
 

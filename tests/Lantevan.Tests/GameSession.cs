@@ -74,8 +74,8 @@ public class GameSession : IDisposable
 		return port;
 	}
 
-	/// <summary>Boots into the scene named; seed, when given, edits the player's state first.</summary>
-	public static GameSession Boot(Action<PlayerState> seed = null, string scene = "garage")
+	/// <summary>Boots into the scene named, the server holding the player of the state file named; seed, when given, edits the player's state first.</summary>
+	public static GameSession Boot(Action<PlayerState> seed = null, string scene = "garage", string player = "player.json")
 	{
 		Engine.Reset();
 		lock (watch.exceptions)
@@ -97,7 +97,7 @@ public class GameSession : IDisposable
 		HashSet<string> loading = (HashSet<string>)typeof(AssetBundleManager).GetField("s_loading", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 		loading.Clear();
 		GameSession session = new GameSession();
-		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, "player.json"));
+		PlayerState state = PlayerState.Load(Path.Combine(AppContext.BaseDirectory, player));
 		if (seed != null)
 		{
 			seed(state);

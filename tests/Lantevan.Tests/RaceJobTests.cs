@@ -169,6 +169,8 @@ public class RaceJobTests : JobTest
 			Assert.Same(RandomRaceController.ramdonCar, RacingController.Profile2);
 			int dollar = player.user.dollar;
 			RacingResult shown = RunToEndPage(false);
+			// The end page names the opponent's driver, the first of the known players.
+			Assert.Equal(player.players[0].Name, Field<NativeTextSprite>(Field<VSPanelView>(Find<EndPageView>(), "vsPanel").opponent, "textRacerName").text);
 			Assert.Equal(dollar + shown.CoinOfWinning, player.user.dollar);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
 			Assert.Equal(player.user.oil, UserProfile.FuelCount);

@@ -109,16 +109,7 @@ public class TutorialTests : JobTest
 	public void ANewPlayerIsGuidedByTapsFromTheTutorialRaceToTheEnd()
 	{
 		PlayerState server = null;
-		using (GameSession.Boot(state =>
-		{
-			server = state;
-			state.user.firstLogin = true;
-			state.user.mainCarGuid = "";
-			state.init.Garage.Cars.Clear();
-			state.properties.Clear();
-			// Gold enough for the two deliveries the tutorial has finished at once.
-			state.user.gold = 100;
-		}, "race"))
+		using (GameSession.Boot(state => server = state, "race", "newplayer.json"))
 		{
 			// The race: the welcome guide's OK, the pedal, then each guided gear-up and the nitro; its end guide leads
 			// to the dealer.
@@ -199,6 +190,7 @@ public class TutorialTests : JobTest
 			GameSession.StepUntil(HoleShown);
 			TapThroughMask(() => Click(Field<DeliverButtonView>(garage, "deliverButton_").touchableObject));
 			ClickOk<PriceDialog>();
+			Assert.False(Shows<NoEnoughDialog>());
 			GameSession.StepUntil(() => TutorialController.Step == TutorialController.TutorialStep.AccountBinding);
 			Assert.Equal(server.user.gold, UserProfile.Gold);
 			SavedOnServer(server);

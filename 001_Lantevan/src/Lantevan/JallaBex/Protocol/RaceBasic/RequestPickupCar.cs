@@ -7,6 +7,7 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 	{
 		private string _carUUID;
 		private bool _watchedAD;
+		private int _carID;
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -14,6 +15,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				carUUID;
 			public bool
 				watchedAD;
+			public bool
+				carID;
 		}
 		
 		public RequestPickupCar() {
@@ -44,6 +47,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				this._watchedAD = value;
 			}
 		}
+		
+		public int CarID
+		{
+			get
+			{
+				return _carID;
+			}
+			set
+			{
+				this.__isset.carID = true;
+				this._carID = value;
+			}
+		}
 
 		public void Read (Thrift.Protocol.TProtocol iprot)
 		{
@@ -66,6 +82,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 					case 2:
 						if (field.Type == Thrift.Protocol.TType.Bool) {
 							WatchedAD = iprot.ReadBool();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							CarID = iprot.ReadI32();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -98,6 +121,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(WatchedAD);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.carID) {
+				field.Name = "carID";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CarID);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
