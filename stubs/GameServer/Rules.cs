@@ -619,7 +619,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A completed task pays its money and diamonds once and leaves the list to the category's next task.
+		/// A completed task pays its money and diamonds once and leaves the list to the category's
+		/// next task.
 		/// </summary>
 		TBase CollectTaskAward(ReqCollectTaskAward request)
 		{
