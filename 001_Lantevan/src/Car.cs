@@ -284,7 +284,6 @@ public class Car : MonoBehaviour
             m_Replay.finalData.FinishedSpeed = performanceData.topSpeed;
 			m_Replay.finalData.TimeTo60 = performanceData._30MIRT;
 			m_Replay.finalData.TimeTo100 = performanceData._60MIRT;
-			m_Replay.finalData.StartR = (int)performanceData.bootSpeed;
         }
         if (delegateArrived != null)
         {

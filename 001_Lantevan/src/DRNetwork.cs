@@ -98,12 +98,14 @@ public static class DRNetwork
 		return MainThreadRunner.RunCoroutine(RoutineWait(answer, handler));
 	}
 
+	// The answer is handed over on a later frame than its request, however soon it came in.
 	static IEnumerator RoutineWait<T>(Answer<T> answer, Action<T> handler)
 	{
-		while (!answer.done)
+		do
 		{
 			yield return null;
 		}
+		while (!answer.done);
 		handler(answer.value);
 	}
 

@@ -56,15 +56,11 @@ public class EliminationJobTests : JobTest
 		return Field<EliminationBottomView>(Find<EliminationUI>(), "bottomView");
 	}
 
-	// A race (the player's or a watched replay) runs to its end page; its next button, enabled at the end of
-	// its animation, leads back, once the round has closed where all its races are in.
-	static RacingResult RaceToItsEnd(bool roundCloses = true)
+	// A race (the player's, shifting or not, or a watched replay) runs to its end page; its next button,
+	// enabled at the end of its animation, leads back, once the round has closed where all its races are in.
+	static RacingResult RaceToItsEnd(bool roundCloses = true, bool shifting = false)
 	{
-		RacingResult shown = null;
-		Action<RacingResult> onShow = result => shown = result;
-		EndPageController.delegateOnShow += onShow;
-		GameSession.StepUntil(() => shown != null, 8000);
-		EndPageController.delegateOnShow -= onShow;
+		RacingResult shown = RunToEndPage(shifting);
 		// The round closes a moment later; the player waits for it on the end page.
 		GameSession.StepUntil(() => !roundCloses || EliminationMatchController.myResult != MathResult.SUBMITTED);
 		ToKnockoutPage(() => ClickWhenPressable(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject));
@@ -73,11 +69,11 @@ public class EliminationJobTests : JobTest
 
 	// The bottom bar's race button, then the props page's go: the round's race runs to its end page,
 	// whose end submits the player's race (EliminationRacingBinding).
-	static RacingResult RaceRound(bool roundCloses = true)
+	static RacingResult RaceRound(bool roundCloses = true, bool shifting = false)
 	{
 		Click(Field<CommonButtonWithIconAndLabel>(ShownBar(), "btnLeft").touchableObject);
 		Click(Field<CommonButton>(Find<DailyRankPropsPanelView>(), "m_go").touchableObject);
-		return RaceToItsEnd(roundCloses);
+		return RaceToItsEnd(roundCloses, shifting);
 	}
 
 	[Fact]
@@ -107,7 +103,7 @@ public class EliminationJobTests : JobTest
 		PlayerState player;
 		using (Join(30000, out player))
 		{
-			RacingResult raced = RaceRound();
+			RacingResult raced = RaceRound(true, true);
 			// The player raced the round lost: no guide of a missed round.
 			Assert.Null(Find<TutorialGuideDialog>());
 			List<MatcherResultView> firstRound = Field<List<MatcherResultView>>(Find<EliminationMatchView>(), "Top8PlayCells");
@@ -115,8 +111,18 @@ public class EliminationJobTests : JobTest
 			GameSession.StepUntil(() => Engine.loadedScene == "race" && RacingController.Replay2 != null);
 			Assert.Equal((int)(raced.SelfPerformance.Clutch * 1000), RacingController.Replay1.finalData.WholeTime);
 			Assert.Equal(30000, RacingController.Replay2.finalData.WholeTime);
+			// The watched car of the player runs the race recorded: its time and its shift grades.
+			Car watched = null;
+			GameSession.StepUntil(() => (watched = Array.Find(UnityEngine.Object.FindObjectsOfType<Car>(), car => car.carReplay == RacingController.Replay1)) != null);
+			float arrived = 0f;
+			watched.delegateArrived += time => arrived = time;
+			CarReplayData recorded = RacingController.Replay1.finalData;
 
 			RaceToItsEnd();
+			Assert.InRange(arrived, raced.SelfPerformance.Clutch - 0.005f, raced.SelfPerformance.Clutch + 0.005f);
+			RacingPerformanceData watchedRace = watched.performanceData;
+			Assert.Equal(new[] { recorded.PerfectShiftCount, recorded.GreatShiftCount, recorded.GoodShiftCount, recorded.BadShiftCount },
+				new[] { (byte)watchedRace.perfectCount, (byte)watchedRace.greatCount, (byte)watchedRace.goodCount, (byte)watchedRace.missCount });
 			GameSession.StepUntil(() => Engine.loadedScene == "eliminationMatch" && GameSession.Pressable(Field<CommonButtonWithIconAndLabel>(ShownBar(), "btnLeft").touchableObject));
 			Assert.Equal(MathResult.UNKNOWN, EliminationMatchController.myResult);
 			int fuel = player.user.oil;

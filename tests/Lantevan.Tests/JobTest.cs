@@ -112,4 +112,37 @@ public abstract class JobTest
 		}
 		return Find<TrainingView>();
 	}
+
+	// Runs the race to its end page. Shifting holds the start button up to the launch point while
+	// the lights count down, then taps gear-up at each gear's best shift point.
+	protected static RacingResult RunToEndPage(bool shifting)
+	{
+		GameSession.StepUntil(() => RacingObserver.Instance != null && RacingObserver.Instance.status == RacingStatus.Ready, 3000);
+		Car car = Field<Car>(RacingObserver.Instance, "myCar");
+		RacingUIView ui = Find<RacingUIView>();
+		bool pressed = false;
+		RacingResult shown = null;
+		Action<RacingResult> onShow = result => shown = result;
+		EndPageController.delegateOnShow += onShow;
+		GameSession.StepUntil(() =>
+		{
+			SpeedHelper engine = car.speedHelper;
+			// The pedal and the gear-up button take touches once the cars' roll-in is done.
+			if (shifting && RacingObserver.Instance.status == RacingStatus.Ready && pressed != engine.RpmIntake < engine._shiftPoint
+				&& GameSession.Pressable(ui.bootStrapView.touchableObject))
+			{
+				pressed = !pressed;
+				GameSession.Touch(ui.bootStrapView.touchableObject, pressed);
+			}
+			else if (shifting && engine.isCurrentCanGearUp && engine.RpmIntake >= car.carProfile.GetBestShiftPointByGear(engine.GetCurrentGear())
+				&& GameSession.Pressable(ui.gearUpView.touchableObject))
+			{
+				GameSession.Touch(ui.gearUpView.touchableObject, true);
+			}
+			return shown != null;
+		}, 8000);
+		EndPageController.delegateOnShow -= onShow;
+		Assert.True(shown.ISRacingEnd);
+		return shown;
+	}
 }

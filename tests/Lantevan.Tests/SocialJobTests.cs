@@ -81,31 +81,45 @@ public class SocialJobTests : JobTest
 	}
 
 	[Fact]
-	public void TheRankingPageRanksThePlayerAmongPlayersAndTheClubsByScore()
+	public void EachRankingTabShowsTheServersOwnListForIt()
 	{
 		PlayerState state;
-		using (Boot(out state))
+		using (GameSession session = Boot(out state))
 		{
 			RankingController.playWeekPlace = 0;
 			RankingController.currentPlayerTab = 1;
+			RankingController.currentClubTab = 0;
 			Click(Find<EntryRankView>().touchableObject);
 			// The week's scores: only Ana's 150 is above the player's 120.
 			GameSession.StepUntil(() => RankingController.playWeekPlace == 2);
-			// The club tab, then its all-time tab.
 			RankingView ranking = Find<RankingView>();
+			Rules server = session.game.rules;
+			Sprite[] playerTabs = Field<Sprite[]>(ranking.friend, "m_tabs");
+			Assert.Equal(((ResponseGetUserWeeklyRank)server.Answer(new RequestGetUserWeeklyRank())).userList.ConvertAll(row => row.userSortBean.Name), Shown(ranking, ranking.friend.playerList));
+			Click(playerTabs[2].touchableObject);
+			Assert.Equal(((ResponseGetUserRank)server.Answer(new RequestGetUserRank())).usersort_list.ConvertAll(row => row.userSortBean.Name), Shown(ranking, ranking.friend.playerList));
+			// The club tab opens on its weekly list, then its all-time tab.
 			Click(Field<Sprite[]>(ranking, "m_Tabs")[0].touchableObject);
-			Click(Field<Sprite[]>(Field<ClubRankControlView>(ranking, "m_ClubRankControlView"), "m_tabs")[1].touchableObject);
-			GameSession.StepUntil(() => Names(RankingController.GetClubTopRankIterator()).Count == 3);
-			Assert.Equal(new[] { "Redline", "Night Owls", "Slow Burn" }, Names(RankingController.GetClubTopRankIterator()));
+			UIPortraitListDefaultController clubs = Field<GuildRankingPanelView>(ranking.club, "m_clubList").guildRankingList;
+			Assert.Equal(((ResponseGetGuildWeeklyRank)server.Answer(new RequestGetGuildWeeklyRank())).guildList.ConvertAll(club => club.Name), Shown(ranking, clubs));
+			Click(Field<Sprite[]>(ranking.club, "m_tabs")[1].touchableObject);
+			Assert.Equal(((ResponseGetGuildRank)server.Answer(new RequestGetGuildRank())).guildRankList.ConvertAll(club => club.Name), Shown(ranking, clubs));
 		}
 	}
 
-	static List<string> Names(IEnumerator<GuildInfo> clubs)
+	// The names a ranking list shows once the answer its tab asked for is in (the page's loading circle gone).
+	static List<string> Shown(RankingView ranking, UIPortraitListDefaultController list)
 	{
+		GameSession.StepUntil(() => !Field<NetworkCircle>(ranking, "m_NetworkCircle").gameObject.activeSelf);
 		List<string> names = new List<string>();
-		while (clubs.MoveNext())
+		for (int i = 0; i < list.mContainer.itemCount; i++)
 		{
-			names.Add(clubs.Current.Name);
+			RankingPlayerItem player = list.mContainer[i] as RankingPlayerItem;
+			GuildRankingItemView club = list.mContainer[i] as GuildRankingItemView;
+			if (player != null || club != null)
+			{
+				names.Add(player != null ? Field<NativeTextSprite>(player, "_topSprite").text : club.clubName);
+			}
 		}
 		return names;
 	}
