@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceRank;
