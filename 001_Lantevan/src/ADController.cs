@@ -87,7 +87,7 @@ public class ADController {
             AppLovin.ShowInterstitial();
         }
         else {
-            rand += FTAdGlobalSetting.InterstitialRate;
+            rand -= FTAdGlobalSetting.InterstitialRate;
             if (rand < FTAdGlobalSetting.CBInterstitialRate && isCBInterstitialReady)
                 Chartboost.CBBinding.showInterstitial(null);
             else {
