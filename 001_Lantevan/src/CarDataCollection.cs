@@ -510,13 +510,19 @@ public class CarDataObject : ScriptableObject
 
     /// <summary>
     /// Appends candidate (x, value) points for the maximum of an ascending-order polynomial of
-    /// degree 3 or less on [min, max]. The caller picks the largest value.
+    /// degree 4 or less on [min, max]. The caller picks the largest value.
     /// </summary>
     private void CalulateMaxOfQuadratic(float[] ps, float min, float max, List<Vector2> outs)
     {
         // Zero leading coefficients are trimmed so a cubic with no cubic term is handled as a
         // quadratic, and so on. This avoids dividing by zero in the vertex formula.
         int num = ps.Length;
+        if (num == 5 && ps[4] == 0) num = 4;
+        if (num == 5)
+        {
+            AddQuarticCandidates(ps, min, max, outs);
+            return;
+        }
         if (num == 4 && ps[3] == 0) num = 3;
         if (num == 3 && ps[2] == 0) num = 2;
         if (num == 2 && ps[1] == 0) num = 1;
@@ -593,6 +599,64 @@ public class CarDataObject : ScriptableObject
         }
     }
 
+
+    /// <summary>
+    /// Adds the endpoints and the interior turning points of an ascending-order quartic on
+    /// [min, max]. The first derivative is monotonic between the roots of the second
+    /// derivative, so each such piece holds at most one turning point, found by bisection.
+    /// </summary>
+    private void AddQuarticCandidates(float[] ps, float min, float max, List<Vector2> outs)
+    {
+        List<float> xs = new List<float>();
+        xs.Add(min);
+        // Second derivative, ascending: 2c + 6d*x + 12e*x^2.
+        float a = 12 * ps[4];
+        float b = 6 * ps[3];
+        float c = 2 * ps[2];
+        float disc = b * b - 4 * a * c;
+        if (disc >= 0f)
+        {
+            float s = Mathf.Sqrt(disc);
+            float x1 = Mathf.Min((-b - s) / (2 * a), (-b + s) / (2 * a));
+            float x2 = Mathf.Max((-b - s) / (2 * a), (-b + s) / (2 * a));
+            if (x1 > min && x1 < max) xs.Add(x1);
+            if (x2 > min && x2 < max && x2 != x1) xs.Add(x2);
+        }
+        xs.Add(max);
+        int count = xs.Count;
+        for (int i = 0; i + 1 < count; i++)
+        {
+            float lo = xs[i];
+            float hi = xs[i + 1];
+            float dlo = QuarticSlope(ps, lo);
+            float dhi = QuarticSlope(ps, hi);
+            if (!((dlo < 0f && dhi > 0f) || (dlo > 0f && dhi < 0f)))
+            {
+                continue;
+            }
+            while (true)
+            {
+                float mid = (lo + hi) * 0.5f;
+                if (mid <= lo || mid >= hi) break;
+                if ((QuarticSlope(ps, mid) > 0f) == (dlo > 0f)) lo = mid; else hi = mid;
+            }
+            xs.Add(lo);
+        }
+        for (int i = 0; i < xs.Count; i++)
+        {
+            outs.Add(new Vector2(xs[i], QuarticValue(ps, xs[i])));
+        }
+    }
+
+    private static float QuarticValue(float[] ps, float x)
+    {
+        return (((ps[4] * x + ps[3]) * x + ps[2]) * x + ps[1]) * x + ps[0];
+    }
+
+    private static float QuarticSlope(float[] ps, float x)
+    {
+        return ((4 * ps[4] * x + 3 * ps[3]) * x + 2 * ps[2]) * x + ps[1];
+    }
 
     /// <summary>
     /// Peak torque over all segments, using the unshifted coefficients. r receives its rpm.
@@ -851,7 +915,7 @@ public class CarDataCollection : ScriptableObject
     public CarDataObject RandomInT(Collection col)
     {
         CarDataObjectList list = listmap[(int)col];
-        int index = UnityEngine.Random.Range(0, list.list.Count - 1);
+        int index = UnityEngine.Random.Range(0, list.list.Count);
         return list.FindByIndex(index);
     }
 
