@@ -142,6 +142,8 @@ public class ChallengeInfoItemView : UIContainerItem
 	public void SetRestTime(TimeSpan restTimeSpan) {
 		// Stored as an end moment so the countdown stays right however long the item is inactive.
 		_restTimeDateTime = DateTime.Now + restTimeSpan;
+		if (this.enabled && this.gameObject.activeInHierarchy)
+			this.StartTimeCount(restTimeSpan, null);
 	}
 	
 	private void OnEnable() 
