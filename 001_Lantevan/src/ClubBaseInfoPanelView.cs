@@ -77,10 +77,10 @@ public class ClubBaseInfoPanelView : MonoBehaviour {
                 rankingSprite.gameObject.SetActive(false);
             }
 
-            // Runs after every branch, so it decides final visibility; values of 100000 or more
-            // hide both text and marker.
-            rankingText.gameObject.SetActive(value < 100000);
-            rankingSprite.gameObject.SetActive(value < 100000);
+            // Runs after every branch, so it decides final visibility; zero and values of 100000
+            // or more hide both text and marker.
+            rankingText.gameObject.SetActive(value != 0 && value < 100000);
+            rankingSprite.gameObject.SetActive(value != 0 && value < 100000);
         }
     }
 
