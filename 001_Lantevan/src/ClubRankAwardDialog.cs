@@ -78,20 +78,19 @@ public class ClubRankAwardDialog : IDialog
             Hide();
         });
 
-        // Only the reward lists are guarded by this null check; the season and claim lines below
-        // still read GetAwards.
+        // The reward lists, season and claim lines are all guarded by this null check.
         if (setting.GetAwards != null)
         {
             SetMyClubAward(setting.GetAwards.mysurelist.reward_type, setting.GetAwards.mysurelist.rank);
             for (int i = 0; i < setting.GetAwards.simplelist.Count; i++)
                 AddClubAwardItem(setting.GetAwards.simplelist[i]);
-        }
 
-        SeasonNum = setting.GetAwards.seasonid;
-        AwardNum = setting.GetAwards.canaward;
-        // The claim panel shows only when canaward is positive; otherwise the no-reward panel
-        // shows.
-        CanClaim = (setting.GetAwards.canaward > 0);
+            SeasonNum = setting.GetAwards.seasonid;
+            AwardNum = setting.GetAwards.canaward;
+            // The claim panel shows only when canaward is positive; otherwise the no-reward panel
+            // shows.
+            CanClaim = (setting.GetAwards.canaward > 0);
+        }
     }
 
     private void AddClubAwardItem(SimpleGuildInfo item)
