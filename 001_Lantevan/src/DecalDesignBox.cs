@@ -223,9 +223,12 @@ public class DecalDesignBox : BaseMonoBehaviour {
     public void SelectedFrameGoBack(){
         // 回復到上次選取之處。
         for( int i = 0; i < _itemList.Count; ++i ){
-            // Unlike Select, the previously selected item is not sent UnSelected before the new
+            // As in Select, the previously selected item is sent UnSelected before the new
             // one is marked.
             if( _itemList[i].PackageID == CustomizeOrderRecoder.NewDecal ){
+                if( _lastSelectedItem != null && _lastSelectedItem != _itemList[i] ){
+                    _lastSelectedItem.UnSelected();
+                }
                 _selectedFrame.transform.parent = _itemList[i].transform;
                 _selectedFrame.transform.localPosition = new Vector3( 0.0f, 0.0f, -3.0f );
                 _itemList[i].Selected();
