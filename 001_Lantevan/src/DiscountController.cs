@@ -134,11 +134,11 @@ public class DiscountController
         if( DecalResources == null )
             return null;
 
-        // The id goes through byte first, so only the low 8 bits count: 257 looks up key 1.
-        if( !DecalResources.ContainsKey( (short)(byte)id ) )
+        // The id is cut to short to match the offer keys.
+        if( !DecalResources.ContainsKey( (short)id ) )
             return null;
 
-        return DecalResources[ (short)(byte)id ];
+        return DecalResources[ (short)id ];
     }
 
     #endregion
@@ -159,10 +159,10 @@ public class DiscountController
         if( CarResources == null )
             return null;
 
-        if (!CarResources.ContainsKey((short)(byte)carId))
+        if (!CarResources.ContainsKey((short)carId))
             return null;
 
-        return CarResources[ (short)(byte)carId ];
+        return CarResources[ (short)carId ];
     }
 
     public static bool HasAnyCarSale
