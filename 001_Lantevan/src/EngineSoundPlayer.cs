@@ -35,6 +35,7 @@ public class EngineSoundPlayer : MonoBehaviour
 	void OnDestroy()
 	{
 		RemoveDelegate();
+		instance.stop();
 		instance.release();
 		instance = null;
 	}
