@@ -89,7 +89,8 @@ public class EventQueue {
         for (int j = 0; _isEnable && j < lvlKeys.Count; j++)
         {
 			int lvl = lvlKeys[j];
-			List<IEnumerator> q = _queues[lvl];
+			List<IEnumerator> q;
+			if (!_queues.TryGetValue(lvl, out q)) continue;
 			
             while (q.Count > 0 && _isEnable)
             {
