@@ -113,22 +113,24 @@ public class FacebookController
     }
 
     /// <summary>
-    /// The fallback URL is opened only if the deep link call returned within one second of
-    /// starting, which a normal return does, so both URLs are usually opened.
+    /// The fallback URL is opened only if, during the one second wait after the deep link call,
+    /// real time ran no more than one second ahead of game time, i.e. the app was not left.
     /// </summary>
     private static IEnumerator OpenFacebookPage(string pageDeepLink, string backUpUrl, Action result)
     {
         float startOpenTime = Time.timeSinceLevelLoad;
+        float startRealTime = Time.realtimeSinceStartup;
 
         Application.OpenURL("fb://profile/" + pageDeepLink);
-        if (Time.timeSinceLevelLoad - startOpenTime <= 1f)
-        {
-            Application.OpenURL(backUpUrl);
-        }
 
         // The callback runs one second later whatever happened, so it signals that the attempt
         // finished, not that the page was liked.
         yield return new WaitForSeconds(1f);
+        if ((Time.realtimeSinceStartup - startRealTime) - (Time.timeSinceLevelLoad - startOpenTime) <= 1f)
+        {
+            Application.OpenURL(backUpUrl);
+        }
+
         result();
     }
 
