@@ -19,7 +19,7 @@ public class GarageFreeLook : MonoBehaviour {
 
 	void OnAssemblySelected( Lantevan.Jallabex.Protocol.RaceBasic.CarAssembly _ )
     {
-		StopAllCoroutines();
+		StopAnimation();
 	}
 	
 	void OnPageChanged( GaragePageController.PageType _0, GaragePageController.PageType _1 ){
