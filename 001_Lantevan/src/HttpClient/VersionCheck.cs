@@ -260,8 +260,8 @@ namespace HttpClient
 
 		/// <summary>
 		/// Posts the payload once to the fixed host or the next rotated address. Returns the
-		/// response only on status 200. On a WebException it returns whatever response the
-		/// exception carries, which is null on a timeout. Any other failure gives null.
+		/// response only on status 200. On a WebException it closes any response the
+		/// exception carries and returns null. Any other failure gives null.
 		/// </summary>
 		private WebResponse postRequest (string path, byte[] data)
 		{
@@ -282,7 +282,9 @@ namespace HttpClient
 					// The data goes out chunked even though the length is also set.
 					request.SendChunked = true;
 					request.ContentLength = data.Length;
-					request.GetRequestStream ().Write (data, 0, data.Length);
+					Stream requestStream = request.GetRequestStream ();
+					requestStream.Write (data, 0, data.Length);
+					requestStream.Close ();
 				}
 				WebResponse response = request.GetResponse ();
 				if ((int)((HttpWebResponse)response).StatusCode == 200) {
@@ -291,7 +293,10 @@ namespace HttpClient
 					// ignored
 				}
 			} catch (WebException e) {
-				return e.Response;///  超时会有web exception异常
+				if (e.Response != null) {
+					e.Response.Close ();
+				}
+				return null;///  超时会有web exception异常
 			} catch (Exception) {
 				return null;
 			}
