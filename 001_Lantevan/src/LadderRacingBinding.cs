@@ -58,10 +58,13 @@ public class LadderRacingBinding : MonoBehaviour
                                        // listeners still see the old ladder info, season, exp and
                                        // credit.
                                        RacingController.NotifyFinalEnd(context);
-                                       // response.LvUp is read directly here, while ProcessAward
-                                       // guards against it being null.
-                                       UserProfile.LadderInfo = response.LvUp.LadderInfo;
-                                       UserProfile.Season = response.LvUp.Season;
+                                       // response.LvUp may be null here, as ProcessAward also
+                                       // allows.
+                                       if (response.LvUp != null)
+                                       {
+                                           UserProfile.LadderInfo = response.LvUp.LadderInfo;
+                                           UserProfile.Season = response.LvUp.Season;
+                                       }
                                        // Exp and Credit were just set from the award, so these add
                                        // exactly the server's reward.
                                        UserProfile.AddExp(context.Exp);
