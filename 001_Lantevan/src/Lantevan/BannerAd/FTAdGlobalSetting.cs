@@ -178,8 +178,8 @@ namespace Lantevan.BannerAd
 					string[] lines = text.Split(lineSeparator, System.StringSplitOptions.RemoveEmptyEntries);
 
 					ParseLine1(lines[0]);
-					// Keeps the trimmed text between the first and second ':'.
-					bannerAdUrl = lines[2].Split(keyValueSeparator, System.StringSplitOptions.RemoveEmptyEntries)[1].Trim();
+					// Keeps the trimmed text after the first ':'.
+					bannerAdUrl = lines[2].Split(keyValueSeparator, 2, System.StringSplitOptions.RemoveEmptyEntries)[1].Trim();
 					gameBannerX = float.Parse(lines[3].Split(fieldSeparator, System.StringSplitOptions.RemoveEmptyEntries)[0]);
 					gameBannerY = float.Parse(lines[3].Split(fieldSeparator, System.StringSplitOptions.RemoveEmptyEntries)[1]);
 					extraInfo = lines[4].Trim();
