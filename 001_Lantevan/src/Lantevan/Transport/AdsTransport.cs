@@ -48,7 +48,14 @@ namespace Lantevan.Transport
 				yield break;
 			}
 
-            _adsPackage = JsonMapper.ToObject<AdsPackage>(responseText);
+            try
+            {
+                _adsPackage = JsonMapper.ToObject<AdsPackage>(responseText);
+            }
+            catch (System.Exception e)
+            {
+                Log(e.Message);
+            }
 
 			Log("Get bannerAd finished");
 
