@@ -35,6 +35,7 @@ namespace Lantevan.Transport
 			if(www.error != null)
 			{
 				Debug.Log(www.error);
+				_text = null;
 			}
 			else
 			{
