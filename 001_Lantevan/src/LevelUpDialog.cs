@@ -127,6 +127,8 @@ public class LevelUpDialog : IDialog
 	{
 		// The fraction of the current level's span filled so far. If two thresholds are equal,
 		// this divides by zero.
+		if(LevelAndGloryData.GetUpgradeExp(level) < 0)
+			return 1f;
 		return (m_exp - LevelAndGloryData.GetUpgradeExp(level - 1)) / 
 			(LevelAndGloryData.GetUpgradeExp(level) - LevelAndGloryData.GetUpgradeExp(level - 1));
 	}
