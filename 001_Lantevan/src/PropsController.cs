@@ -12,8 +12,11 @@ public class PropsController   {
 	private static int m_totalGold = 0;
 	private static int m_totalDiamond = 0;
 	public static void Equip(ToolType toolType){
-		// Equipping a boost that is already in the set still adds its price again.
-		m_toolList.Add(toolType);
+		// Equipping a boost that is already in the set does not add its price again.
+		if(!m_toolList.Add(toolType))
+		{
+			return;
+		}
 		ToolInfo toolInfo = RacingPropsData.GetToolInfo(toolType);
 		if(toolInfo.purchaseType == PurchaseType.Gold){
 			m_totalGold += toolInfo.price;
