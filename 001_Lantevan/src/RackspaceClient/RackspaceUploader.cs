@@ -54,9 +54,11 @@ namespace RackspaceClient
         Stream dataStream = httpRequest.GetRequestStream();
         dataStream.Write(bytes, 0, bytes.Length);
         dataStream.Close();
-        HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
-        if (response.StatusCode == HttpStatusCode.Created)
-          return filename;
+        using (HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse())
+        {
+          if (response.StatusCode == HttpStatusCode.Created)
+            return filename;
+        }
         return null;
       }
       catch (Exception ex)
