@@ -46,12 +46,14 @@ public class RenderUtil {
 		ThumbCamera.orthographic = false;
 		ThumbCamera.gameObject.SetActive(true);
 
-		// Parenting makes the position below relative to the car. The camera stays parented
-		// afterwards, which affects the local positions set by the other shots.
+		// Parenting makes the position below relative to the car. The previous parent is
+		// restored once the camera is placed, keeping its world pose for this shot.
+		Transform previousParent = ThumbCamera.transform.parent;
 		ThumbCamera.transform.parent = carModelTran;
 		
 		ThumbCamera.transform.localPosition = new Vector3(-1.9f, 1.122093f, 1.67f);
 		ThumbCamera.transform.localRotation = Quaternion.Euler(7.26f, -213.7621f, -1.59f);
+		ThumbCamera.transform.parent = previousParent;
 		
 		ThumbCamera.clearFlags = CameraClearFlags.Color;
 		ThumbCamera.backgroundColor = new Color(0, 0, 0, 0);
