@@ -1,15 +1,14 @@
 using System;
-using System.Threading;
 using UnityEngine;
 
 public class ResourcesLoader
 {
 	/// <summary>
-	/// Resources.Load and the callback run on a thread-pool thread, not Unity's main thread.
+	/// Resources.Load and the callback run on Unity's main thread, on the next frame.
 	/// </summary>
 	public static void LoadAsync(string path, Action<UnityEngine.Object> action)
 	{
-        ThreadPool.QueueUserWorkItem((a) =>
+        MainThreadRunner.RunOnNextFrame(() =>
             {
                 var obj = Resources.Load(path);
                 action(obj);
