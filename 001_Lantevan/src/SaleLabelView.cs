@@ -64,11 +64,11 @@ public class SaleLabelView : MonoBehaviour
 	{
 		set
 		{
-			// The sold-out flag is hidden together with the sale items whenever sold out is true,
-			// and only the go label shows.
+			// The sale items are hidden whenever sold out is true,
+			// and the sold-out flag and the go label show.
 			m_flagSale.gameObject.SetActive(!value);
 			m_saleRatio.gameObject.SetActive(!value);
-			m_flagSoldOut.gameObject.SetActive(!value);
+			m_flagSoldOut.gameObject.SetActive(value);
 			m_textGo.gameObject.SetActive(value);
 		}
 	}

@@ -136,6 +136,27 @@ public class CarJobTests : JobTest
 	}
 
 	[Fact]
+	public void ACarOnSaleAtTheDealerShowsItsDiscountAndNoSoldOutFlag()
+	{
+		using (GameSession.Boot(state =>
+		{
+			DiscountCarItem sale = new DiscountCarItem();
+			sale.Discount = 0.5;
+			sale.TimeLeft = 3600;
+			state.init.DiscountInfo.CarResource[27] = sale;
+		}))
+		{
+			GameSession.TapTile("LabelDealership");
+			GameSession.StepUntil(() => Engine.loadedScene == "carbooth" && Find<SceneLoadingDialog>() == null);
+			PickAtTheDealer(27);
+			SaleLabelView label = Field<SaleLabelView>(Find<BoothUI>().m_tBoothBuyButton, "_saleNumberView");
+			Assert.True(label.gameObject.activeInHierarchy);
+			Assert.Equal("50%", Field<TextSprite>(label, "m_saleRatio").text);
+			Assert.False(Field<Sprite>(label, "m_flagSoldOut").gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
 	public void OfTwoCarsOnTheirWayTheOneFinishedNowIsHandedOverAtItsOwnPrice()
 	{
 		PlayerState server = null;
