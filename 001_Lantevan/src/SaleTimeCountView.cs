@@ -32,6 +32,7 @@ public class SaleTimeCountView : MonoBehaviour
 		timeOut = callBack;
 		if (leftTime <= TimeSpan.Zero)
 		{
+			StopAllCoroutines();
             this.timeSpan = TimeSpan.Zero;
 			if (callBack != null)
 			{
