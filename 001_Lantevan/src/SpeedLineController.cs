@@ -70,6 +70,7 @@ public class SpeedLineController : MonoBehaviour
     public void StopEffect()
     {
         m_IsStart = false;
+        StopAllCoroutines();
         for (int i = 0; i < listSpeedLine.Count; i++)
         {
             Destroy(listSpeedLine[i].gameObject);
