@@ -66,8 +66,7 @@ public class TaskPanelView : MonoBehaviour {
 	
 	/// <summary>
 	/// Finds the card of the old task, registers a card for the new one, then animates the swap.
-	/// The card of the old task is assumed to be present, because ReplaceTaskItem reads its
-	/// transform.
+	/// When there is no card of the old task, ReplaceTaskItem adds the new card to the list.
 	/// </summary>
 	private void OnTaskUpdate(TaskDetail oldTask, TaskDetail newTask) {
 		TaskItemView currentTaskItem = null, newTaskItem = null;
@@ -128,6 +127,13 @@ public class TaskPanelView : MonoBehaviour {
 	}
 		
 	public void ReplaceTaskItem(TaskItemView newView, TaskItemView oldView) {
+		if (oldView == null) {
+			if (newView != null) {
+				LayoutItemForAdd(newView);
+				taskList.list.Layout();
+			}
+			return;
+		}
 		Vector3 newLocalPos = oldView.transform.localPosition;
 		newLocalPos.y = -480;
 		_maskOfPanelWhenListMoving.gameObject.SetActive(true);
