@@ -41,8 +41,8 @@ public class BaseAnimation
     }
 
     /// <summary>
-    /// Fires the end callback at most once, then clears it; Play() without an argument keeps any
-    /// earlier callback.
+    /// Fires the end callback at most once, clearing it before the call, so the callback may set a
+    /// new one; Play() without an argument keeps any earlier callback.
     /// </summary>
     public void Stop()
     {
@@ -50,8 +50,9 @@ public class BaseAnimation
         _needReset = true;
         if (_onAnimEnd != null)
         {
-            _onAnimEnd();
-            _onAnimEnd = null; 
+            DelegateAnimEnd onEnd = _onAnimEnd;
+            _onAnimEnd = null;
+            onEnd();
         }
 
     }
