@@ -75,10 +75,11 @@ public class NativeRichText : MonoBehaviour
 		List<string> strs = FormatString(splittedText, limitWidth);
 		StringBuilder sb = new StringBuilder();
 		int j = 0;
+		int k = tagIndexes.Count - parts.Length;
 		for(int i = 0 ; i < strs.Count; i++)
 		{
 			sb.Append(strs[i]);
-			if(j < matches.Count && tagIndexes.Contains(i))
+			while(j < matches.Count && tagIndexes[j + k] == i)
 			{
 				sb.Append(matches[j].Value);
 				j++;
@@ -114,6 +115,13 @@ public class NativeRichText : MonoBehaviour
 						}
 						sb.Append (str [j]);
 						currentWidth += w;
+					}
+					else
+					{
+						sb.Append (str [j]);
+					}
+					if (str [j] == '\n') {
+						currentWidth = 0;
 					}
 				}
 				results.Add (sb.ToString ());
