@@ -169,22 +169,28 @@ public class SpriteAnimation : BaseMonoBehaviour
 			// drift, e.g. duration 0.1 and 0.13 elapsed leaves 0.03.
 			if (m_passTime > duration)
 			{
+				bool startedQueued = false;
+				
 				if (isPlayingLastFrame)
 				{
-					// The next queued sequence starts before OnPlayEnd, so the callback receives
-					// the new sequence's name when one was queued.
+					// The next queued sequence starts before OnPlayEnd, so the ended sequence's
+					// name is kept for the callback.
+					string endedName = SequenceName;
+					startedQueued = m_playingQueue.Count != 0;
 					CheckQueueAndPlay();
 					
 					if(OnPlayEnd != null){
-						OnPlayEnd(SequenceName);
+						OnPlayEnd(endedName);
 					}
 				}
 				
-				// Runs after a queued Play too, so a newly queued sequence shows its frame 1 here
-				// rather than staying on frame 0.
-				sprite.SetImageRegion(ToNextFrame());
-				
-				m_passTime -= duration;
+				// Skipped after a queued Play, so a newly queued sequence stays on its frame 0.
+				if (!startedQueued)
+				{
+					sprite.SetImageRegion(ToNextFrame());
+					
+					m_passTime -= duration;
+				}
 			}
 		}
 	}
