@@ -25,6 +25,7 @@ public class TextFont : ScriptableObject {
 		mMaterials = materials;
 		mWidth = width;
 		mHeight = height;
+		InitDictionary();
 
 	}
 
