@@ -34,13 +34,16 @@ public static class TouchManager
     }
 
     /// <summary>
-    /// The finger must already be registered through AddTouchableObject, because the lookups here
-    /// do not check for it. Objects are sorted by ascending z, so lower z is offered the press
-    /// first.
+    /// A finger that was never registered through AddTouchableObject is ignored. Objects are
+    /// sorted by ascending z, so lower z is offered the press first.
     /// </summary>
     private static void DispatchDownEvent(int fingerId, Vector2 position)
     {
-        List<TouchableObject> objs = _touchableObjects[fingerId];
+        List<TouchableObject> objs;
+        if (!_touchableObjects.TryGetValue(fingerId, out objs))
+        {
+            return;
+        }
         objs.Sort(Comepare);
         TouchWrapper wrapper = _touchWrapperDic[fingerId];
         wrapper.StartPosition = position;
@@ -78,7 +81,11 @@ public static class TouchManager
     /// </summary>
     private static void DispatchMoveEvent(int fingerId, Vector2 position)
     {
-        List<TouchableObject> objs = _touchableObjects[fingerId];
+        List<TouchableObject> objs;
+        if (!_touchableObjects.TryGetValue(fingerId, out objs))
+        {
+            return;
+        }
         TouchWrapper wrapper = _touchWrapperDic[fingerId];
         wrapper.CurPosition = position;
 
@@ -111,7 +118,11 @@ public static class TouchManager
 
     private static void DispatchUpEvent(int fingerId, Vector2 position)
     {
-        List<TouchableObject> objs = _touchableObjects[fingerId];
+        List<TouchableObject> objs;
+        if (!_touchableObjects.TryGetValue(fingerId, out objs))
+        {
+            return;
+        }
         TouchWrapper wrapper = _touchWrapperDic[fingerId];
         wrapper.CurPosition = position;
 

@@ -29,4 +29,23 @@ public class BootTests
 			Assert.Equal("Racer", UserProfile.nickname);
 		}
 	}
+
+	[Fact]
+	public void AFingerOnTheGarageWhereNothingTakesItIsIgnored()
+	{
+		using (GameSession.Boot())
+		{
+			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
+			{
+				Touch touch = new Touch();
+				touch.phase = phase;
+				touch.position = new Vector2(Screen.width / 2, Screen.height / 2);
+				Input.touches = new Touch[] { touch };
+				Engine.Step();
+			}
+			Input.touches = null;
+			// Steps no further, and fails on any exception printed.
+			GameSession.StepUntil(() => true);
+		}
+	}
 }
