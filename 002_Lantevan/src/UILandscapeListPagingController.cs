@@ -346,6 +346,10 @@ public class UILandscapeListPagingController : BaseMonoBehaviour {
         else
         {
             mbIntoStatus = false;
+            if (mStatus == Status.StopPaging)
+            {
+                Focused();
+            }
         }
     }
 }
