@@ -22,11 +22,11 @@ public class GarageFreeLook : MonoBehaviour {
 		StopAnimation();
 	}
 	
-	void OnPageChanged( GaragePageController.PageType _0, GaragePageController.PageType _1 ){
-		if( _1 == GaragePageController.PageType.CameraTravel ){
+	void OnPageChanged( GaragePageController.PageType oldPage, GaragePageController.PageType newPage ){
+		if( newPage == GaragePageController.PageType.CameraTravel ){
 			StartCoroutine( FreeLookAnimation() );
 		}
-		if( _0 == GaragePageController.PageType.CameraTravel ){
+		if( oldPage == GaragePageController.PageType.CameraTravel ){
 			StopAnimation();
 		}
 	}
@@ -38,22 +38,22 @@ public class GarageFreeLook : MonoBehaviour {
 	
 	/// <summary>
 	/// Snaps the camera to a start pose, then tweens position and rotation to the end pose over
-	/// _val3 seconds; yields until that time has passed so the tour steps run in order.
+	/// time seconds; yields until that time has passed so the tour steps run in order.
 	/// </summary>
-	IEnumerator _TransformCamera( Vector3 _, Vector3 _val0, Vector3 _val1, Vector3 _val2, float _val3 ) {
-		transform.position = _;
-		transform.rotation = Quaternion.Euler( _val0 );
+	IEnumerator _TransformCamera( Vector3 startPosition, Vector3 startAngles, Vector3 endPosition, Vector3 endAngles, float time ) {
+		transform.position = startPosition;
+		transform.rotation = Quaternion.Euler( startAngles );
 		
 		// Both MoveTo calls target the same object with the same end point, so the end position is
 		// the same whichever tween wins.
-		iTween.MoveTo( gameObject, _val1, _val3 );
+		iTween.MoveTo( gameObject, endPosition, time );
 		iTween.MoveTo( gameObject, iTween.Hash(
-			"position", _val1,
-			"time",		_val3,
+			"position", endPosition,
+			"time",		time,
 			"easetype", iTween.EaseType.linear
 		) );
-		iTween.RotateTo( gameObject, _val2, _val3 ); 
-		yield return new WaitForSeconds( _val3 );
+		iTween.RotateTo( gameObject, endAngles, time ); 
+		yield return new WaitForSeconds( time );
 	}
 	
 	/// <summary>
