@@ -19,7 +19,7 @@ public class DesignOrderItem : BaseMonoBehaviour
 		Sale,
 	}
 
-	public bool jjs { get { return isOnSale; } }
+	public bool IsOnSale { get { return isOnSale; } }
 	public TextureRegion iconRegion { set { iconSprite.SetImageRegion(value); } }
 	public Color itemColor { set { iconSprite.meshWrapper.Color = value; } }
 

@@ -34,7 +34,7 @@ public class EntryChallengeView : BaseMonoBehaviour
     /// The tip marker is visible only when the count is positive; zero or a negative value hides
     /// it.
     /// </summary>
-    public int ࠒ
+    public int tipNumber
     {
         set
         {

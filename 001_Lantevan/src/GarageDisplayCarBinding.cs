@@ -11,7 +11,7 @@ public class GarageDisplayCarBinding : MonoBehaviour
 {
 	private CarProfile profile;
 
-	public CarAssemblyControl ࣀ { get { return GetComponent<CarAssemblyControl>(); } }
+	public CarAssemblyControl assemblyControl { get { return GetComponent<CarAssemblyControl>(); } }
 
     private void Awake()
     {
@@ -34,13 +34,13 @@ public class GarageDisplayCarBinding : MonoBehaviour
 
         profile = carProfile;
 
-        carProfile.delegateOnColorUpdate += ࣀ.SetBodyColor;
+        carProfile.delegateOnColorUpdate += assemblyControl.SetBodyColor;
         
         carProfile.delegateOnAssemblyLevelUpdate += OnLevelChanged;
         
         carProfile.delegateOnDecalUpdate += OnDecalChanged;
 
-        carProfile.delegateOnLicenseUpdate += ࣀ.SetPlateText;
+        carProfile.delegateOnLicenseUpdate += assemblyControl.SetPlateText;
     }
 
     /// <summary>
@@ -48,11 +48,11 @@ public class GarageDisplayCarBinding : MonoBehaviour
     /// </summary>
     private void OnDestroy()
     {
-        profile.delegateOnColorUpdate -= ࣀ.SetBodyColor;
+        profile.delegateOnColorUpdate -= assemblyControl.SetBodyColor;
         profile.delegateOnAssemblyLevelUpdate -= OnLevelChanged;
         profile.delegateOnDecalUpdate -= OnDecalChanged;
 
-        profile.delegateOnLicenseUpdate -= ࣀ.SetPlateText;
+        profile.delegateOnLicenseUpdate -= assemblyControl.SetPlateText;
 
         CustomizeOrderRecoder.delegateOnNewColorUpdate -= OnNewColorUpdate;
 
@@ -80,16 +80,16 @@ public class GarageDisplayCarBinding : MonoBehaviour
     {
         // The assembly is reloaded with the profile's current level, not the level passed in.
         // Tires also turn the front wheels to -10 so the new wheels are visible.
-        ࣀ.PrepareForLoad(profile, delegate() {
-			ࣀ.LoadAssembly(assembly, profile.GetLevel(assembly));
+        assemblyControl.PrepareForLoad(profile, delegate() {
+			assemblyControl.LoadAssembly(assembly, profile.GetLevel(assembly));
         
-			ࣀ.RefreshLayer();
+			assemblyControl.RefreshLayer();
 
-        	ࣀ.EndForLoad();
+        	assemblyControl.EndForLoad();
 
 			if (assembly == CarAssembly.Tires)
         	{
-           	 ࣀ.RotateFrontWheels(-10);
+           	 assemblyControl.RotateFrontWheels(-10);
         	}
         
         });
@@ -98,6 +98,6 @@ public class GarageDisplayCarBinding : MonoBehaviour
 
     private void OnDecalChanged(int decal)
     {
-        ࣀ.LoadDecal(decal);
+        assemblyControl.LoadDecal(decal);
     }
 }

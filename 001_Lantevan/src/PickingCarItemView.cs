@@ -40,7 +40,7 @@ public class PickingCarItemView : UIContainerItem
 		}
 	}
 
-	public int jpe {
+	public int CarId {
 		get {
 			return carId;
 		}
@@ -57,7 +57,7 @@ public class PickingCarItemView : UIContainerItem
 		}
 	}
 
-	public int jpf {
+	public int tier {
 		set {
 			// The value is 1-based: 1 reads the first colour entry, and 0 would index -1 and
 			// throw.
@@ -66,19 +66,19 @@ public class PickingCarItemView : UIContainerItem
 		}
 	}
 
-	public int ࡗ {
+	public int level {
 		set {
 			hfu.text = value.ToString();
 		}
 	}
 
-	public BrandLogoView jpg {
+	public BrandLogoView brandLogo {
 		get {
 			return ࣁ;
 		}
 	}
 
-	public string ࠑ {
+	public string shortName {
 		set {
 			ࢱ.text = value;
 		}

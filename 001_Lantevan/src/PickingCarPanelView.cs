@@ -57,7 +57,7 @@ public class PickingCarPanelView : MonoBehaviour
             itemViews.Add(item);
             // Preselects the car whose id matches the controller's current car; if none matches,
             // nothing is highlighted.
-            if (settings[i].hgd == WorldMapController.selectedCarIndex)
+            if (settings[i].carId == WorldMapController.selectedCarIndex)
             {
                 selectedItem = item;
                 item.MakeSelected();
@@ -70,11 +70,11 @@ public class PickingCarPanelView : MonoBehaviour
         PickingCarItemView component = (Instantiate(PrefabPickingCarItem) as GameObject).GetComponent<PickingCarItemView>();
         component.transform.parent = transform;
         component.transform.localPosition = Vector3.zero;
-        component.jpe = setting.hgd;
-        component.jpf = setting.hge;
-        component.ࡗ = setting.hgf;
-        component.ࠑ = setting.hgg;
-        component.jpg.brandName = setting.hgh;
+        component.CarId = setting.carId;
+        component.tier = setting.tier;
+        component.level = setting.level;
+        component.shortName = setting.shortName;
+        component.brandLogo.brandName = setting.brandName;
         return component;
     }
 
@@ -124,12 +124,12 @@ public class PickingCarPanelView : MonoBehaviour
 
     public class PickingCarItemSetting
     {
-        public int hgd;
+        public int carId;
         public TextureRegion ࢺ;
-        public int hge;
-        public int hgf;
-        public string hgg;
-        public string hgh;
+        public int tier;
+        public int level;
+        public string shortName;
+        public string brandName;
     }
 
 }

@@ -111,16 +111,16 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             // Any other race status leaves the tab's previous status.
             if (tier.hasElimination) {
                 if (tier.raceStatus == RaceStatus.Exit) {
-                    tabs[i].ࠋ = RacingInfoTabView.Status.Exit;
+                    tabs[i].TabStatus = RacingInfoTabView.Status.Exit;
                 } else if (tier.raceStatus == RaceStatus.ToAward) {
-                    tabs[i].ࠋ = RacingInfoTabView.Status.Award;
+                    tabs[i].TabStatus = RacingInfoTabView.Status.Award;
                 } else if (tier.isHurry) {
-                    tabs[i].ࠋ = RacingInfoTabView.Status.Hurry;
+                    tabs[i].TabStatus = RacingInfoTabView.Status.Hurry;
                 } else if (tier.raceStatus == RaceStatus.Waiting) {
-                    tabs[i].ࠋ = (WorldSetting.HasEventHappenForLeagueTier(tier.raceUUID) ? RacingInfoTabView.Status.RacingAndEventHappen : RacingInfoTabView.Status.Racing);
+                    tabs[i].TabStatus = (WorldSetting.HasEventHappenForLeagueTier(tier.raceUUID) ? RacingInfoTabView.Status.RacingAndEventHappen : RacingInfoTabView.Status.Racing);
                 }
             } else {
-                tabs[i].ࠋ = RacingInfoTabView.Status.BeforeRacing;
+                tabs[i].TabStatus = RacingInfoTabView.Status.BeforeRacing;
             }
         }
         SelectT(league.currentTier);
@@ -162,7 +162,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
 
     private void OnCarSelected(int index, PickingCarPanelView.PickingCarItemSetting setting)
     {
-        WorldMapController.SelectCar(setting.hgd);
+        WorldMapController.SelectCar(setting.carId);
     }
 
     /// <summary>
@@ -171,9 +171,9 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     private void SelectT(LeagueTierSetting tier)
     {
         if (selectedTab != null) {
-            selectedTab.jpj = false;
+            selectedTab.IsSelected = false;
         }
-        tabs[tier.tierIndex].jpj = true;
+        tabs[tier.tierIndex].IsSelected = true;
         selectedTab = tabs[tier.tierIndex];
         ToRacingInfoPanel();
         OnUpdateDetailInfo(tier);
@@ -194,7 +194,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         ࡪ.fuelCost = WorldMapController.CurrentRS.fuelCost;
 
         // Reads the tab's status, so it must run after the tab statuses have been set.
-        ࡪ.status = tabs[tier.tierIndex].ࠋ;
+        ࡪ.status = tabs[tier.tierIndex].TabStatus;
         if (tier.hasElimination) {
             // Counts down to tier.jrj using local clock time; a time already past yields a
             // negative span.
@@ -212,7 +212,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         }
     }
 
-    public bool jpi {
+    public bool KeepPosition {
         set {
             keepPosition = value;
         }
@@ -234,9 +234,9 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             RacingInfoTabView component = (Instantiate(hgk) as GameObject).GetComponent<RacingInfoTabView>();
             component.transform.parent = hgl.transform;
             component.transform.localPosition = new Vector3((float)(-383 + 106 * index), -10f, -1f + 0.1f * (float)index);
-            component.ࡎ = index;
-            component.ࠋ = RacingInfoTabView.Status.BeforeRacing;
-            component.jpj = false;
+            component.TabIndex = index;
+            component.TabStatus = RacingInfoTabView.Status.BeforeRacing;
+            component.IsSelected = false;
             component.touchableObject.SetClickEvent(() =>
             {
                 // Goes through the controller, which then raises delegateOnTierSelected back into

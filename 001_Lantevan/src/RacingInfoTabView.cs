@@ -51,7 +51,7 @@ public class RacingInfoTabView : BaseMonoBehaviour
 	private bool isSelected;
 	private Status status;
 
-	public int ࡎ {
+	public int TabIndex {
 		set {
 			tabIndex = value;
 			// Labels are 1-based: index 0 shows "T1".
@@ -59,7 +59,7 @@ public class RacingInfoTabView : BaseMonoBehaviour
 		}
 	}
 
-	public bool jpj {
+	public bool IsSelected {
 		get {
 			return isSelected;
 		}
@@ -67,7 +67,7 @@ public class RacingInfoTabView : BaseMonoBehaviour
 		// unselected art set.
 		set {
 			isSelected = value;
-			ࠋ = status;
+			TabStatus = status;
 			if (value) {
 				sprite.SetImageRegion(hhh);
 				// Selected tabs shift 7 units right and move to z = -2, in front of every
@@ -93,7 +93,7 @@ public class RacingInfoTabView : BaseMonoBehaviour
 		}
 	}
 
-	public Status ࠋ {
+	public Status TabStatus {
 		get {
 			return status;
 		}

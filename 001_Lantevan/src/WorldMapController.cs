@@ -235,12 +235,12 @@ public static class WorldMapController
 		foreach (CarProfile car in AllowedCars())
 		{
 			PickingCarPanelView.PickingCarItemSetting setting = new PickingCarPanelView.PickingCarItemSetting();
-			setting.hgd = car.car_id;
+			setting.carId = car.car_id;
 			// The item's tier (from 1), level, name and brand.
-			setting.hge = car.car_battle_data.collectionType + 1;
-			setting.hgf = car.Level;
-			setting.hgg = car.car_battle_data.ShortNameString;
-			setting.hgh = car.car_battle_data.brandName;
+			setting.tier = car.car_battle_data.collectionType + 1;
+			setting.level = car.Level;
+			setting.shortName = car.car_battle_data.ShortNameString;
+			setting.brandName = car.car_battle_data.brandName;
 			settings.Add(setting);
 		}
 		return settings;
