@@ -47,12 +47,12 @@ public class ChallangePanelView : BaseMonoBehaviour
             Selectors[i].transform.localPosition = new Vector3(-280 + 226 * i, 195, (float)i + 1);
             
             // A copy for each loop pass, so every click handler keeps its own tab index.
-            int iii = i;
+            int tabIndex = i;
 
-            Selectors[i].transform.Find("Icon").GetComponent<Sprite>().SetImageRegion(SelectorIconRegions[iii]);
-            Selectors[i].transform.Find("Label").GetComponent<NativeTextSprite>().text = Texts[iii];
+            Selectors[i].transform.Find("Icon").GetComponent<Sprite>().SetImageRegion(SelectorIconRegions[tabIndex]);
+            Selectors[i].transform.Find("Label").GetComponent<NativeTextSprite>().text = Texts[tabIndex];
 
-            Selectors[i].touchableObject.SetClickEvent(delegate() { SelectTab(iii); });
+            Selectors[i].touchableObject.SetClickEvent(delegate() { SelectTab(tabIndex); });
         }
 
         // Starts above the screen at the same position Hide moves it back to.

@@ -24,12 +24,12 @@ public class UIPortraitList : BaseMonoBehaviour {
                 // once.
                 mContainer.delegateOnChildAdded += (child) =>
                 {
-                    child.cachedTransform.parent = roo.transform;
+                    child.cachedTransform.parent = root.transform;
 
                     Layout();
                 };
                 mContainer.delegateOnChildRemoved += (child) => { 
-                    child.cachedTransform.parent = roo.transform;
+                    child.cachedTransform.parent = root.transform;
 
                     DetecIfRemoveAll();
 
@@ -49,7 +49,7 @@ public class UIPortraitList : BaseMonoBehaviour {
     /// Created lazily. Existing items are reparented under it once, so MoveChildren shifts all
     /// items with a single transform.
     /// </summary>
-    private GameObject roo
+    private GameObject root
     {
         get
         {
@@ -82,14 +82,14 @@ public class UIPortraitList : BaseMonoBehaviour {
 
         // mbOutOfTop is true only when the stacked content is taller than the container; shorter
         // lists report zero progress.
-        mbOutOfTop = roo.transform.position.y + pos.y < rectangle.worldRect.yMin;
+        mbOutOfTop = root.transform.position.y + pos.y < rectangle.worldRect.yMin;
     }
 
     public void MoveChildren(float distance)
     {
         if (mLayoutContainer.itemCount > 0)
         {
-            roo.Move(0, distance);
+            root.Move(0, distance);
         }
     }
 
@@ -218,7 +218,7 @@ public class UIPortraitList : BaseMonoBehaviour {
 
     private void DetecIfRemoveAll() {
         if (mLayoutContainer.itemCount <= 0) {
-            roo.transform.localPosition = Vector3.zero;
+            root.transform.localPosition = Vector3.zero;
         }
     }
 
