@@ -58,8 +58,7 @@ public class LadderRacingBinding : MonoBehaviour
                                        // listeners still see the old ladder info, season, exp and
                                        // credit.
                                        RacingController.NotifyFinalEnd(context);
-                                       // response.LvUp may be null here, as ProcessAward also
-                                       // allows.
+                                       // response.LvUp may be null, as ProcessAward also allows.
                                        if (response.LvUp != null)
                                        {
                                            UserProfile.LadderInfo = response.LvUp.LadderInfo;
