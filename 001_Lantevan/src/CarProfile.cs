@@ -721,8 +721,7 @@ public class CarProfile
 	
 	public int GetDisplayGrip(int body_lv,int tires_lv)
 	{
-		// Body level lowers grip here while tires raise it.
-		return car_battle_data.handling-GetBodyGripAdd(body_lv)+GetTiresGripAdd(tires_lv);
+		return car_battle_data.handling+GetBodyGripAdd(body_lv)+GetTiresGripAdd(tires_lv);
 	}
 	
 	public int GetDisplayGear(int gear_lv)

@@ -44,6 +44,23 @@ public class CarJobTests : JobTest
 		}
 	}
 
+	// The upgrade page's grip bar shows a body upgrade's gain in green.
+	[Fact]
+	public void ABodyUpgradeShowsTheGripItAdds()
+	{
+		using (GameSession.Boot())
+		{
+			GameSession.TapTile("LabelRefit");
+			GameSession.TapTile("LabelUpgrade");
+			GameSession.StepUntil(() => GaragePageController.CurrentPage == GaragePageController.PageType.Upgrade);
+			GarageUI garage = Find<GarageUI>();
+			Click(Field<Dictionary<CarAssembly, GarageSoftKey>>(garage.bottomBar, "_softKeys")[CarAssembly.Body].touchableObject);
+			NativeTextSprite gain = Field<Sprite>(garage.attributeWindow.gripItem, "TrendingBack").transform.Find("Value").GetComponent<NativeTextSprite>();
+			Assert.Equal(Color.green, gain.textMesh.Color);
+			Assert.Equal("2", gain.text);
+		}
+	}
+
 	[Fact]
 	public void ANewColourAndDecalAreBoughtAndKeptOnTheCar()
 	{
