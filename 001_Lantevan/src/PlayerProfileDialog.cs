@@ -396,7 +396,7 @@ public class PlayerProfileDialog : IDialog
 		}
 	}
 
-	public float quarterTime
+	public float halfTime
 	{
 		set
 		{
@@ -428,7 +428,7 @@ public class PlayerProfileDialog : IDialog
 		}
 	}
 
-	public float halfTime
+	public float quarterTime
 	{
 		set
 		{

@@ -82,6 +82,17 @@ namespace GameServer
 				{
 					state.carDeliveries[deliver.CarId] = DateTime.UtcNow.AddMilliseconds(deliver.LeftTime);
 				}
+				// Every known player's profile carries a race record: one the data leaves out has run no race.
+				foreach (List<FriendInfo> list in new[] { state.players, state.friends, state.pending })
+				{
+					foreach (FriendInfo player in list)
+					{
+						if (player.race_record == null)
+						{
+							player.race_record = new Achievement();
+						}
+					}
+				}
 				return state;
 			}
 		}

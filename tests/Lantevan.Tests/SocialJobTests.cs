@@ -234,6 +234,24 @@ public class SocialJobTests : JobTest
 		}
 	}
 
+	// A visited player's profile, opened from the garage's header, shows their quarter and half mile times in those rows.
+	[Fact]
+	public void AVisitedPlayersProfileShowsTheirRecordTimesInTheirRows()
+	{
+		using (GameSession.Boot(state => { state.FindPlayer(1004).race_record.winCount = 12500; state.FindPlayer(1004).race_record.streakWinMax = 25000; }))
+		{
+			OpenSocialTab(1);
+			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
+			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
+			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
+			Click(Find<GarageUserProfileBinding>().touchableObject);
+			GameSession.StepUntil(() => Find<PlayerProfileDialog>() != null && Find<PlayerProfileDialog>().gameObject.activeSelf);
+			PlayerProfileDialog profile = Find<PlayerProfileDialog>();
+			Assert.Equal("12.5s", Field<NativeTextSprite>(Field<ProfileRecorder>(profile, "quaterMile"), "_value").text);
+			Assert.Equal("25s", Field<NativeTextSprite>(Field<ProfileRecorder>(profile, "halfMile"), "_value").text);
+		}
+	}
+
 	// The lines a chat page shows, oldest first.
 	static List<string> Lines(LeagueChatPanelView chat)
 	{
