@@ -30,11 +30,11 @@ public class MainThreadRunner : MonoBehaviour
     {
         lock (mRunList)
         {
-            foreach (var action in mRunList)
+            for (int i = 0; i < mRunList.Count; i++)
             {
                 try
                 {
-                    action();
+                    mRunList[i]();
                 }
                 catch (Exception e)
                 {

@@ -19,6 +19,20 @@ public class ManagerTests
 		}
 	}
 
+	// An action that queues another while the runner runs its list: each runs once, and the list is emptied.
+	[Fact]
+	public void AnActionQueuedByAQueuedActionRunsOnce()
+	{
+		new GameObject("MainThreadRunner").AddComponent<MainThreadRunner>();
+		int outer = 0;
+		int inner = 0;
+		MainThreadRunner.Run(() => { outer++; MainThreadRunner.Run(() => inner++); });
+		Engine.Step();
+		Engine.Step();
+		Assert.Equal(1, outer);
+		Assert.Equal(1, inner);
+	}
+
 	// A panel that loads a bundle the scene also holds, then unloads it, must leave the scene's copy loaded.
 	[Fact]
 	public void BundleLoadedTwiceStaysLoadedUntilBothUnload()
