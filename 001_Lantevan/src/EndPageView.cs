@@ -191,7 +191,7 @@ public class EndPageView : MonoBehaviour
         bool isRaceData = false;
         if (RacingController.RaceType != Lantevan.Jallabex.Protocol.Race.RacingType.Tutorial)
         {
-            if (RacingController.RaceLen == Lantevan.Jallabex.Protocol.Race.RacingLen.HalfMile)
+            if (RacingController.RaceLen == Lantevan.Jallabex.Protocol.Race.RacingLen.ForthMile)
             {
                 // The time is in seconds and is compared in whole milliseconds. The cast
                 // truncates, so 10.4567 s becomes 10456.
@@ -276,7 +276,7 @@ public class EndPageView : MonoBehaviour
 
                 return;
             }
-            if (result.OppTimeGear == null)
+            if (result.OppTimeGear != null)
             {
                 FacebookController.ShareLoseGame(myInfo.UserName, RacingController.RaceLen);
                 return;

@@ -54,6 +54,9 @@ public class RaceJobTests : JobTest
 			Assert.Equal(dollar + 200, player.user.dollar);
 			Assert.Equal(player.user.dollar, UserProfile.Dollar);
 			Assert.Equal(200, shown.CoinOfWinning);
+			// The quarter mile race's time is the player's best quarter mile time.
+			Assert.Equal(RacingLen.ForthMile, RacingController.RaceLen);
+			Assert.Equal((int)(shown.SelfPerformance.Clutch * 1000f), UserProfile.instance.bestQuarterMileTime);
 			ClickWhenPressable(Field<Sprite>(Find<EndPageView>(), "NextBtn").touchableObject);
 			GameSession.StepUntil(() => Engine.loadedScene == "training");
 			// The next race, as the server counts it.
