@@ -50,6 +50,7 @@ public class FriendPanelView : MonoBehaviour {
     {
         friendsList.mContainer.RemoveAll();
         friendItems.Clear();
+        inviteItem = null;
     }
     public void Show()
     {
