@@ -86,7 +86,10 @@ public static class RacingLoader
 			{
 				// Both cars are shot on the same layer, so the player car is hidden to keep it out
 				// of the opponent snapshot and shown again right after.
-				context.myCar.gameObject.SetActive(false);
+				if (context.myCar != null)
+				{
+					context.myCar.gameObject.SetActive(false);
+				}
 				
 				RenderTexture rt = ShotCar(context.oppCar);
 				TextureRegion trShot = ScriptableObject.CreateInstance<TextureRegion>();
@@ -94,11 +97,14 @@ public static class RacingLoader
 				context.shots.Add("oppCarShot", trShot);
 				
 				
-				context.myCar.gameObject.SetActive(true);
+				if (context.myCar != null)
+				{
+					context.myCar.gameObject.SetActive(true);
+				}
 				
 			}
 		}
-		else
+		else if (context.myCar != null)
 		{
 			// Set observer
 			SingletonMonoBehaviour<ObserverCamera>.Instance.BindOpponent(context.myCar.transform);
