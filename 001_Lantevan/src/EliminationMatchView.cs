@@ -292,7 +292,7 @@ public class EliminationMatchView : MonoBehaviour
             // The view starts on the bottom tree and switches to the top tree only once top4 data
             // is present.
             treeState = TreeState.BottomTree;
-            if (eliminationRacingDetail.race_2.Count > 0)//胜利者
+            if (eliminationRacingDetail.race_2 != null && eliminationRacingDetail.race_2.Count > 0)//胜利者
             {
                 if (eliminationRacingDetail.race_2[0].status_A == MathResult.WIN)
                 {
