@@ -97,11 +97,10 @@ public class EliminationTreeNode : BaseMonoBehaviour
 
 	public bool IsEliminated
 	{
-		// The eliminated mark is always shown, even when false is assigned.
 		set
 		{
 			avatarView.isGreyScale = value;
-			EliminatedMark.gameObject.SetActive(true);
+			EliminatedMark.gameObject.SetActive(value);
 		}
 	}
 
