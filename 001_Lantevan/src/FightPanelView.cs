@@ -93,7 +93,7 @@ public class FightPanelView : MonoBehaviour
 
 
         item.enemyName = challenge.attackerData.Name;
-        item.enemyLv = challenge.selfChallengeData.Level;
+        item.enemyLv = challenge.attackerData.Level;
 
         fightNumber++;
         fightItemList.Add(item);
