@@ -186,8 +186,7 @@ public class TrainingView : MonoBehaviour
                 itemToBeKilled.avatarView.avatarImage = AvatarImagesManager.LoadDefaultAvatar(t.conf.nextNpcIconID);
                 itemToBeKilled.StartToBeNextOne();
 
-                // This progress omits latestRaceNum * 4, unlike the count in Start.
-                SetProgress(UserProfile.TrainingRace, TrainingController.LevelCount * 4);
+                SetProgress(UserProfile.TrainingLevel * 4 + UserProfile.TrainingRace, TrainingController.LevelCount * 4);
                
             });
         });
