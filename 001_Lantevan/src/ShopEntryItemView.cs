@@ -48,13 +48,13 @@ public class ShopEntryItemView : BaseMonoBehaviour
 	}
 
 	/// <summary>
-	/// This setter is inverted. Passing true makes the item non-interactable and applies the
-	/// greyscale shader. Passing false makes it interactable and restores the normal shader.
+	/// Passing false makes the item non-interactable and applies the greyscale shader. Passing
+	/// true makes it interactable and restores the normal shader.
 	/// </summary>
 	public bool isEnabled {
 		set {
-			touchableObject.IsTouchEnable = !value;
-			if(value)
+			touchableObject.IsTouchEnable = value;
+			if(!value)
 			{
 				BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
 			}

@@ -23,9 +23,8 @@ public class ShopEntryPanelView : MonoBehaviour {
 
 	private void Start()
 	{
-		// The Package entry (index 1) is greyed out while the tutorial has not reached End,
-		// because of the inverted isEnabled setter.
-		_entryItemViews[1].isEnabled = !(TutorialController.Step == TutorialController.TutorialStep.End);
+		// The Package entry (index 1) is greyed out while the tutorial has not reached End.
+		_entryItemViews[1].isEnabled = TutorialController.Step == TutorialController.TutorialStep.End;
 	}
 
 	private void CreateShopEntryItem(int i)
