@@ -9,9 +9,9 @@ public class AliPaySDK
         
         string url = "http://pay.example:7878/com.lantevan.jallabex?ft_ls_uid=" + UserProfile.userID 
             + "&ft_ls_iapitem_id=" + item.Id;
-        // Two decimals in the current culture, e.g. 6 gives "6.00".
+        // Two decimals with a point in every culture, e.g. 6 gives "6.00".
         string price = ((float)item.Price)
-                .ToString("F2");
+                .ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
         string subject;
         // Type 0 gets the currency wording; every other type gets the gold wording.
         if(item.Type == 0)
