@@ -23,7 +23,7 @@ public class CommonButtonWithDisable : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// true sets DisableInvoke and the normal shader, false clears it and greys the sprite.
+    /// true enables touch with the normal shader, false disables it and greys the sprite.
     /// </summary>
     public bool Enable
     {

@@ -203,8 +203,8 @@ public class RacingResult
         }
     }
     /// <summary>
-    /// Setting this also fixes both grades. The old grade comes from s_NowMileage, the new one from
-    /// s_OldMileage plus the value. A lookup below 1 keeps the old grade.
+    /// Setting this also fixes both grades. The old grade is the player's glory level, the new one
+    /// the level of the player's glory plus the value. A lookup below 1 keeps the old grade.
     /// </summary>
     public int AddMileageFactor
     {

@@ -187,7 +187,7 @@ public class UpgradeMasterView : MonoBehaviour
 			 SelectHigh();
 		 }
 
-		 // Prices come from the owner's gold and the current car assembly, for tiers 1 and 2 only.
+		 // Prices come from the car's class and the current car assembly, for tiers 1 and 2 only.
 		 UpdateMasterPrice(GarageController.CurrentCarProfile.car_battle_data.collectionType, GarageController.CurrentAssembly);
 	 }
 
