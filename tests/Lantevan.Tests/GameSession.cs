@@ -90,6 +90,8 @@ public class GameSession : IDisposable
 		GaragePageController.Clear();
 		BackController.isEnable = true;
 		BackController.Clear();
+		// Nor its race records, which the game keeps for the run alone.
+		UserProfile.instance = new UserProfile();
 		// And the friends page opening on its first tab (the friends reminder turns it to the second).
 		SocialView.DefaultID = 0;
 		// Nor a bundle load of the last session's left under way: its coroutine went with the engine, and a
