@@ -36,6 +36,15 @@ public class SocialJobTests : JobTest
 		return null;
 	}
 
+	// The visit button of Jon in the players list: his garage.
+	static void VisitJon()
+	{
+		OpenSocialTab(1);
+		GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
+		Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
+		GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
+	}
+
 	// The entry page's club tile: the club's page, on a tab (0 the club, 1 members, 2 applications).
 	static ClubSocialPanelView OpenClubTab(int tab)
 	{
@@ -167,11 +176,7 @@ public class SocialJobTests : JobTest
 		PlayerState state;
 		using (Boot(out state))
 		{
-			// The visit button of a player of the random list.
-			OpenSocialTab(1);
-			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
-			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
-			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
+			VisitJon();
 			Assert.Equal("Jon", OtherGarageController.userInfo.nickname);
 			FriendGarageBtns buttons = Find<GarageUI>().friendGarageButtons;
 			Click(Field<TouchableObject>(buttons, "_appreciate"));
@@ -240,10 +245,7 @@ public class SocialJobTests : JobTest
 	{
 		using (GameSession.Boot(state => { state.FindPlayer(1004).race_record.winCount = 12500; state.FindPlayer(1004).race_record.streakWinMax = 25000; }))
 		{
-			OpenSocialTab(1);
-			GameSession.StepUntil(() => Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon") != null);
-			Click(Field<Sprite>(Item(Field<List<RandomItemView>>(Find<RandomPanelView>(), "randomItems"), "Jon"), "_visitBtn").touchableObject);
-			GameSession.StepUntil(() => SceneController.currentType == SceneController.Type.FriendHome && GaragePageController.CurrentPage == GaragePageController.PageType.Friend);
+			VisitJon();
 			Click(Find<GarageUserProfileBinding>().touchableObject);
 			GameSession.StepUntil(() => Find<PlayerProfileDialog>() != null && Find<PlayerProfileDialog>().gameObject.activeSelf);
 			PlayerProfileDialog profile = Find<PlayerProfileDialog>();
