@@ -802,7 +802,7 @@ public class EliminationMatchView : MonoBehaviour
             case EliminationMatchController.Progress.Top16:
                 EliminationMatchController.isFinishedLastMatch = bottomUserPlayCells[userId].submit;
                 break;
-            // Only the stages listed above leave userMissed unchanged.
+            // Any other stage leaves isFinishedLastMatch unchanged.
             default://不可能
                 break;
         }

@@ -372,8 +372,8 @@ public static class GarageController
 		PriceDialog dialog = DialogManager.LoadDialog <PriceDialog>();
 		
 		PriceDialogSetting setting = new PriceDialogSetting ();
-		// The price shown is divided by SellDecalBonus, so a bonus of 0.5 shows double; this
-		// assumes the bonus is non-zero.
+		// The regular price shown is the charge divided by PriceModify, so a modifier of 0.5 shows
+		// double the charge.
 		setting.cashPrice = (int)(CustomizeOrderRecoder.ReqDollarPrice / UserProfile.instance.PriceModify);
 		setting.goldPrice = (int)(CustomizeOrderRecoder.ReqGoldPrice / UserProfile.instance.PriceModify);
 		setting.GoldPromotionPrice = CustomizeOrderRecoder.ReqGoldPrice;

@@ -169,7 +169,7 @@ public class RectMesh : MonoBehaviour
 	}
 
 	public void ApplyGradient(){
-		if (mDirection == GradientDirection.Vertical) {
+		if (mDirection == GradientDirection.Horizontal) {
 			mesh.colors = new Color[] {
 				topColor,
 				botColor,
